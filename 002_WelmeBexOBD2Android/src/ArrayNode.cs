@@ -1,0 +1,13 @@
+namespace App.Devices
+{
+    partial class ArrayNode : TextNode
+    {
+        readonly string source;
+
+        public ArrayNode(string optivalue) : base(null)
+        {
+            source = optivalue;
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+    partial class BooleanNode : ExpressionNode
+    {
+        ConnectionState value;
+        internal BooleanNode(ConnectionState value)
+        {
+            Value = value;
+        }
+    }
+}

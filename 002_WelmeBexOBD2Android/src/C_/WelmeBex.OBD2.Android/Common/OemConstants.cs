@@ -1,0 +1,9 @@
+namespace Common
+{
+    internal static class IndexSentinels
+    {
+        internal const int DefaultIndex = 0;
+
+        internal const int InvalidIndex = -1;
+    }
+}

@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+	public partial class CommandMessage : Message
+	{
+		private string text;
+
+		public CommandMessage()
+		{
+		}
+	}
+}

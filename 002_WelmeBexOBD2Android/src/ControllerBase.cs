@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+    public partial class ControllerBase
+    {
+        SensorHub hub;
+        internal ControllerBase(SensorHub obdMessenger)
+        {
+            Hub = obdMessenger;
+        }
+    }
+}

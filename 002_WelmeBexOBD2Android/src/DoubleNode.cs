@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+    partial class DoubleNode : NumericNode
+    {
+        double value;
+        internal DoubleNode(double value)
+        {
+            Value = value;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace App.Devices
+{
+	internal class PacketBuffers
+	{
+		private byte[] startBytes;
+		private byte[] endBytes;
+	}
+}

@@ -1,0 +1,7 @@
+namespace App.Devices
+{
+    partial class IdentifierNode : TextNode
+    {
+        public IdentifierNode(string id) : base(id) { }
+    }
+}

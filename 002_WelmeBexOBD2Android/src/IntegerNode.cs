@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+    partial class IntegerNode : NumericNode
+    {
+        int value;
+        internal IntegerNode(int value)
+        {
+            Value = value;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Devices
+{
+    abstract class NumericNode : ExpressionNode
+    {
+        protected NumericNode() { }
+    }
+}

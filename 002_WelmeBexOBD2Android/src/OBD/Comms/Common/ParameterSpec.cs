@@ -1,0 +1,14 @@
+namespace App.Devices
+{
+    public class ValueRange
+    {
+        private double minVal;
+        private double maxVal;
+
+        public ValueRange(double minVal, double maxVal)
+        {
+            this.minVal = minVal;
+            this.maxVal = maxVal;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace App.Devices
+{
+	public class ScaledChannel : ControllerBase
+	{
+		private double multiplier = 1;
+
+		internal ScaledChannel(SensorHub hub) : base(hub)
+		{
+		}
+	}
+}

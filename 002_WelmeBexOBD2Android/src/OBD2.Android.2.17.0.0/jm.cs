@@ -1,0 +1,17 @@
+using System.Collections.Generic ;
+
+using Android.Bluetooth ;
+using Android.Content ;
+using Android.Runtime ;
+
+namespace App.Devices
+{
+    internal class UniqueNameSet
+    {
+        private HashSet<string> names = new HashSet<string>();
+
+        internal UniqueNameSet()
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace App.Devices
+{
+	public class ProfileReading : ReadingBase
+	{
+		private DiagnosticReport report;
+		internal ProfileReading(DiagnosticReport value, System.DateTime time, double rawValue) : base(Parameter.Table.Parameter65Slot0, time, rawValue)
+		{
+			report = value;
+		}
+
+		public override string ToString()
+		{
+			return report.ToString();
+		}
+	}
+
+	public class MapReading : ReadingBase
+	{
+		private TroubleReport report;
+		internal MapReading(System.DateTime time, TroubleReport value, double rawValue) : base(Parameter.Table.Parameter1Slot0, time, rawValue)
+		{
+			report = value;
+		}
+
+		public override string ToString()
+		{
+			return report.ToString();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace App.Devices
+{
+    class PacketHeader
+    {
+        DeviceAddress address;
+        byte length;
+        FrameType frameType;
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Devices
+{
+    partial class QuotedTextNode : TextNode
+    {
+        public QuotedTextNode(string id) : base(id) { }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Net;
+using System.Net.Sockets;
+
+namespace App.Devices
+{
+    public class NetworkEndpoint
+    {
+        private IPAddress ipAddress;
+        private int port;
+        private string a_protocol;
+
+        public NetworkEndpoint()
+        {
+        }
+    }
+}

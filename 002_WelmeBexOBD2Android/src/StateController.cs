@@ -1,0 +1,12 @@
+using System;
+
+namespace App.Devices
+{
+    public class StateController : ControllerBase
+    {
+        ReadingStatus status;
+        ReadingStatus lastStatus = ReadingStatus.None;
+        EventHandler<ResultEventArgs> resultReady;
+        internal StateController(SensorHub obdMessenger) : base(obdMessenger) { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace App.Devices
+{
+    public class Statistics
+    {
+        string name;
+        int count;
+        int errors;
+    }
+}

@@ -1,0 +1,15 @@
+namespace App.Devices
+{
+    abstract class TextNode : NumericNode
+    {
+        string text;
+        protected Parameter Context;
+
+        protected abstract ReadinessMonitor Kind { get; }
+
+        public TextNode(string id)
+        {
+            text = id;
+        }
+    }
+}

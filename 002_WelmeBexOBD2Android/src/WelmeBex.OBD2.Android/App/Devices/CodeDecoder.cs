@@ -1,0 +1,9 @@
+namespace App.Devices
+{
+    internal class CodeDecoder : FlagDecoder<ObdTestKind>
+    {
+        public CodeDecoder()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Devices
+{
+    public interface ILocalizer
+    {
+        string Localize(string key);
+    }
+}

@@ -1,0 +1,13 @@
+namespace App.Devices
+{
+    public class ParameterSpan
+    {
+        private string name;
+        private int offset;
+        private uint length;
+
+        public ParameterSpan()
+        {
+        }
+    }
+}

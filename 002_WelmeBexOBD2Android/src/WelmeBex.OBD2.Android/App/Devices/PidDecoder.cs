@@ -1,0 +1,9 @@
+namespace App.Devices
+{
+    public class PidDecoder : FlagDecoder<Parameter>
+    {
+        public PidDecoder()
+        {
+        }
+    }
+}

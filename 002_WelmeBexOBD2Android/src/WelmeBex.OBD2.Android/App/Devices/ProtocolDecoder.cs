@@ -1,0 +1,9 @@
+namespace App.Devices
+{
+    internal class ProtocolDecoder : FlagDecoder<SensorTuningParameter>
+    {
+        public ProtocolDecoder()
+        {
+        }
+    }
+}

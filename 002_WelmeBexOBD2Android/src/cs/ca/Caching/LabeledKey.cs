@@ -1,0 +1,60 @@
+using App.Strings;
+
+namespace Caching
+{
+  internal partial class LabeledKey
+  {
+    #region Models
+
+    private int m_number1;
+
+    private string m_text1;
+
+    private string m_text2;
+
+    private string m_text3;
+
+    private bool m_flag1;
+
+    private bool m_flag2;
+
+    private int m_number2;
+
+    private int m_number3;
+
+    private int m_number4;
+
+    #endregion
+    /// <summary>
+    /// Базовый конструктор
+    /// </summary>
+    internal LabeledKey(int service, string pid, string name, string bits)
+    {
+      this.Service = service;
+      this.Pid = pid;
+      this.Name = name;
+      this.Bits = bits;
+    }
+
+    /// <summary>
+    /// Строка для отображения
+    /// </summary>
+    public override string ToString()
+    {
+      if (!string.IsNullOrEmpty(this.Bits))
+        return string.Format((string)StringTable.FourValueFormat(), this.Service, this.Pid, this.Name, this.Bits);
+
+      return string.Format((string)StringTable.ThreeValueFormat(), this.Service, this.Pid, this.Name);
+
+    }
+
+    /// <summary>
+    /// Хэш по строке отображения
+    /// </summary>
+    public override int GetHashCode()
+    {
+      return this.ToString().GetHashCode();
+    }
+  }
+
+}

@@ -1,0 +1,13 @@
+namespace Entities
+{
+  [EntityTable(ColumnNames.ColumnKey.Column00)]
+  public class CodeRow
+  {
+    #region Models
+
+    private int m_id;
+
+    private string m_text;
+    #endregion
+  }
+}

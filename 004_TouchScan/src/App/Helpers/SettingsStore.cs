@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Xml;
+using App.Localization;
+
+namespace App.Helpers
+{
+    internal partial class SettingsStore
+    {
+        private static readonly int FormatVersion = 1;
+        private string dataFolder;
+        private object saveLock;
+        private object loadLock;
+
+        internal SettingsStore(string pDataFolder)
+        {
+            saveLock = new object();
+            loadLock = new object();
+            dataFolder = Path.Combine(pDataFolder, (string)StringTable.DecodeText187());
+        }
+
+        internal ApplicationModel.UserSettings CurrentSettings
+        {
+            get
+            {
+                lock (loadLock)
+                {
+                    return settings;
+                }
+            }
+
+            set
+            {
+                settings = value;
+            }
+        }
+
+        internal string SettingsFilePath
+        {
+            get
+            {
+                if (!Directory.Exists(dataFolder))
+                {
+                    Directory.CreateDirectory(dataFolder);
+                }
+
+                return Path.Combine(dataFolder, (string)StringTable.DecodeText196());
+            }
+        }
+
+        internal void Save()
+        {
+            lock (saveLock)
+            {
+                using (FileStream fileStream = new FileStream(SettingsFilePath, FileMode.Create))
+                {
+                    XmlTextWriter xmlTextWriter = new XmlTextWriter(fileStream, Encoding.UTF8)
+                    {
+                        Formatting = Formatting.Indented, Indentation = 2, Namespaces = false
+                    };
+                    xmlTextWriter.WriteStartDocument();
+                    CultureInfo invariantCulture = CultureInfo.InvariantCulture;
+                    xmlTextWriter.WriteStartElement((string)StringTable.DecodeText187());
+                    xmlTextWriter.WriteAttributeString((string)StringTable.DecodeText009(), invariantCulture.Name);
+                    xmlTextWriter.WriteAttributeString((string)StringTable.DecodeText010(), FormatVersion.ToString());
+
+                    xmlTextWriter.WriteStartElement((string)StringTable.DecodeText188());
+
+                    settings.WriteTo(xmlTextWriter, invariantCulture);
+
+                    xmlTextWriter.WriteEndElement();
+
+                    xmlTextWriter.WriteEndElement();
+                    xmlTextWriter.Close();
+                }
+            }
+        }
+
+        internal void EnsureLoaded()
+        {
+            if (settings == null)
+            {
+                lock (loadLock)
+                {
+                    ThreadHelper.RunInBackground(LoadSettings);
+                }
+            }
+        }
+
+        internal IList<Tuple<string, string, string>> BuildSummaryRows()
+        {
+            var list = new List<Tuple<string, string, string>>();
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText190(),
+                CurrentSettings.GetRevision().ToString(CultureInfo.InvariantCulture)));
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText191(),
+                JoinLines(CurrentSettings.GetPrimaryItems())));
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText192(),
+                JoinLines(CurrentSettings.GetSecondaryItems())));
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText193(),
+                CurrentSettings.GetFirstTotal().ToString(CultureInfo.InvariantCulture)));
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText194(),
+                CurrentSettings.GetSecondTotal().ToString(CultureInfo.InvariantCulture)));
+            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
+                (string)StringTable.DecodeText195(),
+                CurrentSettings.GetThirdTotal().ToString(CultureInfo.InvariantCulture)));
+            return list;
+        }
+
+        private static string JoinLines(List<string> pList)
+        {
+            if (pList.Count == 0)
+            {
+                return string.Empty;
+            }
+
+            var stringBuilder = new StringBuilder();
+            foreach (var i in pList)
+            {
+                stringBuilder.AppendLine(i);
+            }
+
+            return stringBuilder.ToString();
+        }
+
+        private void LoadSettings()
+        {
+            try
+            {
+                var text = SettingsFilePath;
+                if (File.Exists(text))
+                {
+                    using (var fileStream = new FileStream(text, FileMode.Open, FileAccess.Read))
+                    {
+                        var xmlDocument = new XmlDocument();
+                        xmlDocument.XmlResolver = null;
+                        xmlDocument.Load(fileStream);
+                        var node = ItemModels.XmlHelper.FindNode((string)StringTable.DecodeText187(), xmlDocument.ChildNodes);
+                        if (node != null)
+                        {
+                            var cultureInfo = CultureInfo.GetCultureInfo(node.Attributes[(string)StringTable.DecodeText009()].Value);
+
+                            settings = ApplicationModel.UserSettings.ReadFrom(node[(string)StringTable.DecodeText188()], cultureInfo);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (settings == null)
+                {
+                    settings = new ApplicationModel.UserSettings();
+                }
+            }
+        }
+    }
+}

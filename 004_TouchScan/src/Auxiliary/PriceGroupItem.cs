@@ -1,0 +1,26 @@
+using ApplicationModel;
+
+namespace Adapters
+{
+    /// <summary>
+    ///     A price group row: its key, an optional rate and an optional price range.
+    /// </summary>
+    [global::b.ActivityAttribute2("")]
+    class PriceGroupItem
+    {
+        #region Constructors
+        internal PriceGroupItem(ItemKey key)
+        {
+            Key = key;
+        }
+        #endregion
+
+        #region Internal variables
+        internal ItemKey Key { get; }
+
+        internal RateInfo Rate { get; set; }
+
+        internal ItemModels.PriceRange Range { get; set; }
+        #endregion
+    }
+}

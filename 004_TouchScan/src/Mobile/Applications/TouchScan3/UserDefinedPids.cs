@@ -1,0 +1,35 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Android.Graphics;
+using Android.Runtime;
+using ApplicationModel;
+using Dashboards;
+using Adapters;
+
+namespace WelmeBex.Mobile.Applications.Settings
+{
+    [Activity(Label = "User Defined PIDs")]
+    public class UserDefinedPidsActivity : CommonListActivity
+    {
+        private class PidItemWrapper : CheckableItem
+        {
+            public PidItemWrapper(Mode item) : base(item.Description)
+            {
+                Item = item;
+            }
+            public Mode Item { get; private set; }
+        }
+
+        private class UserPidWrapper : NameItem
+        {
+            public UserPidWrapper(UserPid pid) : base(((ItemKey)pid).Description)
+            {
+                UserPid = pid;
+            }
+            public UserPid UserPid { get; private set; }
+        }
+    }
+}

@@ -1,0 +1,224 @@
+using WelmeBex.Mobile.Applications.Gauges.Designer;
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Graphics.Drawables.Shapes;
+
+using Android.Content.Res;
+
+using App.Gauges;
+using App.Localization;
+using b;
+using GeneralStrings = WelmeBex.Resources.General.Strings;
+using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
+
+namespace GaugeDesigner
+{
+    [ActivityAttribute2("sgrdav")]
+    class GaugeSettingsView : LinearLayout
+    {
+        ThemeSettings settings;
+
+        SliderRow sliderRowLineWidth;
+        SliderRow sliderRowLineLength;
+        ColorPickerRow colorPickerRowLineColor;
+
+        SliderRow sliderRowHubWidth;
+        SliderRow sliderRowHubLength;
+        ColorPickerRow colorPickerRowHubColor;
+
+        CheckBox checkBoxVisible;
+        CheckBox checkBoxRotate;
+
+        ColorPickerRow colorPickerRowLineColor2;
+
+        SliderRow sliderRowFontSize;
+        SliderRow sliderRowTicklineOffset;
+
+        SliderRow sliderRowTextPositionX;
+        SliderRow sliderRowTextWidth;
+        ColorPickerRow colorPickerRowTextColor;
+
+        protected GaugeSettingsView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {
+            InflateLayout();
+        }
+        public GaugeSettingsView(Context context, IAttributeSet attrs) : base(context, attrs) {
+            InflateLayout();
+        }
+        public GaugeSettingsView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) {
+            InflateLayout();
+        }
+        void InflateLayout() {
+            LayoutInflater inflater = (LayoutInflater) Context.GetSystemService(StringTable.DecodeText013());
+            inflater.Inflate(2131427551, this);
+        }
+        internal void Bind(ThemeSettings theme) {
+            settings = theme;
+
+            sliderRowLineWidth = FindViewById<SliderRow>(2131231183);
+            sliderRowLineWidth.SetTitle(GeneralStrings.WidthText);
+            sliderRowLineWidth.SetMinMax(0.0f, 5.0f);
+            sliderRowLineWidth.Value = settings.Body.LineWidth;
+            sliderRowLineWidth.ValueChanged = delegate { SaveNeedleRightLineWidth(); };
+
+            sliderRowLineLength = FindViewById<SliderRow>(2131231182);
+            sliderRowLineLength.SetTitle(GeneralStrings.LengthText);
+            sliderRowLineLength.SetMinMax(0.0f, 30.0f);
+            sliderRowLineLength.Value = settings.Body.LineLength;
+            sliderRowLineLength.ValueChanged = delegate { SaveNeedleRightLineLength(); };
+
+            colorPickerRowLineColor = FindViewById<ColorPickerRow>(2131231181);
+            colorPickerRowLineColor.SetCaption(GeneralStrings.ColorText);
+            colorPickerRowLineColor.Color = settings.Body.LineColor;
+            colorPickerRowLineColor.onColorChanged = delegate { SaveNeedleRightLineColor(); };
+
+
+            sliderRowHubWidth = FindViewById<SliderRow>(2131231186);
+            sliderRowHubWidth.SetTitle(GeneralStrings.WidthText);
+            sliderRowHubWidth.SetMinMax(0.0f, 5.0f);
+            sliderRowHubWidth.Value = settings.Header.LineWidth;
+            sliderRowHubWidth.ValueChanged = delegate { SaveNeedleRightHubWidth(); };
+
+            sliderRowHubLength = FindViewById<SliderRow>(2131231185);
+            sliderRowHubLength.SetTitle(GeneralStrings.LengthText);
+            sliderRowHubLength.SetMinMax(0.0f, 30.0f);
+            sliderRowHubLength.Value = settings.Header.LineLength;
+            sliderRowHubLength.ValueChanged = delegate { SaveNeedleRightHubLength(); };
+
+            colorPickerRowHubColor = FindViewById<ColorPickerRow>(2131231184);
+            colorPickerRowHubColor.SetCaption(GeneralStrings.ColorText);
+            colorPickerRowHubColor.Color = settings.Header.LineColor;
+            colorPickerRowHubColor.onColorChanged = delegate { SaveNeedleRightHubColor(); };
+
+
+            checkBoxVisible = FindViewById<CheckBox>(2131231180);
+            checkBoxVisible.Text = DashboardStrings.VisibleText;
+            checkBoxVisible.Checked = settings.Border.Visible;
+            checkBoxVisible.SetOnCheckedChangeListener(new CheckedChangeListener(SaveNeedleRightVisible));
+
+            checkBoxRotate = FindViewById<CheckBox>(2131231179);
+            checkBoxRotate.Text = DashboardStrings.RotateText;
+            checkBoxRotate.Checked = settings.Border.RotateText;
+            checkBoxRotate.SetOnCheckedChangeListener(new CheckedChangeListener(SaveNeedleRightRotateText));
+
+            colorPickerRowLineColor2 = FindViewById<ColorPickerRow>(2131231176);
+            colorPickerRowLineColor2.SetCaption(GeneralStrings.ColorText);
+            colorPickerRowLineColor2.Color = settings.Border.Color;
+            colorPickerRowLineColor2.onColorChanged = delegate { SaveNeedleRightTicklineColor(); };
+
+            sliderRowFontSize = FindViewById<SliderRow>(2131231177);
+            sliderRowFontSize.SetTitle(DashboardStrings.FontScaleText);
+            sliderRowFontSize.SetMinMax(0.02f, 0.2f);
+            sliderRowFontSize.Value = settings.Border.FontScale;
+            sliderRowFontSize.ValueChanged = delegate { SaveNeedleRightFontSize(); };
+
+            sliderRowTicklineOffset = FindViewById<SliderRow>(2131231178);
+            sliderRowTicklineOffset.SetTitle(DashboardStrings.OffsetFromTicklineText);
+            sliderRowTicklineOffset.SetMinMax(-0.2f, 0.2f);
+            sliderRowTicklineOffset.Value = settings.Border.Offset;
+            sliderRowTicklineOffset.ValueChanged = delegate { SaveNeedleRightTickLineOffset(); };
+
+            sliderRowTextPositionX = FindViewById<SliderRow>(2131231174);
+            sliderRowTextPositionX.SetTitle(DashboardStrings.PositionText);
+            sliderRowTextPositionX.SetMinMax(0.0f, 1f);
+            sliderRowTextPositionX.Value = settings.Background.Position;
+            sliderRowTextPositionX.ValueChanged = delegate { SaveNeedleRightTextPositionX(); };
+
+            sliderRowTextWidth = FindViewById<SliderRow>(2131231175);
+            sliderRowTextWidth.SetTitle(GeneralStrings.WidthText);
+            sliderRowTextWidth.SetMinMax(0.0f, 5.0f);
+            sliderRowTextWidth.Value = settings.Background.Width;
+            sliderRowTextWidth.ValueChanged = delegate { SaveNeedleRightTextWidth(); };
+
+            colorPickerRowTextColor = FindViewById<ColorPickerRow>(2131231173);
+            colorPickerRowTextColor.SetCaption(GeneralStrings.ColorText);
+            colorPickerRowTextColor.Color = settings.Background.Color;
+            colorPickerRowTextColor.onColorChanged = delegate { SaveNeedleRightTextColor(); };
+        }
+
+        internal void HideVisibleCheckBox() {
+            checkBoxVisible.Visibility = ViewStates.Gone;
+        }
+
+        internal void HideRotateCheckBox() {
+            checkBoxRotate.Visibility = ViewStates.Gone;
+        }
+
+        internal event EventHandler Changed;
+
+        protected void RaiseChanged(EventArgs e) {
+            EventHandler handler = this.Changed;
+            if (handler != null) {
+                handler(this, e);
+            }
+        }
+
+        void SaveNeedleRightLineWidth() {
+            settings.Body.LineWidth = sliderRowLineWidth.Value;
+            RaiseChanged(EventArgs.Empty); 
+        }
+        void SaveNeedleRightLineLength() {
+            settings.Body.LineLength = sliderRowLineLength.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightLineColor() {
+            settings.Body.LineColor = colorPickerRowLineColor.Color;
+            RaiseChanged(EventArgs.Empty);
+        }
+
+        void SaveNeedleRightHubWidth() {
+            settings.Header.LineWidth = sliderRowHubWidth.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightHubLength() {
+            settings.Header.LineLength = sliderRowHubLength.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightHubColor() {
+            settings.Header.LineColor = colorPickerRowHubColor.Color;
+            RaiseChanged(EventArgs.Empty);
+        }
+
+        void SaveNeedleRightVisible(bool isChecked) {
+            settings.Border.Visible = isChecked;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightRotateText(bool isChecked) {
+            settings.Border.RotateText = isChecked;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightTicklineColor() {
+            settings.Border.Color = colorPickerRowLineColor2.Color;
+            RaiseChanged(EventArgs.Empty);
+
+        }
+        void SaveNeedleRightFontSize() {
+            settings.Border.FontScale = sliderRowFontSize.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightTickLineOffset() {
+            settings.Border.Offset = sliderRowTicklineOffset.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+
+        void SaveNeedleRightTextPositionX() {
+            settings.Background.Position = sliderRowTextPositionX.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightTextWidth() {
+            settings.Background.Width = sliderRowTextWidth.Value;
+            RaiseChanged(EventArgs.Empty);
+        }
+        void SaveNeedleRightTextColor() {
+            settings.Background.Color = colorPickerRowTextColor.Color;
+            RaiseChanged(EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,381 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using App.Helpers;
+using App.Localization;
+using ApplicationModel;
+using ItemModels;
+using WelmeBex.Mobile.Applications.Performance;
+using WelmeBex.Resources.General;
+using Sensors;
+using System;
+using System.Collections.Generic;
+
+namespace Panels
+{
+    [b.ActivityAttribute2("qmmv")]
+    internal class OverlayPanelView : StatusPanelBase
+    {
+        static readonly string deltaSpeedFormatString = StringTable.DecodeText060();
+
+        TextView timeText;
+        TextView speedText;
+
+        public OverlayPanelView(Context context)
+            : base(context)
+        {
+            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+        }
+
+        public OverlayPanelView(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+        }
+
+        public OverlayPanelView(Context context, IAttributeSet attrs, int defStyle)
+            : base(context, attrs, defStyle)
+        {
+            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+        }
+
+        protected OverlayPanelView(IntPtr l, JniHandleOwnership m)
+            : base(l, m)
+        {
+            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+        }
+
+        internal override void InitializeViews()
+        {
+            base.InitializeViews();
+
+            View layout =
+                ((LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService))
+                .Inflate(Resource.Layout.performance_layout, this, false);
+
+            ContentLayout = new LinearLayout(Context);
+            ContentLayout.AddView(layout);
+
+            AddView(ContentLayout);
+
+            GetControls();
+            InstantiateFeatureDependencies();
+            SetupControlHandlers();
+
+            RefreshStatus();
+        }
+
+        internal void EnterRunState()
+        {
+            speedTracker.SetTrackingEnabled(true);
+            UpdateDeltaText();
+            SetButtonEnabled(ActionButton, false);
+        }
+
+        internal void EnterIdleState()
+        {
+            speedTracker.SetTrackingEnabled(false);
+            SetButtonEnabled(ActionButton, true);
+        }
+
+        protected override void RefreshStatus()
+        {
+            currentStage = PerformanceFeatureRows.QuarterMile;
+            foreach (var kvp in featureRows)
+            {
+                kvp.Value.ColumnTextViews[1].Typeface = Typeface.Default;
+                kvp.Value.ColumnTextViews[0].Typeface = Typeface.Default;
+                kvp.Value.ColumnTextViews[1].Text = Strings.PerformanceTimePlaceholderText;
+                kvp.Value.Reset();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                base.Dispose(disposing);
+
+                DisposeGpsStatusFinder();
+                RemoveAllViews();
+            }
+            catch (Exception e)
+            {
+                AppCore.ErrorReporter.LogError(e);
+            }
+        }
+
+        void GetControls()
+        {
+            ActionButton = FindViewById<TextView>(Resource.Id.deltaTextView);
+
+            speedText = FindViewById<TextView>(Resource.Id.deltaConfigSpeedTextView);
+
+            timeText = FindViewById<TextView>(Resource.Id.deltaStartOrFinish);
+
+            SetButtonEnabled(speedText, false);
+            SetButtonEnabled(ActionButton, false);
+            SetButtonEnabled(timeText, true);
+
+            // Event handlers
+            ActionButton.Click += HandleButtonClick;
+            speedText.Click += SpeedText_Click;
+            timeText.Click += TimeText_Click;
+
+            StatusLabel = FindViewById<TextView>(Resource.Id.CoE_StrokedTimeText);
+
+            int columnWeight = DpToPixels(1f);
+            TextView title, time;
+
+            title = FindViewById<TextView>(Resource.Id.performance_feature_1_title);
+            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedStart);
+            time = FindViewById<TextView>(Resource.Id.performance_feature_1_value);
+            featureRows.Add(PerformanceFeatureRows.SpeedStart, new PerformanceFeatureGridRow(title, time, columnWeight));
+
+            title = FindViewById<TextView>(Resource.Id.performance_feature_2_title);
+            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedFinish);
+            time = FindViewById<TextView>(Resource.Id.performance_feature_2_value);
+            featureRows.Add(PerformanceFeatureRows.SpeedFinish, new PerformanceFeatureGridRow(title, time, columnWeight));
+
+            title = FindViewById<TextView>(Resource.Id.performance_feature_3_title);
+            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedChange);
+            time = FindViewById<TextView>(Resource.Id.performance_feature_3_value);
+            featureRows.Add(PerformanceFeatureRows.SpeedChange, new PerformanceFeatureGridRow(title, time, columnWeight));
+
+            title = FindViewById<TextView>(Resource.Id.performance_feature_4_title);
+            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.FourHundredMeters);
+            time = FindViewById<TextView>(Resource.Id.performance_feature_4_value);
+            featureRows.Add(PerformanceFeatureRows.FourHundredMeters, new PerformanceFeatureGridRow(title, time, columnWeight));
+
+            title = FindViewById<TextView>(Resource.Id.performance_feature_5_title);
+            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.QuarterMile);
+            time = FindViewById<TextView>(Resource.Id.performance_feature_5_value);
+            featureRows.Add(PerformanceFeatureRows.QuarterMile, new PerformanceFeatureGridRow(title, time, columnWeight));
+        }
+
+        void InstantiateFeatureDependencies()
+        {
+            if (speedTracker == null)
+            {
+                speedTracker = new DeltaSpeedManager(
+                    AppCore.ApplicationContext,
+                    AppCore.Clock,
+                    AppCore.LocationManager,
+                    AppCore.ErrorReporter);
+
+                speedTracker.ElapsedTimeUpdated += OnElapsedTimeUpdated;
+                speedTracker.PerformanceFeatureCompleted += OnFeatureCompleted;
+
+                speedTracker.TrackingReset += OnTrackingReset;
+                speedTracker.TrackingStateChanged += OnTrackingStateChanged;
+
+                speedTracker.StatusChanged += DispatchStatusChange;
+            }
+
+            UpdateStatusText(speedTracker.Status);
+        }
+
+        void DisposeGpsStatusFinder()
+        {
+            DeltaSpeedManager tmp = speedTracker;
+            speedTracker = null;
+
+            if (tmp != null)
+            {
+                tmp.ElapsedTimeUpdated -= OnElapsedTimeUpdated;
+                tmp.PerformanceFeatureCompleted -= OnFeatureCompleted;
+
+                tmp.TrackingReset -= OnTrackingReset;
+                tmp.TrackingStateChanged -= OnTrackingStateChanged;
+
+                tmp.StatusChanged -= DispatchStatusChange;
+
+                tmp.Dispose();
+            }
+        }
+
+        void OnPerformanceFeatureCompleted(PerformanceFeatureRows performanceFeature, double elapsedSeconds, double distance)
+        {
+            ThreadHelper.PostToUiThreadGuarded(
+                () => UpdatePerformanceFeature(performanceFeature, elapsedSeconds));
+        }
+
+        void UpdateElapsedTime(double elapsedSeconds)
+        {
+            string elapsed7LessString = string.Format(Strings.PerformanceTimeFormatString, elapsedSeconds);
+
+            if (featureRows.TryGetValue(currentStage, out PerformanceFeatureGridRow row))
+                row.ColumnTextViews[1].Text = elapsed7LessString;
+        }
+
+        void UpdatePerformanceFeature(PerformanceFeatureRows performanceFeature, double elapsedSeconds)
+        {
+            currentStage = performanceFeature - 1;
+
+            if (featureRows.TryGetValue(performanceFeature, out PerformanceFeatureGridRow gridRow))
+            {
+                gridRow.ColumnTextViews[1].Typeface = Typeface.DefaultBold;
+                gridRow.ColumnTextViews[0].Typeface = Typeface.DefaultBold;
+                gridRow.ColumnTextViews[1].Text = string.Format(Strings.PerformanceTimeFormatString, elapsedSeconds);
+                gridRow.BackgroundColor = Color.Argb(85, 130, 195, 255);
+            }
+        }
+
+        void SetupControlHandlers()
+        {
+            ThreadHelper.RunInBackground(
+                () => CheckForSavedResults());
+        }
+
+        void UpdateDeltaText()
+        {
+            string deltaSpeedTestString = string.Format(
+                deltaSpeedFormatString,
+                AppCore.AppSettings.Current.DeltaSpeedStartSpeed,
+                AppCore.AppSettings.Current.DeltaSpeedFinishSpeed,
+                StatusText);
+
+            timeText.Text = deltaSpeedTestString;
+        }
+
+        internal event EventHandler DeltaSpeedChanged;
+        protected void OnDeltaSpeedChanged(EventArgs e)
+        {
+            EventHandler handler = DeltaSpeedChanged;
+            handler?.Invoke(this, e);
+        }
+        void TimeText_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                OnDeltaSpeedChanged(EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.LogError(ex);
+            }
+        }
+
+        void SpeedText_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Intent intent = new Intent(this.Context, typeof(QuarterMileResultsActivity));
+                this.Context.StartActivity(intent);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.LogError(ex);
+            }
+        }
+
+        protected override void HandleButtonClick(object sender, EventArgs e)
+        {
+            try
+            {
+                base.HandleButtonClick(sender, e);
+
+                speedTracker.SetTrackingEnabled(true);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.LogError(ex);
+            }
+        }
+
+        void OnElapsedTimeUpdated(object sender, ElapsedTimeEventArgs e)
+        {
+            ThreadHelper.PostToUiThreadGuarded(
+                () => UpdateElapsedTime(e.ElapsedSeconds));
+        }
+
+        void OnTrackingStateChanged(object sender, TrackingStateChangedEventArgs e)
+        {
+            try
+            {
+                if (e.IsCompleted)
+                {
+                    ThreadHelper.RunInBackground(
+                        () => FinishRoutine(e));
+                }
+                else
+                {
+                    SetupControlHandlers();
+
+                    ThreadHelper.PostToUiThreadGuarded(() =>
+                    {
+                        RefreshStatus();
+                        SetButtonEnabled(ActionButton, true);
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.LogError(ex);
+            }
+        }
+
+        void FinishRoutine(TrackingStateChangedEventArgs e)
+        {
+            Vehicle vehicle = AppCore.ConnectionService.CurrentVehicle;
+
+            DataLoggingManager.SaveResults(new PerformanceRunResult(
+                e.SpeedSamples,
+                e.LocationSamples,
+                vehicle.Identifier,
+                StatusText));
+
+            ThreadHelper.PostToUiThreadGuarded(
+                () => FinallyDone());
+        }
+
+        void OnTrackingReset(object sender, EventArgs e)
+        {
+            ThreadHelper.PostToUiThreadGuarded(
+                () => ResetComponents());
+        }
+
+        void FinallyDone()
+        {
+            SetButtonEnabled(speedText, true);
+            SetButtonEnabled(ActionButton, true);
+        }
+
+        void ResetComponents()
+        {
+            RefreshStatus();
+            SetButtonEnabled(speedText, false);
+        }
+
+        void CheckForSavedResults()
+        {
+            Vehicle vehicle = AppCore.ConnectionService.CurrentVehicle;
+
+            if (vehicle != null && DataLoggingManager.HasResults(vehicle.Identifier))
+            {
+                ThreadHelper.PostToUiThreadGuarded(
+                    () => EnableResultsButton());
+            }
+        }
+
+        void EnableResultsButton()
+        {
+            SetButtonEnabled(speedText, true);
+        }
+
+        void OnFeatureCompleted(object sender, PerformanceFeatureCompletedEventArgs e)
+        {
+            try
+            {
+                OnPerformanceFeatureCompleted(e.Feature, e.ElapsedSeconds, e.Distance);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.LogError(ex);
+            }
+        }
+    }
+}

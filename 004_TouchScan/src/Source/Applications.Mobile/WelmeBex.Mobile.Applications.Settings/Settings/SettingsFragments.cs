@@ -1,0 +1,98 @@
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.App;
+using AndroidX.Preference;
+using App.Helpers;
+using App.Localization;
+using WelmeBex.Mobile.Applications.Settings;
+using WelmeBex.Resources;
+using TouchScan;
+
+namespace CommunicationsPreferences
+{
+	[Android.Runtime.Register ("welmebex.mobile.applications.settings.SettingsAboutPreferencesFragment")]
+	class SettingsAboutPreferencesFragment : SettingsPreferenceFragmentBase
+	{
+		public override void OnCreatePreferences(Bundle savedInstanceState, string rootKey)
+		{
+			try
+			{
+				SetPreferencesFromResource (Resource.Xml.preferences_about_screen, rootKey);
+			}
+			catch(Exception ex) 
+			{
+				AppCore.ErrorReporter.ShowDialogBox (ex);
+			}
+		}
+
+		public override bool OnPreferenceTreeClick (Preference preference)
+		{
+			try
+			{
+				if (preference.Key == (string) StringTable.ReadTextBlock167 ())
+				{
+					StartActivity (new Intent (Activity, typeof (InformationActivity)));
+				}
+				else if (preference.Key == (string) StringTable.ReadTextBlock168 ())
+				{
+					ShowAcceptanceText ();
+				}
+				else if (preference.Key == (string) StringTable.ReadTextBlock169 ())
+				{
+					Intent webviewActivityIntent = new Intent (Activity, typeof (WebviewActivity));
+					webviewActivityIntent.PutExtra (WebviewActivity.TitleExtraKey, Resource.String.label_end_user_license_agreement_txt);
+					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, (string) StringTable.ReadTextBlock170 ());
+					StartActivity (webviewActivityIntent);
+				}
+				else if (preference.Key == (string) StringTable.ReadTextBlock171 ())
+				{
+					Intent webviewActivityIntent = new Intent (Activity, typeof (WebviewActivity));
+					webviewActivityIntent.PutExtra (WebviewActivity.TitleExtraKey, Resource.String.label_page_thirdpartynotices_txt);
+					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, (string) StringTable.ReadTextBlock172 ());
+					webviewActivityIntent.PutExtra (WebviewActivity.WideViewExtraKey, true);
+					StartActivity (webviewActivityIntent);
+				}
+			}
+			catch (Exception ex)
+			{
+				AppCore.ErrorReporter.ShowDialogBox (Activity, ex);
+			}
+
+			return base.OnPreferenceTreeClick(preference);
+		}
+
+		void ShowAcceptanceText ()
+		{
+			var builder = new AndroidX.AppCompat.App.AlertDialog.Builder (Activity);
+
+			Android.Views.View view = Activity.GetSystemService ((string) StringTable.DecodeText013 ()).JavaCast<Android.Views.LayoutInflater> ().Inflate (Resource.Layout.dialog_localized_message, null);
+
+			TextView textView = view.FindViewById<TextView> (Resource.Id.localizedMessage);
+			textView.SetText(TermsHelper.ReadAcceptanceText (Activity), TextView.BufferType.Normal);
+
+			builder.SetView (view);
+			builder.SetPositiveButton (General.Strings.OKText, this.OnDialogDismissed);
+
+			var dialog = builder.Show ();
+			dialog.Window.SetFlags (WindowManagerFlags.Fullscreen, WindowManagerFlags.Fullscreen);
+		}
+
+		private void OnDialogDismissed (object sendedor, DialogClickEventArgs evento)
+		{
+			try
+			{
+				var dialog = (AndroidX.AppCompat.App.AlertDialog)sendedor;
+				dialog.Dismiss ();
+				dialog.Dispose ();
+			}
+			catch (Exception ex)
+			{
+				AppCore.ErrorReporter.ShowDialogBox (ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+
+using Android.Views;
+using Android.Widget;
+
+using App.Helpers;
+using Dashboards;
+
+using global::AndroidX.Fragment.App;
+
+namespace App.Fragments
+{
+[global::b.ActivityAttribute2("mlf")]
+partial class ItemListFragment: ListFragment
+{
+  public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
+  {
+    FragmentActivity activity = Activity;
+
+    try
+    {
+      View view = inflater.Inflate(Resource.Layout.webHistoryLogsFragmentView, container, false);
+
+      ReloadMessages();
+
+      return view;
+    } catch (Exception exception) {
+      AppCore.ErrorReporter.ReportAndShow(activity, exception);
+    }
+
+    return null;
+  }
+
+  private void ReloadMessages()
+  {
+    if (ListAdapter != null)
+    {
+      ((IDisposable)ListAdapter).Dispose();
+    }
+
+    ListAdapter = new ItemAdapter(Activity, Resource.Layout.webHistoryLogsFragmentListItem, AppCore.ErrorReporter.GetMessages());
+  }
+  
+	public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+	{
+    base.OnCreateOptionsMenu(menu, inflater);
+    
+		inflater.Inflate(Resource.Menu.webHistoryLogsFragmentOptionsMenu, menu);
+
+		menu.FindItem(Resource.Id.sendMenuItemId).SetVisible(AppCore.AppSettings.Current.CanSendMessages);
+	}
+	
+  public override bool OnOptionsItemSelected(IMenuItem item)
+  {
+    try
+    {
+      switch (item.ItemId)
+      {
+      case Resource.Id.deleteMenuItemId:
+        AppCore.ErrorReporter.ClearMessages();
+        ReloadMessages();
+        return true;
+      case Resource.Id.sendMenuItemId:
+        FeedbackMailer.PromptForDescription(Activity);
+        return true;
+      default:
+        return base.OnOptionsItemSelected(item);
+      }
+    } catch (Exception exception) {
+      AppCore.ErrorReporter.ReportAndShow(Activity, exception);
+    }
+
+    return false;
+  }
+}
+}

@@ -1,0 +1,90 @@
+using System;
+using Android.App;
+using Android.Content.PM;
+using Android.Content;
+using Android.OS;
+
+using App.Fragments;
+using App.Helpers;
+using App.Localization;
+using Dashboards;
+using WelmeBex.Resources.General;
+
+using Fragment = global::AndroidX.Fragment.App.Fragment;
+
+namespace WelmeBex.Mobile.Applications.Logs
+{
+  [Activity(Label = "Logs", Theme = "@style/Theme.AppCompat", ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
+  public partial class LogsActivity : TabbedActivity
+  {
+    private static readonly string graphsTag = (string)StringTable.DecodeText64();
+    private static readonly string tripStatsTag = (string)StringTable.DecodeText65();
+    private static readonly string tripsTag = (string)StringTable.DecodeText66();
+    private static readonly string filesTag = (string)StringTable.DecodeText67();
+    private static readonly string messagesTag = (string)StringTable.DecodeText68();
+
+    internal override int LayoutResourceId
+    {
+      get
+      {
+        return Resource.Style.AppTheme_TouchScan_LogsActivity;
+      }
+    }
+
+    protected override void OnCreate(Bundle bundle)
+    {
+      try
+      {
+        base.OnCreate(bundle);
+
+        Pager.OffscreenPageLimit = 4;
+      } catch (Exception exception) {
+        AppCore.ErrorReporter.Report(exception);
+      }
+    }
+
+    public override void OnBackPressed()
+    {
+      if (graphFragment == null || !graphFragment.IsDataSourceActive || !AppCore.Clock.GetLogger().IsRecording())
+      {
+        base.OnBackPressed();
+      }
+      else
+      {
+        DialogHelper.ShowYesNoDialog(this, Strings.GraphingActiveWarningMessageText, Strings.GraphingActiveText, new EventHandler<DialogClickEventArgs>(OnGraphingWarningConfirmed));
+      }
+    }
+
+    protected override string[] GetTabTitles()
+    {
+      return new string[] { Strings.GraphsText, Strings.TripStatsText, Strings.TripsText, Strings.FilesText, Strings.MessagesText };
+    }
+
+    protected override TabDefinition[] GetTabFactories()
+    {
+      return new TabDefinition[] { new TabDefinition(CreateGraphFragment, graphsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusTitle), new TabDefinition(() => new TripStatsFragment(), tripStatsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusOk), new TabDefinition(() => new GaugeFragment(), tripsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusWarning), new TabDefinition(() => new LogFilesFragment(), filesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusError), new TabDefinition(() => new ItemListFragment(), messagesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusUnknown) };
+    }
+
+    private void OnGraphingWarningConfirmed(object o, DialogClickEventArgs args)
+    {
+      try
+      {
+        if (args.Which == (int)DialogButtonType.Positive)
+        {
+          graphFragment.ResetGraphs();
+
+          base.OnBackPressed();
+        }
+      } catch (Exception exception) {
+        AppCore.ErrorReporter.ReportAndShow(this, exception);
+      }
+    }
+
+    private Fragment CreateGraphFragment()
+    {
+      graphFragment = new SensorGraphFragment();
+
+      return graphFragment;
+    }
+  }
+}

@@ -1,0 +1,19 @@
+namespace Dashboards;
+
+using System;
+using ApplicationModel;
+
+internal partial class PayloadEventArgs : EventArgs {
+    internal PayloadEventArgs(ConnectionMode value): base() {
+        this.Value = value;
+    }
+
+    internal ConnectionMode Value {
+        get {
+            return this.payload;
+        }
+        private set {
+            this.payload = value;
+        }
+    }
+}

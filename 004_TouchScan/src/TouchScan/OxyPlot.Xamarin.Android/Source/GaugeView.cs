@@ -1,0 +1,754 @@
+using System;
+
+using Android.Graphics;
+
+using WelmeBex.Mobile.Applications;
+
+using App.Helpers;
+using App.Localization;
+
+namespace App.Gauges
+{
+    [global::b.ActivityAttribute2("rgv")]
+    internal class DashboardGauge2 : BitmapGaugeView
+    {
+        private static int minorDividerCount;
+
+        private RangeStyleDefinition definition;
+        private double currentValue;
+        private bool restartSampling;
+        private double minValue;
+        private double maxValue;
+        private double animatedValue;
+        private double displayedMinValue;
+        private double displayedMaxValue;
+        private Smoothing.__ndbc1b4c900ffe48d575b5da5 animatedValueCorrector;
+        private Smoothing.__ndbc1b4c900ffe48d575b5da5 minValueCorrector;
+        private Smoothing.__ndbc1b4c900ffe48d575b5da5 maxValueCorrector;
+        private Path markerPath;
+        private Path needlePath;
+        private Path valueTextPath;
+        private Path valueBandPath;
+
+        internal RangeStyleDefinition ScaleFactor
+        {
+            get
+            {
+                return definition;
+            }
+        }
+
+        internal override ShadowEffect Lower
+        {
+            get
+            {
+                return definition.Style.cZB;
+            }
+        }
+
+        internal override double Upper
+        {
+            get
+            {
+                return currentValue;
+            }
+            set
+            {
+                if (currentValue != value)
+                {
+                    if (value < definition.Caption)
+                    {
+                        value = definition.Caption;
+                    }
+                    else if (value > definition.TextModeValue)
+                    {
+                        value = definition.TextModeValue;
+                    }
+                    currentValue = value;
+
+                    minValue = Math.Min(minValue, currentValue);
+                    maxValue = Math.Max(maxValue, currentValue);
+                    minValue = Math.Max(minValue, definition.Caption);
+                    maxValue = Math.Min(maxValue, definition.TextModeValue);
+                }
+
+                if (restartSampling)
+                {
+                    restartSampling = false;
+
+                    minValue = currentValue;
+                    maxValue = currentValue;
+                }
+            }
+        }
+
+        internal override double SnapPrecision
+        {
+            set
+            {
+                animatedValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
+                minValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
+                maxValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
+            }
+        }
+
+        internal void ResetDisplayRange()
+        {
+            minValue = currentValue;
+            maxValue = currentValue;
+
+            restartSampling = true;
+        }
+
+        internal void CenterValue()
+        {
+            animatedValueCorrector.__n764edce7508ee513c98e3efd(0.5 * (definition.TextModeValue - definition.Caption) + definition.Caption); // Use the middle value.
+        }
+
+        internal override bool IsInteractive()
+        {
+            bool changeValue = true;
+
+            animatedValue = animatedValueCorrector.__ndb2f9a45221566efa0e95a7d(currentValue);
+            double animatedValueDifference = Math.Abs(currentValue - animatedValue);
+            if (animatedValueDifference < 0.0001)
+            {
+                changeValue = false;
+            }
+            else if (animatedValueDifference < 0.01)
+            {
+                animatedValue = currentValue;
+            }
+
+            displayedMinValue = minValueCorrector.__ndb2f9a45221566efa0e95a7d(minValue);
+            displayedMaxValue = maxValueCorrector.__ndb2f9a45221566efa0e95a7d(maxValue);
+
+            if (!changeValue)
+            {
+                if (Math.Abs(currentValue - displayedMinValue) > 0.001 || Math.Abs(currentValue - displayedMaxValue) > 0.001)
+                {
+                    changeValue = true;
+                }
+            }
+            return changeValue;
+        }
+
+        protected virtual int ComputeTickCount()
+        {
+            double range = definition.TextModeValue - definition.Caption;
+            int numberOfIncrements;
+
+            double exponent = Math.Log10(range) - 1;
+            double divider = Math.Pow(10, Math.Round(exponent));
+
+            numberOfIncrements = (int)(range / divider);
+
+            if (numberOfIncrements >= 50)
+            {
+                numberOfIncrements /= 10;
+            }
+            else if (numberOfIncrements >= 20)
+            {
+                numberOfIncrements /= 5;
+            }
+            else if (numberOfIncrements >= 10)
+            {
+                numberOfIncrements /= 2;
+            }
+            else if (numberOfIncrements <= 4)
+            {
+                numberOfIncrements *= 2;
+            }
+            return numberOfIncrements;
+        }
+
+        private double GetTickValue(int index, int count)
+        {
+            return (definition.TextModeValue - definition.Caption) * index / count + definition.Caption;
+        }
+
+        private double ValueToAngle(double value)
+        {
+            if (Math.Abs(definition.TextModeValue - definition.Caption) < 0.001)
+            {
+                return definition.Style.cZB.PrimaryColor; // The range is 0, so the angle can't be calculated.
+            }
+
+            float sweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
+            return (value - definition.Caption) * sweep / (definition.TextModeValue - definition.Caption) + definition.Style.cZB.PrimaryColor;
+        }
+
+        internal DashboardGauge2(ContextHolder contextHolder, RangeStyleDefinition rangeDefinition, PanelLayoutLocation location)
+            : base(contextHolder.Context)
+        {
+            if (rangeDefinition == null)
+            {
+                rangeDefinition = new RangeStyleDefinition();
+            }
+            definition = rangeDefinition;
+
+            if (location == null)
+            {
+                location = new PanelLayoutLocation();
+            }
+            layoutLocation = location;
+
+            definition.Changed += new EventHandler(OnDefinitionChanged);
+
+            animatedValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
+            minValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
+            maxValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
+        }
+
+        internal override void ReleaseResources()
+        {
+            base.ReleaseResources();
+
+            definition.Changed -= new EventHandler(OnDefinitionChanged);
+
+            if (markerPath != null)
+            {
+                markerPath.Dispose();
+                markerPath = null;
+            }
+
+            if (needlePath != null)
+            {
+                needlePath.Dispose();
+                needlePath = null;
+            }
+
+            if (valueTextPath != null)
+            {
+                valueTextPath.Dispose();
+                valueTextPath = null;
+            }
+
+            if (valueBandPath != null)
+            {
+                valueBandPath.Dispose();
+                valueBandPath = null;
+            }
+        }
+
+        internal void ResetNeedle()
+        {
+            animatedValue = currentValue;
+        }
+
+        private void DrawTicks(Canvas canvas, RectF bounds)
+        {
+            if (definition.Style.cZA != null)
+            {
+                Paint labelPaint = null;
+                Paint minorTickPaint = null;
+                Paint majorTickPaint = null;
+                Typeface labelTypeface = null;
+
+                RectF tickBounds = GetInsetBounds(bounds);
+
+                if (definition.Style.cZA.cZB.cZb > 0.0f)
+                {
+                    using (Paint arcPaint = new Paint(PaintFlags.AntiAlias))
+                    {
+                        arcPaint.SetStyle(Paint.Style.Stroke);
+                        arcPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZB.cZa);
+                        arcPaint.StrokeWidth = definition.Style.cZA.cZB.cZb;
+
+                        float arcSweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
+                        canvas.DrawArc(tickBounds, definition.Style.cZB.PrimaryColor - 90, arcSweep, false, arcPaint);
+                    }
+                }
+
+                bool hasLabels = definition.Style.cZA.cZb.cZa;
+                bool hasMinorTicks = definition.Style.cZA.cZa.cZA > 0 && definition.Style.cZA.cZa.cZb > 0;
+                bool hasMajorTicks = definition.Style.cZA.cZA.cZA > 0 && definition.Style.cZA.cZA.cZb > 0;
+
+                if (!hasLabels && !hasMinorTicks && !hasMajorTicks)
+                {
+                    return;
+                }
+                try // To dispose paint objects
+                {
+                    if (hasLabels)
+                    {
+                        labelPaint = new Paint(PaintFlags.AntiAlias);
+                        labelPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZb.cZA);
+                        labelPaint.TextAlign = Paint.Align.Center;
+                        labelPaint.TextSize = definition.Style.cZA.cZb.cZB * Width;
+                        labelTypeface = CreateNormalTypeface();
+                        labelPaint.SetTypeface(labelTypeface);
+                    }
+
+                    if (hasMinorTicks)
+                    {
+                        minorTickPaint = new Paint(PaintFlags.AntiAlias);
+                        minorTickPaint.SetStyle(Paint.Style.Stroke);
+                        minorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZa.cZa);
+                        minorTickPaint.StrokeWidth = definition.Style.cZA.cZa.cZA;
+                    }
+                    if (hasMajorTicks)
+                    {
+                        majorTickPaint = new Paint(PaintFlags.AntiAlias);
+                        majorTickPaint.SetStyle(Paint.Style.Stroke);
+                        majorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZA.cZa);
+                        majorTickPaint.StrokeWidth = definition.Style.cZA.cZA.cZA;
+                    }
+
+                    int tickCount = ComputeTickCount();
+
+                    float angle = definition.Style.cZB.PrimaryColor;
+                    float sweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
+                    float tickStep = sweep / tickCount;
+                    float minorTickStep = tickStep / (minorDividerCount + 1);
+
+                    for (int tick = 0; tick <= tickCount; angle += tickStep, tick++)
+                    {
+                        PointF outerPoint, innerPoint, labelPoint;
+
+                        if (hasMinorTicks && tick < tickCount)
+                        {
+                            for (int minorTick = 0; minorTick < minorDividerCount; minorTick++)
+                            {
+                                float minorLength = definition.Style.cZA.cZa.cZb + definition.Style.cZA.cZB.cZb;
+                                float minorAngle = angle + minorTickStep * (minorTick + 1);
+                                ComputeTickPoints(tickBounds, minorAngle, minorLength, 0, out outerPoint, out innerPoint, out labelPoint);
+
+                                canvas.DrawLine(outerPoint.X, outerPoint.Y, innerPoint.X, innerPoint.Y, minorTickPaint);
+                            }
+                        }
+                        float majorLength = definition.Style.cZA.cZA.cZb + definition.Style.cZA.cZB.cZb;
+                        float labelOffset = -0.75f * definition.Style.cZA.cZb.cZc * bounds.Width();
+                        if (labelPaint != null)
+                        {
+                            labelOffset += 0.5f * labelPaint.TextSize;
+                        }
+
+                        ComputeTickPoints(tickBounds, angle, majorLength, labelOffset, out outerPoint, out innerPoint, out labelPoint);
+
+                        if (hasMajorTicks)
+                        {
+                            canvas.DrawLine(outerPoint.X, outerPoint.Y, innerPoint.X, innerPoint.Y, majorTickPaint);
+                        }
+
+                        if (hasLabels)
+                        {
+                            double tickValue = GetTickValue(tick, tickCount);
+
+                            if (tickValue >= definition.Caption && tickValue <= definition.TextModeValue)
+                            {
+                                if (Math.Abs(sweep) != 360 || tick != tickCount)
+                                {
+                                    string labelText = Math.Round(tickValue / (int)definition.Label, (int)((StyleDefinition)definition).TextModeValue).ToString();
+                                    using (Path labelPath = new Path())
+                                    {
+                                        float halfWidth = 0.5f * labelPaint.MeasureText(labelText);
+
+                                        labelPath.MoveTo(labelPoint.X - halfWidth, labelPoint.Y);
+                                        labelPath.LineTo(labelPoint.X + halfWidth, labelPoint.Y);
+
+                                        canvas.Save();
+                                        try
+                                        {
+                                            if (definition.Style.cZA.cZb.cZb)
+                                            {
+                                                canvas.Rotate(angle, labelPoint.X, labelPoint.Y);
+                                            }
+
+                                            canvas.DrawTextOnPath(labelText, labelPath, 0, 0, labelPaint);
+                                        }
+                                        finally
+                                        {
+                                            canvas.Restore();
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                finally
+                {
+                    if (labelPaint != null)
+                    {
+                        labelPaint.Dispose();
+                    }
+
+                    if (labelTypeface != null)
+                    {
+                        labelTypeface.Dispose();
+                    }
+
+                    if (minorTickPaint != null)
+                    {
+                        minorTickPaint.Dispose();
+                    }
+
+                    if (majorTickPaint != null)
+                    {
+                        majorTickPaint.Dispose();
+                    }
+                }
+            }
+        }
+
+        private void DrawColorStops(Canvas canvas, RectF bounds)
+        {
+            if (definition.Style.cZc != null && definition.Style.cZc.cZa.Count > 0)
+            {
+                foreach (ColorStop stop in definition.Style.cZc.cZa)
+                {
+                    using (Path bandPath = CreateBandPath(bounds, definition.Style.cZc.cZA, definition.Style.cZc.cZb, stop.Position, stop.Value, null))
+                    {
+                        using (Paint bandPaint = new Paint(PaintFlags.AntiAlias))
+                        {
+                            bandPaint.SetStyle(Paint.Style.Fill);
+                            bandPaint.Color = EditableView.ToAndroidColor(stop.Color);
+                            canvas.DrawPath(bandPath, bandPaint);
+
+                            if (definition.Style.cZc.cZB > 0.0f)
+                            {
+                                bandPaint.SetStyle(Paint.Style.Stroke);
+                                bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZc);
+                                bandPaint.StrokeWidth = definition.Style.cZc.cZB;
+                                canvas.DrawPath(bandPath, bandPaint);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        protected void ComputeTickPoints(RectF bounds, float angle, float depth, float labelOffset, out PointF outerPoint, out PointF innerPoint, out PointF labelPoint)
+        {
+            float centerX = bounds.CenterX();
+            float centerY = bounds.CenterY();
+            float radiusX = 0.5f * bounds.Width();
+            float radiusY = 0.5f * bounds.Height();
+            double radians = 0.017453292519943295 * (angle - 90);
+            float sinRotation = (float)Math.Sin(radians);
+            float cosRotation = (float)Math.Cos(radians);
+
+            outerPoint = new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation);
+
+            radiusX -= depth;
+            radiusY -= depth;
+            innerPoint = new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation);
+
+            radiusX -= labelOffset;
+            radiusY -= labelOffset;
+            labelPoint = new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation + 0.5f * definition.Style.cZA.cZb.cZB * bounds.Height());
+        }
+
+        private PointF GetEdgePoint(RectF bounds, float angle)
+        {
+            float centerX = bounds.CenterX();
+            float centerY = bounds.CenterY();
+            float radiusX = 0.5f * bounds.Width();
+            float radiusY = 0.5f * bounds.Height();
+            double radians = 0.017453292519943295 * (angle - 90);
+            float sinRotation = (float)Math.Sin(radians);
+            float cosRotation = (float)Math.Cos(radians);
+
+            return new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation); // Rotation
+        }
+
+        private void DrawLabels(Canvas canvas)
+        {
+            if (!string.IsNullOrEmpty(((StyleDefinition)definition).Label))
+            {
+                using (Paint titlePaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    titlePaint.Color = EditableView.ToAndroidColor(definition.Style.cZB.OctonaryColor);
+                    titlePaint.TextAlign = Paint.Align.Center;
+                    titlePaint.TextSize = definition.Style.cZB.QuinaryWidth * Width;
+
+                    using (Typeface typeface = CreateNormalTypeface())
+                    {
+                        titlePaint.SetTypeface(typeface);
+                        float top = definition.Style.cZB.SenaryWidth * Height;
+                        float x = definition.Style.cZB.SeptenaryWidth * Width;
+                        canvas.DrawText(((StyleDefinition)definition).Label, x, top - titlePaint.Ascent(), titlePaint);
+                    }
+                }
+            }
+
+            if (!string.IsNullOrEmpty(((StyleDefinition)definition).Caption))
+            {
+                using (Paint captionPaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    captionPaint.TextAlign = Paint.Align.Center;
+                    captionPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.cZB).PrimaryColor);
+                    captionPaint.TextSize = ((GlowEffect)definition.Style.cZB).SecondaryColor * Width;
+
+                    using (Typeface typeface = CreateNormalTypeface())
+                    {
+                        captionPaint.SetTypeface(typeface);
+                        float ascent = captionPaint.Ascent();
+                        float top = ((GlowEffect)definition.Style.cZB).PrimaryWidth * Height;
+                        float x = ((GlowEffect)definition.Style.cZB).TertiaryColor * Width;
+                        canvas.DrawText(((StyleDefinition)definition).Caption, x, top - ascent, captionPaint);
+
+                        if (definition.Label != ChartScaleKind.BZa)
+                        {
+                            float scaleTop = top + captionPaint.Descent() - ascent;
+                            canvas.DrawText(string.Format(StringTable.DecodeText27(), (int)definition.Label), x, scaleTop - ascent, captionPaint);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void DrawValue(Canvas canvas, RectF bounds)
+        {
+            if (definition.Style.cZB.ValueVisible)
+            {
+                using (Paint textPaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    textPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.cZB).QuaternaryColor);
+                    textPaint.TextAlign = Paint.Align.Center;
+
+                    using (Typeface typeface = CreateNormalTypeface())
+                    {
+                        textPaint.SetTypeface(typeface);
+                        textPaint.TextSize = definition.Style.cZB.SecondaryWidth * Width;
+                        string valueText = animatedValue.ToString(definition.CurrentText);
+
+                        EditableView.ResetPath(ref valueTextPath);
+
+                        float baseline = definition.Style.cZB.Enabled * Height;
+                        valueTextPath.MoveTo(0.05f * Width, baseline);
+                        valueTextPath.LineTo(0.95f * Width, baseline);
+
+                        canvas.DrawTextOnPath(valueText, valueTextPath, 0, -textPaint.Ascent(), textPaint); // Removes some of this blank space above panels containing text.
+                    }
+                }
+            }
+            double confinedValue = animatedValue;
+            if (animatedValue < definition.Caption)
+            {
+                confinedValue = definition.Caption;
+            }
+            else if (animatedValue > definition.TextModeValue)
+            {
+                confinedValue = definition.TextModeValue;
+            }
+
+            if (definition.Style.cZc != null && definition.Style.cZc.cZC)
+            {
+                valueBandPath = CreateBandPath(bounds, definition.Style.cZc.cZd, definition.Style.cZc.cZD, definition.Caption, confinedValue, valueBandPath);
+
+                using (Paint bandPaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    bandPaint.SetStyle(Paint.Style.Fill);
+                    bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZe);
+                    canvas.DrawPath(valueBandPath, bandPaint);
+
+                    if (definition.Style.cZc.cZE > 0.0f)
+                    {
+                        bandPaint.SetStyle(Paint.Style.Stroke);
+                        bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZf);
+                        bandPaint.StrokeWidth = definition.Style.cZc.cZE;
+                        canvas.DrawPath(valueBandPath, bandPaint);
+                    }
+                }
+            }
+
+            if (definition.Style.cZb != null && ((LabelStyle)definition.Style.cZb).Enabled)
+            {
+                double needleAngle = ValueToAngle(confinedValue);
+                DrawNeedle(canvas, bounds, needleAngle, definition.Style.cZb.TextColor);
+
+                if (definition.Style.cZb.ShowShadow)
+                {
+                    double oppositeAngle = needleAngle - 180;
+                    DrawNeedle(canvas, bounds, oppositeAngle, definition.Style.cZb.ShadowColor);
+                }
+                using (Paint hubPaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    float centerX = 0.5f * Width;
+                    float centerY = 0.5f * Height;
+                    float radius = definition.Style.cZb.cZa * Width;
+                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.cZb);
+                    hubPaint.SetStyle(Paint.Style.Fill);
+                    canvas.DrawCircle(centerX, centerY, radius, hubPaint);
+
+                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.cZB);
+                    hubPaint.SetStyle(Paint.Style.Stroke);
+                    hubPaint.StrokeWidth = definition.Style.cZb.cZA;
+                    canvas.DrawCircle(centerX, centerY, radius, hubPaint);
+                }
+            }
+        }
+
+        private void DrawNeedle(Canvas canvas, RectF bounds, double angle, System.Drawing.Color color)
+        {
+            canvas.Save(); // Don't rotate whole figure permanently.
+
+            try
+            {
+                canvas.Rotate((float)angle, 0.5f * Width, 0.5f * Height);
+                EditableView.ResetPath(ref needlePath);
+                float centerX = 0.5f * Width;
+                float centerY = 0.5f * Height;
+                float tipY = centerY - 0.5f * ((LabelStyle)definition.Style.cZb).Width * Height;
+                float tailLength = ((LabelStyle)definition.Style.cZb).Height * bounds.Height();
+                float baseWidth = ((LabelStyle)definition.Style.cZb).Padding * Width;
+
+                needlePath.MoveTo(centerX, tipY);
+                needlePath.LineTo(centerX + 0.5f * baseWidth, tipY);
+                needlePath.LineTo(centerX, centerY - 0.5f * tailLength);
+                needlePath.LineTo(centerX - 0.5f * baseWidth, tipY);
+                needlePath.LineTo(centerX, tipY);
+
+                using (Paint needlePaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    needlePaint.Color = EditableView.ToAndroidColor(color);
+                    needlePaint.SetStyle(Paint.Style.Fill);
+                    canvas.DrawPath(needlePath, needlePaint);
+
+                    needlePaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.BackColor);
+                    needlePaint.SetStyle(Paint.Style.Stroke);
+                    needlePaint.StrokeWidth = definition.Style.cZb.FontSize;
+                    canvas.DrawPath(needlePath, needlePaint);
+                }
+            }
+            finally
+            {
+                canvas.Restore();
+            }
+        }
+
+        private void DrawMinMaxMarkers(Canvas canvas, RectF bounds)
+        {
+            if (definition.Style.cZB.PrimaryWidth)
+            {
+                using (RectF markerBounds = GetInsetBounds(bounds))
+                {
+                    DrawMarker(canvas, markerBounds, displayedMinValue, definition.Style.cZB.TertiaryColor);
+                    DrawMarker(canvas, markerBounds, displayedMaxValue, definition.Style.cZB.QuaternaryColor);
+                }
+            }
+        }
+
+        private void DrawMarker(Canvas canvas, RectF bounds, double value, System.Drawing.Color color)
+        {
+            float angle = (float)ValueToAngle(value);
+
+            canvas.Save(); // Don't rotate whole figure permanently.
+
+            try
+            {
+                float markerWidth = 0.04f * Width;
+                float markerHeight = 0.09f * Height;
+                float markerLineThickness = 4.5f;
+
+                PointF edgePoint = GetEdgePoint(bounds, angle);
+                canvas.Rotate(angle, edgePoint.X, edgePoint.Y);
+                EditableView.ResetPath(ref markerPath);
+                markerPath.MoveTo(edgePoint.X + 0.5f * markerWidth, edgePoint.Y + 0.5f * markerHeight);
+                markerPath.LineTo(edgePoint.X, edgePoint.Y + 0.5f * markerLineThickness);
+                markerPath.LineTo(edgePoint.X - 0.5f * markerWidth, edgePoint.Y + 0.5f * markerHeight);
+
+                using (Paint markerPaint = new Paint(PaintFlags.AntiAlias))
+                {
+                    markerPaint.Color = EditableView.ToAndroidColor(color);
+                    markerPaint.SetStyle(Paint.Style.Stroke);
+                    markerPaint.StrokeWidth = markerLineThickness;
+                    markerPaint.StrokeJoin = Paint.Join.Round;
+                    canvas.DrawPath(markerPath, markerPaint);
+                }
+            }
+            finally
+            {
+                canvas.Restore();
+            }
+        }
+
+        private Path CreateBandPath(RectF bounds, float outerFraction, float innerFraction, double startValue, double endValue, Path path = null)
+        {
+            float boundsWidth = bounds.Width();
+
+            if (path == null)
+            {
+                path = new Path();
+            }
+            else
+            {
+                path.Reset();
+            }
+
+            float innerRadius = 0.5f * innerFraction * boundsWidth;
+            float outerRadius = 0.5f * outerFraction * boundsWidth;
+            RectF innerRect = new RectF(bounds);
+            innerRect.Inset(0.5f * boundsWidth - innerRadius, 0.5f * boundsWidth - innerRadius);
+            RectF outerRect = new RectF(bounds);
+            outerRect.Inset(0.5f * boundsWidth - outerRadius, 0.5f * boundsWidth - outerRadius);
+
+            double startAngle = ValueToAngle(startValue);
+            double startRadians = startAngle * Math.PI / 180;
+            double startCos = Math.Cos(startRadians);
+            double startSin = Math.Sin(startRadians);
+            double endAngle = ValueToAngle(endValue);
+            double endRadians = endAngle * Math.PI / 180;
+            double endCos = Math.Cos(endRadians);
+            double endSin = Math.Sin(endRadians);
+
+            float innerX = 0.5f * Width + (float)(innerRadius * startSin);
+            float innerY = 0.5f * Height - (float)(innerRadius * startCos);
+            float outerX = 0.5f * Width + (float)(outerRadius * endSin);
+            float outerY = 0.5f * Height - (float)(outerRadius * endCos);
+
+            path.MoveTo(innerX, innerY);
+            path.AddArc(innerRect, (float)startAngle - 90, (float)(endAngle - startAngle));
+            path.LineTo(outerX, outerY);
+            path.ArcTo(outerRect, (float)endAngle - 90, (float)(startAngle - endAngle));
+            path.LineTo(innerX, innerY);
+
+            return path;
+        }
+
+        protected override void DrawOverlay(Canvas canvas, RectF totalBounds, RectF bounds)
+        {
+            DrawColorStops(canvas, bounds);
+            DrawTicks(canvas, bounds);
+            DrawLabels(canvas);
+        }
+
+        protected RectF GetInsetBounds(RectF bounds)
+        {
+            float arcScale = definition.Style.cZA == null ? 1 : definition.Style.cZA.cZB.cZA;
+            float insetX = 0.5f * (1 - arcScale) * bounds.Width();
+            float insetY = 0.5f * (1 - arcScale) * bounds.Height();
+
+            RectF inset = new RectF(bounds);
+            inset.Inset(insetX, insetY);
+
+            return inset;
+        }
+
+        protected override void DrawContent(Canvas canvas, RectF bounds)
+        {
+            DrawValue(canvas, bounds);
+            DrawMinMaxMarkers(canvas, bounds);
+        }
+
+        private void OnDefinitionChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CenterValue();
+                Invalidate(true);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+
+        static DashboardGauge2()
+        {
+            minorDividerCount = 4;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace App.Helpers
+{
+    /// <summary>
+    /// This class handles the device sensors
+    /// </summary>
+    internal partial class SensorListener : Java.Lang.Object, Android.Hardware.ISensorEventListener
+    {
+        private class SensorRequirements : LoggableItemModel.__n4bf5122f344554c53bde2ebb
+        {
+            private readonly LoggableItemModel.ItemRecord[] requiredSensors;
+
+            public SensorRequirements(LoggableItemModel.ItemRecord[] requiredSensors) // Initialize
+            {
+                this.requiredSensors = requiredSensors;
+            }
+
+            public LoggableItemModel.ItemRecord[] RequiredSensors
+            {
+                get
+                {
+                    return requiredSensors;
+                }
+            }
+
+            public event EventHandler RequiredSensorsChanged;
+            protected void OnRequiredSensorsChanged(EventArgs args)
+            {
+                EventHandler handler = RequiredSensorsChanged;
+                if (handler != null)
+                {
+                    handler(this, args);
+                }
+            }
+        }
+    }
+}

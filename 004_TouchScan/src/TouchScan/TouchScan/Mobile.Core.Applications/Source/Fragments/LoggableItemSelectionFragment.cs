@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Fragment.App;
+using Adapters;
+using App.Helpers;
+using ConfigurationModel;
+using Dashboards;
+
+namespace WelmeBex.Mobile.Applications
+{
+	public class LoggableItemSelectionFragment : ListFragment
+	{
+		private ArrayAdapter _listAdapter;
+		private SelectionContext _dbManager;
+		private IConfiguration _configuration;
+		private bool _disposedValue;
+		private bool _nodeLayout;
+		private List<PidGroup> _pidList;
+		private List<LoggableItemSection> _loggableItems;
+		private List<Pid> _nodeList;
+
+		internal List<LoggableItemSection> Sections { get => _loggableItems; private set => _loggableItems = value; }
+
+		internal void Initialize(SelectionContext databaseManager, IConfiguration configuration, List<LoggableItemSection> loggableItems, bool nodeLayout)
+		{
+			_dbManager = databaseManager;
+			_configuration = configuration;
+			Sections = loggableItems;
+			_nodeLayout = nodeLayout;
+		}
+
+		public override void OnCreate(Bundle savedInstanceState)
+		{
+			FragmentActivity activity = Activity;
+			try
+			{
+				base.OnCreate(savedInstanceState);
+
+				HasOptionsMenu = true;
+
+				if (Sections != null && Sections.Count > 0)
+				{
+					if (Sections[0] is Pid)
+					{
+						_nodeList = Sections?.Select(l => l as Pid).ToList();
+
+						int listRowId;
+						if (_nodeLayout)
+						{
+							listRowId = Resource.Layout.ListRowPidCheckBox;
+						}
+						else
+						{
+							listRowId = Resource.Layout.ListRowPid;
+						}
+
+						_listAdapter = new NodesListItemSelectionAdapter(activity, listRowId, _nodeList, _dbManager, _configuration, _nodeLayout);
+					}
+					else if (Sections[0] is PidGroup)
+					{
+						_pidList = Sections?.Select(l => l as PidGroup).ToList();
+
+						_listAdapter = new PidGroupListItemSelectionAdapter(activity, Resource.Layout.ListRowPidGroupCheckBox, _pidList, _configuration, _nodeLayout);
+					}
+				}
+
+				ListAdapter = _listAdapter;
+			}
+			catch (Exception ex)
+			{
+				AppCore.ErrorReporter.HandleException(activity, ex);
+			}
+		}
+
+		public override bool OnOptionsItemSelected(IMenuItem item)
+		{
+			try
+			{
+				switch (item.ItemId)
+				{
+					case Resource.Id.menuitemClear:
+						OnItemClear();
+						return true;
+
+					case Resource.Id.menuitemCheckAll:
+						OnCheckAllClicked();
+						return true;
+				}
+
+				return base.OnOptionsItemSelected(item);
+			}
+			catch (Exception ex)
+			{
+				AppCore.ErrorReporter.HandleException(ex);
+			}
+
+			return false;
+		}
+
+		private void OnItemClear()
+		{
+			if (_pidList != null)
+			{
+				LoggableData.CheckAll(_pidList, LoggableItemSelectionActivity.loggableItemsInSingleSectionLayout);
+			}
+			else if (_nodeList != null)
+			{
+				LoggableData.CheckAll(_nodeList, LoggableItemSelectionActivity.loggableItemsInSingleSectionLayout);
+			}
+
+			_listAdapter.NotifyDataSetChanged();
+			_configuration.SaveConfigurationOnClose();
+		}
+
+		private void OnCheckAllClicked()
+		{
+            if (_pidList != null)
+            {
+                LoggableData.UnCheck(_pidList, LoggableItemSelectionActivity.loggableItemsInSingleSectionLayout);
+            }
+            else if (_nodeList != null)
+            {
+                LoggableData.UnCheck(_nodeList, LoggableItemSelectionActivity.loggableItemsInSingleSectionLayout);
+            }
+			
+			LoggableItemSelectionActivity.loggableItemsInSingleSectionLayout.EnsureClearAllUnchecked();
+			_listAdapter.NotifyDataSetChanged();
+			_configuration.SaveConfigurationOnClose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			try
+			{
+				if (!_disposedValue)
+				{
+					if (disposing)
+					{
+						_dbManager = null;
+						_configuration = null;
+						Sections = null;
+						_pidList = null;
+						_nodeList = null;
+
+						var listAdapter = _listAdapter;
+						_listAdapter = null;
+
+						if (listAdapter != null)
+						{
+							listAdapter.Dispose();
+						}
+					}
+
+					_disposedValue = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				AppCore.ErrorReporter.HandleException(ex);
+			}
+			finally
+			{
+				base.Dispose(disposing);
+			}
+		}
+
+		internal void UpdateSections(List<Pid> nodeList)
+		{
+			if (_loggableItems != null)
+			{
+				_loggableItems.Clear();
+				_loggableItems.AddRange(nodeList);
+			}
+
+			if (_nodeList != null)
+			{
+				_nodeList.Clear();
+				_nodeList.AddRange(nodeList);
+			}
+
+			if (_listAdapter is NodesListItemSelectionAdapter adapter)
+			{
+				adapter.UpdateList(nodeList);
+				adapter.NotifyDataSetChanged();
+			}
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace App.Helpers
+{
+	internal static class ViewportHelper
+	{
+		// Method to get the value range to show for a logged item
+		internal static ApplicationModel.ValueRange ComputeViewport(ItemModels.LoggableItem item)
+		{
+			var keyedItem = item as ItemModels.KeyedItem;
+			if (keyedItem != null)
+			{
+				var key = keyedItem.GetKey();
+				var range = AppCore.Clock.GetRanges().Get(key).Get(AppCore.Clock.GetPreferences().GetUnitSystem());
+
+				// These kinds of items use their full range
+				if (key is ApplicationModel.StateKey || key is ApplicationModel.CountKey || key is LoggableItemModel.ItemValue)
+				{
+					return range;
+				}
+
+				return new ApplicationModel.ValueRange(0.5 * range.GetMinimum(), 0.5 * range.GetMaximum());
+			}
+
+			return new ApplicationModel.ValueRange(0d, 100d);
+		}
+	}
+}

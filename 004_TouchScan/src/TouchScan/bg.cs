@@ -1,0 +1,137 @@
+using App.Localization;
+using Android.App;
+using Android.Content;
+using Android.Util;
+using WelmeBex.Mobile.Applications.Settings;
+using WelmeBex.OBD2.Hardware.OBDLink;
+using WelmeBex.UtilitiesForAndroid;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Sensors;
+using __nee9040f65c341855e070ff43;
+
+namespace App.Helpers {
+    static class UpdateAlerts {
+
+        private static readonly string headingFormat = StringTable.DecodeText157();
+        private static readonly string itemFormat    = StringTable.DecodeText158();
+        private static readonly string titleFormat   = StringTable.DecodeText159();
+
+        private static bool                             TryBuildUpdateMessage(out __nc555eab45d08845ae9f10d45 message) {
+            string lastVersionAlerted = AppCore.Preferences.cZA.LastVersionAlerted;
+            var version       = new Version(AppCore.DataRoot);
+            var lastAlertedVersionSet = Version.TryParse(lastVersionAlerted, out var lastAlertedVersion);
+            AppCore.Preferences.cZA.LastVersionAlerted = AppCore.DataRoot;
+
+            var versions = Updates.Where(note => IsNew(note, lastAlertedVersionSet, lastAlertedVersion)).OrderByDescending(note => note.Version).GroupBy(note => note.Version).ToList();
+            if (versions.Any())
+            {
+                message = UpdateMessageBuilder.Build(versions);
+                return true;
+            }
+            else
+            {
+                message = null;
+                return false;
+            }
+        }
+
+        private static bool                             IsNew(UpdateNote note, bool lastAlertedVersionSet, Version lastAlertedVersion) {
+            return ((
+                        (!lastAlertedVersionSet && note.Version >= new Version(AppCore.DataRoot))
+                     || (lastAlertedVersionSet &&  note.Version >  lastAlertedVersion)
+                   ) && (
+                        note.Condition == null || note.Condition()
+                   ));
+        }
+
+        private static System.Collections.Generic.IEnumerable<UpdateNote> Updates {
+            get {
+                yield return new UpdateNote(new Version(StringTable.ReadTextBlock063()), StringTable.ReadTextBlock064(), SupportedDeviceCheck.HasSupportedDevice);
+                yield return new UpdateNote(new Version(StringTable.ReadTextBlock065()), StringTable.ReadTextBlock066(), null);
+            }
+        }
+
+        internal static void ShowUpdateDialog(Activity activity) {
+            if (TryBuildUpdateMessage(out var message)) {
+                Intent intent = new Intent(activity, typeof(WebviewActivity));
+                intent.PutExtra(WebviewActivity.TitleExtraKey, string.Empty);
+                intent.PutExtra(WebviewActivity.HtmlExtraKey, message.__n12dbc33e823a33441c411b03());
+                activity.StartActivity(intent);
+            }
+        }
+
+        private class   UpdateNote {
+
+            internal     Version    Version    { get; private set; }
+            internal     string     Name       { get; private set; }
+            internal     string[]   Notes      { get; private set; }
+            internal     Func<bool> Condition  { get; private set; }
+
+            internal UpdateNote(Version version, string name, Func<bool> condition) {
+                Version    = version;
+                Name       = name;
+                Condition  = condition;
+
+            }
+            internal UpdateNote(Version version, string[] notes, Func<bool> condition) {
+                Version   = version;
+                Notes     = notes;
+                Condition = condition;
+
+            }
+
+        }
+
+        private static class SupportedDeviceCheck {
+            internal static bool   HasSupportedDevice() => AppCore.PurchaseService.btm().Any(feature => feature.Name == StringTable.ReadTextBlock006() ||
+                                                                                              feature.Name == StringTable.ReadTextBlock007() ||
+                                                                                              feature.Name == StringTable.ReadTextBlock008() ||
+                                                                                              feature.Name == StringTable.ReadTextBlock009());
+        }
+
+        private static class UpdateMessageBuilder {
+            internal static __nc555eab45d08845ae9f10d45          Build(List<IGrouping<Version, UpdateNote>> groups)                {
+                var answer = new __nc555eab45d08845ae9f10d45(null);
+
+                if (groups != null)
+                {
+                    answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(string.Format(titleFormat, WelmeBex.Resources.General.Strings.ImportantUpdatesCaption)));
+                    answer.__nc4ff22dc36e2db32812137ce();
+                    foreach (var buildGroup in groups)
+                    {
+                        answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(StringTable.ReadTextBlock067()));
+                        answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(headingFormat, string.Format(StringTable.ReadTextBlock068(), buildGroup.Key))));
+
+                        foreach (var buildUpdate in buildGroup)
+                        {
+                            if (buildUpdate.Notes != null)
+                            {
+                                foreach (var line in buildUpdate.Notes)
+                                {
+                                    answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(itemFormat, line)));
+                                }
+                                answer.__nc4ff22dc36e2db32812137ce();
+                            }
+                            else
+                            {
+                                answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(itemFormat, buildUpdate.Name)));
+                                answer.__nc4ff22dc36e2db32812137ce();
+                            }
+                        }
+
+                        answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(StringTable.ReadTextBlock069()));
+                        
+                    }
+
+                }
+
+                answer.__n0acb82172d9a588010ec8621(Convert.ToInt32(3487285)); 
+
+                return answer;
+            }
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Linq;
+using Adapters;
+using Android.App;
+using Android.OS;
+using App.Helpers;
+using App.Localization;
+using Dashboards;
+using Networking;
+using Sensors;
+
+namespace WelmeBex.Mobile.Applications.Settings
+{
+    [Activity(Label = "Enhanced Networks")]
+    public class EnhancedNetworkViewerActivity : CommonListActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            Title = WelmeBex.Resources.General.Strings.EnhancedNetworksCaption;
+
+            Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
+            if (vehicle is null)
+            {
+                return;
+            }
+
+            if (AppCore.DiagnosticService == null)
+            {
+                return;
+            }
+
+            DiagnosticReport enhanced = AppCore.DiagnosticService.GetDiagnosticReport();
+            if (enhanced is null)
+            {
+                return;
+            }
+
+            if (!enhanced.DoesContainEnhancedInformationForVehicle(vehicle.GetMake(), vehicle.GetModel(), vehicle.GetYear(), vehicle.GetEngine()))
+            {
+                return;
+            }
+
+            this.ShowList(vehicle, enhanced);
+        }
+
+        private bool IsModuleEnablementComplete(ConnectedModule obj)
+        {
+            if (!AppCore.Clock.GetConnectionProfileStorage().IsUsingBluetoothConnectionProfile())
+            {
+                return false;
+            }
+
+            ConnectedModule ecuConstraintMetaData = AppCore.Clock.GetDiagnosticSetup().GetBluetoothConnectionProfile().GetBestModuleForTiming();
+            return obj.Satisfies(ecuConstraintMetaData);
+        }
+
+        private void ShowList(Vehicle vehicle, DiagnosticReport diagnostic)
+        {
+            ThreadHelper.RunGuardedOnActivity(this, () =>
+            {
+                List<object> rows = new List<object>();
+                List<ModuleInfo> supports = DashboardRepository.GetModuleInfos(vehicle).Where(l => l.IsObd2Module()).ToList();
+
+                bool isModuleEnablementComplete = false;
+
+                foreach (ConnectedModule module in diagnostic.GetModules())
+                {
+                    int count = 0;
+                    bool found_as_supported = false;
+
+                    isModuleEnablementComplete = IsModuleEnablementComplete(module);
+
+                    string moduleName = module.GetName();
+
+                    if (isModuleEnablementComplete)
+                    {
+                        moduleName = string.Format(StringTable.DecodeText180(), moduleName, WelmeBex.Resources.General.Strings.ConnectedText);
+                    }
+
+                    rows.Add(moduleName);
+
+                    foreach (ModuleEntry function in module.GetEntries())
+                    {
+                        found_as_supported = supports.Any(l => l.GetFunctionalAddress() == function.GetFunctionalBus().GetFunctionalAddress() && l.GetName() == function.GetModuleName());
+                        if (found_as_supported)
+                        {
+                            count = diagnostic.GetParameters(function).Count;
+                        }
+                        else
+                        {
+                            count = 0;
+                        }
+
+                        string displayText;
+
+                        if (found_as_supported)
+                        {
+                            displayText = string.Format(WelmeBex.Resources.General.Strings.NumberOfSupportedParametersFormatString, count);
+                        }
+                        else
+                        {
+                            displayText = WelmeBex.Resources.General.Strings.ModuleHasNotBeenScannedText;
+                        }
+                        
+                        rows.Add(new NameValueRow(function.GetNetworkName(), displayText));
+                    }
+
+                }
+
+                ThreadHelper.RunOnUiThreadGuarded(this, () =>
+                {
+                    this.ListAdapter = new SizedNameValueAdapter(this, Resource.Layout.Row_displaydata, rows, false);
+                });
+            });
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Android.Views;
+
+namespace Adapters
+{
+    internal interface IViewFactory
+    {
+        View GetView(View view);
+    }
+}

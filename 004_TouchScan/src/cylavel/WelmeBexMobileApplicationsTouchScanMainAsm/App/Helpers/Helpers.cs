@@ -1,0 +1,50 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Xml;
+
+namespace App.Helpers
+{
+    internal interface IDialogPresenter
+    {
+        void Show(DialogId dialogId, string message);
+
+        void Show(DialogId dialogId, Exception ex);
+
+        void SetMessage(DialogId dialogId, string message);
+
+        void Dismiss(DialogId dialogId);
+    }
+
+    internal interface IXmlPersistable
+    {
+        void ToXml(XmlWriter writer, CultureInfo cultureInfo);
+
+        void FromXml(XmlNode xmlNode, CultureInfo cultureInfo);
+    }
+
+    internal enum AdapterType
+    {
+        [Description("ELM327 Generic")]
+        Elm327Generic = 0,
+        [Description("OBDLink MX Wi-Fi")]
+        OBDLinkMXWifi = 1,
+        [Description("OBDLink Wi-Fi")]
+        OBDLinkWifi = 2,
+        [Description("Kiwi Wi-Fi")]
+        KiwiWifi = 3,
+        [Description("OBDKey WLAN")]
+        OBDKeyWLAN = 4,
+        [Description("Custom")]
+        Custom = 5,
+    }
+
+    internal enum DialogId
+    {
+        Option0 = 0,
+        Option1 = 1,
+        Option2 = 2,
+        Option3 = 3,
+        Option4 = 4,
+    }
+}
