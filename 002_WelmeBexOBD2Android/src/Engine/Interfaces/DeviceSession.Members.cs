@@ -120,7 +120,7 @@ namespace App.Devices
 						refusal = data[2];
 					continue;
 				}
-				if (data[0] != (byte)(info.Mode + 0x40) || (checkPid && (data.Length < 2 || data[1] != info.Data[0])))
+				if (data[0] != (byte)(info.Mode + 0x40) || (checkPid && (data.Length < 2 || !Asks(info, data[1]))))
 					continue;
 				byte[] rest = new byte[data.Length - 1];
 				Array.Copy(data, 1, rest, 0, rest.Length);
@@ -135,6 +135,17 @@ namespace App.Devices
 				throw new NoDataException(request);
 			}
 			return answers;
+		}
+
+		// Whether the request asks for PID (or MID, TID, info type) pid: a module answers only the PIDs it supports of
+		// a mode $01 or $02 request of several (mode $02 as PID and frame pairs); the other modes ask for one.
+		private static bool Asks(RequestInfo info, byte pid)
+		{
+			int step = info.Mode == 1 ? 1 : info.Mode == 2 ? 2 : info.Data.Length;
+			for (int i = 0; i < info.Data.Length; i += step)
+				if (info.Data[i] == pid)
+					return true;
+			return false;
 		}
 	}
 }

@@ -55,18 +55,17 @@ namespace App.Devices
             xmlWriter.WriteEndElement();
         }
 
-        /// <summary>The tests of one CAN answer to $06 MID: MID, then eight bytes a test (TID, UASID, value, minimum, maximum).</summary>
+        /// <summary>The tests of one CAN answer to $06 MID: nine bytes a test (MID, TID, UASID, value, minimum, maximum).</summary>
         internal static void Decode(byte[] data, System.Collections.Generic.List<Instrument> readings)
         {
             if (data == null || data.Length < 9)
                 return;
-            ObdMonitorId monitor = (ObdMonitorId)data[0];
-            for (int i = 1; i + 8 <= data.Length; i += 8)
+            for (int i = 0; i + 9 <= data.Length; i += 9)
             {
-                double value = data[i + 2] << 8 | data[i + 3], minimum = data[i + 4] << 8 | data[i + 5], maximum = data[i + 6] << 8 | data[i + 7];
+                double value = data[i + 3] << 8 | data[i + 4], minimum = data[i + 5] << 8 | data[i + 6], maximum = data[i + 7] << 8 | data[i + 8];
                 // A test that has not completed reports value and limits as $0000; misfire counts (TID $0B, $0C) are always reported.
-                bool ready = value != 0 || minimum != 0 || maximum != 0 || data[i] == 0x0B || data[i] == 0x0C;
-                readings.Add(new BandReading(monitor, (SensorTuningParameter)data[i], data[i + 1], value, minimum, maximum, ready));
+                bool ready = value != 0 || minimum != 0 || maximum != 0 || data[i + 1] == 0x0B || data[i + 1] == 0x0C;
+                readings.Add(new BandReading((ObdMonitorId)data[i], (SensorTuningParameter)data[i + 1], data[i + 2], value, minimum, maximum, ready));
             }
         }
     }

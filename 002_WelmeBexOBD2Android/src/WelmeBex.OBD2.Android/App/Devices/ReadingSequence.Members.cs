@@ -54,7 +54,7 @@ namespace App.Devices
                     byte[] data = answer.Data;
                     if (data == null || data.Length < 5 || IsBitmap(data))
                         continue;
-                    bool can = protocol == DeviceStatus.Automatic ? data.Length >= 9 && (data.Length - 1) % 8 == 0 : CodeLookup.IsCan(protocol);
+                    bool can = protocol == DeviceStatus.Automatic ? data.Length >= 9 && data.Length % 9 == 0 : CodeLookup.IsCan(protocol);
                     if (can)
                         BandReading.Decode(data, readings);
                     else
