@@ -19,7 +19,7 @@ namespace CommunicationsPreferences
 	using WelmeBex.Resources.General;
 	using WelmeBex.Mobile.Applications.Settings;
 
-	[ActivityAttribute2("iapa")]
+	[Android.Runtime.Register("iapa")]
 	class ProductListAdapter : ArrayAdapter<DownloadGroup>
 	{
 		#region Member Variables

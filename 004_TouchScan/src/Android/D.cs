@@ -428,7 +428,7 @@ namespace CommunicationsPreferences
     /// <summary>
     /// Advanced settings
     /// </summary>
-    [global::b.ActivityAttribute2("srpf")]
+    [Android.Runtime.Register("srpf")]
     internal class SettingsRootPreferencesFragment : SettingsPreferenceFragmentBase
     {
         public override void OnCreatePreferences(Android.OS.Bundle savedInstanceState, string rootKey)

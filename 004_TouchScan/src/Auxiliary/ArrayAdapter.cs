@@ -12,7 +12,7 @@ namespace Adapters
     ///     Array adapter that shows string items as headers, lets custom view items build their own view
     ///     and leaves all other items to the derived adapter.
     /// </summary>
-    [global::b.ActivityAttribute2("oaa")]
+    [Android.Runtime.Register("oaa")]
     abstract class SectionedListAdapter : Android.Widget.ArrayAdapter<object>
     {
         #region Public variables

@@ -11,7 +11,7 @@ namespace Adapters
     /// <summary>
     ///     Adapter that shows name items as single text rows.
     /// </summary>
-    [global::b.ActivityAttribute2("nsa")]
+    [Android.Runtime.Register("nsa")]
     class NameStringAdapter : SectionedListAdapter
     {
         #region Private define

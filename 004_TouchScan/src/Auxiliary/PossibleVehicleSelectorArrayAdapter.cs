@@ -13,7 +13,7 @@ namespace Adapters
     /// <summary>
     ///     Adapter that lets the user pick one vehicle option from a list.
     /// </summary>
-    [global::b.ActivityAttribute2("pvsa")]
+    [Android.Runtime.Register("pvsa")]
     class VehicleSelectorAdapter : SectionedListAdapter
     {
         #region Private define

@@ -5,7 +5,7 @@ namespace Adapters
     /// <summary>
     ///     A price group row: its key, an optional rate and an optional price range.
     /// </summary>
-    [global::b.ActivityAttribute2("")]
+    [Android.Runtime.Register("")]
     class PriceGroupItem
     {
         #region Constructors

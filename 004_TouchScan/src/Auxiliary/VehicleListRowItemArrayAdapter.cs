@@ -16,7 +16,7 @@ namespace Adapters
     /// <summary>
     ///     Array adapter for price groups.
     /// </summary>
-    [global::b.ActivityAttribute2("pgsa12")]
+    [Android.Runtime.Register("pgsa12")]
     class PriceGroupAdapter : ArrayAdapter<PriceGroupItem>
     {
         #region Private variables

@@ -23,7 +23,7 @@ using App.Localization;
 
 namespace Dashboards
 {
-    [App.Metadata.ActivityAttribute2("cmma")]
+    [Android.Runtime.Register("cmma")]
     public abstract class MapActivityBase : CommonFragmentActivity
     {
         //

@@ -19,7 +19,7 @@ namespace CommunicationsPreferences
 	using WelmeBex.Mobile.Applications.Settings;
 	using WelmeBex.Resources.General;
 
-	[ActivityAttribute2("iaca")]
+	[Android.Runtime.Register("iaca")]
 	class CategoryListAdapter : ArrayAdapter<ContentPack>
 	{
 		#region Member Variables

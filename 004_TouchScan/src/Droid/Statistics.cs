@@ -21,10 +21,11 @@ using System.Collections.Generic;
 using System.Linq;
 using TripStatistics;
 using Resource = WelmeBex.Mobile.Applications.Resource;
+using General = WelmeBex.Resources.General;
 
 namespace App.Fragments
 {
-	[b.ActivityAttribute2("tsv")]
+	[Android.Runtime.Register("tsv")]
 	internal class TripStatsFragment : Fragment
 	{
 		public TripStatsFragment()

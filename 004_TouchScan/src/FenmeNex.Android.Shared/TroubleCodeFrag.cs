@@ -18,7 +18,9 @@ using TroubleCodeText;
 
 namespace App.Items
 {
-	[global::b.ActivityAttribute2("tcf")]
+	using Strings = WelmeBex.Resources.General.Strings;
+
+	[Android.Runtime.Register("tcf")]
 	internal class TroubleCodesFragment : StatefulListFragment<TroubleCodeResult>
 	{
 		ProgressBar _progressBar;

@@ -11,7 +11,7 @@ using WelmeBex.Mobile.Applications.Adapters;
 
 namespace Adapters;
 
-[global::b.ActivityAttribute2("ligsa")]
+[Android.Runtime.Register("ligsa")]
 internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 {
 	public ligsa(Context context, int resourceId, IList<ItemGroup> groups, ISelectionManager selectionManager, bool useSingleSelector)

@@ -9,7 +9,7 @@ using WelmeBex.Mobile.Applications.Components;
 
 namespace Adapters;
 
-[global::b.ActivityAttribute2("nca")]
+[Android.Runtime.Register("nca")]
 internal class CheckboxAdapter : SectionedListAdapter, View.IOnClickListener
 {
 	public CheckboxAdapter(Context context, IList<object> items)

@@ -17,7 +17,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace Panels
 {
-    [b.ActivityAttribute2("qmmv")]
+    [Android.Runtime.Register("qmmv")]
     internal class OverlayPanelView : StatusPanelBase
     {
         static readonly string deltaSpeedFormatString = StringTable.DecodeText060();

@@ -1,4 +1,4 @@
-using WelmeBex.OBD2.Commands.Connection;
+using App.Devices;
 using System.ComponentModel;
 using System.Threading;
 using ApplicationModel;

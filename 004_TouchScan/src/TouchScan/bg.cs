@@ -3,8 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Util;
 using WelmeBex.Mobile.Applications.Settings;
-using WelmeBex.OBD2.Hardware.OBDLink;
-using WelmeBex.UtilitiesForAndroid;
 using System;
 using System.Collections.Generic;
 using System.Linq;

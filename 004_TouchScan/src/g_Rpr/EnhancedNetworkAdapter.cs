@@ -10,7 +10,7 @@ using Networking;
 
 namespace Adapters;
 
-[global::b.ActivityAttribute2("ensa")]
+[Android.Runtime.Register("ensa")]
 internal class EnhancedNetworkAdapter : SectionedListAdapter
 {
 	private bool dropdownMode;

@@ -11,6 +11,8 @@ using WelmeBex.Resources.General;
 
 namespace App.Helpers
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     /// <summary>
     /// Helper class for launching new intents
     /// </summary>

@@ -13,6 +13,8 @@ using WelmeBex.Resources.General;
 
 namespace App.Helpers
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     /// <summary>
     /// Helper class for showing alert dialogs
     /// </summary>

@@ -6,7 +6,7 @@ using __n50cff72c8e550546d661ec23;
 
 namespace App.Helpers
 {
-    [global::b.ActivityAttribute2("gls")]
+    [Android.Runtime.Register("gls")]
     internal class LocationService : Java.Lang.Object, ILocationProvider, Android.Content.IServiceConnection
     {
         #region Private Members

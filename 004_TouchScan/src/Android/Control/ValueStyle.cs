@@ -1,7 +1,6 @@
 using Android.Runtime;
 using Android.Util;
 using App.Localization;
-using b;
 
 namespace App.Gauges {
   internal class ValueStyle : GlowEffect, IValueVisibility {

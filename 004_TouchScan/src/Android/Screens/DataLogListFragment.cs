@@ -17,7 +17,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace App.Fragments
 {
-	[global::b.ActivityAttribute2 ("dlf")]
+	[Android.Runtime.Register("dlf")]
 	internal class LogFilesFragment : ListFragment
 	{
 		private TextView vehicleNameView;

@@ -4,11 +4,10 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using App.Helpers;
-using b;
 using System;
 
 namespace App.Gauges {
-  [ActivityAttribute2("sqv")]
+  [Android.Runtime.Register("sqv")]
   internal abstract class BezelView : EditableView {
     private static readonly float InnerCornerRatio = 0.1f;
     private static readonly float OuterCornerRatio = 0.15f;

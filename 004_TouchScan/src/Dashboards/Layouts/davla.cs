@@ -15,7 +15,7 @@ using __nb59853b60c2016ea3ce197b2;
 
 namespace Dashboards
 {
-	[global::b.ActivityAttribute2("davla")]
+	[Android.Runtime.Register("davla")]
 	internal class davla : EditableListAdapter<VehicleSummary>
 	{
 		#region Fields

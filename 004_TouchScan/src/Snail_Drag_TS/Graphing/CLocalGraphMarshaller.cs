@@ -2,7 +2,7 @@ namespace Panels {
     
     
     
-    [global::b.ActivityAttribute2("dsmv")]
+    [Android.Runtime.Register("dsmv")]
     internal class DeltaSpeedPerformanceView : global::Panels.StatusPanelBase {
         
         private global::Android.Widget.TextView restartButton;

@@ -11,7 +11,7 @@ using WelmeBex.Mobile.Applications.Components;
 
 namespace Adapters
 {
-	[b.ActivityAttribute2("liisa")]
+	[Android.Runtime.Register("liisa")]
 	internal class liisa : LoggableItemSectionAdapter<ItemSection>
 	{
 		private const int MainLayoutId = 2131230879;

@@ -8,7 +8,6 @@ using App.Helpers;
 using App.Items;
 using App.Localization;
 using ApplicationModel;
-using b;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Resources.General;
 using System;
@@ -18,7 +17,9 @@ using System.Xml;
 
 namespace App.Diagnostics
 {
-    [ActivityAttribute2("mtf")]
+    using Strings = WelmeBex.Resources.General.Strings;
+
+    [Android.Runtime.Register("mtf")]
     internal partial class ReadinessListFragment : StatefulListFragment<MonitorStatus>
     {
         private partial class ReadinessRow

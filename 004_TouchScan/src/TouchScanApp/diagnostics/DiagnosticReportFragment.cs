@@ -16,7 +16,7 @@ using Dashboards;
 
 namespace App.Items
 {
-	[global::b.ActivityAttribute2("drf")]
+	[Android.Runtime.Register("drf")]
 	internal partial class DiagnosticReportFragment : AndroidX.Fragment.App.ListFragment, IItemView
 	{
 		private DiagnosticReportRow monitorTestsRow;

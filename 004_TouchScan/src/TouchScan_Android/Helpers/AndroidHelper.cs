@@ -15,6 +15,8 @@ using App.Localization;
 
 namespace App.Helpers
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     static class DialogHelper
     {
         const int MessageLayout = 2131427357;

@@ -8,7 +8,6 @@ using Android.Net;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Newtonsoft.Json;
 using Xamarin.Essentials;
 using WelmeBex.Resources.General;
 using AndroidX.Preference;

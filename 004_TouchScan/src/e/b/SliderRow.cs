@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 
 using App.Helpers;
-using WelmeBex.Mobile.Applications.WelmeBexScan;
 
 namespace WelmeBex.Mobile.Applications.Gauges.Designer
 {

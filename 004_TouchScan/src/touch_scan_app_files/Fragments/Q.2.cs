@@ -6,6 +6,8 @@ using WelmeBex.Resources.General;
 
 namespace App.Helpers
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     /// <summary>
     /// Helper class for multi selection dialogs
     /// </summary>

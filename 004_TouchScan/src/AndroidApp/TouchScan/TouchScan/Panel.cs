@@ -5,7 +5,6 @@ using Android.Content;
 using Android.OS;
 using Android.Provider;
 using Android.Widget;
-using App.Attributes;
 using App.Helpers;
 using App.Localization;
 using Google.Android.Vending.Licensing;
@@ -15,7 +14,7 @@ using String = System.String;
 
 namespace Dashboards
 {
-    [ActivityAttribute2( "Panel" )]
+    [Android.Runtime.Register("Panel")]
     public class Panel :
         CommonFragmentActivity,
         ILicenseCheckerCallback

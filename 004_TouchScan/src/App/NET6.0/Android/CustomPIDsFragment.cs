@@ -16,7 +16,7 @@ using ValueFormatting;
 
 namespace App.Items
 {
-    [global::App.Interop.ActivityAttribute2("pgf")]
+    [Android.Runtime.Register("pgf")]
     internal class PageListFragment : AndroidX.Fragment.App.ListFragment, IPageListFragment
     {
         private bool mFromCustomPIDConfig;
@@ -199,7 +199,7 @@ namespace App.Items
 
         #region Subclasses
 
-        [global::App.Interop.ActivityAttribute2("pra")]
+        [Android.Runtime.Register("pra")]
         private class PageAdapter : ArrayAdapter<PidValue>
         {
             internal PageAdapter(global::Android.Content.Context context, int resource, IList<PidValue> objects) : base(context, resource, objects)

@@ -2,11 +2,10 @@ using Android.Graphics;
 using WelmeBex.Mobile.Applications;
 using App.Helpers;
 using App.Localization;
-using b;
 
 namespace App.Gauges
 {
-    [ActivityAttribute2("cgv")]
+    [Android.Runtime.Register("cgv")]
     class CompassGauge2 : DashboardGauge2
     {
         Path path;

@@ -4,11 +4,10 @@ using WelmeBex.Mobile.Applications;
 using App.Helpers;
 using App.Localization;
 using Dashboards;
-using b;
 
 namespace App.Gauges
 {
-    [ActivityAttribute2("dgv")]
+    [Android.Runtime.Register("dgv")]
     class GaugeView : BezelView
     {
         double displayedValue;

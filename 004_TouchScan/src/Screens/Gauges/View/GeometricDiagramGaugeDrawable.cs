@@ -1,11 +1,10 @@
 using System;
 using Android.Graphics;
 using App.Localization;
-using b;
 
 namespace App.Gauges
 {
-    [ActivityAttribute2("ggv")]
+    [Android.Runtime.Register("ggv")]
     partial class ChartGauge : GaugeView
     {
         MeterStyleDefinition configuration;

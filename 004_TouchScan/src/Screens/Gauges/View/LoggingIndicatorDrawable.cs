@@ -12,6 +12,8 @@ using App.Localization;
 
 namespace App.Gauges
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     partial class ActionTile : BitmapGaugeView
     {
         ActionItem view;

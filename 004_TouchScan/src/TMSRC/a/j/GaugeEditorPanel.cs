@@ -7,16 +7,14 @@ using Android.Widget;
 
 using App.Gauges;
 using App.Helpers;
-using b;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
-using WelmeBex.Mobile.Applications.WelmeBexScan;
 using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
 using GeneralStrings = WelmeBex.Resources.General.Strings;
 using WelmeBex.Mobile.Applications;
 
 namespace GaugeDesigner
 {
-    [ActivityAttribute2("com.welmebex.android.telemetry.S_GaugeRangeView")]
+    [Android.Runtime.Register("com.welmebex.android.telemetry.S_GaugeRangeView")]
     class GaugeEditorPanel : LinearLayout
     {
         private GradientSettings settings;

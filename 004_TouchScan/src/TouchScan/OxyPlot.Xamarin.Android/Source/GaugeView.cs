@@ -9,7 +9,7 @@ using App.Localization;
 
 namespace App.Gauges
 {
-    [global::b.ActivityAttribute2("rgv")]
+    [Android.Runtime.Register("rgv")]
     internal class DashboardGauge2 : BitmapGaugeView
     {
         private static int minorDividerCount;

@@ -9,7 +9,7 @@ using App.Localization;
 
 namespace App.Fragments
 {
-    [global::b.ActivityAttribute2("trf")]
+    [Android.Runtime.Register("trf")]
     internal partial class GaugeFragment : ListFragment, View.IOnClickListener
     {
         internal class ModelValueSource : StatRowBase

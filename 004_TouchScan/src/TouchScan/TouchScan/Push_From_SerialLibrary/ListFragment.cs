@@ -10,7 +10,7 @@ using App.Localization;
 
 namespace App.Fragments
 {
-    [global::b.ActivityAttribute2("mlf")]
+    [Android.Runtime.Register("mlf")]
     internal class ItemListFragment : ListFragment
     {
         private class ItemAdapter : ArrayAdapter<ConfigurationModel.ReportMessage>

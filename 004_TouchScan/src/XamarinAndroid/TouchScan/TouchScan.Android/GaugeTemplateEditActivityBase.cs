@@ -19,6 +19,8 @@ using App.Helpers;
 using App.Localization;
 using Dashboards;
 using Resource = WelmeBex.Mobile.Applications.Resource;
+using Dashboard = WelmeBex.Resources.Dashboard;
+using General = WelmeBex.Resources.General;
 
 namespace GaugeDesigner
 {

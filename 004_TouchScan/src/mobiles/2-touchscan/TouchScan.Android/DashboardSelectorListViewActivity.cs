@@ -17,7 +17,7 @@ using __ne4c4dc8820db4972223043f6;
 
 namespace WelmeBex.Mobile.Applications
 {
-    [global::b.ActivityAttribute2("dslva")]
+    [Android.Runtime.Register("dslva")]
     [global::Android.App.ActivityAttribute(Label = "")]
     public partial class DashboardSelectorListViewActivity : CommonListActivity
     {

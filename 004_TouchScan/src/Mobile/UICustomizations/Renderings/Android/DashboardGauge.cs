@@ -7,7 +7,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace App.Gauges
 {
-    [global::b.ActivityAttribute2("agv")]
+    [Android.Runtime.Register("agv")]
     internal sealed class DashboardGauge : EditableView
     {
         /// <summary>

@@ -10,6 +10,7 @@ using App.Helpers;
 using App.Localization;
 using WelmeBex.Resources;
 using TouchScan;
+using General = WelmeBex.Resources.General;
 
 namespace WelmeBex.Mobile.Applications.Settings
 {

@@ -12,6 +12,7 @@ using WelmeBex.Mobile.Applications.Settings;
 using WelmeBex.Resources;
 using TouchScan;
 using Resource = WelmeBex.Mobile.Applications.Resource;
+using General = WelmeBex.Resources.General;
 
 namespace CommunicationsPreferences
 {

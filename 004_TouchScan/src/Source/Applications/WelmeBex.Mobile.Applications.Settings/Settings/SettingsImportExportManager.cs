@@ -12,6 +12,7 @@ using Environment = System.Environment;
 using File = System.IO.File;
 using Path = System.IO.Path;
 using Uri = Android.Net.Uri;
+using General = WelmeBex.Resources.General;
 
 namespace CommunicationsPreferences
 {

@@ -18,7 +18,9 @@ using global::AndroidX.Fragment.App;
 
 namespace App.Fragments
 {
-  [global::b.ActivityAttribute2("trf")]
+    using Strings = WelmeBex.Resources.General.Strings;
+
+  [Android.Runtime.Register("trf")]
   partial class GaugeFragment : ListFragment, global::Android.Views.View.IOnClickListener
   {
     internal enum SummaryKind

@@ -11,7 +11,7 @@ using global::AndroidX.Fragment.App;
 
 namespace App.Fragments
 {
-[global::b.ActivityAttribute2("mlf")]
+[Android.Runtime.Register("mlf")]
 partial class ItemListFragment: ListFragment
 {
   public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)

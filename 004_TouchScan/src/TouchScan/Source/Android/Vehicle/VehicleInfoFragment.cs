@@ -7,7 +7,6 @@ using App.Helpers;
 using App.Items;
 using App.Localization;
 using ApplicationModel;
-using b;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Resources.General;
 using System.Collections.Generic;
@@ -16,7 +15,9 @@ using System.Xml;
 
 namespace App.Diagnostics
 {
-    [ActivityAttribute2("vif")]
+    using Strings = WelmeBex.Resources.General.Strings;
+
+    [Android.Runtime.Register("vif")]
     internal partial class VehicleInfoFragment : StatefulListFragment<VehicleReport>
     {
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -14,7 +14,9 @@ using ItemModels;
 
 namespace App.Items
 {
-    [global::b.ActivityAttribute2("pgsf")]
+    using Strings = WelmeBex.Resources.General.Strings;
+
+    [Android.Runtime.Register("pgsf")]
     class ConfigurationListFragment : AndroidX.Fragment.App.ListFragment, IPageListFragment, LoggableItemModel.ISensorReader, ConfigurationModel.SelectionContext, IStoreLoggingConfiguration
     {
         private PersistentItemList _pendingItems;

@@ -16,10 +16,12 @@ using ItemModels;
 
 namespace App.Fragments
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     /// <summary>
     /// View for item in graph dashboard.
     /// </summary>
-    [global::b.ActivityAttribute2("giv")]
+    [Android.Runtime.Register("giv")]
     class GraphItemRow : LinearLayout, ConfigurationModel.SelectionContext
     {
         private Activity _activity;

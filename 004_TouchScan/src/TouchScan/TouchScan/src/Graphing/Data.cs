@@ -5,6 +5,8 @@ using System.Linq;
 
 namespace App.Helpers
 {
+	using Strings = WelmeBex.Resources.General.Strings;
+
 	internal class ChartModel
 	{
 		static readonly string TIME_LABEL = "Id";

@@ -2,7 +2,7 @@ using AndroidX.Fragment.App;
 
 namespace App.Items
 {
-    [global::b.ActivityAttribute2("drf")]
+    [Android.Runtime.Register("drf")]
     internal partial class DiagnosticReportFragment : ListFragment, IItemView
     {
         private class StoredItemEntry : global::Adapters.NameValueRow

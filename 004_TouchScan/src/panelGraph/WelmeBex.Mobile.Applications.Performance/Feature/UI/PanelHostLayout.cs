@@ -18,7 +18,7 @@ namespace Panels
     /// <summary>
     /// A <see cref="FrameLayout"/> that shows the acceleration/deceleration gauges
     /// </summary>
-    [b.ActivityAttribute2("pfmv")]
+    [Android.Runtime.Register("pfmv")]
     internal class PanelHostLayout : FrameLayout
     {
         #region Class internals

@@ -17,7 +17,7 @@ namespace Panels
     /// <summary>
     /// Base class for a LinearLayout which contains the Run/Reset button view, along with generic configuration for the buttons.
     /// </summary>
-    [b.ActivityAttribute2("pffv")]
+    [Android.Runtime.Register("pffv")]
     internal abstract class StatusPanelBase : LinearLayout
     {
         #region Members :

@@ -17,7 +17,7 @@ using System.Xml.Xsl;
 
 namespace App.Diagnostics
 {
-	[b.ActivityAttribute2("otf")]
+	[Android.Runtime.Register("otf")]
 	class OnboardMonitorFragment : StatefulListFragment<OnBoardMonitorResults>
 	{
 		private ProgressBar progressBar;

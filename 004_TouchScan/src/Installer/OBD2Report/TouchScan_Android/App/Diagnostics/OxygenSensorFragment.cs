@@ -18,7 +18,7 @@ using System.Xml.Xsl;
 
 namespace App.Diagnostics
 {
-	[b.ActivityAttribute2("osf")]
+	[Android.Runtime.Register("osf")]
 	class OxygenSensorFragment : StatefulListFragment<OxygenSensorTestResults>
 	{
 		private ProgressBar progressBar;

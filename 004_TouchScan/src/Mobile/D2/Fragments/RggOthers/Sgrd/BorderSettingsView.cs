@@ -12,13 +12,12 @@ using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 using App.Gauges;
 using App.Localization;
-using b;
 using GeneralStrings = WelmeBex.Resources.General.Strings;
 using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
 
 namespace GaugeDesigner
 {
-    [ActivityAttribute2("slider.swtchvisrow.WelmeBex.Mobile.Applications.Gauges.Designer.sgrdnv")]
+    [Android.Runtime.Register("slider.swtchvisrow.WelmeBex.Mobile.Applications.Gauges.Designer.sgrdnv")]
     class BorderSettingsView : LinearLayout
     {
         GradientEffect settings;

@@ -12,7 +12,6 @@ using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 using App.Gauges;
 using App.Localization;
-using b;
 using GeneralStrings = WelmeBex.Resources.General.Strings;
 using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
 
@@ -20,7 +19,7 @@ using Java.Interop;
 
 namespace GaugeDesigner
 {
-    [ActivityAttribute2("slider.swtchvisrow.WelmeBex.Mobile.Applications.Gauges.Designer.sgrdfv")]
+    [Android.Runtime.Register("slider.swtchvisrow.WelmeBex.Mobile.Applications.Gauges.Designer.sgrdfv")]
     class GaugeFrameSettingsView : SGaugeDesignerFrameView
     {
         BevelEffect style;

@@ -15,13 +15,12 @@ using Android.Content.Res;
 
 using App.Gauges;
 using App.Localization;
-using b;
 using GeneralStrings = WelmeBex.Resources.General.Strings;
 using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
 
 namespace GaugeDesigner
 {
-    [ActivityAttribute2("sgrdav")]
+    [Android.Runtime.Register("sgrdav")]
     class GaugeSettingsView : LinearLayout
     {
         ThemeSettings settings;

@@ -14,10 +14,12 @@ using ApplicationModel;
 
 namespace App.Items
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     /// <summary>
     /// Freeze frame data.
     /// </summary>
-    [global::b.ActivityAttribute2("fff")]
+    [Android.Runtime.Register("fff")]
     class FreezeFrameFragment : StatefulListFragment<FreezeFrameData>
     {
         private ProgressBar _progressBar;

@@ -15,7 +15,7 @@ using Summaries;
 
 namespace WelmeBex.Mobile.Applications
 {
-    [b.ActivityAttribute2("davlva")]
+    [Android.Runtime.Register("davlva")]
     [Android.App.Activity(Label = "")]
 	public partial class DashboardActiveVehicleListViewActivity : CommonActivity, IActiveVehicleListener
 	{

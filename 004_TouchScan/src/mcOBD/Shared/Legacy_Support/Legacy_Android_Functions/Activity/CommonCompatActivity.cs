@@ -8,7 +8,7 @@ namespace WelmeBex.Mobile.Applications
     /// <summary>
     /// This activity is to be inherited by an Activity or another windows that expects to receive a result from another window.
     /// </summary>
-    [b.ActivityAttribute2("ccma")]
+    [Android.Runtime.Register("ccma")]
     public abstract class CommonCompatActivity : AppCompatActivity
     {
         /// <summary>

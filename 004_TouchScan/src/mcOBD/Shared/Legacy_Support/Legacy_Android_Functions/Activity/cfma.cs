@@ -8,7 +8,7 @@ namespace Dashboards
     /// <summary>
     /// This activity is to be inherited by an Activity or another windows that expects to receive a result from another window.
     /// </summary>
-    [global::b.ActivityAttribute2("cfma")]
+    [Android.Runtime.Register("cfma")]
     public abstract class CommonFragmentActivity : FragmentActivity
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Dashboards
     /// <summary>
     /// This activity is to be inherited by an Activity or another windows that expects to receive a result from another window.
     /// </summary>
-    [global::b.ActivityAttribute2("cma")]
+    [Android.Runtime.Register("cma")]
     public abstract class CommonActivity : Android.App.Activity
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Dashboards
     /// <summary>
     /// This activity is to be inherited by an ListActivity or another window that expects to receive a result from another window.
     /// </summary>
-    [global::b.ActivityAttribute2("cmla")]
+    [Android.Runtime.Register("cmla")]
     public abstract class CommonListActivity : Android.App.ListActivity
     {
         /// <summary>

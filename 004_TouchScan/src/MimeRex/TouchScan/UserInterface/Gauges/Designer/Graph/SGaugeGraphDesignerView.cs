@@ -10,7 +10,7 @@ using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 namespace GaugeDesigner
 {
-    [global::b.ActivityAttribute2("sggdav")]
+    [Android.Runtime.Register("sggdav")]
     internal class GaugeStyleEditor : LinearLayout
     {
         #region Member Variables

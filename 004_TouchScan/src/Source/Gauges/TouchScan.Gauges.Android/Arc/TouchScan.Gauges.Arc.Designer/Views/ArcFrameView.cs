@@ -7,13 +7,12 @@ using Android.Views;
 using Android.Widget;
 using App.Gauges;
 using App.Localization;
-using b;
 using WelmeBex.Mobile.Applications.Adapters;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 namespace GaugeDesigner
 {
-	[ActivityAttribute2("sgadfv")]
+	[Android.Runtime.Register("sgadfv")]
 	class ArcFrameView : SGaugeDesignerFrameView
 	{
 		ValueStyle frame;

@@ -5,12 +5,11 @@ using Android.Util;
 using Android.Views;
 using App.Gauges;
 using App.Localization;
-using b;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 namespace GaugeDesigner
 {
-	[ActivityAttribute2("")]
+	[Android.Runtime.Register("")]
 	class CompassFrameView : SGaugeDesignerFrameView
 	{
 		BevelEffect frame;

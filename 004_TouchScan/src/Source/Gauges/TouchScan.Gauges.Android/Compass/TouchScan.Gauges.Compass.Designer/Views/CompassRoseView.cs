@@ -6,12 +6,11 @@ using Android.Views;
 using Android.Widget;
 using App.Gauges;
 using App.Localization;
-using b;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
 
 namespace GaugeDesigner
 {
-	[ActivityAttribute2("")]
+	[Android.Runtime.Register("")]
 	class CompassRoseView : Android.Widget.LinearLayout
 	{
 		ShadowSettings2 rose;

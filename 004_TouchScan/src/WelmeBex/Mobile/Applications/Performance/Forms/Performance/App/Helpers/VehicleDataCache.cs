@@ -9,9 +9,11 @@ using WelmeBex.Resources.General;
 
 namespace App.Helpers
 {
+    using Strings = WelmeBex.Resources.General.Strings;
+
     internal partial class VehicleDataCache : Sensors.VehicleScanManager
     {
-        internal VehicleDataCache(ApplicationModel.AppInfo fs, ItemModels.IMessageService msa, Obd.Sensors ct, ItemModels.IErrorReporter esa, ConfigurationModel.VehicleFolderStore lcm, Networking.SharedConnection shared, string gscPath) : base(fs, msa, ct, shared, esa)
+        internal VehicleDataCache(ApplicationModel.AppInfo fs, ItemModels.IMessageService msa, Monitoring.Sensors ct, ItemModels.IErrorReporter esa, ConfigurationModel.VehicleFolderStore lcm, Networking.SharedConnection shared, string gscPath) : base(fs, msa, ct, shared, esa)
         {
             mAnalysisFolderProvider = lcm;
             if (!string.IsNullOrEmpty(gscPath))
