@@ -203,7 +203,7 @@ namespace CommunicationsPreferences
 		{
 			if (productGroup.Downloads != null)
 			{
-				if (productGroup.Downloads.Any(x => (x.State == DownloadState.Downloading) || (x.State == DownloadState.Queued)))
+				if (productGroup.Downloads.Any(x => (x.State == DownloadState.Downloading) || (x.State == DownloadState.NotStarted)))
 				{
 					ProcessDownloadingStatus(viewItem, productGroup);
 					return;

@@ -35,7 +35,7 @@ namespace CommunicationsPreferences
                 var unitSystems = (UnitSystem[])Enum.GetValues(typeof(UnitSystem));
                 var unitSystemValues = unitSystems.Select(u => u.ToString()).ToArray();
                 var unitSystemText = unitSystems.Select(u => ResourceUtilities.GetDescription(u)).ToArray();
-                selectedIndex = unitSystems.ToList().IndexOf(AppCore.Preferences.Dashboard.GaugeStyle);
+                selectedIndex = unitSystems.ToList().IndexOf(AppCore.Preferences.ConnectionPreferences.GaugeStyle);
                 unitSystemPreference.SetEntryValues(unitSystemValues);
                 unitSystemPreference.SetEntries(unitSystemText);
                 var defaultUnitSystem = UnitSystem.Automatic;
@@ -43,14 +43,14 @@ namespace CommunicationsPreferences
                 unitSystemPreference.SetValueIndex(selectedIndex);
 
                 var configPathPreference = (AndroidX.Preference.EditTextPreference)FindPreference(ProfileSettings.ConfigFileKey);
-                configPathPreference.Text = AppCore.Preferences.Profile.ConfigPath;
+                configPathPreference.Text = AppCore.Preferences.LoggingPreferences.ConfigPath;
 
                 // Gauge smoothing
                 var dashboardGaugeSmoothingPreference = (AndroidX.Preference.ListPreference)FindPreference(AppSettings.GaugeSmoothingKey);
                 var dashboardGaugeSmoothings = (PanelTheme[])Enum.GetValues(typeof(PanelTheme));
                 var dashboardGaugeSmoothingValues = dashboardGaugeSmoothings.Select(s => s.ToString()).ToArray();
                 var dashboardGaugeSmoothingLabels = dashboardGaugeSmoothings.Select(s => ResourceUtilities.GetDescription(s)).ToArray();
-                selectedIndex = dashboardGaugeSmoothings.ToList().IndexOf(AppCore.Preferences.Dashboard.DashboardGaugeSmoothing);
+                selectedIndex = dashboardGaugeSmoothings.ToList().IndexOf(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing);
                 dashboardGaugeSmoothingPreference.SetEntryValues(dashboardGaugeSmoothingValues);
                 dashboardGaugeSmoothingPreference.SetEntries(dashboardGaugeSmoothingLabels);
                 dashboardGaugeSmoothingPreference.SetValueIndex(selectedIndex);
@@ -60,7 +60,7 @@ namespace CommunicationsPreferences
                 var dashboardSnapToGrids = (GridSnapMode[])Enum.GetValues(typeof(GridSnapMode));
                 var dashboardSnapToGridValues = dashboardSnapToGrids.Select(s => ((int)s).ToString()).ToArray();
                 var dashboardSnapToGridLabels = dashboardSnapToGrids.Select(s => ResourceUtilities.GetDescription(s)).ToArray();
-                selectedIndex = dashboardSnapToGrids.ToList().IndexOf(AppCore.Preferences.Dashboard.DashboardSnapToGrid);
+                selectedIndex = dashboardSnapToGrids.ToList().IndexOf(AppCore.Preferences.ConnectionPreferences.DashboardSnapToGrid);
                 dashboardSnapToGridPreference.SetEntryValues(dashboardSnapToGridValues);
                 dashboardSnapToGridPreference.SetEntries(dashboardSnapToGridLabels);
                 dashboardSnapToGridPreference.SetValueIndex(selectedIndex);                
@@ -70,7 +70,7 @@ namespace CommunicationsPreferences
                 var tripContinuationTimes = EnumValues.GetValues<TripContinuationTime>();
                 var tripContinuationTimeValues = tripContinuationTimes.Select(t => ((int)t).ToString()).ToArray();
                 var tripContinuationTimeLabels = tripContinuationTimes.Select(t => ResourceUtilities.GetDescription(t)).ToArray();
-                selectedIndex = EnumValues.IndexOf(AppCore.Preferences.Dashboard.TripContinuationTime);
+                selectedIndex = EnumValues.IndexOf(AppCore.Preferences.ConnectionPreferences.TripContinuationTime);
                 // Fall back to the first entry when the current value is not listed
                 if (selectedIndex < 0)
                 {
@@ -81,13 +81,13 @@ namespace CommunicationsPreferences
                 tripContinuationTimePreference.SetValueIndex(selectedIndex);
 
                 // Dashboard mode
-                _useSimpleDashboardManagement = AppCore.Preferences.Dashboard.UseSimpleDashboardManagement;
+                _useSimpleDashboardManagement = AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement;
                 _linkAllDashboards = (AndroidX.Preference.CheckBoxPreference)FindPreference(AppSettings.UseSimpleDashboardKey);
                 _linkAllDashboards.PreferenceChange += LinkAllDashboardsOnPreferenceChange;
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }        
         
@@ -105,7 +105,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -135,18 +135,18 @@ namespace CommunicationsPreferences
                             {
                                 _linkAllDashboards.Checked = false;
 
-                                AppCore.Preferences.Dashboard.UseSimpleDashboardManagement = false;
+                                AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement = false;
                             }
                             catch (Exception ex)
                             {
-                                AppCore.ErrorReporter.HandleException(ex);
+                                AppCore.ErrorReporter.LogException(ex);
                             }
                         });                    
                 }
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -161,16 +161,16 @@ namespace CommunicationsPreferences
             {
                 if (key == AppSettings.IsEnabledKey)
                 {
-                    AppCore.Preferences.Dashboard.RaiseValueChanged(new BoolChangedEventArgs(AppCore.Preferences.Dashboard.IsEnabled));
+                    AppCore.Preferences.ConnectionPreferences.RaiseValueChanged(new BoolChangedEventArgs(AppCore.Preferences.ConnectionPreferences.IsEnabled));
                 }
                 else if (key == AppSettings.TripContinuationKey)
                 {
-                    TripContinuationTracker.SetTimeDelta(AppCore.Preferences.Dashboard.TripContinuationTime);
+                    TripContinuationTracker.SetTimeDelta(AppCore.Preferences.ConnectionPreferences.TripContinuationTime);
                 }                
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }
@@ -202,11 +202,11 @@ namespace CommunicationsPreferences
                 var modeText = new string[modes.Length];
                 // Default to automatic
                 var currentModeIndex = 0;
-                var currentMode = AppCore.Preferences.Gauges.DisplayMode;
+                var currentMode = AppCore.Preferences.AdvancedPreferences.DisplayMode;
                 for (var i = 0; i < modes.Length; i++)
                 {
                     modeValues[i] = modes[i].ToString();
-                    modeText[i] = EnumNameResolver.GetDescription(modes[i]);
+                    modeText[i] = ResourceUtilities.GetDescription(modes[i]);
 
                     // Determine if this is the current setting
                     if (currentMode == modes[i])
@@ -221,14 +221,14 @@ namespace CommunicationsPreferences
                 loggingControlModePreference.SetValueIndex(currentModeIndex);
 
                 _loggingStartStopDelayListPreference = (AndroidX.Preference.ListPreference)FindPreference(GaugeSettings.BrightnessKey);
-                PopulateListPreference(typeof(LoggingStartStopDelayTime), _loggingStartStopDelayListPreference, 100, (int)AppCore.Preferences.Gauges.Brightness);
-                _loggingStartStopDelayListPreference.Enabled = AppCore.Preferences.Gauges.DisplayMode == LoggingStartStopControlMode.Manual;
+                PopulateListPreference(typeof(LoggingStartStopDelayTime), _loggingStartStopDelayListPreference, 100, (int)AppCore.Preferences.AdvancedPreferences.Brightness);
+                _loggingStartStopDelayListPreference.Enabled = AppCore.Preferences.AdvancedPreferences.DisplayMode == LoggingStartStopControlMode.Manual;
 
                 var logGpsRecordSavePreference = (WelmeBex.Mobile.Applications.Settings.IntegerListPreference)FindPreference(GaugeSettings.GaugeLayoutKey);
                 var gpsRecordSaveModes = (LogGpsRecordSaveControl[])Enum.GetValues(typeof(LogGpsRecordSaveControl));
                 var logGpsRecordSaveModeValues = gpsRecordSaveModes.Select(m => ((int)m).ToString()).ToArray();
                 var logGpsRecordSaveModeText = gpsRecordSaveModes.Select(m => ResourceUtilities.GetDescription(m)).ToArray();
-                currentModeIndex = gpsRecordSaveModes.ToList().IndexOf(AppCore.Preferences.Gauges.GaugeLayout);
+                currentModeIndex = gpsRecordSaveModes.ToList().IndexOf(AppCore.Preferences.AdvancedPreferences.GaugeLayout);
                 logGpsRecordSavePreference.SetEntryValues(logGpsRecordSaveModeValues);
                 logGpsRecordSavePreference.SetEntries(logGpsRecordSaveModeText);
                 logGpsRecordSavePreference.SetValueIndex(currentModeIndex);
@@ -241,7 +241,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         
@@ -249,18 +249,18 @@ namespace CommunicationsPreferences
         {
             try
             {
-                if (AppCore.Logging.ShouldUpdateLocation)
+                if (AppCore.LocationTracker.ShouldUpdateLocation)
                 {
-                    AppCore.Logging.StartLocationUpdates();
+                    AppCore.LocationTracker.StartLocationUpdates();
                 }
                 else
                 {
-                    AppCore.Logging.StopLocationUpdates();
+                    AppCore.LocationTracker.StopLocationUpdates();
                 }
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -284,13 +284,13 @@ namespace CommunicationsPreferences
                     }
                     catch (Exception ex)
                     {
-                        AppCore.ErrorReporter.HandleException(Activity, ex);
+                        AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
                     }
                 }
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -329,7 +329,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(Activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
             }
             
             return base.OnPreferenceTreeClick(preference);
@@ -343,12 +343,12 @@ namespace CommunicationsPreferences
                 {
                     if (_loggingStartStopDelayListPreference != null)
                     {
-                        _loggingStartStopDelayListPreference.Enabled = AppCore.Preferences.Gauges.DisplayMode == LoggingStartStopControlMode.Manual;
+                        _loggingStartStopDelayListPreference.Enabled = AppCore.Preferences.AdvancedPreferences.DisplayMode == LoggingStartStopControlMode.Manual;
                     }
                 }
                 else if (key == GaugeSettings.GaugeLayoutKey)
                 {
-                    if (AppCore.Preferences.Gauges.GaugeLayout == LogGpsRecordSaveControl.Automatic)
+                    if (AppCore.Preferences.AdvancedPreferences.GaugeLayout == LogGpsRecordSaveControl.Automatic)
                     {                        
                         DialogHelper.ShowOkDialog(Activity, Strings.LoggingControlAutomaticExplanationText, Strings.LoggingControlCaption, null);
                     }
@@ -360,7 +360,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -375,7 +375,7 @@ namespace CommunicationsPreferences
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.HandleException(Activity, ex);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
                 }
                 finally
                 {
@@ -418,7 +418,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(Activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
             }
             
             return base.OnPreferenceTreeClick(preference);
@@ -446,14 +446,14 @@ namespace CommunicationsPreferences
                 PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock133()));
                 PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock134()));                
                 
-                if (AppCore.Preferences.Dashboard.PageSize < 3)
+                if (AppCore.Preferences.ConnectionPreferences.PageSize < 3)
                 {
                     PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock129()));
                 }
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         
@@ -508,7 +508,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(Activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
             }
             
             return base.OnPreferenceTreeClick(preference);

@@ -20,6 +20,7 @@ using Adapters;
 using App.Items;
 using GaugeDesigner;
 using App.Localization;
+using App.Devices;
 using App.Helpers;
 using NetworkSelection;
 using App.Gauges;
@@ -122,7 +123,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
                 return newView;
@@ -145,7 +146,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
         }
@@ -227,7 +228,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 });
                 builder.SetNegativeButton(Strings.CancelText, (sender, e) =>
@@ -241,7 +242,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 });
             }
@@ -281,7 +282,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     firstValueTextView.SetText(radialGaugeConfiguration.Caption.ToString(), TextView.BufferType.Normal);
                     secondValueTextView.SetText(radialGaugeConfiguration.TextModeValue.ToString(), TextView.BufferType.Normal);
-                    multiplierAdapter = new EnumArrayAdapter<ChartScaleKind>(activity, Android.Resource.Layout.SimpleSpinnerItem, new List<ChartScaleKind>(new ChartScaleKind[] { ChartScaleKind.English, ChartScaleKind.Metric }));
+                    multiplierAdapter = new EnumArrayAdapter<ChartScaleKind>(activity, Android.Resource.Layout.SimpleSpinnerItem, new List<ChartScaleKind>(new ChartScaleKind[] { ChartScaleKind.Unity, ChartScaleKind.Thousand }));
                     multiplierSpinner.Adapter = multiplierAdapter;
                     multiplierSpinner.SetSelection(multiplierAdapter.GetItemIndex(radialGaugeConfiguration.Label));
                 }
@@ -300,7 +301,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     firstValueTextView.SetText(arcGaugeConfiguration.Caption.ToString(), TextView.BufferType.Normal);
                     secondValueTextView.SetText(arcGaugeConfiguration.TextModeValue.ToString(), TextView.BufferType.Normal);
-                    multiplierAdapter = new EnumArrayAdapter<ChartScaleKind>(activity, Android.Resource.Layout.SimpleSpinnerItem, new List<ChartScaleKind>(new ChartScaleKind[] { ChartScaleKind.English, ChartScaleKind.Metric }));
+                    multiplierAdapter = new EnumArrayAdapter<ChartScaleKind>(activity, Android.Resource.Layout.SimpleSpinnerItem, new List<ChartScaleKind>(new ChartScaleKind[] { ChartScaleKind.Unity, ChartScaleKind.Thousand }));
                     multiplierSpinner.Adapter = multiplierAdapter;
                     multiplierSpinner.SetSelection(multiplierAdapter.GetItemIndex(arcGaugeConfiguration.Label));
                 }
@@ -398,7 +399,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 });
                 builder.SetNegativeButton(Strings.CancelText, (sender, e) =>
@@ -412,7 +413,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 });
             }
@@ -436,8 +437,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 nameTextView.Text = dashboardItem.GetSourceText(item);
                 ValueRange range = ViewportHelper.ComputeViewport(item);
                 int numDecimals = (int)typeAdapter.GetItem(typeSpinner.SelectedItemPosition);
-                firstValueTextView.Text = Math.Round(range.GetMinimum(), numDecimals).ToString();
-                secondValueTextView.Text = Math.Round(range.GetMaximum(), numDecimals).ToString();
+                firstValueTextView.Text = Math.Round(range.Minimum, numDecimals).ToString();
+                secondValueTextView.Text = Math.Round(range.Maximum, numDecimals).ToString();
                 locationTextView.Text = item.GetDisplayText();
                 ConfigureColors(true);
             }
@@ -483,7 +484,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
         }
@@ -574,7 +575,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 AppCore.ApplicationContext.AddItemChangedHandler(OnLoggableItemChanged);
                 AppCore.ItemBinder.PageChanged += OnPageChangeRequested;
                 AppCore.ConnectionService.AddLoggedItemsChangedHandler(OnLoggedItemsChanged);
-                AppCore.ErrorReporter.RegisterDialogManager(dataRouter);
+                AppCore.ErrorReporter.Attach(dataRouter);
 
                 if(pager.Adapter == null)
                 {
@@ -584,12 +585,12 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
                 if(pages != null)
                 {
-                    DashboardPanel page = AppCore.ItemBinder.FindPage(pages, AppCore.AppSettings.General.LastDashboardKey);
+                    DashboardPanel page = AppCore.ItemBinder.FindPage(pages, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
                     if(page != null)
                     {
                         int index = AppCore.ItemBinder.IndexOf(pages, page);
                         pager.SetCurrentItem(index, false);
-                        page.Style = AppCore.AppSettings.General.DashboardGaugeSmoothing;
+                        page.Style = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
                         RequiredDatasChangedHandler();
                     }
                     else if(pages.Count > 0)
@@ -597,7 +598,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                         page = AppCore.ItemBinder.GetItem(pages, 0);
                         if(page != null)
                         {
-                            page.Style = AppCore.AppSettings.General.DashboardGaugeSmoothing;
+                            page.Style = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
                             RequiredDatasChangedHandler();
                         }
                     }
@@ -616,7 +617,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -632,7 +633,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -644,12 +645,12 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 AppCore.ApplicationContext.RemoveItemChangedHandler(OnLoggableItemChanged);
                 AppCore.ConnectionService.RemoveLoggedItemsChangedHandler(OnLoggedItemsChanged);
                 AppCore.ApplicationContext.UnregisterPidProvider(this);
-                AppCore.ErrorReporter.UnregisterDialogManager(dataRouter);
+                AppCore.ErrorReporter.Detach(dataRouter);
 
                 DashboardPanel page = CurrentPage;
                 if(page != null)
                 {
-                    AppCore.AppSettings.General.LastDashboardKey = page.FileName;
+                    AppCore.Preferences.ConnectionPreferences.LastDashboardKey = page.FileName;
                     page.RefreshAll();
                 }
 
@@ -659,7 +660,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -681,7 +682,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
 
                 AppCore.ApplicationContext.ResumeUpdates();
 
-                bool useSimpleDashboardManagement = AppCore.AppSettings.General.UseSimpleDashboardManagement;
+                bool useSimpleDashboardManagement = AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement;
                 if(simpleManagementMode != useSimpleDashboardManagement)
                 {
                     InvalidateOptionsMenu();
@@ -690,7 +691,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -706,7 +707,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -719,7 +720,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -757,7 +758,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             if(pages.Count == 0)
             {
-                string text = AppCore.AppSettings.General.UseSimpleDashboardManagement ? Strings.NoDashboardsLoadDefaultDashboardsText : Strings.NoDashboardsForActiveVehicleLoadDefaultDashboardsText;
+                string text = AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement ? Strings.NoDashboardsLoadDefaultDashboardsText : Strings.NoDashboardsForActiveVehicleLoadDefaultDashboardsText;
                 DialogHelper.ShowYesNoDialog(this, text, Strings.LoadDefaultDashboardsText, HandleYes);
             }
         }
@@ -830,7 +831,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
         }
@@ -847,7 +848,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             ThreadHelper.RunInBackground(() =>
             {
-                if(AppCore.AppSettings.General.UseSimpleDashboardManagement)
+                if(AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                 {
                     AppCore.ItemBinder.LoadDefaultSimpleDashboards(DashboardRepository.GetDefault());
                 }
@@ -885,7 +886,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
 
         private void ChooseArcLocation(ArcGaugeItem dashboardItem)
         {
-            SingleChoiceDialog2<ColorScheme> dialog = new SingleChoiceDialog2<ColorScheme>(ColorScheme.Default, Strings.LocationText, scheme =>
+            SingleChoiceDialog2<ColorScheme> dialog = new SingleChoiceDialog2<ColorScheme>(ColorScheme.Left, Strings.LocationText, scheme =>
             {
                 try
                 {
@@ -895,7 +896,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(this, ex);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
                 }
             });
             dialog.Show6(this);
@@ -904,10 +905,10 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         private void ChooseTemplate(PanelBase dashboardItem)
         {
             List<object> items = new List<object>();
-            IList<TemplateItem> builtInTemplates = GetBuiltInTemplates(dashboardItem);
+            IList<TemplateActivity.TemplateItem> builtInTemplates = GetBuiltInTemplates(dashboardItem);
             items.Add(StringTable.DecodeText050());
             items.AddRange(builtInTemplates);
-            IList<TemplateItem> userTemplates = GetUserTemplates(dashboardItem);
+            IList<TemplateActivity.TemplateItem> userTemplates = GetUserTemplates(dashboardItem);
             if(userTemplates.Count > 0)
             {
                 items.Add(StringTable.DecodeText051());
@@ -923,7 +924,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             dialog.Window.SetFlags(WindowManagerFlags.Fullscreen, WindowManagerFlags.Fullscreen);
         }
 
-        private void ApplyTemplate(AlertDialog dialog, int which, PanelBase dashboardItem, IList<TemplateItem> builtInTemplates, IList<TemplateItem> userTemplates)
+        private void ApplyTemplate(AlertDialog dialog, int which, PanelBase dashboardItem, IList<TemplateActivity.TemplateItem> builtInTemplates, IList<TemplateActivity.TemplateItem> userTemplates)
         {
             try
             {
@@ -1000,11 +1001,11 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
-        private IList<TemplateItem> GetBuiltInTemplates(PanelBase dashboardItem)
+        private IList<TemplateActivity.TemplateItem> GetBuiltInTemplates(PanelBase dashboardItem)
         {
             switch(dashboardItem.PanelType)
             {
@@ -1025,7 +1026,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
         }
 
-        private IList<TemplateItem> GetUserTemplates(PanelBase dashboardItem)
+        private IList<TemplateActivity.TemplateItem> GetUserTemplates(PanelBase dashboardItem)
         {
             switch(dashboardItem.PanelType)
             {
@@ -1046,9 +1047,9 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
         }
 
-        private static IList<TemplateItem> CreateTemplateItems(IList<ProfileEntry> entries, Func<ProfileEntry, TemplateItem> create)
+        private static IList<TemplateActivity.TemplateItem> CreateTemplateItems(IList<ProfileEntry> entries, Func<ProfileEntry, TemplateActivity.TemplateItem> create)
         {
-            List<TemplateItem> items = new List<TemplateItem>(entries.Count);
+            List<TemplateActivity.TemplateItem> items = new List<TemplateActivity.TemplateItem>(entries.Count);
             foreach(ProfileEntry entry in entries)
             {
                 items.Add(create(entry));
@@ -1056,7 +1057,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             return items;
         }
 
-        private static IList<TemplateItem> CreateArcTemplateItems(IList<ProfileEntry> entries, ArcGaugeItem dashboardItem)
+        private static IList<TemplateActivity.TemplateItem> CreateArcTemplateItems(IList<ProfileEntry> entries, ArcGaugeItem dashboardItem)
         {
             return CreateTemplateItems(entries, entry =>
             {
@@ -1097,7 +1098,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     VehicleSummary summary;
                     int newIndex = existingPages.Count;
                     Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
-                    if(AppCore.AppSettings.General.UseSimpleDashboardManagement)
+                    if(AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                     {
                         AppCore.ItemBinder.AddSimpleDashboard(vehicle, out summary);
                     }
@@ -1185,7 +1186,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 })
                 .Show();
@@ -1274,7 +1275,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1346,7 +1347,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             });
         }
@@ -1390,7 +1391,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             };
             builder.SetNegativeButton(Strings.CancelText, handler);
@@ -1506,7 +1507,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             });
             AlertDialog dialog2 = builder.Show();
@@ -1528,7 +1529,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1543,7 +1544,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     return false;
                 }
 
-                bool useSimpleDashboardManagement = AppCore.AppSettings.General.UseSimpleDashboardManagement || AppCore.ConnectionService.GetActiveVehicle() == null;
+                bool useSimpleDashboardManagement = AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement || AppCore.ConnectionService.GetActiveVehicle() == null;
                 int menuResource = useSimpleDashboardManagement ? 2131492865 : 2131492879;
                 new MenuInflater(this).Inflate(menuResource, menu);
                 simpleManagementMode = useSimpleDashboardManagement;
@@ -1551,7 +1552,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
             return false;
@@ -1611,7 +1612,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
 
             return false;
@@ -1639,7 +1640,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1674,7 +1675,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
 
             return false;
@@ -1695,7 +1696,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 DashboardPanel page = CurrentPage;
                 if(page != null)
                 {
-                    page.Style = AppCore.AppSettings.General.DashboardGaugeSmoothing;
+                    page.Style = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
                 }
 
                 if((lastPage != null) && (lastPage != page))
@@ -1709,7 +1710,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1736,7 +1737,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1761,7 +1762,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -1802,7 +1803,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             {
                 KeyedItem pid = new KeyedItem(ItemKey.GetDefaults().Undefined);
                 ValueRange pidValue = ViewportHelper.ComputeViewport(pid);
-                MeterStyleDefinition configuration = new MeterStyleDefinition { CurrentText = Math.Round(pidValue.GetMinimum(), 1), NeedleWidth = Math.Round(pidValue.GetMaximum(), 1) };
+                MeterStyleDefinition configuration = new MeterStyleDefinition { CurrentText = Math.Round(pidValue.Minimum, 1), NeedleWidth = Math.Round(pidValue.Maximum, 1) };
                 dashboardItem = new GraphGaugeItem(pid, configuration, panelLocation, page);
             }
             else if(which == 4)
@@ -1847,7 +1848,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1862,7 +1863,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

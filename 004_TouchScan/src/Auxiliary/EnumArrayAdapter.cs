@@ -89,7 +89,7 @@ namespace WelmeBex.Mobile.Applications.Adapters
                     view = textView;
                 }
                 T item = base.GetItem(position);
-                ((TextView)view).Text = EnumNameResolver.GetDisplayName(item);
+                ((TextView)view).Text = WelmeBex.Resources.ResourceUtilities.GetDescription(item);
             }
             return view;
         }

@@ -142,7 +142,7 @@ namespace Adapters
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         #endregion

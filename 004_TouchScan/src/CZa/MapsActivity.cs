@@ -104,7 +104,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -114,9 +114,9 @@ namespace Dashboards
 
         private void StartLocationTracking()
         {
-            if (!AppCore.LocationService.IsEnabled)
+            if (!AppCore.LocationTracker.IsEnabled)
             {
-                if (AppCore.LocationService.ShouldUpdateLocation)
+                if (AppCore.LocationTracker.ShouldUpdateLocation)
                 {
                     Toast.MakeText(this, WelmeBex.Resources.General.Strings.GpsNotAvailableWarning, ToastLength.Long).Show();
                 }
@@ -125,7 +125,7 @@ namespace Dashboards
 
             if (!State.HasCurrentLog)
             {
-                var lastPosition = AppCore.LocationService.LastPosition;
+                var lastPosition = AppCore.LocationTracker.LastPosition;
                 if (lastPosition != null)
                 {
                     MoveMapToPosition(lastPosition);
@@ -133,7 +133,7 @@ namespace Dashboards
             }
 
             AppCore.EventSource.AddLoggableItemChangedHandler(HandleLoggableItemChange);
-            AppCore.LocationService.LocationChanged += HandleLocationChanged;
+            AppCore.LocationTracker.LocationChanged += HandleLocationChanged;
         }
 
         protected override void OnPause()
@@ -142,11 +142,11 @@ namespace Dashboards
             {
                 AppCore.EventSource.RemoveDisplayChangedHandler(HandleDisplayChange);
                 AppCore.EventSource.RemoveLoggableItemChangedHandler(HandleLoggableItemChange);
-                AppCore.LocationService.LocationChanged -= HandleLocationChanged;
+                AppCore.LocationTracker.LocationChanged -= HandleLocationChanged;
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -165,7 +165,7 @@ namespace Dashboards
                     Toast.MakeText(this, WelmeBex.Resources.General.Strings.LocationPermissionRationaleMapsText, ToastLength.Long).Show();
                 }
 
-                AppCore.ErrorReporter.AttachDialogManager(Tracker);
+                AppCore.ErrorReporter.Attach(Tracker);
 
                 if (!State.IsLogLoaded)
                 {
@@ -177,7 +177,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -185,11 +185,11 @@ namespace Dashboards
         {
             try
             {
-                AppCore.ErrorReporter.DetachDialogManager(Tracker);
+                AppCore.ErrorReporter.Detach(Tracker);
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -211,7 +211,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -228,7 +228,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -252,7 +252,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -284,7 +284,7 @@ namespace Dashboards
             MapProvider.CompassEnabled = true;
             MapProvider.ZoomControlsEnabled = true;
             EnableMyLocation();
-            SetMapDisplayMode(AppCore.Preferences.Maps.DisplayMode);
+            SetMapDisplayMode(AppCore.Preferences.DisplayPreferences.Theme);
             UpdateMapControls();
         }
 
@@ -335,7 +335,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -371,7 +371,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ReportAndShow(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
             return false;
         }
@@ -392,7 +392,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -419,7 +419,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -20,7 +20,7 @@ namespace Dashboards
     {
         #region Fields
         ReportService _reportService;
-        Presenter _presenter;
+        DialogManager _presenter;
         #endregion
 
         #region Constructor
@@ -31,8 +31,8 @@ namespace Dashboards
                 _reportService = new ReportService(AppCore.Clock.Current(), databasePath, AppCore.ProductName, AppCore.ActiveDataFolder, AppInfo.GetVersion().ToString());
                 if (!string.IsNullOrEmpty(databasePath))
                 {
-                    _reportService.SetSendDiagnostics(AppCore.Preferences.General.SendDiagnostics);
-                    AppCore.Preferences.General.SendDiagnosticsChanged += OnSendDiagnosticsChanged;
+                    _reportService.SetSendDiagnostics(AppCore.Preferences.ConnectionPreferences.IsEnabled);
+                    AppCore.Preferences.ConnectionPreferences.ValueChanged += OnSendDiagnosticsChanged;
                 }
             }
             catch (Exception ex)
@@ -53,7 +53,7 @@ namespace Dashboards
             get { return _reportService; }
         }
 
-        internal Presenter Presenter
+        internal DialogManager Presenter
         {
             get { return _presenter; }
         }
@@ -63,6 +63,11 @@ namespace Dashboards
         internal void Refresh()
         {
             _reportService.Refresh();
+        }
+
+        internal void ClearMessages()
+        {
+            _reportService.ClearMessages();
         }
 
         internal IList<ReportMessage> GetMessages()
@@ -173,17 +178,17 @@ namespace Dashboards
                         return true;
                     });
                 }
-                ObdException obdException = ex as ObdException;
-                if (obdException != null && obdException.ErrorKind != ErrorKind.NotSelectedError)
+                App.Devices.CodedException obdException = ex as App.Devices.CodedException;
+                if (obdException != null && obdException.Code != App.Devices.ErrorCode.Stopped)
                 {
-                    LogDebug(StringTable.DecodeText242() + obdException.ErrorKind.ToString());
+                    LogDebug(StringTable.DecodeText242() + obdException.Code.ToString());
                     AppCore.Vehicles.ResetScanTiming();
-                    if (obdException.ErrorKind != ErrorKind.NoVersionCheckError)
+                    if (obdException.Code != App.Devices.ErrorCode.NegativeResponse)
                     {
-                        Presenter presenter = _presenter;
-                        if (presenter != null && !AppCore.Preferences.General.HideErrorPopups)
+                        DialogManager presenter = _presenter;
+                        if (presenter != null && !AppCore.Preferences.ConnectionPreferences.HideErrorPopups)
                         {
-                            presenter.Show(Screens2.Warning, ex);
+                            presenter.Show(DialogId.CommunicationError, ex);
                         }
                     }
                 }
@@ -241,7 +246,7 @@ namespace Dashboards
             Dictionary<string, string> androidVersionInformation;
             try
             {
-                deviceInfo = AppCore.Preferences.GetEntries().Select(ToDeviceInfoEntry)
+                deviceInfo = AppCore.Preferences.ExportAllItems().Select(ToDeviceInfoEntry)
                     .Union(AppCore.LocalStore.GetEntries().Select(ToDeviceInfoEntry))
                     .ToList();
             }
@@ -296,7 +301,7 @@ namespace Dashboards
             result.Make = vehicle.Make;
             result.Model = vehicle.Model;
             result.Year = vehicle.Year;
-            result.Protocol = EnumNameResolver.GetName(vehicle.Protocol);
+            result.Protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(vehicle.Protocol);
             return result;
         }
 
@@ -310,12 +315,12 @@ namespace Dashboards
             return result;
         }
 
-        internal void Attach(Presenter presenter)
+        internal void Attach(DialogManager presenter)
         {
             _presenter = presenter;
         }
 
-        internal void Detach(Presenter presenter)
+        internal void Detach(DialogManager presenter)
         {
             if (_presenter == presenter)
             {

@@ -135,7 +135,7 @@ namespace App.Helpers
             Clock = new ApplicationModel.AppInfo();
             Clock.SetPlatform(ApplicationModel.PlatformType.Android);
             ErrorReporter = new Dashboards.ErrorReporter(path);
-            ApplicationContext = new ItemModels.ItemContext(Clock, ErrorReporter.Service, Preferences.GeneralPreferences.Units);
+            ApplicationContext = new ItemModels.ItemContext(Clock, ErrorReporter.Service, Preferences.LoggingPreferences.Document);
             ApplicationContext.SetCulture(WelmeBex.Resources.Localization.Culture);
             ApplicationContext.AddErrorHandler((sender, e) => ErrorReporter.LogException(e.GetException()));
             SensorMonitor = new Monitoring.Sensors(ApplicationContext, Clock);
@@ -153,7 +153,7 @@ namespace App.Helpers
             SettingsService = new TipsManager(Preferences);
             LocationTracker = new LocationService();
             LocalStore = new SettingsStore(documentsDirectory);
-            Preferences.DisplayPreferences.Load(SettingsFile);
+            Preferences.LoggingPreferences.Load(SettingsFile);
             string cacheDirectory = Path.Combine(documentsDirectory, StringTable.DecodeText178());
             if (!Directory.Exists(cacheDirectory))
                 Directory.CreateDirectory(cacheDirectory);
@@ -204,12 +204,12 @@ namespace App.Helpers
 
         private static void ApplySettings()
         {
-            ItemModels.ItemContext.SetDefaultPrecision(Preferences.GeneralPreferences.Precision);
-            ApplicationContext.SetUnits(Preferences.GeneralPreferences.Units);
+            ItemModels.ItemContext.SetDefaultPrecision(Preferences.ConnectionPreferences.Precision);
+            ApplicationContext.SetUnits(Preferences.LoggingPreferences.Document);
             Clock.GetDisplay().SetTheme(Preferences.DisplayPreferences.Theme);
             Clock.GetOptions().SetAutoReconnect(Preferences.GeneralPreferences.AutoReconnect);
-            Clock.GetOptions().SetTimeout(Preferences.ConnectionPreferences.Timeout);
-            Clock.GetOptions().SetLanguage(Preferences.GeneralPreferences.Language);
+            Clock.GetOptions().SetTimeout(Preferences.GeneralPreferences.Timeout);
+            Clock.GetOptions().SetLanguage(Preferences.ConnectionPreferences.GaugeStyle);
         }
 
         internal static void Shutdown()

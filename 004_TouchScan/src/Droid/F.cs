@@ -10,7 +10,7 @@ namespace App.Helpers
         {
             get
             {
-                return AppCore.Preferences.ConnectionPreferences.SendDiagnostics && AppCore.Preferences.ConnectionPreferences.ShareVehicleData;
+                return AppCore.Preferences.ConnectionPreferences.IsEnabled && AppCore.Preferences.ConnectionPreferences.ShareVehicleData;
             }
         }
 
@@ -68,7 +68,7 @@ namespace App.Helpers
                             {
                                 custom6Message.Add(StringTable.ReadTextBlock079(), s7cRes.GetMessage());
                             }
-                            var firmwareVersion = ApplicationModel.EnumNameResolver.GetName(AppCore.Clock.GetStatus().GetAdapterType());
+                            var firmwareVersion = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.GetStatus().GetAdapterType());
                             custom6Message.Add(StringTable.ReadTextBlock080(), firmwareVersion);
                             Analytics2.LogEventWithParameters(StringTable.ReadTextBlock081(), custom6Message);
                         }

@@ -95,23 +95,23 @@ namespace App.Fragments
 		{
 			try
 			{
-				SwipeDirection direction = e.Model;
+				SeriesKind direction = e.Model;
 				switch (direction)
 				{
-					case SwipeDirection.Right:
+					case SeriesKind.Right:
 						if (SelectedCount > 0)
 						{
 							SelectedCount--;
 						}
 						break;
-					case SwipeDirection.Left:
+					case SeriesKind.Left:
 						SelectedCount++;
 						break;
-					case SwipeDirection.Down:
-					case SwipeDirection.Up:
-						SummaryPeriod[] periods = EnumHelper.GetValues<SummaryPeriod>();
-						bool forward = e.Model == SwipeDirection.Up;
-						int index = EnumHelper.IndexOf(SelectedPeriod, periods);
+					case SeriesKind.Down:
+					case SeriesKind.Up:
+						SummaryPeriod[] periods = EnumValues.GetValues<SummaryPeriod>();
+						bool forward = e.Model == SeriesKind.Up;
+						int index = EnumValues.IndexOf(SelectedPeriod, periods);
 						if (forward)
 						{
 							index++;
@@ -122,7 +122,7 @@ namespace App.Fragments
 						}
 
 						SummaryPeriod period;
-						if (EnumHelper.TryGetByIndex(index, out period))
+						if (EnumValues.TryGetByIndex(index, out period))
 						{
 							SelectedPeriod = period;
 						}
@@ -140,7 +140,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -149,9 +149,9 @@ namespace App.Fragments
 			try
 			{
 				TripMetric current = SelectedMetric;
-				TripMetric[] metrics = EnumHelper.GetValues<TripMetric>();
+				TripMetric[] metrics = EnumValues.GetValues<TripMetric>();
 				TripMetric next;
-				if (EnumHelper.TryGetByIndex(EnumHelper.IndexOf(current, metrics) + 1, out next))
+				if (EnumValues.TryGetByIndex(EnumValues.IndexOf(current, metrics) + 1, out next))
 				{
 					SelectedMetric = next;
 				}
@@ -163,7 +163,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -280,7 +280,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return null;
 		}
@@ -294,7 +294,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.DisplayError(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -326,10 +326,10 @@ namespace App.Fragments
 		{
 			var activity = Activity;
 
-			TripMetric[] options = EnumHelper.GetValues<TripMetric>();
+			TripMetric[] options = EnumValues.GetValues<TripMetric>();
 			string[] items = options.Select(option => ResourceUtilities.GetDescription(option)).ToArray();
 
-			int selectedIndex = EnumHelper.IndexOf(SelectedMetric, options);
+			int selectedIndex = EnumValues.IndexOf(SelectedMetric, options);
 
 			var alert = new AlertDialog.Builder(activity);
 			alert.SetTitle(General.Strings.SelectTripItemText);
@@ -353,7 +353,7 @@ namespace App.Fragments
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.DisplayError(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 			});
 
@@ -364,9 +364,9 @@ namespace App.Fragments
 		{
 			var activity = Activity;
 
-			SummaryPeriod[] options = EnumHelper.GetValues<SummaryPeriod>();
+			SummaryPeriod[] options = EnumValues.GetValues<SummaryPeriod>();
 			string[] items = options.Select(option => ResourceUtilities.GetDescription(option)).ToArray();
-			int selectedIndex = EnumHelper.IndexOf(SelectedPeriod, options);
+			int selectedIndex = EnumValues.IndexOf(SelectedPeriod, options);
 
 			var alert = new AlertDialog.Builder(activity);
 			alert.SetTitle(General.Strings.SelectAnOptionText);
@@ -390,7 +390,7 @@ namespace App.Fragments
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.DisplayError(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 			});
 
@@ -414,7 +414,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.DisplayError(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.DisplayError(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -463,7 +463,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.DisplayError(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 			return false;
 		}
@@ -493,7 +493,7 @@ namespace App.Fragments
 				LinearBarSeries series = new LinearBarSeries
 				{
 					FillColor = AxisColor,
-					Title = EnumNameResolver.GetName(metric),
+					Title = ResourceUtilities.GetDescription(metric),
 					BarWidth = 20
 				};
 
@@ -546,11 +546,11 @@ namespace App.Fragments
 
 			private static string GetTitles(TripMetric metric, TripGroupCollection trips, out string axisTitle)
 			{
-				string metricName = EnumNameResolver.GetName(metric);
+				string metricName = ResourceUtilities.GetDescription(metric);
 				string unit;
 				if (metric == TripMetric.Cost)
 				{
-					unit = AppCore.Preferences.Currency.Symbol;
+					unit = AppCore.Preferences.ConnectionPreferences.CurrencySymbol;
 				}
 				else
 				{

@@ -81,7 +81,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(currentActivity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(currentActivity, ex);
 			}
 
 			return null;
@@ -221,7 +221,7 @@ namespace App.Items
 					headers.Add(Strings.AdditionalInformationText);
 
 					headers.Add(new NameValueRow(Strings.MILStatusText, readCodes.GetMilStatus().GetStateText()));
-					if (readCodes.GetMilStatus().GetDtcCount() != null) headers.Add(new NameValueRow(EnumNameResolver.GetDisplayName(ItemKey.GetAll().DtcCount), readCodes.GetMilStatus().GetDtcCount().GetDisplayText()));
+					if (readCodes.GetMilStatus().GetDtcCount() != null) headers.Add(new NameValueRow(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetAll().DtcCount), readCodes.GetMilStatus().GetDtcCount().GetDisplayText()));
 
 					foreach (MonitorGroup bitArray in readCodes.GetMilStatus().GetSupportedMonitors())
 					{
@@ -255,7 +255,7 @@ namespace App.Items
 		{
 			var isJ1850 = AppCore.Clock.GetConnection().IsJ1850();
 
-			if (!AppCore.Preferences.TroubleCodes.DisplayVehicleOperationWarning && !isJ1850)
+			if (!AppCore.Preferences.ConnectionPreferences.ShowOperationWarning && !isJ1850)
 			{
 				GetReadTypeOptionsFromDevice();
 				return;
@@ -421,7 +421,7 @@ namespace App.Items
 			{
 				if (!IsDetached)
 				{
-					AppCore.ErrorReporter.ShowException(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 				else
 				{
@@ -583,7 +583,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -656,7 +656,7 @@ namespace App.Items
 			{
 				if (dialogClick.Which == (int)DialogButtonType.Positive)
 				{
-					AppCore.Preferences.TroubleCodes.DisplayVehicleOperationWarning = !dialogClick.IsChecked;
+					AppCore.Preferences.ConnectionPreferences.ShowOperationWarning = !dialogClick.IsChecked;
 
 					GetReadTypeOptionsFromDevice();
 				}
@@ -682,7 +682,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -702,7 +702,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 		}
 
@@ -712,22 +712,22 @@ namespace App.Items
 			{
 				base.OnListItemClick(l, v, position, id);
 
-				var dtcItem = ((DiagnosticsListAdapter)l.Adapter).GetItemAt(position) as TroubleCode;
+				var dtcItem = ((DiagnosticsListAdapter)l.Adapter).GetItemAt(position) as App.Devices.TroubleCode;
 				if (dtcItem != null)
 				{
 					var alert = new AlertDialog.Builder(Activity);
 
-					alert.SetTitle(dtcItem.GetDisplayText());
+					alert.SetTitle(dtcItem.Code);
 					var layoutInflater = (LayoutInflater) Activity.GetSystemService(StringTable.DecodeText013());
 					var alertLayout = layoutInflater.Inflate(Resource.Layout.TroubleCodeMoreInformation, null);
 					var descriptionTitleView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_TypeText);
-					descriptionTitleView.SetText(EnumNameResolver.GetDisplayName(dtcItem.GetSystem()), TextView.BufferType.Normal);
+					descriptionTitleView.SetText(WelmeBex.Resources.ResourceUtilities.GetDescription(dtcItem.Type), TextView.BufferType.Normal);
 					var descriptionView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_StatusText);
-					descriptionView.SetText(EnumNameResolver.GetDisplayName(dtcItem.GetCodeType()), TextView.BufferType.Normal);
+					descriptionView.SetText(WelmeBex.Resources.ResourceUtilities.GetDescription(dtcItem.Status), TextView.BufferType.Normal);
 					var commentTitleView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_DescriptionText);
-					commentTitleView.SetText(dtcItem.GetDescription(), TextView.BufferType.Normal);
+					commentTitleView.SetText(dtcItem.Description, TextView.BufferType.Normal);
 					var commentView = alertLayout.FindViewById<TextView>(Resource.Id.comment);
-					commentView.SetText(dtcItem.GetDetails(), TextView.BufferType.Normal);
+					commentView.SetText(dtcItem.Category, TextView.BufferType.Normal);
 					var additionalCommentTitleView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_AdditionalHelpLabel);
 					var additionalCommentView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_AdditionalHelpText);
 					if (string.IsNullOrEmpty(dtcItem.GetAdditionalComment()))
@@ -742,7 +742,7 @@ namespace App.Items
 					}
 
 					alert.SetView(alertLayout);
-					var webLookup = string.Format(StringTable.DecodeText56(), dtcItem.GetDisplayText());
+					var webLookup = string.Format(StringTable.DecodeText56(), dtcItem.Code);
 
 					alert.SetPositiveButton(Strings.OKText, CloseDialog);
 					alert.SetNegativeButton(Strings.OnlineLookupText, (ev, args) =>

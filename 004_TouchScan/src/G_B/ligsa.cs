@@ -76,7 +76,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 	{
 		if (group.cZB.Count > 0)
 		{
-			return group.cZB[0].__n04950f6ebfd8a69f60415b1c();
+			return group.cZB[0].GetDisplayName();
 		}
 		return global::System.String.Empty;
 	}
@@ -106,7 +106,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 		}
 		catch (global::System.Exception ex)
 		{
-			AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+			AppCore.ErrorReporter.LogException(ex);
 		}
 	}
 

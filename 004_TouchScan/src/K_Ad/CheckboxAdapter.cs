@@ -56,12 +56,12 @@ internal class CheckboxAdapter : SectionedListAdapter, View.IOnClickListener
 		{
 			if ((object)view is CheckBox { Tag: JavaObjectWrapper<CheckableItem> javaObjectWrapper })
 			{
-				javaObjectWrapper.BZa.IsChecked = ((CompoundButton)view).Checked;
+				javaObjectWrapper.Value.IsChecked = ((CompoundButton)view).Checked;
 			}
 		}
 		catch (System.Exception ex)
 		{
-			AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+			AppCore.ErrorReporter.LogException(ex);
 		}
 	}
 

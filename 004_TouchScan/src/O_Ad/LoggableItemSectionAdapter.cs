@@ -62,7 +62,7 @@ public abstract class LoggableItemSectionAdapter<T> : ArrayAdapter<T>
 		}
 		catch (global::System.Exception ex)
 		{
-			AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+			AppCore.ErrorReporter.LogException(ex);
 		}
 		finally
 		{

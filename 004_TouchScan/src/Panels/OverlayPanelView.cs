@@ -105,7 +105,7 @@ namespace Panels
             }
             catch (Exception e)
             {
-                AppCore.ErrorReporter.LogError(e);
+                AppCore.ErrorReporter.LogException(e);
             }
         }
 
@@ -132,27 +132,27 @@ namespace Panels
             TextView title, time;
 
             title = FindViewById<TextView>(Resource.Id.QuarterMileMainView_SixtyFeetTextLabel);
-            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedStart);
+            title.Text = WelmeBex.Resources.ResourceUtilities.GetDescription(PerformanceFeatureRows.SpeedStart);
             time = FindViewById<TextView>(Resource.Id.QuarterMileMainView_SixtyFeetValueLabel);
             featureRows.Add(PerformanceFeatureRows.SpeedStart, new PerformanceFeatureGridRow(title, time, columnWeight));
 
             title = FindViewById<TextView>(Resource.Id.QuarterMileMainView_ThreeHundredThirtyFeetTextLabel);
-            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedFinish);
+            title.Text = WelmeBex.Resources.ResourceUtilities.GetDescription(PerformanceFeatureRows.SpeedFinish);
             time = FindViewById<TextView>(Resource.Id.QuarterMileMainView_ThreeHundredThirtyFeetValueLabel);
             featureRows.Add(PerformanceFeatureRows.SpeedFinish, new PerformanceFeatureGridRow(title, time, columnWeight));
 
             title = FindViewById<TextView>(Resource.Id.QuarterMileMainView_EighthMileTextLabel);
-            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.SpeedChange);
+            title.Text = WelmeBex.Resources.ResourceUtilities.GetDescription(PerformanceFeatureRows.SpeedChange);
             time = FindViewById<TextView>(Resource.Id.QuarterMileMainView_EighthMileValueLabel);
             featureRows.Add(PerformanceFeatureRows.SpeedChange, new PerformanceFeatureGridRow(title, time, columnWeight));
 
             title = FindViewById<TextView>(Resource.Id.QuarterMileMainView_ThousandFeetTextLabel);
-            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.FourHundredMeters);
+            title.Text = WelmeBex.Resources.ResourceUtilities.GetDescription(PerformanceFeatureRows.FourHundredMeters);
             time = FindViewById<TextView>(Resource.Id.QuarterMileMainView_ThousandFeetValueLabel);
             featureRows.Add(PerformanceFeatureRows.FourHundredMeters, new PerformanceFeatureGridRow(title, time, columnWeight));
 
             title = FindViewById<TextView>(Resource.Id.QuarterMileMainView_QuarterMileTextLabel);
-            title.Text = EnumNameResolver.GetDisplayName(PerformanceFeatureRows.QuarterMile);
+            title.Text = WelmeBex.Resources.ResourceUtilities.GetDescription(PerformanceFeatureRows.QuarterMile);
             time = FindViewById<TextView>(Resource.Id.QuarterMileMainView_QuarterMileValueLabel);
             featureRows.Add(PerformanceFeatureRows.QuarterMile, new PerformanceFeatureGridRow(title, time, columnWeight));
         }
@@ -164,7 +164,7 @@ namespace Panels
                 speedTracker = new DeltaSpeedManager(
                     AppCore.ApplicationContext,
                     AppCore.Clock,
-                    AppCore.LocationManager,
+                    AppCore.LocationTracker,
                     AppCore.ErrorReporter);
 
                 speedTracker.ElapsedTimeUpdated += OnElapsedTimeUpdated;
@@ -235,8 +235,8 @@ namespace Panels
         {
             string deltaSpeedTestString = string.Format(
                 deltaSpeedFormatString,
-                AppCore.AppSettings.Current.DeltaSpeedStartSpeed,
-                AppCore.AppSettings.Current.DeltaSpeedFinishSpeed,
+                AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed,
+                AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed,
                 StatusText);
 
             timeText.Text = deltaSpeedTestString;
@@ -256,7 +256,7 @@ namespace Panels
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -269,7 +269,7 @@ namespace Panels
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -283,7 +283,7 @@ namespace Panels
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -315,7 +315,7 @@ namespace Panels
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -375,7 +375,7 @@ namespace Panels
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -15,22 +15,22 @@ namespace App.Helpers {
         internal    static readonly string       NoNetworkSsid  = StringTable.DecodeText166();
         private     static          EventHandler<EventArgs> changed;
 
-        internal    static          L            DefaultAdapter => L.OBDLinkMXWifi;
+        internal    static          AdapterType            DefaultAdapter => AdapterType.OBDLinkMXWifi;
 
-        internal    static L[]                   GetAdapterKinds() => (L[])Enum.GetValues(typeof(L));
+        internal    static AdapterType[]                   GetAdapterKinds() => (AdapterType[])Enum.GetValues(typeof(AdapterType));
 
-        internal    static EndpointAddress GetEndPoint(L adapter) {
+        internal    static NetworkEndpoint GetEndPoint(AdapterType adapter) {
             switch (adapter) {
-                case L.Elm327Generic:
-                case L.OBDLinkMXWifi:
-                case L.KiwiWifi:
-                    return new EndpointAddress(new System.Net.IPAddress(new byte[] { 192, 168, 0, 10 }), 35000);
-                case L.OBDLinkWifi:
-                    return new EndpointAddress(new System.Net.IPAddress(new byte[] { 169, 254, 1, 10 }), 23);
-                case L.OBDKeyWLAN:
-                    return new EndpointAddress(new System.Net.IPAddress(new byte[] { 192, 168, 0, 74 }), 23);
-                case L.Custom:
-                    return AppCore.Preferences.cZa.cZb;
+                case AdapterType.Elm327Generic:
+                case AdapterType.OBDLinkMXWifi:
+                case AdapterType.KiwiWifi:
+                    return new NetworkEndpoint(new System.Net.IPAddress(new byte[] { 192, 168, 0, 10 }), 35000);
+                case AdapterType.OBDLinkWifi:
+                    return new NetworkEndpoint(new System.Net.IPAddress(new byte[] { 169, 254, 1, 10 }), 23);
+                case AdapterType.OBDKeyWLAN:
+                    return new NetworkEndpoint(new System.Net.IPAddress(new byte[] { 192, 168, 0, 74 }), 23);
+                case AdapterType.Custom:
+                    return AppCore.Preferences.GeneralPreferences.Endpoint;
                 default:
                     throw new InvalidEnumArgumentException(StringTable.DecodeText167());
             }

@@ -34,7 +34,7 @@ namespace App.Helpers {
         internal        abstract List<Record>                         LoadItems(RefreshableItem.ResourceKind kind, string argument = null, string extra = null);
         internal        abstract string                               Tag { get; }
         internal        abstract string                               Format(string value, string argument = null);
-        protected       void                                          Subscribe()                            { AppCore.EventSource.__n453a7f04c012f22552ca9f10(OnConfigurationChanged); AppCore.EventSource.__n012144613da3314e10aa9eb1(OnConfigurationChanged); }
+        protected       void                                          Subscribe()                            { AppCore.EventSource.AddLoggingStoppedHandler(OnConfigurationChanged); AppCore.EventSource.AddLogFileClosedHandler(OnConfigurationChanged); }
         protected       static string                                 GetResourceName(RefreshableItem.ResourceKind kind) { string name = null;
             switch (kind) {
                 case RefreshableItem.ResourceKind.Primary:     name = StringTable.DecodeText161(); break;
@@ -46,29 +46,29 @@ namespace App.Helpers {
             return name;
         }
 
-        protected       void                                          Store(__nab897fbdedfa502b2d839b6a.__n83891d7fe85c33e52c8b4e58 source, string value) {
-            if (!source.__na2a0987f4e82310915f80058().HasFlag(cZB)) { source.__n282b4cd81499cbb8a6f64f2b(cZB); }
-            string vehicle = Sensors.Vehicle.__n6140d50b544f4157f769104b(source.__nc40959a8fcf87f2fc3d37116());
+        protected       void                                          Store(Trips.Trip source, string value) {
+            if (!source.GetFlags().HasFlag(cZB)) { source.SetFlag(cZB); }
+            string vehicle = Sensors.Vehicle.GetDirectoryName(source.GetVehicleId());
             ResolveValue(value, RefreshableItem.ResourceKind.Primary, vehicle);
-            source.__na6e864d93bb6a268ea94125e(cZc, cZB);
+            source.UpdateFlags(cZc, cZB);
         }
 
         internal void Refresh() {
-            if (IsEnabled && CanRefresh && __nab897fbdedfa502b2d839b6a.__n83891d7fe85c33e52c8b4e58.__n9973a6a6cd5abc8a268f577d() && IsRefreshDue()) {
+            if (IsEnabled && CanRefresh && Trips.Trip.IsDatabaseOpen() && IsRefreshDue()) {
                 ThreadHelper.RunInBackground(BBA);
             }
 
             bool IsRefreshDue()                       { return (DateTime.Now - lastRefresh).TotalMinutes > refreshIntervalMinutes; }
         }
-        private void OnConfigurationChanged(object sender, ConfigurationModel.__n8f11b05da785e43e713d0377 e) {
+        private void OnConfigurationChanged(object sender, ConfigurationModel.LogFileEventArgs e) {
             try {
-                if (IsEnabled && CanRefresh && e.__n7199f114eb4345de0e863967() != null) {
+                if (IsEnabled && CanRefresh && e.GetTrip() != null) {
                     ThreadHelper.RunInBackground(() => {
-                        Store(e.__n7199f114eb4345de0e863967(), e.__n153e028fb016838308f73fe9());
+                        Store(e.GetTrip(), e.GetFilePath());
                     });
                 }
             }
-            catch (Exception ex) { AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex); }
+            catch (Exception ex) { AppCore.ErrorReporter.LogException(ex); }
         }
 
     }

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Sensors;
-using __nee9040f65c341855e070ff43;
+using Reports;
 
 namespace App.Helpers {
     static class UpdateAlerts {
@@ -17,11 +17,11 @@ namespace App.Helpers {
         private static readonly string itemFormat    = StringTable.DecodeText158();
         private static readonly string titleFormat   = StringTable.DecodeText159();
 
-        private static bool                             TryBuildUpdateMessage(out __nc555eab45d08845ae9f10d45 message) {
-            string lastVersionAlerted = AppCore.Preferences.cZA.LastVersionAlerted;
+        private static bool                             TryBuildUpdateMessage(out HtmlReport message) {
+            string lastVersionAlerted = AppCore.Preferences.ConnectionPreferences.LastVersionAlerted;
             var version       = new Version(AppCore.DataRoot);
             var lastAlertedVersionSet = Version.TryParse(lastVersionAlerted, out var lastAlertedVersion);
-            AppCore.Preferences.cZA.LastVersionAlerted = AppCore.DataRoot;
+            AppCore.Preferences.ConnectionPreferences.LastVersionAlerted = AppCore.DataRoot;
 
             var versions = Updates.Where(note => IsNew(note, lastAlertedVersionSet, lastAlertedVersion)).OrderByDescending(note => note.Version).GroupBy(note => note.Version).ToList();
             if (versions.Any())
@@ -56,7 +56,7 @@ namespace App.Helpers {
             if (TryBuildUpdateMessage(out var message)) {
                 Intent intent = new Intent(activity, typeof(WebviewActivity));
                 intent.PutExtra(WebviewActivity.TitleExtraKey, string.Empty);
-                intent.PutExtra(WebviewActivity.HtmlExtraKey, message.__n12dbc33e823a33441c411b03());
+                intent.PutExtra(WebviewActivity.HtmlExtraKey, message.GetHtml());
                 activity.StartActivity(intent);
             }
         }
@@ -91,17 +91,17 @@ namespace App.Helpers {
         }
 
         private static class UpdateMessageBuilder {
-            internal static __nc555eab45d08845ae9f10d45          Build(List<IGrouping<Version, UpdateNote>> groups)                {
-                var answer = new __nc555eab45d08845ae9f10d45(null);
+            internal static HtmlReport          Build(List<IGrouping<Version, UpdateNote>> groups)                {
+                var answer = new HtmlReport(null);
 
                 if (groups != null)
                 {
-                    answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(string.Format(titleFormat, WelmeBex.Resources.General.Strings.ImportantUpdatesCaption)));
-                    answer.__nc4ff22dc36e2db32812137ce();
+                    answer.Add(new HtmlBlock(string.Format(titleFormat, WelmeBex.Resources.General.Strings.ImportantUpdatesCaption)));
+                    answer.AddLineBreak();
                     foreach (var buildGroup in groups)
                     {
-                        answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(StringTable.ReadTextBlock067()));
-                        answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(headingFormat, string.Format(StringTable.ReadTextBlock068(), buildGroup.Key))));
+                        answer.Add(new HtmlBlock(StringTable.ReadTextBlock067()));
+                        answer.Add(new HtmlLine(string.Format(headingFormat, string.Format(StringTable.ReadTextBlock068(), buildGroup.Key))));
 
                         foreach (var buildUpdate in buildGroup)
                         {
@@ -109,24 +109,24 @@ namespace App.Helpers {
                             {
                                 foreach (var line in buildUpdate.Notes)
                                 {
-                                    answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(itemFormat, line)));
+                                    answer.Add(new HtmlLine(string.Format(itemFormat, line)));
                                 }
-                                answer.__nc4ff22dc36e2db32812137ce();
+                                answer.AddLineBreak();
                             }
                             else
                             {
-                                answer.__n4f09dc424a060fa90068a2f4(new __ne77b9a9ae9e30b0dbdb6f510(string.Format(itemFormat, buildUpdate.Name)));
-                                answer.__nc4ff22dc36e2db32812137ce();
+                                answer.Add(new HtmlLine(string.Format(itemFormat, buildUpdate.Name)));
+                                answer.AddLineBreak();
                             }
                         }
 
-                        answer.__n4f09dc424a060fa90068a2f4(new __n67586e98fad27da0b9968bc0(StringTable.ReadTextBlock069()));
+                        answer.Add(new HtmlBlock(StringTable.ReadTextBlock069()));
                         
                     }
 
                 }
 
-                answer.__n0acb82172d9a588010ec8621(Convert.ToInt32(3487285)); 
+                answer.SetBackgroundColor(Convert.ToInt32(3487285)); 
 
                 return answer;
             }

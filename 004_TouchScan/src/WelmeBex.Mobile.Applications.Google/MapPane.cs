@@ -90,7 +90,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 			}
 			catch (Exception e)
 			{
-				AppCore.ErrorReporter.Handle(this, e);
+				AppCore.ErrorReporter.ShowErrorOnActivity(this, e);
 			}
 		}
 
@@ -254,7 +254,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 					carMarker.ShowInfoWindow();
 
 					// show both the current location and the car
-					LocationSnapshot location = AppCore.LocationService.CurrentLocation;
+					LocationSnapshot location = AppCore.LocationTracker.CurrentLocation;
 
 					if (location != null)
 					{
@@ -279,7 +279,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 		{
 			try
 			{
-				LocationSnapshot currentLocation = AppCore.LocationService.CurrentLocation;
+				LocationSnapshot currentLocation = AppCore.LocationTracker.CurrentLocation;
 
 				if (currentLocation != null)
 				{
@@ -298,7 +298,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Handle(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -384,7 +384,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Handle(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace WelmeBex.Mobile.Applications
                     AppCore.DataRoot = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
                     try
                     {
-                        var version = AssemblyInfo.__n542b440de5939bb9298f562b(System.Reflection.Assembly.GetExecutingAssembly());
+                        var version = AssemblyInfo.GetVersion(System.Reflection.Assembly.GetExecutingAssembly());
                         AppCore.DataSuffix = version.Build.ToString();
                         if (string.IsNullOrEmpty(AppCore.DataRoot))
                         {
@@ -59,7 +59,7 @@ namespace WelmeBex.Mobile.Applications
                     ProductCatalog.PopulateCatalog(AppCore.PurchaseService);
                     ThreadHelper.RunInBackground(() =>
                     {
-                        AppCore.EventSource.__n118cccfd37b6ac942f882b29();
+                        AppCore.EventSource.Initialize();
                         SensorListener.Instance.AddSensorReader(AppCore.EventSource);
                     });
 
@@ -117,14 +117,14 @@ namespace WelmeBex.Mobile.Applications
         {
             if (AppCore.ApplicationContext != null)
             {
-                AppCore.ApplicationContext.__n529b91346a49c9373fac3acc();
+                AppCore.ApplicationContext.Close();
             }
 
             try
             {
-                if (AppCore.BZg != null)
+                if (AppCore.LocationTracker != null)
                 {
-                    AppCore.BZg.DO();
+                    AppCore.LocationTracker.UnbindLocationService();
                 }
             }
             catch { }
@@ -235,7 +235,7 @@ namespace WelmeBex.Mobile.Applications
                 {
                     var locale = new System.Globalization.CultureInfo(StringTable.DecodeText0792());
                     WelmeBex.Resources.Localization.SetCulture(locale);
-                    AppCore.ApplicationContext?.__n927f4a0049948504de2c4661(WelmeBex.Resources.Localization.Culture);
+                    AppCore.ApplicationContext?.SetCulture(WelmeBex.Resources.Localization.Culture);
                     Java.Util.Locale.Default = Java.Util.Locale.Us;
                     if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
                     {
@@ -250,7 +250,7 @@ namespace WelmeBex.Mobile.Applications
                 {
                     var locale = new System.Globalization.CultureInfo(StringTable.DecodeText0812());
                     WelmeBex.Resources.Localization.SetCulture(locale);
-                    AppCore.ApplicationContext?.__n927f4a0049948504de2c4661(WelmeBex.Resources.Localization.Culture);
+                    AppCore.ApplicationContext?.SetCulture(WelmeBex.Resources.Localization.Culture);
                 }
             }
             catch

@@ -4,6 +4,7 @@ using System.Linq;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+using App.Devices;
 using App.Helpers;
 using ApplicationModel;
 using Networking;
@@ -24,7 +25,7 @@ internal class EnhancedNetworkAdapter : SectionedListAdapter
 		SelectedItem = Enumerable.FirstOrDefault<object>((IEnumerable<object>)items) as EnhancedNetworkItem;
 	}
 
-	internal void SelectNetwork(ObdProtocol? obdProtocol, string groupingCode)
+	internal void SelectNetwork(DeviceStatus? obdProtocol, string groupingCode)
 	{
 		var list = (from item in (IEnumerable<object>)items
 			let networkRow = (EnhancedNetworkItem)item
@@ -35,7 +36,7 @@ internal class EnhancedNetworkAdapter : SectionedListAdapter
 			SelectedItem = list[0];
 			return;
 		}
-		SelectedItem = list.FirstOrDefault(network => network.Network.__n019de695a7aaa079bca0a65e() == groupingCode) ?? list.FirstOrDefault();
+		SelectedItem = list.FirstOrDefault(network => network.Network.ToSettingString() == groupingCode) ?? list.FirstOrDefault();
 	}
 
 	protected override View GetRowView(View convertView, object item)
@@ -120,7 +121,7 @@ internal class EnhancedNetworkAdapter : SectionedListAdapter
 		}
 		catch (System.Exception ex)
 		{
-			AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+			AppCore.ErrorReporter.LogException(ex);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using App.Devices;
 using ApplicationModel;
 using Networking;
 
@@ -7,13 +8,13 @@ internal class EnhancedNetworkItem
 {
 	private string displayName;
 
-	private ObdProtocol? obdProtocol;
+	private DeviceStatus? obdProtocol;
 
 	private string groupingCode;
 
 	private ConnectedModule network;
 
-	internal EnhancedNetworkItem(string displayName, ObdProtocol? obdProtocol, string groupingCode, ConnectedModule network = null)
+	internal EnhancedNetworkItem(string displayName, DeviceStatus? obdProtocol, string groupingCode, ConnectedModule network = null)
 	{
 		DisplayName = displayName;
 		ObdProtocol = obdProtocol;
@@ -27,7 +28,7 @@ internal class EnhancedNetworkItem
 		private set { displayName = value; }
 	}
 
-	internal ObdProtocol? ObdProtocol
+	internal DeviceStatus? ObdProtocol
 	{
 		get { return obdProtocol; }
 		private set { obdProtocol = value; }

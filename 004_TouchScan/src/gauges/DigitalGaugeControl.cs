@@ -90,7 +90,7 @@ namespace App.Gauges
             }
         }
 
-        internal virtual PanelTheme SnapPrecision
+        internal virtual Dashboards.PanelTheme SnapPrecision
         {
             set { Upper = GetSnapStep(value); }
         }
@@ -204,7 +204,7 @@ namespace App.Gauges
                         case MotionEventActions.Move:
                             touchHandled = HandlePointer(PointerAction.Move, e.GetX(), e.GetY());
 
-                            var snapMode = AppCore.AppSettings.Current.DashboardSnapToGrid;
+                            var snapMode = AppCore.Preferences.ConnectionPreferences.DashboardSnapToGrid;
                             if (snapMode != GridSnapMode.None)
                                 ApplyGridSnap(snapMode);
 
@@ -218,7 +218,7 @@ namespace App.Gauges
             }
             catch (Exception error)
             {
-                AppCore.ErrorReporter.Report(error);
+                AppCore.ErrorReporter.LogException(error);
             }
             return base.OnTouchEvent(e);
         }
@@ -244,7 +244,7 @@ namespace App.Gauges
                         break;
                     case PointerAction.Release:
                         EditModeEnabled = false;
-                        GridSnapMode releaseSnapMode = AppCore.AppSettings.Current.DashboardSnapToGrid;
+                        GridSnapMode releaseSnapMode = AppCore.Preferences.ConnectionPreferences.DashboardSnapToGrid;
                         if (releaseSnapMode != GridSnapMode.None)
                         {
                             ApplyGridSnap(releaseSnapMode);
@@ -316,15 +316,15 @@ namespace App.Gauges
             layoutLocation.TopPercentage = PanelLayoutLocation.SnapToGrid(originalY, snap) * 100.0f / h;
         }
 
-        internal virtual double GetSnapStep(PanelTheme snap)
+        internal virtual double GetSnapStep(Dashboards.PanelTheme snap)
         {
             switch (snap)
             {
-                case PanelTheme.None:
+                case Dashboards.PanelTheme.None:
                     return .01;
-                case PanelTheme.Medium:
+                case Dashboards.PanelTheme.Medium:
                     return .5;
-                case PanelTheme.High:
+                case Dashboards.PanelTheme.High:
                     return .8;
                 default:
                     return .25;
@@ -352,7 +352,7 @@ namespace App.Gauges
             }
             catch (Exception error)
             {
-                AppCore.ErrorReporter.Report(error);
+                AppCore.ErrorReporter.LogException(error);
             }
         }
 

@@ -136,7 +136,7 @@ namespace App.Helpers
         internal static void KeepScreenOn(Android.Views.Window window)
         {
             window.AddFlags(WindowManagerFlags.Fullscreen);
-            if (AppCore.Preferences.Current.NeverLockScreen)
+            if (AppCore.Preferences.ConnectionPreferences.KeepAwake)
             {
                 window.AddFlags(WindowManagerFlags.KeepScreenOn);
             }
@@ -253,13 +253,13 @@ namespace App.Helpers
         /// <param name="activity">Current activity</param>
         /// <param name="dialogProvider">Dialog provider</param>
         /// <returns>True if the EULA dialog was shown and waits for the user</returns>
-        internal static bool ShowTermsIfNeeded(Android.App.Activity activity, IDialogProvider dialogProvider)
+        internal static bool ShowTermsIfNeeded(Android.App.Activity activity, IDialogPresenter dialogProvider)
         {
             Android.Content.Context context = activity;
             bool pauseForInput = false;
 
             // Check if user has showed their acceptance
-            if (AppCore.Preferences.Current.EulaAcceptedVersion != CurrentTermsVersion)
+            if (AppCore.Preferences.ConnectionPreferences.EulaAcceptedVersion != CurrentTermsVersion)
             {
                 pauseForInput = true;
                 AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(context);
@@ -287,14 +287,14 @@ namespace App.Helpers
         {
             try
             {
-                AppCore.Preferences.Current.EulaAcceptedVersion = CurrentTermsVersion;
+                AppCore.Preferences.ConnectionPreferences.EulaAcceptedVersion = CurrentTermsVersion;
                 AlertDialog dialog = (AlertDialog)sender;
                 dialog.Dismiss();
                 dialog.Dispose();
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -359,7 +359,7 @@ namespace App.Helpers
                             }
                             catch (Exception ex)
                             {
-                                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                                AppCore.ErrorReporter.LogException(ex);
                             }
                         })
                         .Show();

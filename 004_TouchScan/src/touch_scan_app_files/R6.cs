@@ -18,7 +18,7 @@ namespace App.Helpers
     /// <summary>
     /// Helper class for showing alert dialogs
     /// </summary>
-    class DialogManager : IDialogProvider, IDisposable
+    class DialogManager : IDialogPresenter, IDisposable
     {
         /// <summary> Used activity </summary>
         Activity _activity;
@@ -56,7 +56,7 @@ namespace App.Helpers
                     switch (dialogId)
                     {
                         case DialogId.GeneralError:
-                            AppCore.ErrorReporter.ExceptionHandlingDelegate(_activity, ex);
+                            AppCore.ErrorReporter.ShowErrorOnActivity(_activity, ex);
                             break;
                         case DialogId.ConnectionFailure:
                             string connectionFailureMessage = ex is ScannerException scannerException ? string.Format((string)StringTable.ReadTextBlock061(), scannerException.Message, Environment.NewLine, scannerException.ToMessage()) : EnumNameResolver.ExceptionCaptionMessage(ex);
@@ -96,7 +96,7 @@ namespace App.Helpers
                 }
                 catch (Exception exc)
                 {
-                    AppCore.ErrorReporter.ExceptionHandlingDelegate(exc);
+                    AppCore.ErrorReporter.LogException(exc);
                 }
             });
         }
@@ -115,7 +115,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(_activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(_activity, ex);
             }
         }
         
@@ -132,7 +132,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -150,7 +150,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -169,7 +169,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(_activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(_activity, ex);
             }
         }
 
@@ -186,7 +186,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -219,7 +219,7 @@ namespace App.Helpers
                 }
                 catch (Exception exc)
                 {
-                    AppCore.ErrorReporter.ExceptionHandlingDelegate(exc);
+                    AppCore.ErrorReporter.LogException(exc);
                 }
             });
         }
@@ -248,7 +248,7 @@ namespace App.Helpers
                     }
                     catch (Exception exc)
                     {
-                        AppCore.ErrorReporter.ExceptionHandlingDelegate(exc);
+                        AppCore.ErrorReporter.LogException(exc);
                     }
                 });
             }
@@ -283,7 +283,7 @@ namespace App.Helpers
                     }
                     catch (Exception exc)
                     {
-                        AppCore.ErrorReporter.ExceptionHandlingDelegate(exc);
+                        AppCore.ErrorReporter.LogException(exc);
                     }
                     finally
                     {
@@ -307,7 +307,7 @@ namespace App.Helpers
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
             _dialogs.Clear();

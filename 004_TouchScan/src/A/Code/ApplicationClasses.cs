@@ -67,7 +67,7 @@ namespace App.Helpers
         /// </summary>
         internal override bool IsLinked => IsActivated && !CanRefresh;
 
-        protected override bool Instances => AppCore.Preferences.cZC.cZa;
+        protected override bool Instances => AppCore.Preferences.DevicePreferences.IsFlagSet;
 
         protected override AccessLevel PrimaryAccess => AccessLevel.Standard;
 
@@ -195,7 +195,7 @@ namespace App.Helpers
                     }
                     catch (Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                     if (response == null)
                     {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using ApplicationModel;
 using ItemModels;
-using __n50cff72c8e550546d661ec23;
+using LocationModel;
 
 namespace App.Helpers
 {
@@ -20,7 +20,7 @@ namespace App.Helpers
 
         internal LocationSnapshot CurrentLocation => lastLocation;
 
-        private bool HasLocationItems => AppCore.Context.GetActiveItems().Any(i => i is LocationItem);
+        private bool HasLocationItems => AppCore.ApplicationContext.GetActiveItems().Any(i => i is LocationItem);
 
 
         private bool IsLocationLogged => AppCore.EventSource.GetLoggedItems().Any(l => l is KeyedItem k && k.GetKey() is LocationItem);
@@ -34,7 +34,7 @@ namespace App.Helpers
             ThreadHelper.RunInBackground(() =>
             {
                 var t = DateTime.Now;
-                LocationExtensions.ApplyLocation(AppCore.Context, location, AppCore.Clock.GetSettings().GetUnit());
+                LocationExtensions.ApplyLocation(AppCore.ApplicationContext, location, AppCore.Clock.GetSettings().GetUnit());
 
                 if (AppCore.Clock.GetConnection().IsActive() && location.GetAccuracy() < MaxAccuracy)
                 {
@@ -84,7 +84,7 @@ namespace App.Helpers
             AppCore.Clock.GetLoggingSession().Started += OnLoggingStarted;
             AppCore.Clock.GetLoggingSession().StateChanged += OnNotificationStateChanged;
             AppCore.Clock.GetConnection().ConnectionChanged += OnConnectionChanged;
-            AppCore.Context.ItemsChanged += OnItemsChanged;
+            AppCore.ApplicationContext.ItemsChanged += OnItemsChanged;
             BindLocationService();
         }
 
@@ -124,7 +124,7 @@ namespace App.Helpers
         {
             if (LocationPermissions.AllPermissionsGranted)
             {
-                if (AppCore.Preferences.cZc.cZa && IsLocationLogged || ShouldUpdateLocation)
+                if (AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged || ShouldUpdateLocation)
                 {
                     trackingService?.InitializeLocationManager();
                 }
@@ -165,7 +165,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -173,14 +173,14 @@ namespace App.Helpers
         {
             try
             {
-                if (AppCore.Preferences.cZc.cZa && IsLocationLogged)
+                if (AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged)
                 {
                     ThreadHelper.PostToUiThreadGuarded(RefreshTrackingForLogging);
                 }
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -195,7 +195,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -214,7 +214,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -242,7 +242,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         private void OnServiceLocationChanged(object sender, LocationChangedArgs e)
@@ -253,7 +253,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         public void OnServiceDisconnected(Android.Content.ComponentName name)
@@ -270,7 +270,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         #endregion

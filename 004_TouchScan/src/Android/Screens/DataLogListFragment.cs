@@ -52,7 +52,7 @@ namespace App.Fragments
 			}
 			catch (Exception exc)
 			{
-				AppCore.ErrorReporter.ShowError (this.Activity, exc);
+				AppCore.ErrorReporter.ShowErrorOnActivity (this.Activity, exc);
 			}
 		}
 
@@ -286,13 +286,13 @@ namespace App.Fragments
 										}
 										catch (Exception exc)
 										{
-											AppCore.ErrorReporter.ShowError (this.Activity, exc);
+											AppCore.ErrorReporter.ShowErrorOnActivity (this.Activity, exc);
 										}
 									}).Show4 (this.Activity);
 							}
 							catch (Exception exc)
 							{
-								AppCore.ErrorReporter.ShowError (this.Activity, exc);
+								AppCore.ErrorReporter.ShowErrorOnActivity (this.Activity, exc);
 							}
 						});
 
@@ -384,7 +384,7 @@ namespace App.Fragments
 			bool hideStart = false;
 
 			// hide stop/start menu items if datalog mode is off or logging is not enabled
-			if (AppCore.Preferences.DataLogger.Mode == DataLogMode.Off || !AppCore.Clock.Connection ().IsDataLoggingEnabled ())
+			if (!AppCore.Preferences.AdvancedPreferences.IsActive || !AppCore.Clock.Connection ().IsDataLoggingEnabled ())
 			{
 				hideStop = true;
 				hideStart = true;
@@ -417,7 +417,7 @@ namespace App.Fragments
 			}
 			catch (Exception exc)
 			{
-				AppCore.ErrorReporter.ShowError (this.Activity, exc);
+				AppCore.ErrorReporter.ShowErrorOnActivity (this.Activity, exc);
 				return false;
 			}
 		}

@@ -77,14 +77,14 @@ namespace App.Fragments
 
 	internal class ModelEventArgs : EventArgs
 	{
-		private readonly ChartModel model;
+		private readonly SeriesKind model;
 
-		internal ModelEventArgs (ChartModel model)
+		internal ModelEventArgs (SeriesKind model)
 		{
 			this.model = model;
 		}
 
-		internal ChartModel Model
+		internal SeriesKind Model
 		{
 			get
 			{

@@ -179,7 +179,7 @@ namespace App.Gauges {
         DrawContent(canvas);
         base.OnDraw(canvas);
       } catch(Exception ex) {
-        AppCore.ErrorReporter.ReportException(ex);
+        AppCore.ErrorReporter.LogException(ex);
       }
     }
 
@@ -187,7 +187,7 @@ namespace App.Gauges {
       try {
         RenderBackground(width, height);
       } catch (Exception ex) {
-        AppCore.ErrorReporter.ReportException(ex);
+        AppCore.ErrorReporter.LogException(ex);
       }    
     }
 

@@ -96,7 +96,7 @@ namespace App.Helpers
             {
                 var text2 = GetFolderName(BackupScope.Preferences) + (string)StringTable.DecodeText185();
                 var text3 = Path.Combine(text, PreferencesFileName);
-                AppCore.Preferences.SaveTo(text3);
+                AppCore.Preferences.SaveSettings(text3);
                 list.Add(new BackupEntry{SourcePath = text3, EntryName = text2 + Path.GetFileName(text3)});
                 var text4 = AppCore.LocalStore.FilePath;
                 if (File.Exists(text4))
@@ -266,7 +266,7 @@ namespace App.Helpers
                 if (File.Exists(text))
                 {
                     pReimportResult.Messages.Add(WelmeBex.Resources.General.Strings.PreferencesText);
-                    AppCore.Preferences.LoadFrom(text);
+                    AppCore.Preferences.LoadSettings(text);
                 }
 
                 var text2 = AppCore.LocalStore.FilePath;
@@ -281,8 +281,8 @@ namespace App.Helpers
                 if (File.Exists(text5))
                 {
                     File.Copy(text5, text4, true);
-                    AppCore.Preferences.Settings.Load(text4);
-                    AppCore.Clock.GetDefault().Update(AppCore.Preferences.Settings.Current);
+                    AppCore.Preferences.LoggingPreferences.Load(text4);
+                    AppCore.Clock.GetDefault().Update(AppCore.Preferences.LoggingPreferences.Document);
                 }
 
                 break;

@@ -2417,5 +2417,59 @@ namespace App.Localization {
         internal static string ReadTextBlock257() {
             return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52442, 16);
         }
+        internal static string DecodeText2492() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52458, 36);
+        }
+        internal static string DecodeText2502() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52494, 42);
+        }
+        internal static string DecodeText2512() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52536, 32);
+        }
+        internal static string DecodeText2522() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52568, 34);
+        }
+        internal static string DecodeText2532() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52602, 34);
+        }
+        internal static string DecodeText2542() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52636, 36);
+        }
+        internal static string DecodeText2552() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52672, 30);
+        }
+        internal static string DecodeText2562() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52702, 66);
+        }
+        internal static string DecodeText2572() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52768, 44);
+        }
+        internal static string DecodeText2582() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52812, 28);
+        }
+        internal static string DecodeText2592() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52840, 30);
+        }
+        internal static string DecodeText2602() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52870, 34);
+        }
+        internal static string DecodeText2612() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52904, 32);
+        }
+        internal static string DecodeText2622() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52936, 58);
+        }
+        internal static string DecodeText2632() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 52994, 54);
+        }
+        internal static string DecodeText2642() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 53048, 46);
+        }
+        internal static string DecodeText2652() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 53094, 28);
+        }
+        internal static string DecodeText2662() {
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 53122, 36);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace App.Gauges
     /// <summary>
     /// Base class of the gauge style definitions.
     /// </summary>
-    abstract class StyleDefinition : Display
+    abstract class StyleDefinition : IXmlPersistable
     {
         #region Events
 
@@ -59,7 +59,7 @@ namespace App.Gauges
 
         private string caption = string.Empty;
 
-        private ChartDirection direction = ChartDirection.Horizontal;
+        private ChartDirection direction = ChartDirection.One;
 
         #endregion Instance Variables
 
@@ -115,9 +115,9 @@ namespace App.Gauges
                 {
                     default:
                         return StringTable.DecodeText0692();
-                    case ChartDirection.Horizontal:
+                    case ChartDirection.One:
                         return StringTable.ReadTextBlock102();
-                    case ChartDirection.Vertical:  
+                    case ChartDirection.Two:  
                         return StringTable.ReadTextBlock054();
 
                 }

@@ -14,7 +14,7 @@ namespace App.Gauges
         #region Instance Variables
 
         private ButtonSpec Style_;
-        private ChartScaleKind _guageReading = ChartScaleKind.Standard;
+        private ChartScaleKind _guageReading = ChartScaleKind.Unity;
 
         #endregion Instance Variables
         /// <summary>

@@ -11,7 +11,7 @@ using AndroidX.Core.Content.Resources;
 using WelmeBex.Mobile.Applications.Settings;
 using App.Helpers;
 using App.Localization;
-using __nb59853b60c2016ea3ce197b2;
+using Summaries;
 
 namespace Dashboards
 {
@@ -152,7 +152,7 @@ namespace Dashboards
 			}
 			catch (System.Exception ex)
 			{
-				AppCore.ErrorReporter.ReportError (ex);
+				AppCore.ErrorReporter.LogException (ex);
 			}
 
 			return v;
@@ -469,7 +469,7 @@ namespace Dashboards
 				}
 			}
 			catch (System.Exception ex) {
-				AppCore.ErrorReporter.ReportError (ex);
+				AppCore.ErrorReporter.LogException (ex);
 			}
 		}
 
@@ -549,7 +549,7 @@ namespace Dashboards
 			}
 			catch (System.Exception ex) 
 			{
-				AppCore.ErrorReporter.ReportError (ex);
+				AppCore.ErrorReporter.LogException (ex);
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace Dashboards
 				}
 			}
 			catch (System.Exception ex) {
-				AppCore.ErrorReporter.ReportError (ex);
+				AppCore.ErrorReporter.LogException (ex);
 			}
 		}
 

@@ -21,6 +21,7 @@ using WelmeBex.Mobile.Applications.Dashboard;
 using WelmeBex.Mobile.Applications.Settings;
 
 using AddOnDownloads;
+using App.Devices;
 using App.Helpers;
 using App.Localization;
 using ApplicationModel;
@@ -77,13 +78,13 @@ namespace WelmeBex.Mobile.Applications
 
             var shouldLaunchToDashboard =
                 MainActivity.IsFirstLaunch &&
-                AppCore.Preferences.Misc.StartInDashboard;
+                AppCore.Preferences.ConnectionPreferences.StartInDashboard;
 
             if (MainActivity.IsFirstLaunch)
             {
                 MainActivity.IsFirstLaunch = false;
 
-                if (AppCore.Preferences.Misc.EnableDebugging)
+                if (AppCore.Preferences.ConnectionPreferences.EnableDebugging)
                 {
                     Toast.MakeText(this, Strings.DebuggingEnabledWarning, ToastLength.Long).Show();
                 }
@@ -163,7 +164,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -179,7 +180,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -187,7 +188,7 @@ namespace WelmeBex.Mobile.Applications
         {
             try
             {
-                AppCore.ErrorReporter.RegisterDialogManager(this.dialogManager);
+                AppCore.ErrorReporter.Attach(this.dialogManager);
                 base.OnStart();
                 AppCore.PurchaseService.PurchasesUpdated += this.PurchaseService_PurchasesUpdated;
                 if (!AppCore.PurchaseService.PurchasesRestored)
@@ -200,7 +201,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -208,7 +209,7 @@ namespace WelmeBex.Mobile.Applications
         {
             try
             {
-               AppCore.ErrorReporter.UnregisterDialogManager(this.dialogManager);
+               AppCore.ErrorReporter.Detach(this.dialogManager);
                base.OnStop();
                AppCore.PurchaseService.PurchasesUpdated -= this.PurchaseService_PurchasesUpdated;
                AppCore.PurchaseService.ProductsRefreshed -= this.PurchaseService_ProductsRefreshed;
@@ -216,7 +217,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -238,7 +239,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-               AppCore.ErrorReporter.Report(ex);
+               AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -267,7 +268,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -315,7 +316,7 @@ namespace WelmeBex.Mobile.Applications
 
                 if (intent != null && intent.Action == StringTable.DecodeText0902())
                 {
-                    AppCore.Preferences.Communications.CommunicationType = ConnectionMode.Wifi;
+                    AppCore.Preferences.GeneralPreferences.Mode = ConnectionMode.Wifi;
                 }
             }
             catch
@@ -338,7 +339,7 @@ namespace WelmeBex.Mobile.Applications
 
             Boolean proceed = true;
             IEnumerable<Action> selectableActions = null;
-            ConnectionMode communicationType = AppCore.Preferences.Communications.CommunicationType;
+            ConnectionMode communicationType = AppCore.Preferences.GeneralPreferences.Mode;
 
             if (communicationType == ConnectionMode.Bluetooth)
             {
@@ -359,11 +360,11 @@ namespace WelmeBex.Mobile.Applications
                         throw new Exception(Strings.NoPairedBluetoothAdaptersAndroidWarning);
                     }
 
-                    if (AppCore.Preferences.Communications.DisplayPersistentDeviceSelection)
+                    if (AppCore.Preferences.GeneralPreferences.DisplayPersistentDeviceSelection)
                     {
-                        selectableActions = new BondedDeviceEnumerable(adapter, AppCore.Preferences.Communications.SelectedDevice.GetAddress());
+                        selectableActions = new BondedDeviceEnumerable(adapter, AppCore.Preferences.GeneralPreferences.HostProfile.GetAddress());
                     }
-                    else if (string.IsNullOrEmpty(AppCore.Preferences.Communications.SelectedDevice.GetAddress()))
+                    else if (string.IsNullOrEmpty(AppCore.Preferences.GeneralPreferences.HostProfile.GetAddress()))
                     {
                         // Show the dialog for the user to select a device.
                         proceed = false;
@@ -384,7 +385,7 @@ namespace WelmeBex.Mobile.Applications
                     else
                     {
                         proceed = false;
-                        if (AppCore.Preferences.Misc.LocationPermissionCount < 2)
+                        if (AppCore.Preferences.ConnectionPreferences.LocationPermissionCount < 2)
                         {
                             Intent intent = new Intent(this, typeof(LocationDisclosureActivity));
                             this.StartActivityForResult(intent, LocationDisclosureRequestCode);
@@ -415,7 +416,7 @@ namespace WelmeBex.Mobile.Applications
                 base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
 
                 if (requestCode == LocationPermissionRequestCode &&
-                    AppCore.Preferences.Communications.CommunicationType == ConnectionMode.BluetoothLE &&
+                    AppCore.Preferences.GeneralPreferences.Mode == ConnectionMode.BluetoothLE &&
                     (grantResults.Length > 0) && grantResults[0] == Android.Content.PM.Permission.Granted)
                 {
                     // Permission was granted - proceed as normal.
@@ -424,7 +425,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -434,14 +435,14 @@ namespace WelmeBex.Mobile.Applications
         /// <returns><c>true</c> if the communication type selector must be shown; otherwise, <c>false</c>.</returns>
         private Boolean ShouldPromptForCommunicationType()
         {
-            if (AppCore.Preferences.Communications.AlwaysPromptForCommunicationType)
+            if (AppCore.Preferences.GeneralPreferences.AlwaysPromptForCommunicationType)
             {
                 return true;
             }
 
-            return !AppCore.Preferences.Communications.CommunicationTypeSelected &&
-                   AppCore.Preferences.Communications.CommunicationType == ConnectionMode.Bluetooth &&
-                   string.IsNullOrEmpty(AppCore.Preferences.Communications.SelectedDevice.GetAddress());
+            return !AppCore.Preferences.GeneralPreferences.FeatureSix &&
+                   AppCore.Preferences.GeneralPreferences.Mode == ConnectionMode.Bluetooth &&
+                   string.IsNullOrEmpty(AppCore.Preferences.GeneralPreferences.HostProfile.GetAddress());
         }
 
         /// <summary>
@@ -466,8 +467,8 @@ namespace WelmeBex.Mobile.Applications
                         try
                         {
                             // We clicked an option so change the communication type to what was selected
-                            AppCore.Preferences.Communications.CommunicationType = supportedCommunicationTypes[eventArgs.Which];
-                            AppCore.Preferences.Communications.CommunicationTypeSelected = true;
+                            AppCore.Preferences.GeneralPreferences.Mode = supportedCommunicationTypes[eventArgs.Which];
+                            AppCore.Preferences.GeneralPreferences.FeatureSix = true;
 
                             AlertDialog dialog = sender as AlertDialog;
                             if (dialog != null)
@@ -481,7 +482,7 @@ namespace WelmeBex.Mobile.Applications
                         }
                         catch (Exception ex)
                         {
-                            AppCore.ErrorReporter.ShowError(this, ex);
+                            AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
                         }
                     });
             dialogBuilder.Show();
@@ -511,7 +512,7 @@ namespace WelmeBex.Mobile.Applications
                    {
                        try
                        {
-                           AppCore.Preferences.Communications.SetSelectedDeviceAddress(addresses[eventArgs.Which]);
+                           AppCore.Preferences.GeneralPreferences.SetHostProfileName(addresses[eventArgs.Which]);
 
                            AlertDialog dialog = sender as AlertDialog;
                            if (dialog != null)
@@ -524,7 +525,7 @@ namespace WelmeBex.Mobile.Applications
                        }
                        catch (Exception ex)
                        {
-                           AppCore.ErrorReporter.ShowError(this, ex);
+                           AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
                        }
                    });
             dialogBuilder.Show();
@@ -534,9 +535,9 @@ namespace WelmeBex.Mobile.Applications
         /// Called when the connection status changes.
         /// </summary>
         /// <param name="connectionStatus">The connection status.</param>
-        private void OnConnectionStatusChanged(ConnectionStatuses connectionStatus)
+        private void OnConnectionStatusChanged(ConnectorStatus connectionStatus)
         {
-            if (connectionStatus == ConnectionStatuses.Disconnected)
+            if (connectionStatus == ConnectorStatus.Disconnected)
             {
                 this.connectionProgress1.Visibility = ViewStates.Invisible;
                 var animationDrawable = this.connectionProgress1.Background as AnimationDrawable;
@@ -563,7 +564,7 @@ namespace WelmeBex.Mobile.Applications
 
                 this.connectButton.Enabled = true;
             }
-            else if (connectionStatus == ConnectionStatuses.Connecting)
+            else if (connectionStatus == ConnectorStatus.Connecting)
             {
                 this.connectionProgress1.Visibility = ViewStates.Visible;
                 this.connectionProgress1.SetBackgroundResource(Resource.Drawable.progress);
@@ -590,7 +591,7 @@ namespace WelmeBex.Mobile.Applications
 
                 this.connectButton.Enabled = false;
             }
-            else if (connectionStatus == ConnectionStatuses.Connected)
+            else if (connectionStatus == ConnectorStatus.Connected)
             {
                 this.connectionProgress1.Visibility = ViewStates.Visible;
                 var animationDrawable = this.connectionProgress1.Background as AnimationDrawable;
@@ -636,7 +637,7 @@ namespace WelmeBex.Mobile.Applications
             #region Exception Handling
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
             #endregion
         }
@@ -670,7 +671,7 @@ namespace WelmeBex.Mobile.Applications
             #region Exception Handling
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             #endregion
         }
@@ -689,7 +690,7 @@ namespace WelmeBex.Mobile.Applications
             #region Exception Handling
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             #endregion
         }
@@ -704,7 +705,7 @@ namespace WelmeBex.Mobile.Applications
             inflater.Inflate(Resource.Menu.MainOptionsMenu, menu);
 
             // Only show the status menu item while debugging is enabled.
-            menu.FindItem(Resource.Id.MainOptionsMenu_SendDebugInformation).SetVisible(AppCore.Preferences.Misc.EnableDebugging);
+            menu.FindItem(Resource.Id.MainOptionsMenu_SendDebugInformation).SetVisible(AppCore.Preferences.ConnectionPreferences.EnableDebugging);
         }
 
         public override Boolean OnContextItemSelected(IMenuItem item)
@@ -722,7 +723,7 @@ namespace WelmeBex.Mobile.Applications
             inflater.Inflate(Resource.Menu.MainOptionsMenu, menu);
 
             // Only show the status menu item while debugging is enabled.
-            menu.FindItem(Resource.Id.MainOptionsMenu_SendDebugInformation).SetVisible(AppCore.Preferences.Misc.EnableDebugging);
+            menu.FindItem(Resource.Id.MainOptionsMenu_SendDebugInformation).SetVisible(AppCore.Preferences.ConnectionPreferences.EnableDebugging);
 
             return true;
         }
@@ -748,7 +749,7 @@ namespace WelmeBex.Mobile.Applications
             #region Exception Handling
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             #endregion
             return false;
@@ -771,7 +772,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -783,15 +784,15 @@ namespace WelmeBex.Mobile.Applications
             try
             {
                 if (!e.IsReconnect() && e.IsConnected() &&
-                    !AppCore.Preferences.Misc.HasRatedApp &&
-                    AppCore.Preferences.Misc.ConnectionCount > 3)
+                    !AppCore.Preferences.ConnectionPreferences.DisableRateMe &&
+                    AppCore.Preferences.ConnectionPreferences.PageSize > 3)
                 {
                     ThreadHelper.RunOnUiThreadGuarded(this, new Action(this.ShowRateMeDialog));
                 }
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -803,7 +804,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1079,7 +1080,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1111,7 +1112,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
                 try
                 {
                     this.DismissLoadingExtrasDialog();
@@ -1146,7 +1147,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
                 ThreadHelper.PostToUiThreadGuarded(this.DismissLoadingExtrasDialog);
             }
         }
@@ -1178,7 +1179,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -1194,7 +1195,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1227,7 +1228,7 @@ namespace WelmeBex.Mobile.Applications
             #region Exception Handling
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
             #endregion
         }
@@ -1252,7 +1253,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
@@ -1266,7 +1267,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1319,11 +1320,11 @@ namespace WelmeBex.Mobile.Applications
                         {
                             try
                             {
-                                AppCore.Preferences.Communications.SetSelectedDeviceAddress(deviceAddress);
+                                AppCore.Preferences.GeneralPreferences.SetHostProfileName(deviceAddress);
                             }
                             catch (Exception ex)
                             {
-                                AppCore.ErrorReporter.Report(ex);
+                                AppCore.ErrorReporter.LogException(ex);
                             }
                         };
                     }

@@ -51,7 +51,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (ChartType kind in Enum.GetValues(typeof(ChartType)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new ButtonSpec(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new ButtonSpec(kind) });
             }
             return entries;
         }
@@ -88,7 +88,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (SecondaryKind kind in Enum.GetValues(typeof(SecondaryKind)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new StandardSkin(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new StandardSkin(kind) });
             }
             return entries;
         }
@@ -125,7 +125,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (TertiaryKind kind in Enum.GetValues(typeof(TertiaryKind)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new ThemeSet(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new ThemeSet(kind) });
             }
             return entries;
         }
@@ -162,7 +162,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (QuaternaryKind kind in Enum.GetValues(typeof(QuaternaryKind)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new CheckButtonSpec(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new CheckButtonSpec(kind) });
             }
             return entries;
         }
@@ -199,7 +199,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (QuinaryKind kind in Enum.GetValues(typeof(QuinaryKind)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new ExtendedSkin(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new ExtendedSkin(kind) });
             }
             return entries;
         }
@@ -236,7 +236,7 @@ namespace App.Gauges
             List<ProfileEntry> entries = new List<ProfileEntry>();
             foreach (SenaryKind kind in Enum.GetValues(typeof(SenaryKind)))
             {
-                entries.Add(new ProfileEntry { Name = EnumNameResolver.GetDisplayName(kind), Value = new SkinSection(kind) });
+                entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new SkinSection(kind) });
             }
             return entries;
         }

@@ -6,7 +6,7 @@ namespace App.Gauges
 {
     internal class ChartSeries : StyleDefinition
     {
-        private ChartScaleKind seriesType = ChartScaleKind.Line;
+        private ChartScaleKind seriesType = ChartScaleKind.Unity;
         private double timeWindow;
         private ThemeSet style;
         private double miniMaxWindow = 100;
@@ -14,7 +14,7 @@ namespace App.Gauges
         internal ChartSeries(ThemeSet style)
         {
             this.style = style;
-            base.TextModeValue = ChartDirection.Horizontal;
+            base.TextModeValue = ChartDirection.One;
         }
 
         internal ChartSeries() : this(new ThemeSet())

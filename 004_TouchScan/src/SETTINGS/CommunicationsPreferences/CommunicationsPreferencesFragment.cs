@@ -9,6 +9,7 @@ using AndroidX.Activity.Result;
 using AndroidX.Activity.Result.Contract;
 using AndroidX.Preference;
 using ApplicationModel;
+using App.Devices;
 using App.Helpers;
 using Dashboards;
 using ItemModels;
@@ -105,8 +106,8 @@ namespace CommunicationsPreferences
             try
             {
                 SetPreferencesFromResource(2131886082, rootKey);
-                Util.AppSettings.Current.FeatureSix = true;
-                ConnectionMode mode = Util.AppSettings.Current.Mode;
+                Util.Preferences.GeneralPreferences.FeatureSix = true;
+                ConnectionMode mode = Util.Preferences.GeneralPreferences.Mode;
 
                 bluetoothSelectResult = RegisterForActivityResult(new ActivityResultContracts.StartActivityForResult(), this);
 
@@ -126,41 +127,41 @@ namespace CommunicationsPreferences
                 prefClearDevices = FindPreference(DeviceSettings.ReservedKeyG);
 
                 prefRefreshMode = (ListPreference)FindPreference((string)G.DecodeText0512());
-                SettingsPreferenceFragmentBase.PopulateListPreference(typeof(RefreshMode), prefRefreshMode, 0, (int)Util.AppSettings.Current.TypedMode);
+                SettingsPreferenceFragmentBase.PopulateListPreference(typeof(LayoutMode), prefRefreshMode, 0, (int)Util.Preferences.GeneralPreferences.TypedMode);
 
                 //setup preference change settings
                 SetEnableState(mode);
                 SetupConnectionModePreference(mode);
 
                 //setup communications protocol settings
-                ObdProtocol currentProtocol = Util.AppSettings.Current.OperatingMode;
+                DeviceStatus currentProtocol = Util.Preferences.GeneralPreferences.OperatingMode;
                 int defaultValue = 0;
                 ListPreference prefOperatingMode = (ListPreference)FindPreference(DeviceSettings.OperatingModeKey);
-                ObdProtocol[] protocols = AppInfo.GetProtocols();
+                DeviceStatus[] protocols = AppInfo.GetProtocols();
                 string[] enumStrings = new string[protocols.Length];
                 string[] enumNames = new string[protocols.Length];
                 for (int i = 0; i < protocols.Length; i++)
                 {
                     enumStrings[i] = protocols[i].ToString();
-                    enumNames[i] = EnumNameResolver.GetName(protocols[i]);
+                    enumNames[i] = ResourceUtilities.GetDescription(protocols[i]);
                     if (protocols[i] == currentProtocol)
                         defaultValue = i;
                 }
                 prefOperatingMode.SetEntryValues(enumStrings);
                 prefOperatingMode.SetEntries(enumNames);
-                prefOperatingMode.SetDefaultValue(default(ObdProtocol).ToString());
+                prefOperatingMode.SetDefaultValue(default(DeviceStatus).ToString());
                 prefOperatingMode.SetValueIndex(defaultValue);
 
                 //setup receiving unknown responses
                 prefReceiveUnknownResponses = (CheckBoxPreference)FindPreference(DeviceSettings.AutoConnectKey);
-                prefReceiveUnknownResponses.Enabled = Util.AppSettings.Current.OperatingMode == default(ObdProtocol);
+                prefReceiveUnknownResponses.Enabled = Util.Preferences.GeneralPreferences.OperatingMode == default(DeviceStatus);
 
                 //setup connection retries
                 ListPreference prefConnectionRetry = (ListPreference)FindPreference(DeviceSettings.RetryCountKey);
                 string[] connectionRetryEntryValues = { (string)G.DecodeText0692(), (string)G.ReadTextBlock148(), (string)G.ReadTextBlock149(), (string)G.ReadTextBlock150(), (string)G.ReadTextBlock151(), (string)G.ReadTextBlock152(), (string)G.ReadTextBlock153() };
                 string[] connectionRetryEntries = { (string)G.ReadTextBlock154(), (string)G.ReadTextBlock155(), (string)G.ReadTextBlock156(), (string)G.ReadTextBlock157(), (string)G.ReadTextBlock158(), (string)G.ReadTextBlock159(), (string)G.ReadTextBlock160() };
                 defaultValue = 0;
-                switch (Util.AppSettings.Current.RetryCount)
+                switch (Util.Preferences.GeneralPreferences.RetryCount)
                 {
                     case 5:
                         defaultValue = 1;
@@ -188,7 +189,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                Util.ErrorReporter.HandleException(ex);
+                Util.ErrorReporter.LogException(ex);
             }
         }
 
@@ -204,7 +205,7 @@ namespace CommunicationsPreferences
             ListPreference bluetoothSelectionList = (ListPreference)FindPreference(DeviceSettings.HostProfileKey);
 
             //get the default Bluetooth device
-            string lastBTDevice = Util.AppSettings.Current.HostProfile.GetAddress();
+            string lastBTDevice = Util.Preferences.GeneralPreferences.HostProfile.GetAddress();
 
             int defaultBondedDevice = -1;
 
@@ -311,9 +312,9 @@ namespace CommunicationsPreferences
                 PreferenceScreen.AddPreference(prefClearDevices);
                 PreferenceScreen.AddPreference(preferenceCategoryCustomServer);
 
-                AdapterKind selectedKind = Util.AppSettings.Current.Choice;
+                AdapterType selectedKind = Util.Preferences.GeneralPreferences.Choice;
                 prefAdapterType = (ListPreference)FindPreference(DeviceSettings.ChoiceKey);
-                AdapterKind[] kinds = ObdConnection.GetAdapterKinds();
+                AdapterType[] kinds = ObdConnection.GetAdapterKinds();
                 string[] kindValues = kinds.Select(_ => _.ToString()).ToArray();
                 string[] kindNames = kinds.Select(_ => ResourceUtilities.GetDescription(_)).ToArray();
                 int kindIndex = kinds.ToList().IndexOf(selectedKind);
@@ -323,11 +324,11 @@ namespace CommunicationsPreferences
                 prefAdapterType.SetDefaultValue(ObdConnection.DefaultAdapter.ToString());
                 prefAdapterType.SetValueIndex(kindIndex);
 
-                EndpointAddress endpoint = Util.AppSettings.Current.Endpoint;
-                prefCustomServerAddress.Text = endpoint.GetAddress().ToString();
-                prefCustomServerPort.Text = endpoint.GetPort().ToString();
+                NetworkEndpoint endpoint = Util.Preferences.GeneralPreferences.Endpoint;
+                prefCustomServerAddress.Text = endpoint.Address.ToString();
+                prefCustomServerPort.Text = endpoint.Port.ToString();
 
-                if (selectedKind != AdapterKind.Custom)
+                if (selectedKind != AdapterType.Custom)
                 {
                     preferenceCategoryCustomServer.RemovePreference(prefCustomServerAddress);
                     preferenceCategoryCustomServer.RemovePreference(prefCustomServerPort);
@@ -364,7 +365,7 @@ namespace CommunicationsPreferences
 
         void UpdateRouteList(ListPreference routeList)
         {
-            RouteEntry selectedRoute = Util.AppSettings.Current.Route.GetEntry();
+            RouteEntry selectedRoute = Util.Preferences.GeneralPreferences.Route.GetEntry();
             NetworkConstants network = new NetworkConstants(Activity);
             int selectedIndex = -1;
             RouteEntry[] routes = network.GetRouteEntries(true).ToArray();
@@ -384,7 +385,7 @@ namespace CommunicationsPreferences
 
         void UpdateNetworkNameList(ListPreference networkNameList)
         {
-            string selectedName = Util.AppSettings.Current.Route.GetNetworkName();
+            string selectedName = Util.Preferences.GeneralPreferences.Route.GetNetworkName();
             int selectedIndex = -1;
             string[] networkNames = NetworkConstants.GetNetworkNames().ToArray();
             for (int i = 0; i < networkNames.Length; i++)
@@ -444,7 +445,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                Util.ErrorReporter.HandleException(ex);
+                Util.ErrorReporter.LogException(ex);
             }
         }
 
@@ -470,7 +471,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                Util.ErrorReporter.HandleException(ex);
+                Util.ErrorReporter.LogException(ex);
             }
         }
 
@@ -493,29 +494,29 @@ namespace CommunicationsPreferences
                 }
                 else if (preferenceKey == DeviceSettings.ExtraFlagKey)
                 {
-                    bool sendExpectedNumberOfResponses = Util.AppSettings.Current.ExtraFlag;
+                    bool sendExpectedNumberOfResponses = Util.Preferences.GeneralPreferences.ExtraFlag;
                     Phandler.RunInBackground(() => Util.Clock.GetScanTool().SetSendExpectedNumberOfResponses(sendExpectedNumberOfResponses));
                 }
                 else if (preferenceKey == DeviceSettings.RetryCountKey)
                 {
-                    ConnectionRetrySettings.SetRetryCount(Util.AppSettings.Current.RetryCount);
+                    ConnectionRetrySettings.SetRetryCount(Util.Preferences.GeneralPreferences.RetryCount);
                 }
                 else if (preferenceKey == DeviceSettings.FeatureTwoKey)
                 {
-                    Util.ApplicationContext.SetFeatureTwo(Util.AppSettings.Current.FeatureTwo);
+                    Util.ApplicationContext.SetFeatureTwo(Util.Preferences.GeneralPreferences.FeatureTwo);
                 }
                 else if (preferenceKey == DeviceSettings.FeatureThreeKey)
                 {
-                    Util.Clock.GetScanTool().SetFeatureThree(Util.AppSettings.Current.FeatureThree);
+                    Util.Clock.GetScanTool().SetFeatureThree(Util.Preferences.GeneralPreferences.FeatureThree);
                 }
                 else if (preferenceKey == DeviceSettings.ModeKey)
                 {
-                    ConnectionMode mode = Util.AppSettings.Current.Mode;
+                    ConnectionMode mode = Util.Preferences.GeneralPreferences.Mode;
                     SetEnableState(mode);
                 }
                 else if (preferenceKey == DeviceSettings.ChoiceKey)
                 {
-                    if (Util.AppSettings.Current.Choice != AdapterKind.Custom)
+                    if (Util.Preferences.GeneralPreferences.Choice != AdapterType.Custom)
                     {
                         preferenceCategoryCustomServer.RemovePreference(prefCustomServerAddress);
                         preferenceCategoryCustomServer.RemovePreference(prefCustomServerPort);
@@ -528,13 +529,13 @@ namespace CommunicationsPreferences
                 }
                 else if (preferenceKey == DeviceSettings.OperatingModeKey && prefReceiveUnknownResponses != null)
                 {
-                    prefReceiveUnknownResponses.Enabled = Util.AppSettings.Current.OperatingMode
-                                                          == default(ObdProtocol);
+                    prefReceiveUnknownResponses.Enabled = Util.Preferences.GeneralPreferences.OperatingMode
+                                                          == default(DeviceStatus);
                 }
             }
             catch (Exception ex)
             {
-                Util.ErrorReporter.HandleExceptionAndShowDialog(Activity, ex);
+                Util.ErrorReporter.ShowDialogOnActivity(Activity, ex);
             }
 
             return base.OnPreferenceTreeClick(preference);
@@ -555,29 +556,29 @@ namespace CommunicationsPreferences
             {
                 if (key == DeviceSettings.ExtraFlagKey)
                 {
-                    bool sendExpectedNumberOfResponses = Util.AppSettings.Current.ExtraFlag;
+                    bool sendExpectedNumberOfResponses = Util.Preferences.GeneralPreferences.ExtraFlag;
                     Phandler.RunInBackground(() => Util.Clock.GetScanTool().SetSendExpectedNumberOfResponses(sendExpectedNumberOfResponses));
                 }
                 else if (key == DeviceSettings.RetryCountKey)
                 {
-                    ConnectionRetrySettings.SetRetryCount(Util.AppSettings.Current.RetryCount);
+                    ConnectionRetrySettings.SetRetryCount(Util.Preferences.GeneralPreferences.RetryCount);
                 }
                 else if (key == DeviceSettings.FeatureTwoKey)
                 {
-                    Util.ApplicationContext.SetFeatureTwo(Util.AppSettings.Current.FeatureTwo);
+                    Util.ApplicationContext.SetFeatureTwo(Util.Preferences.GeneralPreferences.FeatureTwo);
                 }
                 else if (key == DeviceSettings.FeatureThreeKey)
                 {
-                    Util.Clock.GetScanTool().SetFeatureThree(Util.AppSettings.Current.FeatureThree);
+                    Util.Clock.GetScanTool().SetFeatureThree(Util.Preferences.GeneralPreferences.FeatureThree);
                 }
                 else if (key == DeviceSettings.ModeKey)
                 {
-                    ConnectionMode mode = Util.AppSettings.Current.Mode;
+                    ConnectionMode mode = Util.Preferences.GeneralPreferences.Mode;
                     SetEnableState(mode);
                 }
                 else if (key == DeviceSettings.ChoiceKey)
                 {
-                    if (Util.AppSettings.Current.Choice != AdapterKind.Custom)
+                    if (Util.Preferences.GeneralPreferences.Choice != AdapterType.Custom)
                     {
                         preferenceCategoryCustomServer.RemovePreference(prefCustomServerAddress);
                         preferenceCategoryCustomServer.RemovePreference(prefCustomServerPort);
@@ -590,13 +591,13 @@ namespace CommunicationsPreferences
                 }
                 else if (key == DeviceSettings.OperatingModeKey && prefReceiveUnknownResponses != null)
                 {
-                    prefReceiveUnknownResponses.Enabled = Util.AppSettings.Current.OperatingMode
-                                                          == default(ObdProtocol);
+                    prefReceiveUnknownResponses.Enabled = Util.Preferences.GeneralPreferences.OperatingMode
+                                                          == default(DeviceStatus);
                 }
             }
             catch (Exception ex)
             {
-                Util.ErrorReporter.HandleException(ex);
+                Util.ErrorReporter.LogException(ex);
             }
         }
 

@@ -66,8 +66,8 @@ namespace Panels {
         private void CreateOperationView() {
             if ((this.operationView == null)) {
                 this.operationView = new global::ItemModels.DeltaSpeedOperationView(global::App.Helpers.AppCore.ApplicationContext, global::App.Helpers.AppCore.Clock, global::App.Helpers.AppCore.ErrorReporter);
-                this.operationView.SetStartingSpeedMPH(((double)(global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedStartSpeed)));
-                this.operationView.SetFinishingSpeedMPH(((double)(global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedFinishSpeed)));
+                this.operationView.SetStartingSpeedMPH(((double)(global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed)));
+                this.operationView.SetFinishingSpeedMPH(((double)(global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed)));
                 this.operationView.Complete += new global::System.EventHandler<global::ItemModels.CompleteEventArgs>(this.HandleComplete);
                 this.operationView.TimeUpdated += new global::System.EventHandler<global::ItemModels.TimeUpdatedEventArgs>(this.HandleTimeUpdated);
                 this.operationView.RunFinished += new global::System.EventHandler<global::ItemModels.RunFinishedEventArgs>(this.HandleRunFinished);
@@ -125,7 +125,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception o) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(o);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(o);
             }
         }
         
@@ -142,7 +142,7 @@ namespace Panels {
         }
         
         private void UpdateTitle() {
-            this.titleText.Text = string.Format(global::WelmeBex.Resources.General.Strings.DeltaSpeedResultsTitleFormatString, global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedStartSpeed, global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedFinishSpeed, this.StatusText);
+            this.titleText.Text = string.Format(global::WelmeBex.Resources.General.Strings.DeltaSpeedResultsTitleFormatString, global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed, global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed, this.StatusText);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception l) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(l);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(l);
             }
         }
 
@@ -196,10 +196,10 @@ namespace Panels {
                 try {
                     if ((l != null)) {
                         double ep;
-                        if ((global::System.Double.TryParse(l.Text, out ep) && ((ep < ((double)(global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedFinishSpeed))) && (ep >= 0.0)))) {
+                        if ((global::System.Double.TryParse(l.Text, out ep) && ((ep < ((double)(global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed))) && (ep >= 0.0)))) {
                             int eq = ((int)(ep + 0.5));
                             this.operationView.SetStartingSpeedMPH(((double)(eq)));
-                            global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedStartSpeed = eq;
+                            global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed = eq;
                             this.UpdateTitle();
                             this.ResetResults();
                         }
@@ -211,7 +211,7 @@ namespace Panels {
                     return;
                 }
                 catch (global::System.Exception er) {
-                    global::App.Helpers.AppCore.ErrorReporter.ProcessException(er);
+                    global::App.Helpers.AppCore.ErrorReporter.LogException(er);
                 }
             });
             n.SetNegativeButton(global::WelmeBex.Resources.General.Strings.CancelText, delegate(object en, global::Android.Content.DialogClickEventArgs eo) {
@@ -237,10 +237,10 @@ namespace Panels {
                 try {
                     if ((l != null)) {
                         double ep;
-                        if ((global::System.Double.TryParse(l.Text, out ep) && ((ep > ((double)(global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedStartSpeed))) && (ep >= 0.0)))) {
+                        if ((global::System.Double.TryParse(l.Text, out ep) && ((ep > ((double)(global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed))) && (ep >= 0.0)))) {
                             int eq = ((int)(ep + 0.5));
                             this.operationView.SetFinishingSpeedMPH(((double)(eq)));
-                            global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedFinishSpeed = eq;
+                            global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed = eq;
                             this.UpdateTitle();
                             this.ResetResults();
                         }
@@ -251,7 +251,7 @@ namespace Panels {
                     return;
                 }
                 catch (global::System.Exception er) {
-                    global::App.Helpers.AppCore.ErrorReporter.ProcessException(er);
+                    global::App.Helpers.AppCore.ErrorReporter.LogException(er);
                 }
             });
             n.SetNegativeButton(global::WelmeBex.Resources.General.Strings.CancelText, delegate(object en, global::Android.Content.DialogClickEventArgs eo) {
@@ -267,7 +267,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception n) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(n);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(n);
             }
         }
         
@@ -281,7 +281,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception n) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(n);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(n);
             }
         }
         
@@ -291,7 +291,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception n) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(n);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(n);
             }
         }
 
@@ -311,7 +311,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception o) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(o);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(o);
             }
         }
         
@@ -323,7 +323,7 @@ namespace Panels {
                 return;
             }
             catch (global::System.Exception n) {
-                global::App.Helpers.AppCore.ErrorReporter.ProcessException(n);
+                global::App.Helpers.AppCore.ErrorReporter.LogException(n);
             }
         }
         
@@ -340,8 +340,8 @@ namespace Panels {
         }
         
         private void LoadStoredResults() {
-            int l = global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedStartSpeed;
-            int n = global::App.Helpers.AppCore.AppSettings.Default.DeltaSpeedFinishSpeed;
+            int l = global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedStartSpeed;
+            int n = global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed;
             string lastResultsString = global::WelmeBex.Resources.General.Strings.PerformanceTimePlaceholderText;
             string fastestResultsString = global::WelmeBex.Resources.General.Strings.PerformanceTimePlaceholderText;
             global::Sensors.Vehicle o = global::App.Helpers.AppCore.ConnectionService.GetCurrentVehicle();

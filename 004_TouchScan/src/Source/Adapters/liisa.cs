@@ -43,7 +43,7 @@ namespace Adapters
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -107,9 +107,9 @@ namespace Adapters
 		private void UpdateHolder(ListItemHolder holder, 
 			ItemModels.LoggableItem pid)
 		{
-			holder.DisplayNameTextView.Text = pid.__n04950f6ebfd8a69f60415b1c();
+			holder.DisplayNameTextView.Text = pid.GetDisplayName();
 			holder.LoggableItem = pid;
-			bool isSelected = _configurationManager.__n0099baeb0b14fb6c8ce6f850(pid);
+			bool isSelected = _configurationManager.IsSelected(pid);
 
 			if (UseSingleSelector)
 			{
@@ -180,7 +180,7 @@ namespace Adapters
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace Adapters
 
 					if (wrapper != null)
 					{
-						selectedPid = wrapper.BZa;
+						selectedPid = wrapper.Value;
 					}
 
 					if (selectedPid != null)
@@ -208,7 +208,7 @@ namespace Adapters
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -217,11 +217,11 @@ namespace Adapters
 		{
 			if (isChecked)
 			{
-				_configurationManager.__nb4c85d0b5e22e7eee4041590(pid);
+				_configurationManager.SetSelected(pid);
 			}
 			else
 			{
-				_configurationManager.__n5b770b929f6c7eda44459aa7(pid);
+				_configurationManager.OnItemRemoved(pid);
 			}
 			SelectionManager.SaveConfigurationOnClose();
 

@@ -2,12 +2,12 @@ namespace ColorScales
 {
 	internal class SectionDescriptor : Adapters.SubtitledNameValueRow
 	{
-		internal SectionDescriptor(string s_name, string format, string units, ConfigurationModel.__ndbc1b4c900ffe48d575b5da5 type) : base(s_name, format, units)
+		internal SectionDescriptor(string s_name, string format, string units, ConfigurationModel.LogFile type) : base(s_name, format, units)
 		{
 			Value = type;
 		}
 
-		internal ConfigurationModel.__ndbc1b4c900ffe48d575b5da5 Value
+		internal ConfigurationModel.LogFile Value
 		{
 			get; private set;
 		}

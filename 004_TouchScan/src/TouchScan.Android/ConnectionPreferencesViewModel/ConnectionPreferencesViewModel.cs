@@ -49,7 +49,7 @@ namespace NetworkSelection {
 					AppCore.Vehicles.ConnectToNetwork(connectOptions, transportSelectionListViewAdapter.SelectedNetwork);
 				}
 				catch (Exception ex) {
-					AppCore.ErrorReporter.Log(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			});
 
@@ -61,7 +61,7 @@ namespace NetworkSelection {
 					resultDialog.Dispose();
 				}
 				catch (Exception ex) {
-					AppCore.ErrorReporter.Log(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			});
 
@@ -79,7 +79,7 @@ namespace NetworkSelection {
 						}
 					}
 					catch (Exception ex) {
-						AppCore.ErrorReporter.Log(ex);
+						AppCore.ErrorReporter.LogException(ex);
 					}
 				});
 			}
@@ -102,10 +102,10 @@ namespace NetworkSelection {
 
 			if (diagnosticModules != null) {
 				string message = string.Format(Strings.IncludesModulesOnNetworkFormatString, diagnosticModules.GetModuleCodes());
-				entries.Add(new EnhancedNetworkItem(Strings.GenericOBD2Text, ObdProtocol.General, message, null));
+				entries.Add(new EnhancedNetworkItem(Strings.GenericOBD2Text, App.Devices.DeviceStatus.Automatic, message, null));
 			}
 			else {
-				entries.Add(new EnhancedNetworkItem(Strings.GenericOBD2Text, ObdProtocol.General, string.Empty, null));
+				entries.Add(new EnhancedNetworkItem(Strings.GenericOBD2Text, App.Devices.DeviceStatus.Automatic, string.Empty, null));
 			}
 			
 			foreach (ConnectedModule diagnosticPort in diagnostic.GetModules()) {

@@ -15,6 +15,7 @@ using OxyPlot.Axes;
 
 using WelmeBex.Mobile.Applications.Adapters;
 
+using App.Devices;
 using App.Helpers;
 using App.Localization;
 using ApplicationModel;
@@ -767,7 +768,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowException(HostActivity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(HostActivity, ex);
 			}
 		}
 
@@ -896,7 +897,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowException(this.Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(this.Activity, ex);
 			}
 		}
 
@@ -971,7 +972,7 @@ namespace App.Fragments
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowException(this.Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(this.Activity, ex);
 			}
 
 			return false;
@@ -1211,7 +1212,7 @@ namespace App.Fragments
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ShowException(this.Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(this.Activity, ex);
 				}
 				finally
 				{

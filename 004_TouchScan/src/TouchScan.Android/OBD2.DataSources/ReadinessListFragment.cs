@@ -264,7 +264,7 @@ namespace App.Diagnostics
             }
             catch (Exception err)
             {
-                AppCore.ErrorReporter.ShowError(activity, err);
+                AppCore.ErrorReporter.ShowErrorOnActivity(activity, err);
             }
 
             return null;
@@ -283,7 +283,7 @@ namespace App.Diagnostics
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -303,7 +303,7 @@ namespace App.Diagnostics
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -375,7 +375,7 @@ namespace App.Diagnostics
             builder.Show().Window.SetFlags(WindowManagerFlags.Fullscreen, WindowManagerFlags.Fullscreen);
         }
 
-        private MonitorType SelectedStandard => AppCore.Preferences.Readiness.SelectedStandard;
+        private MonitorType SelectedStandard => AppCore.Preferences.ConnectionPreferences.ActiveProfile;
 
         private void OnReadinessStandardSelected(object sender, DialogClickEventArgs e)
         {
@@ -384,7 +384,7 @@ namespace App.Diagnostics
                 int which = e.Which;
                 if (which >= 0)
                 {
-                    AppCore.Preferences.Readiness.SelectedStandard = MonitorTypes.Standards()[which];
+                    AppCore.Preferences.ConnectionPreferences.ActiveProfile = MonitorTypes.Standards()[which];
                     if (AppCore.Clock.GetConnection().IsConnected())
                     {
                         RefreshMonitorStatus();
@@ -397,7 +397,7 @@ namespace App.Diagnostics
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -444,7 +444,7 @@ namespace App.Diagnostics
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
             return false;
@@ -464,11 +464,11 @@ namespace App.Diagnostics
             {
                 if (!IsDetached)
                 {
-                    AppCore.ErrorReporter.ShowError(base.Activity, ex);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(base.Activity, ex);
                 }
                 else
                 {
-                    AppCore.ErrorReporter.LogError(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
             finally
@@ -483,7 +483,7 @@ namespace App.Diagnostics
                         }
                         catch (Exception ex2)
                         {
-                            AppCore.ErrorReporter.LogError(ex2);
+                            AppCore.ErrorReporter.LogException(ex2);
                         }
                         finally
                         {
@@ -502,7 +502,7 @@ namespace App.Diagnostics
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.LogError(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

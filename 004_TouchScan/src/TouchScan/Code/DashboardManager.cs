@@ -77,7 +77,7 @@ namespace Dashboards
             int lastVisibleIndex = 0;
             if (dashboardFilenames != null && dashboardFilenames.Count > 0)
             {
-                lastVisibleIndex = dashboardFilenames.FindIndex(fileName => fileName == AppCore.Preferences.Settings.DefaultScreenFileName);
+                lastVisibleIndex = dashboardFilenames.FindIndex(fileName => fileName == AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
                 //Make sure index is positive 
                 lastVisibleIndex = lastVisibleIndex > 0 ? lastVisibleIndex : 0;
             }
@@ -129,7 +129,7 @@ namespace Dashboards
                      vehicleIdentificationNumber,
                      vehicleConnected,
                      pidSupported,
-                     AppCore.Preferences.Settings.UseSimpleDashboardManagement,
+                     AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement,
                      this,
                      false);
             }
@@ -305,7 +305,7 @@ namespace Dashboards
             dashboard = new DashboardPanel(CreateDashboardPath());
             defaultDashboards.Add(dashboard);
             rangeStyle = new RangeStyleDefinition() { Caption = 0d, TextModeValue = 140d };
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Standard;
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
             ((GlowEffect)rangeStyle.Style.Dial).PrimaryWidth = 0.33f;
             rangeStyle.Style.InfoPanel.Extent.Width = 0.97f;
             rangeStyle.Style.InfoPanel.Extent.Height = 0.6f;
@@ -313,12 +313,12 @@ namespace Dashboards
             rangeStyle.Style.Dial.EndAngle = 140f;
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FirstGauge), rangeStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 0.5f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Standard)) { Caption = 0d, TextModeValue = 5000d };
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Reverse;
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark)) { Caption = 0d, TextModeValue = 5000d };
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().SecondGauge), rangeStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 33.5f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Linear));
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Alternate;
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.DarkFill));
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             rangeStyle.Caption = 0d;
             rangeStyle.TextModeValue = 10d;
             ((StyleDefinition)rangeStyle).Label = ((ItemKey)parameters.GetFirstParameter()).GetLabel();
@@ -335,14 +335,14 @@ namespace Dashboards
             ((StyleDefinition)rangeStyle).Label = StringTable.DecodeText1122();
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().ThirdGauge), rangeStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 0.5f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Standard));
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark));
             rangeStyle.TextModeValue = 80d;
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Alternate;
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             ((StyleDefinition)rangeStyle).Label = StringTable.DecodeText1132();
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FourthGauge), rangeStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 33.5f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Linear));
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Standard;
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.DarkFill));
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
             rangeStyle.Caption = 0d;
             rangeStyle.TextModeValue = 20d;
             ((StyleDefinition)rangeStyle).Label = StringTable.DecodeText1142();
@@ -355,32 +355,32 @@ namespace Dashboards
             dashboard = new DashboardPanel(CreateDashboardPath());
             defaultDashboards.Add(dashboard);
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
-            paintStyle.Label = EnumNameResolver.GetName(ItemKey.GetCommonKeys().FirstGauge);
-            paintStyle.TextModeValue = ChartDirection.Standard;
+            paintStyle.Label = WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetCommonKeys().FirstGauge);
+            paintStyle.TextModeValue = ChartDirection.Zero;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FirstGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 0.5f), dashboard));
 
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
-            paintStyle.TextModeValue = ChartDirection.Standard;
+            paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetFirstParameter()).GetLabel();
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetFirstParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 0.5f), dashboard));
 
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
             paintStyle.Label = StringTable.DecodeText1152();
-            paintStyle.TextModeValue = ChartDirection.Alternate;
+            paintStyle.TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FifthGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 33.5f), dashboard));
 
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
             paintStyle.Label = StringTable.DecodeText1162();
-            paintStyle.TextModeValue = ChartDirection.Alternate;
+            paintStyle.TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().SixthGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 33.5f), dashboard));
 
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
-            paintStyle.TextModeValue = ChartDirection.Standard;
+            paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetSecondParameter()).GetLabel();
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetSecondParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 66.5f), dashboard));
 
             paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
-            paintStyle.TextModeValue = ChartDirection.Standard;
+            paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetThirdParameter()).GetLabel();
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetThirdParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 66.5f), dashboard));
             dashboard.Save();
@@ -393,26 +393,26 @@ namespace Dashboards
             rangeStyle.Style.InfoPanel.UnitText.Emphasized = true;
             rangeStyle.Style.Dial.InnerRadius = 0.18f;
             rangeStyle.Style.Dial.OuterRadius = 0.4f;
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Standard;
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
-            ((StyleDefinition)rangeStyle).Label = EnumNameResolver.GetName(ItemKey.GetAuxiliaryKeys().GetDefaultGauge());
+            ((StyleDefinition)rangeStyle).Label = WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetAuxiliaryKeys().GetDefaultGauge());
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetAuxiliaryKeys().GetDefaultGauge()), rangeStyle, new PanelLayoutLocation(90f, 90f, 5f, 0f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Compact));
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Plain));
             WrappedItem wrappedItem = new WrappedItem(items.GetFirstItem());
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
             ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetLabel();
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Alternate;
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new RadialGaugeItem(wrappedItem, rangeStyle, new PanelLayoutLocation(40f, 40f, 5f, 60f), dashboard));
 
-            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Compact));
+            rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Plain));
             wrappedItem = new WrappedItem(items.GetSecondItem());
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
             ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetLabel();
-            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Alternate;
+            ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new RadialGaugeItem(wrappedItem, rangeStyle, new PanelLayoutLocation(40f, 40f, 55f, 60f), dashboard));
             dashboard.Save();
             serScreen = new SerializableScreen();
@@ -466,7 +466,7 @@ namespace Dashboards
         {
             ThreadHelper.RunInBackground(() =>
             {
-                if (AppCore.Preferences.Settings.UseSimpleDashboardManagement)
+                if (AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                 {
                     mResourceLoader.RemoveSimpleApplicationResourceFile(e.GetVehicle());
 
@@ -500,7 +500,7 @@ namespace Dashboards
         {
             try
             {
-                if (AppCore.Preferences.Settings.UseSimpleDashboardManagement)
+                if (AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                 {
                     ThreadHelper.RunInBackground(() =>
                     {

@@ -82,7 +82,7 @@ namespace ColorScales
 				}
 
 				extras.Dispose ();
-			} else if (!AppCore.EventSource.__n40d8597ea9a489ae7d1e43e9 ()) {
+			} else if (!AppCore.EventSource.IsLoggingEnabled ()) {
 				Toast.MakeText (this.activity, Strings.LoggingNotEnabledWarning, ToastLength.Long).Show ();
 			}
 		}
@@ -104,7 +104,7 @@ namespace ColorScales
 		{
 			switch (itemId) {
 			case MapDisplayTypeMenuItemId:
-				var displayMode = AppCore.Preferences.cZb.cZa;
+				var displayMode = AppCore.Preferences.DisplayPreferences.Theme;
 
 				if (displayMode == MapDisplayMode.Default) {
 					displayMode = MapDisplayMode.Satellite;
@@ -113,11 +113,11 @@ namespace ColorScales
 				}
 
 				mapsActivity.SetMapDisplayMode (displayMode);
-				AppCore.Preferences.cZb.cZa = displayMode;
+				AppCore.Preferences.DisplayPreferences.Theme = displayMode;
 
 				break;
 			case ShowLogMenuItemId:
-				var vehicle = AppCore.ConnectionService.__nc940466943a84804ab05fc0e ();
+				var vehicle = AppCore.ConnectionService.GetActiveVehicle ();
 
 				if (vehicle == null) {
 					Toast.MakeText (this.activity, Strings.VehicleMustBeSelectedToOpenLogsText, ToastLength.Long).Show ();
@@ -155,7 +155,7 @@ namespace ColorScales
 
 		internal void CheckMapDrawingAvailable ()
 		{
-			if (AppCore.Clock.__nd9ed4910d9606dc2eba9e140 ().__nb8d671a1868784be5c9469cb () && !AppCore.EventSource.__n1abb8c13d6e4e3de3550e9da ()) {
+			if (AppCore.Clock.GetConnection ().IsConnected () && !AppCore.EventSource.IsLocationLogged ()) {
 				DialogHelper.ShowOkDialog (this.activity, Strings.MapDrawingNotAvailableLatLongReasonText, Strings.MapDrawingNotAvailableCaption, null);
 			}
 		}
@@ -166,7 +166,7 @@ namespace ColorScales
 
 			ThreadHelper.RunGuardedOnActivity (this.activity, () => {
 				try {
-					yc = AppCore.EventSource.__n3d89c9f9c323e69178cdd67b (AppCore.ConnectionService.Bbq (vehicle), 0, int.MaxValue);
+					yc = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.Bbq (vehicle), 0, int.MaxValue);
 
 					if (yc.Count == 0) {
 						ThreadHelper.RunOnUiThread (this.activity, () => {
@@ -176,21 +176,21 @@ namespace ColorScales
 						var items = new List<NameValueRow> (yc.Count);
 
 						foreach (var file in yc) {
-							var logStats = __nab897fbdedfa502b2d839b6a.__n83891d7fe85c33e52c8b4e58.__n4a492b8bd19e97f4e8bc667f (Path.GetFileName (file.__nec736cc2464e7850b1e5fe31 ()));
+							var logStats = Trips.Trip.Load (Path.GetFileName (file.GetFullPath ()));
 
 							string primaryText, secondaryText, tertiaryText;
 
 							if (logStats != null) {
-								primaryText = logStats.__n9ea718adebbc36440dff369f ().ToString ();
+								primaryText = logStats.GetStartTime ().ToString ();
 
-								var speedVal = __n421dd6c30feb9149b349ae67.__n4a64a107f0cb32536e5bce6c.__ncad0b79c5cae282fb7613f48 (logStats.__n214f694cf7e245fc5cd4183d (), AppCore.Clock.__n7852b7e39815682558774ea4 ().__n29adef82ccd8ec864becbbbb ());
-								var speedUnit = __n421dd6c30feb9149b349ae67.__n4a64a107f0cb32536e5bce6c.__n9d06a9ab30cef780066a8860 (AppCore.Clock.__n7852b7e39815682558774ea4 ().__n29adef82ccd8ec864becbbbb ());
-								var drivingTime = FormatDuration (logStats.__n6706ebc49a2969382ca49c2c ());
+								var speedVal = Conversions.Sensors.ConvertDistance (logStats.GetDistance (), AppCore.Clock.UnitSettings ().DistanceUnit ());
+								var speedUnit = Conversions.Sensors.DistanceUnitLabel (AppCore.Clock.UnitSettings ().DistanceUnit ());
+								var drivingTime = FormatDuration (logStats.GetDuration ());
 
 								tertiaryText = string.Format (Strings.CopiedGpsDistanceFromLogFileFormatText, drivingTime);
 								secondaryText = string.Format ("{0:f1} {1}", speedVal, speedUnit);
 							} else {
-								primaryText = file.__n4aeea30275ec3ad4d742ff12 ();
+								primaryText = file.GetDisplayName ();
 
 								tertiaryText = string.Empty;
 								secondaryText = string.Empty;
@@ -252,15 +252,15 @@ namespace ColorScales
 			try {
 				var logFile = ((SectionDescriptor)e.NameValueRow).Value;
 
-				File.Delete (logFile.__nec736cc2464e7850b1e5fe31 ());
+				File.Delete (logFile.GetFullPath ());
 
-				__nab897fbdedfa502b2d839b6a.__n83891d7fe85c33e52c8b4e58.__n54b9e1182d12f8e657af30cc (Path.GetFileName (logFile.__nec736cc2464e7850b1e5fe31 ()));
+				Trips.Trip.Delete (Path.GetFileName (logFile.GetFullPath ()));
 
 				if (((BaseAdapter)sender).IsEmpty) {
 					logFileDialog.Dismiss ();
 				}
 			} catch (System.Exception ex) {
-				AppCore.ErrorReporter.bzV (this.activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace ColorScales
 					if (which >= 0 && yc != null && which < yc.Count) {
 						var logFile = yc [which];
 
-						LoadLogFile (logFile.__nec736cc2464e7850b1e5fe31 ());
+						LoadLogFile (logFile.GetFullPath ());
 					} else {
 						yc = null;
 					}
@@ -284,7 +284,7 @@ namespace ColorScales
 					dialog.Dispose ();
 				}
 			} catch (System.Exception ex) {
-				AppCore.ErrorReporter.bzV (this.activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 			}
 		}
 
@@ -300,7 +300,7 @@ namespace ColorScales
 
 					logLoaded = true;
 				} catch (System.Exception ex) {
-					AppCore.ErrorReporter.bzV (this.activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 				} finally {
 					yc = null;
 					ThreadHelper.RunOnActivityUiThread (this.activity, () => {
@@ -344,7 +344,7 @@ namespace ColorScales
 						dialog.Dispose ();
 					}
 				} catch (System.Exception ex) {
-					AppCore.ErrorReporter.bzV (this.activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 				}
 			});
 
@@ -353,20 +353,20 @@ namespace ColorScales
 
 		void ShowLoggableItemSelection ()
 		{
-			var latitudePid = Vehicle.__n084fed08b978af4d7d196a74.__n76a7f1f8fe708e369c416d27 (ItemKey.__n07824a6bff55d577e826bb7d ()).__na6d892d05eedb914e175ec9d ();
-			var longitudePid = Vehicle.__n084fed08b978af4d7d196a74.__n76a7f1f8fe708e369c416d27 (ItemKey.__n07824a6bff55d577e826bb7d ()).__n4daf6a2012c0a646f256d4aa ();
-			var loggableItems = AppCore.EventSource.__n6be7bdfa79ed504c7a4a9b37 ().Where (item => item.__n8af9015d11cf6d63d0346cbd () != ((ItemKey)latitudePid).__n8af9015d11cf6d63d0346cbd () && item.__n8af9015d11cf6d63d0346cbd () != ((ItemKey)longitudePid).__n8af9015d11cf6d63d0346cbd ()).ToArray ();
+			var latitudePid = Vehicle.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLatitude ();
+			var longitudePid = Vehicle.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLongitude ();
+			var loggableItems = AppCore.EventSource.GetLoggedItems ().Where (item => item.GetName () != ((ItemKey)latitudePid).GetName () && item.GetName () != ((ItemKey)longitudePid).GetName ()).ToArray ();
 
 			if (loggableItems.Length == 0) {
 				throw new Exception (Strings.NoLogItemsConfiguredWarning);
 			}
 
-			var activeLayout = AppCore.EventSource.__n0ba351a16691cb642ce68b08 ();
+			var activeLayout = AppCore.EventSource.GetSelectedItem ();
 			var defaultItemIndex = 0;
 
 			if (activeLayout != null) {
 				for (var i = 0; i < loggableItems.Length; i++) {
-					if (activeLayout.__n366b1f8715b28c70d27184a2 (loggableItems [i])) {
+					if (activeLayout.IsSameItem (loggableItems [i])) {
 						defaultItemIndex = i;
 
 						break;
@@ -376,7 +376,7 @@ namespace ColorScales
 
 			var builder = new AlertDialog.Builder (this.activity);
 			builder.SetTitle (Strings.SelectItemText);
-			builder.SetSingleChoiceItems (loggableItems.Select (item => item.__n8af9015d11cf6d63d0346cbd ()).ToArray (), defaultItemIndex, (sender, e) => {
+			builder.SetSingleChoiceItems (loggableItems.Select (item => item.GetName ()).ToArray (), defaultItemIndex, (sender, e) => {
 				try {
 					var dialog = (AlertDialog)sender;
 
@@ -384,14 +384,14 @@ namespace ColorScales
 						var which = e.Which;
 
 						if (which >= 0) {
-							AppCore.EventSource.__nce056eb22cfd1e997e99f8b1 (loggableItems [which]);
+							AppCore.EventSource.SetSelectedItem (loggableItems [which]);
 						}
 					} finally {
 						dialog.Dismiss ();
 						dialog.Dispose ();
 					}
 				} catch (System.Exception ex) {
-					AppCore.ErrorReporter.bzV (this.activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 				}
 			});
 			builder.Show ();

@@ -64,7 +64,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return null;
 		}
@@ -86,7 +86,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -114,7 +114,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -161,7 +161,7 @@ namespace App.Items
 			ReadReportsAction readReports = new ReadReportsAction();
 			readReports.owner = this;
 			readReports.isJ8150 = AppCore.Clock.GetConnection().IsPostJ8150();
-			if (!AppCore.Preferences.General.ShowOperationWarning && !readReports.isJ8150)
+			if (!AppCore.Preferences.ConnectionPreferences.ShowOperationWarning && !readReports.isJ8150)
 			{
 				ClearCurrentReport();
 				return;
@@ -302,7 +302,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -334,7 +334,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -355,7 +355,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -413,7 +413,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ReportFromActivity(Activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 			}
 			return false;
 		}
@@ -430,7 +430,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -438,7 +438,7 @@ namespace App.Items
 		{
 			try
 			{
-				if (AppCore.Preferences.General.AutoSaveReports)
+				if (AppCore.Preferences.ConnectionPreferences.AutoSaveReports)
 				{
 					Reports.DiagnosticReport report = ItemStateController.CurrentReport;
 					if (report != null && report.IsAvailable() && !report.IsStored())
@@ -449,7 +449,7 @@ namespace App.Items
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -499,7 +499,7 @@ namespace App.Items
 			catch (Exception ex)
 			{
 				isClearPending = false;
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -514,11 +514,11 @@ namespace App.Items
 			{
 				if (IsDetached == false)
 				{
-					AppCore.ErrorReporter.ReportAndNotify(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 				else
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			}
 			finally
@@ -896,7 +896,7 @@ namespace App.Items
 					}
 					catch (Exception ex)
 					{
-						AppCore.ErrorReporter.Report(ex);
+						AppCore.ErrorReporter.LogException(ex);
 					}
 				}
 			}
@@ -920,7 +920,7 @@ namespace App.Items
 					}
 					catch (Exception ex)
 					{
-						AppCore.ErrorReporter.Report(ex);
+						AppCore.ErrorReporter.LogException(ex);
 					}
 				}
 			}
@@ -983,7 +983,7 @@ namespace App.Items
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 				finally
 				{
@@ -997,13 +997,13 @@ namespace App.Items
 				{
 					if (args.Which == (int)DialogButtonType.Positive)
 					{
-						AppCore.Preferences.General.ShowOperationWarning = !args.IsChecked;
+						AppCore.Preferences.ConnectionPreferences.ShowOperationWarning = !args.IsChecked;
 						owner.ClearCurrentReport();
 					}
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 				finally
 				{
@@ -1038,7 +1038,7 @@ namespace App.Items
 			{
 				ExportFileState fileState = new ExportFileState();
 				fileState.owner = this;
-				ReportExport.FormattedReport formattedReport = ReportExport.ReportFormatter.Create(report, AppCore.ProductName, ItemModels.AssemblyInfo.GetVersionText(System.Reflection.Assembly.GetExecutingAssembly()), AppCore.Preferences.General.UnitSystem);
+				ReportExport.FormattedReport formattedReport = ReportExport.ReportFormatter.Create(report, AppCore.ProductName, ItemModels.AssemblyInfo.GetVersionText(System.Reflection.Assembly.GetExecutingAssembly()), AppCore.Preferences.LoggingPreferences.Document);
 				string folder = null;
 				Java.IO.File externalDir = owner.Activity.GetExternalFilesDir(null);
 				if (externalDir != null)

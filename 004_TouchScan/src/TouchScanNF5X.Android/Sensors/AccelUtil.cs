@@ -8,17 +8,17 @@ namespace App.Helpers
 {
     class SensorState
     {
-        private SensorSource source;
+        private IDialogPresenter source;
         private IEnumerable<Action> actions;
         private Action callback;
         private bool isReady;
         private bool isActive;
-        internal SensorState(SensorSource source)
+        internal SensorState(IDialogPresenter source)
         {
             this.source = source;
         }
 
-        internal SensorSource Source
+        internal IDialogPresenter Source
         {
             get { return source; }
             private set { this.source = value; }

@@ -187,7 +187,7 @@ namespace App.Helpers
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
 
@@ -352,7 +352,7 @@ namespace App.Helpers
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
 

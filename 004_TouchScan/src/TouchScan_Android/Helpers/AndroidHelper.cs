@@ -68,7 +68,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
             }
@@ -85,7 +85,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
             }
@@ -110,7 +110,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
 
@@ -223,7 +223,7 @@ namespace App.Helpers
                     }
                     catch (System.Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
 
                 }
@@ -319,7 +319,7 @@ namespace App.Helpers
                     }
                     catch (System.Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
 
                 }
@@ -366,7 +366,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
             }
@@ -383,7 +383,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
             }
@@ -401,7 +401,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
 
             }
@@ -421,13 +421,13 @@ namespace App.Helpers
                     {
                         OpenStoreListing(context);
 
-                        AppCore.AppSettings.Instance.DisableRateMe = true;
+                        AppCore.Preferences.ConnectionPreferences.DisableRateMe = true;
 
 
                     }
                     catch (System.Exception ex)
                     {
-                        AppCore.ErrorReporter.ReportAndShow(context, ex);
+                        AppCore.ErrorReporter.ShowErrorOnActivity(context, ex);
                     }
 
                 }).SetNeutralButton(Strings.NoThanksText, delegate (object sender, DialogClickEventArgs e)
@@ -436,13 +436,13 @@ namespace App.Helpers
                     try
                     {
 
-                        AppCore.AppSettings.Instance.DisableRateMe = true;
+                        AppCore.Preferences.ConnectionPreferences.DisableRateMe = true;
 
 
                     }
                     catch (System.Exception ex)
                     {
-                        AppCore.ErrorReporter.ReportAndShow(context, ex);
+                        AppCore.ErrorReporter.ShowErrorOnActivity(context, ex);
                     }
 
                 }).SetNegativeButton(Strings.RemindMeLaterText, delegate (object sender, DialogClickEventArgs e)
@@ -460,7 +460,7 @@ namespace App.Helpers
             context.StartActivity(intent);
         }
 
-        internal static void CheckConsent(Activity context, TermsCheckCallback checkComplete)
+        internal static void CheckConsent(Activity context, IDialogPresenter checkComplete)
         {
 
             if (!consentChecked)
@@ -489,17 +489,17 @@ namespace App.Helpers
 
         internal static void ShowUsageConsentPrompt(Context context)
         {
-            if (!AppCore.AppSettings.Instance.IsAnonymousUsageMessageDisplayed)
+            if (!AppCore.Preferences.ConnectionPreferences.IsAnonymousUsageMessageDisplayed)
             {
 
                 ShowConfirmDialog(context, Strings.SendAnonymousUsageDetailsText, Strings.SendAnonymousUsageText, WelmeBex.Resources.General.Strings.AllowText, WelmeBex.Resources.General.Strings.DontAllowText, () =>
                 {
-                    AppCore.AppSettings.Instance.SendAnonymousUsage = true;
-                    AppCore.AppSettings.Instance.IsAnonymousUsageMessageDisplayed = true;
+                    AppCore.Preferences.ConnectionPreferences.IsEnabled = true;
+                    AppCore.Preferences.ConnectionPreferences.IsAnonymousUsageMessageDisplayed = true;
                 }, () =>
                 {
-                    AppCore.AppSettings.Instance.SendAnonymousUsage = false;
-                    AppCore.AppSettings.Instance.IsAnonymousUsageMessageDisplayed = true;
+                    AppCore.Preferences.ConnectionPreferences.IsEnabled = false;
+                    AppCore.Preferences.ConnectionPreferences.IsAnonymousUsageMessageDisplayed = true;
                 });
             }
         }
@@ -553,7 +553,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
 

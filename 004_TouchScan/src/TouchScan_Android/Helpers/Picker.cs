@@ -83,7 +83,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

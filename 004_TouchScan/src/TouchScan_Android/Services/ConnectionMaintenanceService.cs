@@ -51,7 +51,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
         }
@@ -75,7 +75,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -154,7 +154,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
         }
@@ -170,7 +170,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -186,7 +186,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
         }
@@ -209,7 +209,7 @@ namespace App.Helpers
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -77,12 +77,12 @@ internal class VehicleSelectionDialog
 				((Dialog)alertDialog).Dismiss();
 				((Java.Lang.Object)alertDialog).Dispose();
 				var cachedVehicle = possibleVehiclesSelectorAdapter.SelectedVehicle;
-				cachedVehicle.__n0ba93cb927f9516c56e5ac06();
+				cachedVehicle.GetVehicle();
 				selectedVehicleAction?.Invoke(cachedVehicle);
 			}
 			catch (global::System.Exception ex2)
 			{
-				AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex2);
+				AppCore.ErrorReporter.LogException(ex2);
 			}
 		});
 		builder.SetNegativeButton(text2, delegate (object sender, DialogClickEventArgs args)
@@ -92,12 +92,12 @@ internal class VehicleSelectionDialog
 				var alertDialog = (AlertDialog)sender;
 				((Dialog)alertDialog).Dismiss();
 				((Java.Lang.Object)alertDialog).Dispose();
-				var vehicle = possibleVehiclesSelectorAdapter.SelectedVehicle.__n0ba93cb927f9516c56e5ac06();
+				var vehicle = possibleVehiclesSelectorAdapter.SelectedVehicle.GetVehicle();
 				noVehicleSelected?.Invoke(vehicle);
 			}
 			catch (global::System.Exception ex)
 			{
-				AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		});
 		builder.SetView(inflater);

@@ -195,8 +195,8 @@ namespace Dashboards
         {
             internal static void ApplyDefaults()
             {
-                ThemeColorValues.SurfaceColor = ColorText2.__n4bf5122f344554c53bde2ebb(42, 42, 42);
-                ThemeColorValues.ElevatedSurfaceColor = ColorText2.__n4bf5122f344554c53bde2ebb(55, 55, 55);
+                ThemeColorValues.SurfaceColor = ColorText2.FromRgb(42, 42, 42);
+                ThemeColorValues.ElevatedSurfaceColor = ColorText2.FromRgb(55, 55, 55);
                 ThemeColorValues.DisabledColor = Color.Gray;
                 ThemeColorValues.DividerColor = Color.FromArgb(41, Color.LightGray);
                 ThemeColorValues.TextColor = Color.White;

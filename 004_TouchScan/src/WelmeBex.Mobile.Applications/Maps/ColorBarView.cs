@@ -150,7 +150,7 @@ namespace WelmeBex.Mobile.Applications.Maps
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.RecordException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -81,7 +81,7 @@ namespace CommunicationsPreferences
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             };
 
@@ -134,7 +134,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         };
         #endregion

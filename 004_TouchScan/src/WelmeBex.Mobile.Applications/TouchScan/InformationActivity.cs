@@ -39,7 +39,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
             SetTitle(Resource.String.InformationText);
@@ -83,7 +83,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     try
                     {
                         var deviceInfo = AppCore.Clock.GetDeviceInfo();
-                        var protocol = EnumNameResolver.GetName(AppCore.Clock.Device().Protocol());
+                        var protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.Device().Protocol());
 
                         items.Add(new NameValueRow(Strings.DeviceNameText, WindowHelper.AddDirectionMark(deviceInfo.Name())));
                         items.Add(new NameValueRow(WindowHelper.AddDirectionMark(Strings.ProductIDText), WindowHelper.AddDirectionMark(deviceInfo.ProductId())));
@@ -118,7 +118,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     }
                     catch(Exception ex)
                     {
-                        AppCore.ErrorReporter.ShowError(this, ex);
+                        AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
                     }
                     finally
                     {

@@ -50,7 +50,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -58,8 +58,8 @@ namespace WelmeBex.Mobile.Applications.Settings
         {
             try
             {
-                AppCore.ErrorReporter.RegisterDialogManager(_dialogManager);
-                _dbInitial = AppCore.Preferences.Core.DirectServiceModeInitiationPreference;
+                AppCore.ErrorReporter.Attach(_dialogManager);
+                _dbInitial = AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference;
 
                 TroubleCodeReporter.StartSync(TroubleCodeReporter.ReportLabels.VehicleLabels.VehicleTitle);
 
@@ -67,7 +67,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -75,10 +75,10 @@ namespace WelmeBex.Mobile.Applications.Settings
         {
             try
             {
-                AppCore.ErrorReporter.UnregisterDialogManager(_dialogManager);
+                AppCore.ErrorReporter.Detach(_dialogManager);
 
                 //This is to catch changes to Service Mode Initiation Preference
-                if (_dbInitial != AppCore.Preferences.Core.DirectServiceModeInitiationPreference && AppCore.Preferences.Core.DirectServiceModeInitiationPreference == ServiceModeInitiationPreference.Automatic)
+                if (_dbInitial != AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference && AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference == ServiceModeInitiationPreference.Automatic)
                 {
                     AppCore.Vehicles.ClearAllBroadcastCodes();
                 }
@@ -87,7 +87,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -112,7 +112,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -153,7 +153,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
             return false;
@@ -174,7 +174,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
@@ -205,7 +205,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception exc)
             {
-                AppCore.ErrorReporter.ShowError(this, exc);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, exc);
             }
         }
     }

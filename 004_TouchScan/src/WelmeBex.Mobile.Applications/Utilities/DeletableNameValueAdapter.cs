@@ -84,7 +84,7 @@ namespace Adapters
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.RecordException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace Adapters
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.RecordException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using Android.Content;
 using ApplicationModel;
+using App.Devices;
 using App.Helpers;
 using App.Localization;
 
@@ -73,6 +74,18 @@ namespace Dashboards
 
 		private static readonly string FeatureNineKey;
 
+		private static readonly string ConnectSilentlyKey;
+
+		private static readonly string AlwaysPromptForCommunicationTypeKey;
+
+		private static readonly string DisplayPersistentDeviceSelectionKey;
+
+		private static readonly string ServiceModeInitiationKey;
+
+		private static readonly string AutoReconnectKey;
+
+		private static readonly string TimeoutKey;
+
 		internal event EventHandler<PayloadEventArgs> ModeChanged;
 
 		protected void OnModeChanged(PayloadEventArgs args)
@@ -129,43 +142,43 @@ namespace Dashboards
 			}
 		}
 
-		internal EndpointAddress Endpoint
+		internal NetworkEndpoint Endpoint
 		{
 			get
 			{
-				EndpointAddress defaults = EndpointAddress.GetDefault();
+				NetworkEndpoint defaults = ObdConnection.GetEndPoint(ObdConnection.DefaultAdapter);
 				IPAddress value;
-				if (!IPAddress.TryParse(base.GetString(DeviceSettings.EndpointAddressKey, defaults.GetAddress().ToString()), out value))
+				if (!IPAddress.TryParse(base.GetString(DeviceSettings.EndpointAddressKey, defaults.Address.ToString()), out value))
 				{
-					value = defaults.GetAddress();
+					value = defaults.Address;
 				}
 				int port;
-				if (!int.TryParse(base.GetString(DeviceSettings.EndpointPortKey, defaults.GetPort().ToString()), out port))
+				if (!int.TryParse(base.GetString(DeviceSettings.EndpointPortKey, defaults.Port.ToString()), out port))
 				{
-					port = defaults.GetPort();
+					port = defaults.Port;
 				}
 				else
 				{
 					if (port <= 0 || port > 65535)
 					{
-						port = defaults.GetPort();
+						port = defaults.Port;
 					}
 				}
-				return new EndpointAddress(value, port);
+				return new NetworkEndpoint(value, port);
 			}
 			set
 			{
-				base.PutString(DeviceSettings.EndpointAddressKey, value.GetAddress().ToString());
-				base.PutString(DeviceSettings.EndpointPortKey, value.GetPort().ToString());
+				base.PutString(DeviceSettings.EndpointAddressKey, value.Address.ToString());
+				base.PutString(DeviceSettings.EndpointPortKey, value.Port.ToString());
 			}
 		}
 
-		internal AdapterKind Choice
+		internal AdapterType Choice
 		{
 			get
 			{
-				AdapterKind nearestScan = ObdConnection.DefaultAdapter;
-				Enum.TryParse<AdapterKind>(base.GetString(DeviceSettings.ChoiceKey, nearestScan.ToString()), out nearestScan);
+				AdapterType nearestScan = ObdConnection.DefaultAdapter;
+				Enum.TryParse<AdapterType>(base.GetString(DeviceSettings.ChoiceKey, nearestScan.ToString()), out nearestScan);
 				return nearestScan;
 			}
 			set
@@ -189,12 +202,12 @@ namespace Dashboards
 			}
 		}
 
-		internal ObdProtocol OperatingMode
+		internal DeviceStatus OperatingMode
 		{
 			get
 			{
-				string @string = base.GetString(DeviceSettings.OperatingModeKey, ObdProtocol.Automatic.ToString());
-				return (ObdProtocol)System.Enum.Parse(typeof(ObdProtocol), @string);
+				string @string = base.GetString(DeviceSettings.OperatingModeKey, DeviceStatus.Automatic.ToString());
+				return (DeviceStatus)System.Enum.Parse(typeof(DeviceStatus), @string);
 			}
 			set
 			{
@@ -202,11 +215,11 @@ namespace Dashboards
 			}
 		}
 
-		internal ObdProtocol TransportMode
+		internal DeviceStatus TransportMode
 		{
 			get
 			{
-				return (ObdProtocol)this.GetInt(DeviceSettings.TransportModeKey, 0);
+				return (DeviceStatus)this.GetInt(DeviceSettings.TransportModeKey, 0);
 			}
 			set
 			{
@@ -253,12 +266,12 @@ namespace Dashboards
 			}
 		}
 
-		internal TypedModeKind TypedMode
+		internal LayoutMode TypedMode
 		{
 			get
 			{
-				string @string = base.GetString(DeviceSettings.TypedModeKey, TypedModeKind.Manual.ToString());
-				return (TypedModeKind)System.Enum.Parse(typeof(TypedModeKind), @string);
+				string @string = base.GetString(DeviceSettings.TypedModeKey, LayoutMode.Manual.ToString());
+				return (LayoutMode)System.Enum.Parse(typeof(LayoutMode), @string);
 			}
 			set
 			{
@@ -330,6 +343,83 @@ namespace Dashboards
 			}
 		}
 
+		internal bool ConnectSilently
+		{
+			get
+			{
+				return this.GetBool(DeviceSettings.ConnectSilentlyKey, false);
+			}
+			set
+			{
+				this.PutBool(DeviceSettings.ConnectSilentlyKey, value);
+			}
+		}
+
+		internal bool AlwaysPromptForCommunicationType
+		{
+			get
+			{
+				return this.GetBool(DeviceSettings.AlwaysPromptForCommunicationTypeKey, false);
+			}
+			set
+			{
+				this.PutBool(DeviceSettings.AlwaysPromptForCommunicationTypeKey, value);
+			}
+		}
+
+		internal bool DisplayPersistentDeviceSelection
+		{
+			get
+			{
+				return this.GetBool(DeviceSettings.DisplayPersistentDeviceSelectionKey, false);
+			}
+			set
+			{
+				this.PutBool(DeviceSettings.DisplayPersistentDeviceSelectionKey, value);
+			}
+		}
+
+		internal ServiceModeInitiationPreference DirectServiceModeInitiationPreference
+		{
+			get
+			{
+				ServiceModeInitiationPreference result;
+				if (!Enum.TryParse<ServiceModeInitiationPreference>(base.GetString(DeviceSettings.ServiceModeInitiationKey, default(ServiceModeInitiationPreference).ToString()), true, out result))
+				{
+					result = default(ServiceModeInitiationPreference);
+				}
+				return result;
+			}
+			set
+			{
+				base.PutString(DeviceSettings.ServiceModeInitiationKey, value.ToString());
+			}
+		}
+
+		internal bool AutoReconnect
+		{
+			get
+			{
+				return this.GetBool(DeviceSettings.AutoReconnectKey, false);
+			}
+			set
+			{
+				this.PutBool(DeviceSettings.AutoReconnectKey, value);
+			}
+		}
+
+		internal int Timeout
+		{
+			get
+			{
+				return this.GetInt(DeviceSettings.TimeoutKey, 2000);
+			}
+			set
+			{
+				this.PutInt(DeviceSettings.TimeoutKey, value);
+			}
+		}
+
 		internal IList<PreferenceItem> CreateBindings()
 		{
 			List<PreferenceItem> list = new List<PreferenceItem>
@@ -353,17 +443,23 @@ namespace Dashboards
 					Getter = new Func<string>(this.ReadEndpointPort), 
 					Setter = new Action<string>(this.WriteEndpointPort)
 				}, 
-				new EnumPreference<AdapterKind>(DeviceSettings.ChoiceKey, new Func<AdapterKind>(this.ReadChoice), new Action<AdapterKind>(this.WriteChoice)), 
-				new EnumPreference<ObdProtocol>(DeviceSettings.OperatingModeKey, new Func<ObdProtocol>(this.ReadOperatingMode), new Action<ObdProtocol>(this.WriteOperatingMode)), 
-				new EnumPreference<ObdProtocol>(DeviceSettings.TransportModeKey, new Func<ObdProtocol>(this.ReadTransportMode), new Action<ObdProtocol>(this.WriteTransportMode)), 
+				new EnumPreference<AdapterType>(DeviceSettings.ChoiceKey, new Func<AdapterType>(this.ReadChoice), new Action<AdapterType>(this.WriteChoice)), 
+				new EnumPreference<DeviceStatus>(DeviceSettings.OperatingModeKey, new Func<DeviceStatus>(this.ReadOperatingMode), new Action<DeviceStatus>(this.WriteOperatingMode)), 
+				new EnumPreference<DeviceStatus>(DeviceSettings.TransportModeKey, new Func<DeviceStatus>(this.ReadTransportMode), new Action<DeviceStatus>(this.WriteTransportMode)), 
 				new BoolPreference(DeviceSettings.AutoConnectKey, new Func<bool>(this.ReadAutoConnect), new Action<bool>(this.WriteAutoConnect)), 
 				new BoolPreference(DeviceSettings.ExtraFlagKey, new Func<bool>(this.ReadExtraFlag), new Action<bool>(this.WriteExtraFlag)), 
 				new IntPreference(DeviceSettings.RetryCountKey, new Func<int>(this.ReadRetryCount), new Action<int>(this.WriteRetryCount)), 
-				new EnumPreference<TypedModeKind>(DeviceSettings.TypedModeKey, new Func<TypedModeKind>(this.ReadTypedMode), new Action<TypedModeKind>(this.WriteTypedMode)), 
+				new EnumPreference<LayoutMode>(DeviceSettings.TypedModeKey, new Func<LayoutMode>(this.ReadTypedMode), new Action<LayoutMode>(this.WriteTypedMode)), 
 				new BoolPreference(DeviceSettings.FeatureOneKey, new Func<bool>(this.ReadFeatureOne), new Action<bool>(this.WriteFeatureOne)), 
 				new BoolPreference(DeviceSettings.FeatureTwoKey, new Func<bool>(this.ReadFeatureTwo), new Action<bool>(this.WriteFeatureTwo)), 
 				new BoolPreference(DeviceSettings.FeatureThreeKey, new Func<bool>(this.ReadFeatureThree), new Action<bool>(this.WriteFeatureThree)), 
-				new BoolPreference(DeviceSettings.FeatureFourKey, new Func<bool>(this.ReadFeatureFour), new Action<bool>(this.WriteFeatureFour))
+				new BoolPreference(DeviceSettings.FeatureFourKey, new Func<bool>(this.ReadFeatureFour), new Action<bool>(this.WriteFeatureFour)), 
+				new BoolPreference(DeviceSettings.ConnectSilentlyKey, new Func<bool>(this.ReadConnectSilently), new Action<bool>(this.WriteConnectSilently)), 
+				new BoolPreference(DeviceSettings.AlwaysPromptForCommunicationTypeKey, new Func<bool>(this.ReadAlwaysPromptForCommunicationType), new Action<bool>(this.WriteAlwaysPromptForCommunicationType)), 
+				new BoolPreference(DeviceSettings.DisplayPersistentDeviceSelectionKey, new Func<bool>(this.ReadDisplayPersistentDeviceSelection), new Action<bool>(this.WriteDisplayPersistentDeviceSelection)), 
+				new EnumPreference<ServiceModeInitiationPreference>(DeviceSettings.ServiceModeInitiationKey, new Func<ServiceModeInitiationPreference>(this.ReadDirectServiceModeInitiationPreference), new Action<ServiceModeInitiationPreference>(this.WriteDirectServiceModeInitiationPreference)), 
+				new BoolPreference(DeviceSettings.AutoReconnectKey, new Func<bool>(this.ReadAutoReconnect), new Action<bool>(this.WriteAutoReconnect)), 
+				new IntPreference(DeviceSettings.TimeoutKey, new Func<int>(this.ReadTimeout), new Action<int>(this.WriteTimeout))
 			};
 			list.AddRange(this.CreateHostBindings());
 			return list;
@@ -513,6 +609,12 @@ namespace Dashboards
 			DeviceSettings.FeatureEightKey = StringTable.DecodeText0662();
 			DeviceSettings.LastUsbProductIdKey = StringTable.DecodeText0672();
 			DeviceSettings.FeatureNineKey = StringTable.DecodeText0682();
+			DeviceSettings.ConnectSilentlyKey = StringTable.DecodeText2612();
+			DeviceSettings.AlwaysPromptForCommunicationTypeKey = StringTable.DecodeText2622();
+			DeviceSettings.DisplayPersistentDeviceSelectionKey = StringTable.DecodeText2632();
+			DeviceSettings.ServiceModeInitiationKey = StringTable.DecodeText2642();
+			DeviceSettings.AutoReconnectKey = StringTable.DecodeText2652();
+			DeviceSettings.TimeoutKey = StringTable.DecodeText2662();
 		}
 
 		private string ReadLastSsid()
@@ -537,7 +639,7 @@ namespace Dashboards
 
 		private string ReadEndpointAddress()
 		{
-			return base.GetString(DeviceSettings.EndpointAddressKey, EndpointAddress.GetDefault().GetAddress().ToString());
+			return base.GetString(DeviceSettings.EndpointAddressKey, ObdConnection.GetEndPoint(ObdConnection.DefaultAdapter).Address.ToString());
 		}
 
 		private void WriteEndpointAddress(string value)
@@ -547,7 +649,7 @@ namespace Dashboards
 
 		private string ReadEndpointPort()
 		{
-			return base.GetString(DeviceSettings.EndpointPortKey, EndpointAddress.GetDefault().GetPort().ToString());
+			return base.GetString(DeviceSettings.EndpointPortKey, ObdConnection.GetEndPoint(ObdConnection.DefaultAdapter).Port.ToString());
 		}
 
 		private void WriteEndpointPort(string value)
@@ -555,32 +657,32 @@ namespace Dashboards
 			base.PutString(DeviceSettings.EndpointPortKey, value);
 		}
 
-		private AdapterKind ReadChoice()
+		private AdapterType ReadChoice()
 		{
 			return this.Choice;
 		}
 
-		private void WriteChoice(AdapterKind value)
+		private void WriteChoice(AdapterType value)
 		{
 			this.Choice = value;
 		}
 
-		private ObdProtocol ReadOperatingMode()
+		private DeviceStatus ReadOperatingMode()
 		{
 			return this.OperatingMode;
 		}
 
-		private void WriteOperatingMode(ObdProtocol value)
+		private void WriteOperatingMode(DeviceStatus value)
 		{
 			this.OperatingMode = value;
 		}
 
-		private ObdProtocol ReadTransportMode()
+		private DeviceStatus ReadTransportMode()
 		{
 			return this.TransportMode;
 		}
 
-		private void WriteTransportMode(ObdProtocol value)
+		private void WriteTransportMode(DeviceStatus value)
 		{
 			this.TransportMode = value;
 		}
@@ -615,12 +717,12 @@ namespace Dashboards
 			this.RetryCount = value;
 		}
 
-		private TypedModeKind ReadTypedMode()
+		private LayoutMode ReadTypedMode()
 		{
 			return this.TypedMode;
 		}
 
-		private void WriteTypedMode(TypedModeKind value)
+		private void WriteTypedMode(LayoutMode value)
 		{
 			this.TypedMode = value;
 		}
@@ -723,6 +825,66 @@ namespace Dashboards
 		private void WriteLastUsbProductId(int value)
 		{
 			this.LastUsbProductId = value;
+		}
+
+		private bool ReadConnectSilently()
+		{
+			return this.ConnectSilently;
+		}
+
+		private void WriteConnectSilently(bool value)
+		{
+			this.ConnectSilently = value;
+		}
+
+		private bool ReadAlwaysPromptForCommunicationType()
+		{
+			return this.AlwaysPromptForCommunicationType;
+		}
+
+		private void WriteAlwaysPromptForCommunicationType(bool value)
+		{
+			this.AlwaysPromptForCommunicationType = value;
+		}
+
+		private bool ReadDisplayPersistentDeviceSelection()
+		{
+			return this.DisplayPersistentDeviceSelection;
+		}
+
+		private void WriteDisplayPersistentDeviceSelection(bool value)
+		{
+			this.DisplayPersistentDeviceSelection = value;
+		}
+
+		private ServiceModeInitiationPreference ReadDirectServiceModeInitiationPreference()
+		{
+			return this.DirectServiceModeInitiationPreference;
+		}
+
+		private void WriteDirectServiceModeInitiationPreference(ServiceModeInitiationPreference value)
+		{
+			this.DirectServiceModeInitiationPreference = value;
+		}
+
+		private bool ReadAutoReconnect()
+		{
+			return this.AutoReconnect;
+		}
+
+		private void WriteAutoReconnect(bool value)
+		{
+			this.AutoReconnect = value;
+		}
+
+		private int ReadTimeout()
+		{
+			return this.Timeout;
+		}
+
+		private void WriteTimeout(int value)
+		{
+			this.Timeout = value;
 		}
 	}
 }

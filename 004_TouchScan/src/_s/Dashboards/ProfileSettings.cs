@@ -13,6 +13,8 @@ namespace Dashboards
 
 		internal static readonly string ConfigFileKey;
 
+		private ConfigDocument document;
+
 		internal ConfigDocument Document
 		{
 			get

@@ -150,7 +150,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
 
@@ -174,7 +174,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
     }

@@ -223,7 +223,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
          }
          catch (Exception l1)
          {
-            AppCore.ErrorReporter.ShowException(this, l1);
+            AppCore.ErrorReporter.ShowErrorOnActivity(this, l1);
          }
         
       }

@@ -98,7 +98,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         
@@ -115,7 +115,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

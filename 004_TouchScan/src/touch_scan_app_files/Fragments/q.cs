@@ -64,7 +64,7 @@ namespace App.Helpers
 
             new Android.App.AlertDialog.Builder(context)
                 .SetTitle(_dialogSubject)
-                .SetSingleChoiceItems(_values.Select(v => ApplicationModel.EnumNameResolver.GetDisplayName(v)).ToArray(), selectedIndex, DialogItemSelected)
+                .SetSingleChoiceItems(_values.Select(v => WelmeBex.Resources.ResourceUtilities.GetDescription(v)).ToArray(), selectedIndex, DialogItemSelected)
                 .Show();
         }
 
@@ -94,7 +94,7 @@ namespace App.Helpers
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ExceptionHandlingDelegate(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -97,7 +97,7 @@ namespace Dashboards
                 return ItemStatus.NotAvailable;
             }
 
-            return ItemStatus.Available;
+            return ItemStatus.Visible;
 
         }
 

@@ -119,7 +119,7 @@ namespace Dashboards
             }
             catch( Exception ex )
             {
-                AppCore.ErrorReporter.ReportException( ex );
+                AppCore.ErrorReporter.LogException( ex );
             }
         }
 
@@ -131,7 +131,7 @@ namespace Dashboards
             }
             catch( Exception ex )
             {
-                AppCore.ErrorReporter.ReportException( ex );
+                AppCore.ErrorReporter.LogException( ex );
             }
         }
 
@@ -144,7 +144,7 @@ namespace Dashboards
             }
             catch( Exception ex )
             {
-                AppCore.ErrorReporter.ReportException( ex );
+                AppCore.ErrorReporter.LogException( ex );
             }
         }
 
@@ -156,7 +156,7 @@ namespace Dashboards
             }
             catch( Exception ex )
             {
-                AppCore.ErrorReporter.ReportException( ex );
+                AppCore.ErrorReporter.LogException( ex );
             }
         }
 
@@ -228,7 +228,7 @@ namespace Dashboards
 
             var result = String.Format( (String)StringTable.DecodeText1282(), errorCode );
             Toast.MakeText( this, result, ToastLength.Long).Show();
-            AppCore.ErrorReporter.ReportMessage( result );
+            AppCore.ErrorReporter.LogMessage( result );
         }
 
         public void DontAllow( PolicyResponse policyReason )
@@ -253,7 +253,7 @@ namespace Dashboards
                 return;
             }
 
-            AppCore.ErrorReporter.ReportMessage( (String)StringTable.DecodeText1272() );
+            AppCore.ErrorReporter.LogMessage( (String)StringTable.DecodeText1272() );
             ShowDialogOnUiThread();
         }
 

@@ -60,7 +60,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return null;
         }
@@ -80,7 +80,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -97,7 +97,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -149,7 +149,7 @@ namespace App.Items
                         }
                         catch (Exception ex)
                         {
-                            AppCore.ErrorReporter.Report(ex);
+                            AppCore.ErrorReporter.LogException(ex);
                         }
                     };
                     ThreadHelper.RunOnUiThread(this.Activity, action);
@@ -157,7 +157,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -169,7 +169,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -86,7 +86,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.Alert(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
                 return retval;
             }

@@ -73,7 +73,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception error)
             {
-                AppCore.ErrorReporter.LogError(this, error);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, error);
             }
             finally
             {
@@ -98,7 +98,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 		{
             // Set up the units list adapter
             ListAdapter = new UnitGroupAdapter(this, Resource.Layout.UnitConfigurationRow,
-                    System.Linq.Enumerable.ToList(UnitGroupCatalog.BuildUnitGroups()), AppCore.Preferences.UnitPreferences.CurrentUnits, isConnected);
+                    System.Linq.Enumerable.ToList(UnitGroupCatalog.BuildUnitGroups()), AppCore.Preferences.LoggingPreferences.Document, isConnected);
 		}
 
         private bool SaveUnitChanges()
@@ -116,16 +116,16 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                     if (unit != null)
                     {
-                        settingsChanged |= AppCore.Preferences.UnitPreferences.CurrentUnits.TrySetUnit(group.Name, unit);
+                        settingsChanged |= AppCore.Preferences.LoggingPreferences.Document.TrySetUnit(group.Name, unit);
                     }
                 }
 
                 if (settingsChanged)
                 {
                     // Save the settings
-                    ThreadHelper.RunInBackground(() => AppCore.Preferences.UnitPreferences.CurrentUnits.Save(AppCore.SettingsFile));
+                    ThreadHelper.RunInBackground(() => AppCore.Preferences.LoggingPreferences.Document.Save(AppCore.SettingsFile));
 
-                    AppCore.Clock.GetUnitsObserver().OnUnitsChanged(AppCore.Preferences.UnitPreferences.CurrentUnits);
+                    AppCore.Clock.GetUnitsObserver().OnUnitsChanged(AppCore.Preferences.LoggingPreferences.Document);
                 }
             }
 
@@ -190,7 +190,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception error)
             {
-                AppCore.ErrorReporter.LogError(this, error);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, error);
             }
 
             return false;

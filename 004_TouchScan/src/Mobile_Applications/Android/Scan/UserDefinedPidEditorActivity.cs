@@ -123,7 +123,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception error)
             {
-                AppCore.ErrorReporter.LogError(this, error);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, error);
             }
 
             return false;

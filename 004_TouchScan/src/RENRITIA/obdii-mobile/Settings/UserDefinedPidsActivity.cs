@@ -34,7 +34,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Send( ex );
+                AppCore.ErrorReporter.LogException( ex );
             }
             SetTitle( 2131689775 );
         }
@@ -60,7 +60,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
         }
 
@@ -122,7 +122,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 }
                 catch ( Exception ex )
                 {
-                    AppCore.ErrorReporter.Post( this, ex );
+                    AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
                 }
             } );
             builder.SetNegativeButton( Strings.CancelText, delegate( object sender, DialogClickEventArgs e ) { } );
@@ -151,7 +151,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
         }
 
@@ -177,7 +177,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                  }
                  catch ( Exception ex )
                  {
-                     AppCore.ErrorReporter.Send( ex );
+                     AppCore.ErrorReporter.LogException( ex );
                  }
              } );
         }
@@ -215,7 +215,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
         }
 
@@ -253,7 +253,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     }
                     catch( Exception ex )
                     {
-                        AppCore.ErrorReporter.Post( this, ex );
+                        AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
                     }
                 },
                 defaultManufacturer );
@@ -285,7 +285,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         }
                         catch ( Exception ex )
                         {
-                            AppCore.ErrorReporter.Send( ex );
+                            AppCore.ErrorReporter.LogException( ex );
                         }
                     } );
 
@@ -294,7 +294,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
         }
 
@@ -330,7 +330,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
             return false;
         }
@@ -367,7 +367,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch ( Exception ex )
             {
-                AppCore.ErrorReporter.Post( this, ex );
+                AppCore.ErrorReporter.ShowErrorOnActivity( this, ex );
             }
         }
         #endregion

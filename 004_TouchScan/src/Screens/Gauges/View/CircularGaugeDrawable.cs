@@ -12,7 +12,7 @@ namespace App.Gauges
 
         internal override bool IsInteractive()
         {
-            var result = !ItemModels.__n9c8da284a123a4581f1a382a.__nae592fea7a46588094901044(((EditableView)this).Lower, BZa, 0.001);
+            var result = !ItemModels.MathHelper.AreEqual(((EditableView)this).Lower, BZa, 0.001);
             BZa = ((EditableView)this).Lower;
             BZB = BZA;
             BZc = BZb;
@@ -95,7 +95,7 @@ namespace App.Gauges
                 var currentAngle = 0f;
                 for (var k = 0; k < strings.Length; k++)
                 {
-                    var paint = ItemModels.__n9c8da284a123a4581f1a382a.__nabaf3907d9d8ae0f0abff3e5(k) ? textPaint : degreesPaint;
+                    var paint = ItemModels.MathHelper.IsEven(k) ? textPaint : degreesPaint;
                     var radiusRatio = ScaleFactor.Style.cZA.cZA.cZb + ScaleFactor.Style.cZA.cZB.cZb;
                     var tic = -0.75f * ScaleFactor.Style.cZA.cZb.cZc * visibleBounds.Width();
                     tic += 0.5f * paint.TextSize;

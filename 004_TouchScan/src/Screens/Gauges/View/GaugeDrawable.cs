@@ -11,7 +11,7 @@ namespace App.Gauges
     class GaugeView : BezelView
     {
         double displayedValue;
-        Smoothing.__ndbc1b4c900ffe48d575b5da5 step;
+        Smoothing.AlphaBetaFilter step;
         PaintStyleDefinition configuration;
         Path _path4;
         float labelOffset;
@@ -31,7 +31,7 @@ namespace App.Gauges
         {
             set
             {
-                step.__n67743ea3a3761e2b4bc03ede(value);
+                step.Update(value);
             }
         }
 
@@ -41,7 +41,7 @@ namespace App.Gauges
         {
             var changed = true;
             
-            displayedValue = step.__ndb2f9a45221566efa0e95a7d(BZa);
+            displayedValue = step.Step(BZa);
             
             if (displayedValue == BZa)
                 changed = false;
@@ -51,14 +51,14 @@ namespace App.Gauges
             return changed;
         }
 
-        internal override double GetSnapStep(PanelTheme unit)
+        internal override double GetSnapStep(Dashboards.PanelTheme unit)
         {
             switch (unit)
             {
-                case PanelTheme.None:
-                    return base.GetSnapStep(PanelTheme.None);
+                case Dashboards.PanelTheme.None:
+                    return base.GetSnapStep(Dashboards.PanelTheme.None);
                 default:
-                    return base.GetSnapStep(PanelTheme.Low);
+                    return base.GetSnapStep(Dashboards.PanelTheme.Low);
             }
         }
 
@@ -72,7 +72,7 @@ namespace App.Gauges
 
             this.configuration.Changed += SettingsChanged;
 
-            step = new(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
+            step = new(GetSnapStep(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing));
         }
 
         internal override StandardSkin GaugeStyle => configuration.Style;
@@ -226,7 +226,7 @@ namespace App.Gauges
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

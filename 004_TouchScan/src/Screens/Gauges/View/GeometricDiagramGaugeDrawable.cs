@@ -258,7 +258,7 @@ namespace App.Gauges
                     {
                         _path6.MoveTo(currentX, valueX);
                     }
-                    else if (configuration.Shape == GraphType.BZA)
+                    else if (configuration.Shape == GraphType.Bar)
                     {
                         var left = (float)(currentX - 0.5 * columnGraphWidth);
                         var right = (float)(currentX + 0.5 * columnGraphWidth);
@@ -277,7 +277,7 @@ namespace App.Gauges
                 using (var lastPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     lastPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZA);
-                    if (configuration.Shape == GraphType.BZA)
+                    if (configuration.Shape == GraphType.Bar)
                     {
                         lastPaint.SetStyle(Paint.Style.Fill);
                     }

@@ -38,10 +38,10 @@ namespace App.Gauges
             {
                 switch (view.Action)
                 {
-                    case ButtonAction.BZa: return Strings.ResetTotalFuelEconomyText;
-                    case ButtonAction.BZA: return AppCore.EventSource.__n3b351a81777adbac4c79cca4() ? Strings.StopLoggingCaption : Strings.StartLoggingCaption;
-                    case ButtonAction.BZb: return Strings.CalibrateDeviceSensorsText;
-                    case ButtonAction.BZB: return Strings.ResetTripCaption;
+                    case ButtonAction.ResetTotalFuelEconomy: return Strings.ResetTotalFuelEconomyText;
+                    case ButtonAction.StartStopLogging: return AppCore.EventSource.IsLoggingActive() ? Strings.StopLoggingCaption : Strings.StartLoggingCaption;
+                    case ButtonAction.CalibrateDeviceSensors: return Strings.CalibrateDeviceSensorsText;
+                    case ButtonAction.ResetTrip: return Strings.ResetTripCaption;
                     default: return string.Empty;
                 }
             }
@@ -70,48 +70,48 @@ namespace App.Gauges
                 {
                     switch (view.Action)
                     {
-                        case ButtonAction.BZa:
+                        case ButtonAction.ResetTotalFuelEconomy:
 
-                            var vehicle = AppCore.ConnectionService.__nc940466943a84804ab05fc0e();
+                            var vehicle = AppCore.ConnectionService.GetActiveVehicle();
                             if (vehicle is null)
                                 break;
 
                             SetRefreshing(true);
-                            Dialogs.ShowYesNo(Strings.ResetTotalFuelEconomyCaption, Strings.ResetTotalFuelEconomyMessage, vehicle.__ne7101f5ef9f9c0ae9171fdf4().__nd905ba4ddf023b1166bf5332, null);
+                            Dialogs.ShowYesNo(Strings.ResetTotalFuelEconomyCaption, Strings.ResetTotalFuelEconomyMessage, vehicle.GetTripMeterManager().ResetAll, null);
 
                             break;
 
-                        case ButtonAction.BZA:
+                        case ButtonAction.StartStopLogging:
 
-                            if (AppCore.Preferences.cZc.cZb != ConfigurationModel.__ndc0e9c3658a1a3ed1ec94274.Bidirectional)
+                            if (AppCore.Preferences.AdvancedPreferences.DisplayMode != ConfigurationModel.LoggingStartStopControlMode.Bidirectional)
                             {
                                 Dialogs.ShowOk(Strings.ErrorCaption, StringTable.DecodeText28(), null);
                                 break;
                             }
 
-                            if (!AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb())
+                            if (!AppCore.Clock.GetConnection().IsConnected())
                             {
                                 Dialogs.ShowOk(Strings.ErrorCaption, StringTable.DecodeText29(), null);
                                 break;
                             }
 
                             SetRefreshing(true);
-                            ThreadHelper.RunGuarded(() => { if (AppCore.EventSource.__n3b351a81777adbac4c79cca4()) { AppCore.EventSource.__n32c8b6fae276699df71a4033(); } else { AppCore.EventSource.__n6f8e3f8a2ed1bae0b2916b0d(); } });
+                            ThreadHelper.RunGuarded(() => { if (AppCore.EventSource.IsLoggingActive()) { AppCore.EventSource.StopLogging(); } else { AppCore.EventSource.StartLogging(); } });
                             break;
 
-                        case ButtonAction.BZb:
+                        case ButtonAction.CalibrateDeviceSensors:
                             SetRefreshing(true);
                             CalibrateSensors();
                             break;
 
-                        case ButtonAction.BZB:
-                            if (!AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb())
+                        case ButtonAction.ResetTrip:
+                            if (!AppCore.Clock.GetConnection().IsConnected())
                             {
                                 Dialogs.ShowOk(Strings.ErrorCaption, StringTable.DecodeText30(), null);
                                 break;
                             }
                             SetRefreshing(true);
-                            ThreadHelper.RunGuarded(__nab897fbdedfa502b2d839b6a.__ne52d9c508c502347344d8c07.__n75ca91ae1d36bed04b92b015);
+                            ThreadHelper.RunGuarded(Trips.Manager.ResetTrip);
                             break;
                     }
                     
@@ -121,7 +121,7 @@ namespace App.Gauges
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.bzV(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -194,7 +194,7 @@ namespace App.Gauges
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

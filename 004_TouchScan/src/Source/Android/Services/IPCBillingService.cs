@@ -191,7 +191,7 @@ namespace AddOnDownloads
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.Report(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 
 			return null;
@@ -205,7 +205,7 @@ namespace AddOnDownloads
 			}
 			catch (Exception ex)
 			{
-				this.errorReporter.Report(ex);
+				this.errorReporter.LogException(ex);
 			}
 		}
 
@@ -217,7 +217,7 @@ namespace AddOnDownloads
 			}
 			catch (Exception ex)
 			{
-				this.errorReporter.Report(ex);
+				this.errorReporter.LogException(ex);
 			}
 		}
 
@@ -254,13 +254,13 @@ namespace AddOnDownloads
 			}
 			catch (Exception ex)
 			{
-				this.errorReporter.Report(ex);
+				this.errorReporter.LogException(ex);
 			}
 		}
 
 		private static bool IsDownloadFinished(Entitlement download)
 		{
-			return download.State != DownloadState.Downloading && download.State != DownloadState.None && download.State != DownloadState.Queued;
+			return download.State != DownloadState.Downloading && download.State != DownloadState.NotStarted;
 		}
 
 		private void DownloadContentForProduct(DownloadGroup productViewModel)
@@ -287,14 +287,14 @@ namespace AddOnDownloads
 
 		private void StartDownloads(DownloadRequest sharedDatabaseDownload, List<DownloadRequest> purchasedDownloads)
 		{
-			BundleDownloadTask bundleDownload = null;
+			DownloadItem bundleDownload = null;
 
 			// If there is a database to download, create a single download task
 			// so multiple downloads are not processing at once
 			if (sharedDatabaseDownload != null && sharedDatabaseDownload.NeedsDownload)
 			{
 				List<string> purchasedDownloadIdentifiers = purchasedDownloads.Select(purchasedDownload => purchasedDownload.ProductIdentifier).ToList();
-				bundleDownload = new BundleDownloadTask(this.errorReporter, purchasedDownloadIdentifiers, this, FeatureDownloader.Instance);
+				bundleDownload = new DownloadItem(this.errorReporter, purchasedDownloadIdentifiers, this, FeatureDownloader.Instance);
 			}
 
 			foreach (DownloadRequest purchasedDownload in purchasedDownloads)
@@ -437,7 +437,7 @@ namespace AddOnDownloads
 		private void StartFeatureDownload(string productIdentifier, DownloadGroup downloadGroup, IFeatureDownloader featureDownloader)
 		{
 			List<string> productIdentifiers = new List<string> { productIdentifier };
-			BundleDownloadTask download = new BundleDownloadTask(this.errorReporter, productIdentifiers, this, featureDownloader);
+			DownloadItem download = new DownloadItem(this.errorReporter, productIdentifiers, this, featureDownloader);
 			downloadGroup.Downloads.Add(download);
 			download.StartDownload(productIdentifier);
 		}
@@ -813,7 +813,7 @@ namespace AddOnDownloads
 				};
 				fallbackGroups.Add(fallbackGroup);
 				this.loadedProductGroups = fallbackGroups;
-				this.errorReporter.Report(ex);
+				this.errorReporter.LogException(ex);
 			}
 
 			return this.loadedProductGroups;
@@ -984,7 +984,7 @@ namespace AddOnDownloads
 						}
 						catch (Exception ex)
 						{
-							AppCore.ErrorReporter.Report(ex);
+							AppCore.ErrorReporter.LogException(ex);
 						}
 					}
 					finally
@@ -1135,12 +1135,12 @@ namespace AddOnDownloads
 				catch (InAppBillingPurchaseException purchaseEx)
 				{
 					HandlePurchaseError(purchaseEx.PurchaseError, out _, out _);
-					AppCore.ErrorReporter.Report(purchaseEx);
+					AppCore.ErrorReporter.LogException(purchaseEx);
 					ThreadHelper.PostToUiThreadGuarded(RaiseProductLoadFailed);
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 					ThreadHelper.PostToUiThreadGuarded(RaiseProductLoadFailed);
 				}
 			}
@@ -1235,18 +1235,18 @@ namespace AddOnDownloads
 						}
 						catch (Exception ex)
 						{
-							AppCore.ErrorReporter.Report(ex);
+							AppCore.ErrorReporter.LogException(ex);
 						}
 					}
 					else if (purchaseEx.PurchaseError != PurchaseError.UserCancelled)
 					{
 						// Anything that's not user canceled, just log the error
-						AppCore.ErrorReporter.Report(purchaseEx);
+						AppCore.ErrorReporter.LogException(purchaseEx);
 					}
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 					ThreadHelper.PostToUiThreadGuarded(() => RaiseDownloadFailed(new DownloadResultEventArgs(productIdentifier, null, null, false)));
 				}
 			}
@@ -1296,7 +1296,7 @@ namespace AddOnDownloads
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.Report(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			}
 			finally

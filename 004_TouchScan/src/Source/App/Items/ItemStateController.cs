@@ -32,13 +32,13 @@ namespace App.Items
 			bool flag = Snapshot == null;
 			if (!flag)
 			{
-				this.view.SetItemData(ItemId.Primary, GetItemState(Snapshot.__ndba83d606ed2e29e6d5a1a30()), Snapshot.__ndba83d606ed2e29e6d5a1a30());
-				this.view.SetItemData(ItemId.PrimaryAlt, GetItemState(Snapshot.__n04a25bf5aa8dd2c91a95e462()), Snapshot.__n04a25bf5aa8dd2c91a95e462());
-				this.view.SetItemData(ItemId.Secondary, GetItemState(Snapshot.__n0e4f6ee9d8e83f4a4be66101()), Snapshot.__n0e4f6ee9d8e83f4a4be66101());
-				this.view.SetItemData(ItemId.SecondaryAlt, GetItemState(Snapshot.__nc0e34a52ea444cb7ea5e5a57()), Snapshot.__nc0e34a52ea444cb7ea5e5a57());
-				this.view.SetItemData(ItemId.Tertiary, GetItemState(Snapshot.__nd47118dffdef13d28af4d724()), Snapshot.__nd47118dffdef13d28af4d724());
-				this.view.SetItemData(ItemId.TertiaryAlt, GetItemState(Snapshot.__ne1a042f8b43d5e1b1f631c9b()), Snapshot.__ne1a042f8b43d5e1b1f631c9b());
-				this.view.SetItemData(ItemId.Results, GetItemState(Snapshot.__ne370e6feaa82435cd4e2ffd9()), Snapshot.__ne370e6feaa82435cd4e2ffd9());
+				this.view.SetItemData(ItemId.Primary, GetItemState(Snapshot.GetMonitorStatus()), Snapshot.GetMonitorStatus());
+				this.view.SetItemData(ItemId.PrimaryAlt, GetItemState(Snapshot.GetPendingResult()), Snapshot.GetPendingResult());
+				this.view.SetItemData(ItemId.Secondary, GetItemState(Snapshot.GetFreezeFrame()), Snapshot.GetFreezeFrame());
+				this.view.SetItemData(ItemId.SecondaryAlt, GetItemState(Snapshot.GetOxygenSensorTestResults()), Snapshot.GetOxygenSensorTestResults());
+				this.view.SetItemData(ItemId.Tertiary, GetItemState(Snapshot.GetOnBoardMonitorResults()), Snapshot.GetOnBoardMonitorResults());
+				this.view.SetItemData(ItemId.TertiaryAlt, GetItemState(Snapshot.GetVehicleInfo()), Snapshot.GetVehicleInfo());
+				this.view.SetItemData(ItemId.Results, GetItemState(Snapshot.GetCustomPidFactory()), Snapshot.GetCustomPidFactory());
 			}
 		}
 
@@ -67,30 +67,30 @@ namespace App.Items
 				bool flag = Snapshot == null;
 				if (flag)
 				{
-					Snapshot = new __n452ba1ddef80246c48be7690.__n4bf5122f344554c53bde2ebb();
+					Snapshot = new Reports.DiagnosticReport();
 				}
 				else
 				{
-					bool flag2 = cachedVersion != AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__n8f57a8df99532a222a0915d1();
+					bool flag2 = cachedVersion != AppCore.Clock.GetConnection().GetConnectionCount();
 					if (flag2)
 					{
-						Snapshot = new __n452ba1ddef80246c48be7690.__n4bf5122f344554c53bde2ebb();
+						Snapshot = new Reports.DiagnosticReport();
 					}
 				}
-				cachedVersion = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__n8f57a8df99532a222a0915d1();
-				bool flag3 = AppCore.Clock.__ne2f4510b9d2f02ad7433d39d().__nb22d1738eebb1fe19abafac5().__nf8433273d51b9e10ec9f299e();
+				cachedVersion = AppCore.Clock.GetConnection().GetConnectionCount();
+				bool flag3 = AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2();
 				if (flag3)
 				{
-					Snapshot.__n1de306c0fe4d0a9c5d781453(AppCore.Clock.__ne713b8fc77dc532271ec8900());
+					Snapshot.SetVehicleId(AppCore.Clock.GetSelectedVehicleId());
 				}
 				else
 				{
-					Snapshot.__n1de306c0fe4d0a9c5d781453(AppCore.ConnectionService.__nc940466943a84804ab05fc0e().__n9cc7bf988c6d0ae354457ef0());
+					Snapshot.SetVehicleId(AppCore.ConnectionService.GetActiveVehicle().GetId());
 				}
 				bool flag4 = this.cancelled;
 				if (!flag4)
 				{
-					bool flag5 = Snapshot.__ndba83d606ed2e29e6d5a1a30() == null;
+					bool flag5 = Snapshot.GetMonitorStatus() == null;
 					if (flag5)
 					{
 						this.SetItemState(ItemId.Primary, ItemState.Pending);
@@ -99,67 +99,67 @@ namespace App.Items
 					bool flag6 = this.cancelled;
 					if (!flag6)
 					{
-						this.view.SetItemData(ItemId.Primary, GetItemState(Snapshot.__ndba83d606ed2e29e6d5a1a30()), Snapshot.__ndba83d606ed2e29e6d5a1a30());
-						bool flag7 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+						this.view.SetItemData(ItemId.Primary, GetItemState(Snapshot.GetMonitorStatus()), Snapshot.GetMonitorStatus());
+						bool flag7 = AppCore.Clock.GetConnection().IsConnected();
 						if (flag7)
 						{
-							bool flag8 = Snapshot.__n04a25bf5aa8dd2c91a95e462() == null;
+							bool flag8 = Snapshot.GetPendingResult() == null;
 							if (flag8)
 							{
 								this.SetItemState(ItemId.PrimaryAlt, ItemState.Pending);
 								RunWithRetry(PublishSelection);
 							}
-							ItemState m = AppCore.Clock.__nf979cfa21caa65e94fbe1549(ApplicationModel.__n67df21b268fabeed13b2f2e4.TroubleCodes) ? GetItemState(Snapshot.__n04a25bf5aa8dd2c91a95e462()) : ItemState.NotSupported;
+							ItemState m = AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.TroubleCodes) ? GetItemState(Snapshot.GetPendingResult()) : ItemState.NotSupported;
 							bool flag9 = this.cancelled;
 							if (!flag9)
 							{
-								this.view.SetItemData(ItemId.PrimaryAlt, m, Snapshot.__n04a25bf5aa8dd2c91a95e462());
-								bool flag10 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+								this.view.SetItemData(ItemId.PrimaryAlt, m, Snapshot.GetPendingResult());
+								bool flag10 = AppCore.Clock.GetConnection().IsConnected();
 								if (flag10)
 								{
-									bool flag11 = Snapshot.__n0e4f6ee9d8e83f4a4be66101() == null;
+									bool flag11 = Snapshot.GetFreezeFrame() == null;
 									if (flag11)
 									{
 										this.SetItemState(ItemId.Secondary, ItemState.Pending);
 										RunWithRetry(UpdateSecondaryEntry);
 									}
-									m = (AppCore.Clock.__nf979cfa21caa65e94fbe1549(ApplicationModel.__n67df21b268fabeed13b2f2e4.FreezeFrame) ? GetItemState(Snapshot.__n0e4f6ee9d8e83f4a4be66101()) : ItemState.NotSupported);
+									m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.FreezeFrame) ? GetItemState(Snapshot.GetFreezeFrame()) : ItemState.NotSupported);
 									bool flag12 = this.cancelled;
 									if (!flag12)
 									{
-										this.view.SetItemData(ItemId.Secondary, m, Snapshot.__n0e4f6ee9d8e83f4a4be66101());
-										bool flag13 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+										this.view.SetItemData(ItemId.Secondary, m, Snapshot.GetFreezeFrame());
+										bool flag13 = AppCore.Clock.GetConnection().IsConnected();
 										if (flag13)
 										{
-											bool flag14 = Snapshot.__nc0e34a52ea444cb7ea5e5a57() == null;
+											bool flag14 = Snapshot.GetOxygenSensorTestResults() == null;
 											if (flag14)
 											{
 												this.SetItemState(ItemId.SecondaryAlt, ItemState.Pending);
 												RunWithRetry(UpdatePrimaryEntry);
 											}
-											m = (AppCore.Clock.__nf979cfa21caa65e94fbe1549(ApplicationModel.__n67df21b268fabeed13b2f2e4.MonitorTests) ? GetItemState(Snapshot.__nc0e34a52ea444cb7ea5e5a57()) : ItemState.NotSupported);
+											m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.MonitorTests) ? GetItemState(Snapshot.GetOxygenSensorTestResults()) : ItemState.NotSupported);
 											bool flag15 = this.cancelled;
 											if (!flag15)
 											{
-												this.view.SetItemData(ItemId.SecondaryAlt, m, Snapshot.__nc0e34a52ea444cb7ea5e5a57());
-												bool flag16 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+												this.view.SetItemData(ItemId.SecondaryAlt, m, Snapshot.GetOxygenSensorTestResults());
+												bool flag16 = AppCore.Clock.GetConnection().IsConnected();
 												if (flag16)
 												{
-													bool flag17 = Snapshot.__nd47118dffdef13d28af4d724() == null;
+													bool flag17 = Snapshot.GetOnBoardMonitorResults() == null;
 													if (flag17)
 													{
 														this.SetItemState(ItemId.Tertiary, ItemState.Pending);
 														RunWithRetry(UpdateTertiaryEntry);
 													}
-													m = (AppCore.Clock.__nf979cfa21caa65e94fbe1549(ApplicationModel.__n67df21b268fabeed13b2f2e4.OxygenSensorTests) ? GetItemState(Snapshot.__nd47118dffdef13d28af4d724()) : ItemState.NotSupported);
+													m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.OxygenSensorTests) ? GetItemState(Snapshot.GetOnBoardMonitorResults()) : ItemState.NotSupported);
 													bool flag18 = this.cancelled;
 													if (!flag18)
 													{
-														this.view.SetItemData(ItemId.Tertiary, m, Snapshot.__nd47118dffdef13d28af4d724());
-														bool flag19 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+														this.view.SetItemData(ItemId.Tertiary, m, Snapshot.GetOnBoardMonitorResults());
+														bool flag19 = AppCore.Clock.GetConnection().IsConnected();
 														if (flag19)
 														{
-															bool flag20 = Snapshot.__ne1a042f8b43d5e1b1f631c9b() == null;
+															bool flag20 = Snapshot.GetVehicleInfo() == null;
 															if (flag20)
 															{
 																this.SetItemState(ItemId.TertiaryAlt, ItemState.Pending);
@@ -168,44 +168,44 @@ namespace App.Items
 															bool flag21 = this.cancelled;
 															if (!flag21)
 															{
-																this.view.SetItemData(ItemId.TertiaryAlt, GetItemState(Snapshot.__ne1a042f8b43d5e1b1f631c9b()), Snapshot.__ne1a042f8b43d5e1b1f631c9b());
-																bool flag22 = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+																this.view.SetItemData(ItemId.TertiaryAlt, GetItemState(Snapshot.GetVehicleInfo()), Snapshot.GetVehicleInfo());
+																bool flag22 = AppCore.Clock.GetConnection().IsConnected();
 																if (flag22)
 																{
-																	bool flag23 = Snapshot.__ne370e6feaa82435cd4e2ffd9() == null;
+																	bool flag23 = Snapshot.GetCustomPidFactory() == null;
 																	if (flag23)
 																	{
 																		this.SetItemState(ItemId.Results, ItemState.Pending);
-																		ApplicationModel.__n87cf0485a965650b3ff1c6f5 pidResults = new ApplicationModel.__n87cf0485a965650b3ff1c6f5();
+																		ApplicationModel.PidSnapshotList pidResults = new ApplicationModel.PidSnapshotList();
 																		List<int> list = new List<int>();
-																		foreach (ApplicationModel.ItemKey l in AppCore.Clock.__na634778e83ea57304d29693f().__nb5c5d1c013ef2341cc14e941())
+																		foreach (ApplicationModel.ItemKey l in AppCore.Clock.GetPidReader().GetSupportedPids())
 																		{
 																			bool flag24 = this.cancelled;
 																			if (flag24)
 																			{
 																				return;
 																			}
-																			bool flag25 = l is ApplicationModel.__n346b2692625b3d1f4cc5d17f;
+																			bool flag25 = l is ApplicationModel.ObdPidKey;
 																			if (flag25)
 																			{
-																				bool flag26 = list.Contains(l.__ndec1fa1068770f88438f66c7()) || ApplicationModel.AppInfo.__nafb0f6f36912b1a52189af49(l) || l == ApplicationModel.ItemKey.__n656679af9838f3e11d669ba7().__nf7b539980ffcbc74949e42f9 || l == ApplicationModel.ItemKey.__n656679af9838f3e11d669ba7().__n9011d0a95f31372a374d2349 || l == ApplicationModel.ItemKey.__n656679af9838f3e11d669ba7().__n87dbd2dcd1a41752d048251f;
+																				bool flag26 = list.Contains(l.OBDIdentifier()) || ApplicationModel.AppInfo.IsUserDefined(l) || l == ApplicationModel.ItemKey.GetObdKeys().MonitorStatus || l == ApplicationModel.ItemKey.GetObdKeys().FreezeFrameTroubleCode || l == ApplicationModel.ItemKey.GetObdKeys().DriveCycleMonitorStatus;
 																				if (flag26)
 																				{
 																					continue;
 																				}
-																				list.Add(l.__ndec1fa1068770f88438f66c7());
+																				list.Add(l.OBDIdentifier());
 																			}
 																			ApplicationModel.ItemKey pid = l;
-																			RunWithRetry(() => pidResults.Add(AppCore.Clock.__na634778e83ea57304d29693f().__n706a2dbe8d3bbefca376a964(pid)));
+																			RunWithRetry(() => pidResults.Add(AppCore.Clock.GetPidReader().ExecutePidQuery(pid)));
 																		}
-																		Snapshot.__n9bf4d689ddc3865124d99f1b(pidResults);
+																		Snapshot.SetCustomPidFactory(pidResults);
 																	}
 																	bool flag27 = this.cancelled;
 																	if (!flag27)
 																	{
-																		this.view.SetItemData(ItemId.Results, GetItemState(Snapshot.__ne370e6feaa82435cd4e2ffd9()), Snapshot.__ne370e6feaa82435cd4e2ffd9());
-																		Snapshot.__nb96ee1721c1195dbddd20a9b(DateTime.Now);
-																		Snapshot.__nb68d056770a820ffe71b5c11(true);
+																		this.view.SetItemData(ItemId.Results, GetItemState(Snapshot.GetCustomPidFactory()), Snapshot.GetCustomPidFactory());
+																		Snapshot.SetTimestamp(DateTime.Now);
+																		Snapshot.SetAvailable(true);
 																	}
 																}
 															}
@@ -228,7 +228,7 @@ namespace App.Items
 			finally
 			{
 				this.refreshing = false;
-				bool flag28 = Snapshot.__n69442ba070030f4f4ecbb854();
+				bool flag28 = Snapshot.IsAvailable();
 				if (flag28)
 				{
 					this.OnStatusChanged(EventArgs.Empty);
@@ -242,20 +242,20 @@ namespace App.Items
 			{
 				VehicleConnector.ExecuteWithNoDataRetry(false, action);
 			}
-			catch (ApplicationModel.__n9ddee67f21f22b7d7795f6f6)
+			catch (App.Devices.ConnectCanceledException)
 			{
 				throw;
 			}
-			catch (ApplicationModel.__n7eddc22b5fb2e3edcb7fbd4f)
+			catch (ApplicationModel.ConnectionFailedException)
 			{
 				throw;
 			}
 			catch (Exception e)
 			{
-				bool flag = AppCore.Clock.__nd9ed4910d9606dc2eba9e140().__nb8d671a1868784be5c9469cb();
+				bool flag = AppCore.Clock.GetConnection().IsConnected();
 				if (flag)
 				{
-					AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+					AppCore.ErrorReporter.LogException(e);
 				}
 				else
 				{
@@ -274,17 +274,17 @@ namespace App.Items
 			}
 			else
 			{
-				bool flag2 = obj is ApplicationModel.__nbe09b0ecdafb69ffca8464eb;
+				bool flag2 = obj is ApplicationModel.MonitorStatus;
 				if (flag2)
 				{
 					result = ItemState.Filled;
 				}
 				else
 				{
-					bool flag3 = obj is ApplicationModel.__n90f82c0b853b4696a0d9cb0f;
+					bool flag3 = obj is ApplicationModel.TroubleCodeResult;
 					if (flag3)
 					{
-						bool flag4 = ((ApplicationModel.__n90f82c0b853b4696a0d9cb0f)obj).__n277f8da4237461e0d291b484() == 0;
+						bool flag4 = ((ApplicationModel.TroubleCodeResult)obj).GetCodeCount() == 0;
 						if (flag4)
 						{
 							result = ItemState.Empty2;
@@ -296,11 +296,11 @@ namespace App.Items
 					}
 					else
 					{
-						bool flag5 = obj is ApplicationModel.__na7f9045547466ec8dd4ae6db;
+						bool flag5 = obj is ApplicationModel.FreezeFrameData;
 						if (flag5)
 						{
-							ApplicationModel.__na7f9045547466ec8dd4ae6db _na7f9045547466ec8dd4ae6db = (ApplicationModel.__na7f9045547466ec8dd4ae6db)obj;
-							bool flag6 = _na7f9045547466ec8dd4ae6db.__n95c0edc20df413fc0349ce0a() == null || _na7f9045547466ec8dd4ae6db.__n95c0edc20df413fc0349ce0a().Count == 0;
+							ApplicationModel.FreezeFrameData _na7f9045547466ec8dd4ae6db = (ApplicationModel.FreezeFrameData)obj;
+							bool flag6 = _na7f9045547466ec8dd4ae6db.GetGroups() == null || _na7f9045547466ec8dd4ae6db.GetGroups().Count == 0;
 							if (flag6)
 							{
 								result = ItemState.Empty2;
@@ -312,11 +312,11 @@ namespace App.Items
 						}
 						else
 						{
-							bool flag7 = obj is ApplicationModel.__n204529e227bfa1a4d4f2a5ed;
+							bool flag7 = obj is ApplicationModel.OxygenSensorTestResults;
 							if (flag7)
 							{
-								ApplicationModel.__n204529e227bfa1a4d4f2a5ed _n204529e227bfa1a4d4f2a5ed = (ApplicationModel.__n204529e227bfa1a4d4f2a5ed)obj;
-								bool flag8 = _n204529e227bfa1a4d4f2a5ed.__n3a2f807d2d61f09f176acd3b() == null || _n204529e227bfa1a4d4f2a5ed.__n3a2f807d2d61f09f176acd3b().Count == 0;
+								ApplicationModel.OxygenSensorTestResults _n204529e227bfa1a4d4f2a5ed = (ApplicationModel.OxygenSensorTestResults)obj;
+								bool flag8 = _n204529e227bfa1a4d4f2a5ed.GetResults() == null || _n204529e227bfa1a4d4f2a5ed.GetResults().Count == 0;
 								if (flag8)
 								{
 									result = ItemState.Empty2;
@@ -328,10 +328,10 @@ namespace App.Items
 							}
 							else
 							{
-								bool flag9 = obj is ApplicationModel.__n6aa587ace10ce4ecceee3449;
+								bool flag9 = obj is ApplicationModel.OnBoardMonitorResults;
 								if (flag9)
 								{
-									bool flag10 = ((ApplicationModel.__n6aa587ace10ce4ecceee3449)obj).__n8be629be6ad8b3aa13bc2b0b() == 0;
+									bool flag10 = ((ApplicationModel.OnBoardMonitorResults)obj).GetCount() == 0;
 									if (flag10)
 									{
 										result = ItemState.Empty2;
@@ -347,7 +347,7 @@ namespace App.Items
 									if (flag11)
 									{
 										ApplicationModel.VehicleReport report = (ApplicationModel.VehicleReport)obj;
-										bool flag12 = string.IsNullOrEmpty(report.__n61d66e54158d6187b10d9fd0().__n0dda05a554e684b4678aeb99()) && report.__n61d66e54158d6187b10d9fd0().__n524a7f8ce5542c1282e7a153().Count == 0 && report.__n61d66e54158d6187b10d9fd0().__nc6183878498d06c6f9ec3681().Count == 0 && report.__nc67aef02914e307cd2f63de5().__n8be629be6ad8b3aa13bc2b0b() == 0;
+										bool flag12 = string.IsNullOrEmpty(report.GetVehicleIdentity().GetVin()) && report.GetVehicleIdentity().GetCalibrationIds().Count == 0 && report.GetVehicleIdentity().GetCalibrationVerificationNumbers().Count == 0 && report.GetTrackingCounters().GetCount() == 0;
 										if (flag12)
 										{
 											result = ItemState.Empty2;
@@ -359,10 +359,10 @@ namespace App.Items
 									}
 									else
 									{
-										bool flag13 = obj is ApplicationModel.__n87cf0485a965650b3ff1c6f5;
+										bool flag13 = obj is ApplicationModel.PidSnapshotList;
 										if (flag13)
 										{
-											bool flag14 = ((ApplicationModel.__n87cf0485a965650b3ff1c6f5)obj).Count == 0;
+											bool flag14 = ((ApplicationModel.PidSnapshotList)obj).Count == 0;
 											if (flag14)
 											{
 												result = ItemState.Empty2;
@@ -404,46 +404,46 @@ namespace App.Items
 
 		private static void UpdateCachedVersion()
 		{
-			Snapshot.__ndbe1a1818131dbccf712ad7d(AppCore.Clock.__n04a25bf5aa8dd2c91a95e462().__n17163a9ac94203b410878165());
+			Snapshot.SetMonitorStatus(AppCore.Clock.GetDiagnostics().ReadMonitorStatus());
 		}
 
 		private static void PublishSelection()
 		{
-			ApplicationModel.__n568cf9f25c2820f6296155c9 n568cf9f25c2820f6296155c = null;
+			ApplicationModel.ReadCodeOptions n568cf9f25c2820f6296155c = null;
 			bool flag;
-			List<ApplicationModel.__n004ba3febd5f66b10aac8c7f> list = AppCore.Vehicles.GetEnhancedNetworks(out flag);
+			List<ApplicationModel.EnhancedNetworkInfo> list = AppCore.Vehicles.GetEnhancedNetworks(out flag);
 			bool flag2 = list != null && list.Count > 0;
 			if (flag2)
 			{
-				n568cf9f25c2820f6296155c = new ApplicationModel.__n568cf9f25c2820f6296155c9();
-				n568cf9f25c2820f6296155c.__n210a9fe9d070085b444bf2bd(AppCore.Clock.__ne2f4510b9d2f02ad7433d39d().__nb22d1738eebb1fe19abafac5().__nf8433273d51b9e10ec9f299e());
-				n568cf9f25c2820f6296155c.__n521b1b7853da156bfb47a2ba(flag);
-				n568cf9f25c2820f6296155c.__n885f40dd3709aff2f3ca9504(new HashSet<ApplicationModel.__ncabe0920fd3bf2628d7c76e5>(from l in list
-				select l.__n479a85dc609463de10350715()));
+				n568cf9f25c2820f6296155c = new ApplicationModel.ReadCodeOptions();
+				n568cf9f25c2820f6296155c.SetIncludeGenericObd2(AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2());
+				n568cf9f25c2820f6296155c.SetIncludeHistorical(flag);
+				n568cf9f25c2820f6296155c.SetModuleCategories(new HashSet<ApplicationModel.ModuleCategory>(from l in list
+				select l.GetCategory()));
 			}
-			ApplicationModel.__n90f82c0b853b4696a0d9cb0f n90f82c0b853b4696a0d9cb = AppCore.Clock.__n04a25bf5aa8dd2c91a95e462().__n706a2dbe8d3bbefca376a964(n568cf9f25c2820f6296155c, null);
-			Snapshot.__n6a99a042ba07a99c439b7949(n90f82c0b853b4696a0d9cb);
-			TroubleCodeReporter.ReportTroubleCodes(n90f82c0b853b4696a0d9cb, AppCore.ConnectionService.__nc940466943a84804ab05fc0e());
+			ApplicationModel.TroubleCodeResult n90f82c0b853b4696a0d9cb = AppCore.Clock.GetDiagnostics().ReadTroubleCodes(n568cf9f25c2820f6296155c, null);
+			Snapshot.SetPendingResult(n90f82c0b853b4696a0d9cb);
+			TroubleCodeReporter.ReportTroubleCodes(n90f82c0b853b4696a0d9cb, AppCore.ConnectionService.GetActiveVehicle());
 		}
 
 		private static void UpdateSecondaryEntry()
 		{
-			Snapshot.__n75cf881783bfdfbe7a11a8b2(AppCore.Clock.__n0e4f6ee9d8e83f4a4be66101().__n706a2dbe8d3bbefca376a964(0));
+			Snapshot.SetFreezeFrame(AppCore.Clock.GetFreezeFrameReader().ReadFreezeFrame(0));
 		}
 
 		private static void UpdatePrimaryEntry()
 		{
-			Snapshot.__n2f453680205b7b88b921c089(AppCore.Clock.__n92fd75c2ba124401f48849c9().__n3cf10591e874bab905adfe97());
+			Snapshot.SetOxygenSensorTestResults(AppCore.Clock.GetService05Reader().Read());
 		}
 
 		private static void UpdateTertiaryEntry()
 		{
-			Snapshot.__n3cfa6184d0647d28689d5c22(AppCore.Clock.__n89064eb2b0d8cc00da139fd0().__n3cf10591e874bab905adfe97());
+			Snapshot.SetOnBoardMonitorResults(AppCore.Clock.GetService06Reader().Read());
 		}
 
 		private static void UpdateQuaternaryEntry()
 		{
-			Snapshot.__n183c83371f61bf74c9ddaec1(AppCore.Clock.__na58987becc696f876c7b9c68().__n3cf10591e874bab905adfe97());
+			Snapshot.SetVehicleInfo(AppCore.Clock.GetWebService().GetVehicleInfo());
 		}
 	}
 }

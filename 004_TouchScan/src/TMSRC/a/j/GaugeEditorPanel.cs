@@ -164,7 +164,7 @@ namespace GaugeDesigner
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
 
@@ -178,7 +178,7 @@ namespace GaugeDesigner
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
 
@@ -224,7 +224,7 @@ namespace GaugeDesigner
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
 

@@ -35,7 +35,7 @@ namespace WelmeBex.Mobile.Applications.Monitors {
                 mActivityPager.OffscreenPageLimit = 3;
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Log(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -55,7 +55,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 				BindFormElements();
 			}
 			catch (Exception ex) {
-				AppCore.ErrorReporter.Log(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 				return true;
 			}
 			catch (Exception ex) {
-				AppCore.ErrorReporter.Log(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 
 			return false;
@@ -75,11 +75,11 @@ namespace WelmeBex.Mobile.Applications.Performance {
 
 		protected override void OnStart() {
 			try {
-				AppCore.ErrorReporter.AttachDialogManager(dialogManager);
+				AppCore.ErrorReporter.Attach(dialogManager);
 				ThreadHelper.RunInBackground(populateUiFromResult);
 			}
 			catch (Exception ex) {
-				AppCore.ErrorReporter.Log(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally {
 				base.OnStart();
@@ -313,7 +313,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 			if (fileQuarterMileResultsGridRows != null) {
 				foreach (KeyValuePair<PerformanceFeatureTypes, PerformanceFeatureGridRow> gridRow in fileQuarterMileResultsGridRows) {
 					gridRow.Value.ColumnTextViews[1].Text = Strings.PerformanceTimePlaceholderText;
-					gridRow.Value.ColumnTextViews[0].Text = string.Format(StringTable.DecodeText046(), EnumNameResolver.GetDisplayName(gridRow.Key), accelerationMetricsAbbreviation);
+					gridRow.Value.ColumnTextViews[0].Text = string.Format(StringTable.DecodeText046(), WelmeBex.Resources.ResourceUtilities.GetDescription(gridRow.Key), accelerationMetricsAbbreviation);
 
 					gridRow.Value.Reset();
 				}
@@ -331,7 +331,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 				}
 			}
 			catch (Exception ex) {
-				AppCore.ErrorReporter.Log(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 
 			return false;

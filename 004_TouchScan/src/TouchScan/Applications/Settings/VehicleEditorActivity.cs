@@ -160,8 +160,8 @@ namespace WelmeBex.Mobile.Applications.Settings
             _aspiration = FindViewById<Spinner>(Resource.Id.txt_Spinner_ForcedInduction);
             _fuelCost = FindViewById<EditText>(Resource.Id.VehicleEditor_FuelCostPerUnitText);
             TextView fuelCostCaption = FindViewById<TextView>(Resource.Id.VehicleEditor_FuelCostPerUnitLabel);
-            fuelCostCaption.Text = string.Format(StringTable.DecodeText180(), fuelCostCaption.Text, AppCore.Preferences.Regional.CurrencySymbol);
-            string volumeUnit = AppCore.Preferences.Regional.UnitSystem.GetUnit(MeasurementKind.Volume).GetAbbreviation();
+            fuelCostCaption.Text = string.Format(StringTable.DecodeText180(), fuelCostCaption.Text, AppCore.Preferences.ConnectionPreferences.CurrencySymbol);
+            string volumeUnit = AppCore.Preferences.LoggingPreferences.Document.GetUnit(MeasurementKind.Volume).GetAbbreviation();
             FindViewById<TextView>(Resource.Id.VehicleEditor_FuelTankCapacityLabel).Text = string.Format(StringTable.DecodeText180(), Strings.FuelTankCapacityText, volumeUnit);
             _fuelTankCapacity = FindViewById<EditText>(Resource.Id.VehicleEditor_FuelTankCapacityText);
 
@@ -193,7 +193,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             engineTypeAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             _engineType.Adapter = engineTypeAdapter;
 
-            var internalCombustionTypeAdapter = new EnumArrayAdapter<FuelType>(this, Android.Resource.Layout.SimpleSpinnerItem, new List<FuelType>((FuelType[])Enum.GetValues(typeof(FuelType))));
+            var internalCombustionTypeAdapter = new EnumArrayAdapter<App.Devices.FuelType>(this, Android.Resource.Layout.SimpleSpinnerItem, new List<App.Devices.FuelType>((App.Devices.FuelType[])Enum.GetValues(typeof(App.Devices.FuelType))));
             internalCombustionTypeAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             _fuelType.Adapter = internalCombustionTypeAdapter;
 
@@ -245,7 +245,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -257,7 +257,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -269,7 +269,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -281,7 +281,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -459,7 +459,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             _model.Enabled = false;
             FindViewById<TextView>(Resource.Id.VehicleEditor_VINLabel).Text = Strings.VehicleIdentificationNumberText;
             _engineType.SetSelection(((EnumArrayAdapter<EngineType>)_engineType.Adapter).GetItemIndex(_activeVehicle.GetEngineType()));
-            _fuelType.SetSelection(((EnumArrayAdapter<FuelType>)_fuelType.Adapter).GetItemIndex(_activeVehicle.GetFuelType()));
+            _fuelType.SetSelection(((EnumArrayAdapter<App.Devices.FuelType>)_fuelType.Adapter).GetItemIndex(_activeVehicle.GetFuelType()));
             _displacement.Text = _activeVehicle.GetDisplacementLiters().ToString();
             _volumetricEfficiency.Text = (100 * _activeVehicle.GetVolumetricEfficiency()).ToString();
             _brakeSpecificFuelConsumption.Text = _activeVehicle.GetBrakeSpecificFuelConsumption().ToString();
@@ -691,7 +691,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         {
                             return;
                         }
-                        EnhancedNetworkItem defaultItem = new EnhancedNetworkItem(Strings.PromptText, default(ObdProtocol?), StringTable.ReadTextBlock101(), null);
+                        EnhancedNetworkItem defaultItem = new EnhancedNetworkItem(Strings.PromptText, default(App.Devices.DeviceStatus?), StringTable.ReadTextBlock101(), null);
                         EnhancedNetworkAdapter spinnerAdapter = NetworkSelector.CreateNetworkAdapter(this, accessInterface, true, defaultItem);
                         spinnerAdapter.SelectNetwork(_activeVehicle.GetEnhancedProtocol(), _activeVehicle.GetEnhancedNetwork());
                         _enhanced.Adapter = spinnerAdapter;
@@ -753,7 +753,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 _activeVehicle.SetModel(_modelEntry.Value);
                 _activeVehicle.SetOption(_optionEntry.Value);
                 _activeVehicle.SetEngineType(((EnumArrayAdapter<EngineType>)_engineType.Adapter).GetItem(_engineType.SelectedItemPosition));
-                _activeVehicle.SetFuelType(((EnumArrayAdapter<FuelType>)_fuelType.Adapter).GetItem(_fuelType.SelectedItemPosition));
+                _activeVehicle.SetFuelType(((EnumArrayAdapter<App.Devices.FuelType>)_fuelType.Adapter).GetItem(_fuelType.SelectedItemPosition));
                 _activeVehicle.SetAspiration(((EnumArrayAdapter<AspirationType>)_aspiration.Adapter).GetItem(_aspiration.SelectedItemPosition));
                 if (double.TryParse(_displacement.Text, out double newValue))
                 {
@@ -820,7 +820,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -839,7 +839,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -851,7 +851,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -863,7 +863,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -875,7 +875,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -906,7 +906,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -919,7 +919,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -937,7 +937,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -949,7 +949,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -964,7 +964,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -977,7 +977,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -996,7 +996,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1055,7 +1055,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                                 }
                                 catch (Exception ex)
                                 {
-                                    AppCore.ErrorReporter.ShowError(this, ex);
+                                    AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
                                 }
                             });
                         }
@@ -1092,7 +1092,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
@@ -1105,7 +1105,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1132,7 +1132,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1164,7 +1164,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
                 try
                 {
                     _waitForExtrasToLoadAlert?.Dismiss();
@@ -1192,7 +1192,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
                 ThreadHelper.PostToUiThreadGuarded(DismissWaitForExtrasAlert);
             }
         }
@@ -1261,7 +1261,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
             finally
             {
@@ -1294,7 +1294,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -1314,7 +1314,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1409,7 +1409,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -1429,7 +1429,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.ShowError(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 

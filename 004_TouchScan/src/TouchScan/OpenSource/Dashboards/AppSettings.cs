@@ -74,6 +74,30 @@ internal class AppSettings : PreferenceStore {
 
     private static readonly string FirstRunKey;
 
+    private static readonly string ShareVehicleDataKey;
+
+    private static readonly string EulaAcceptedVersionKey;
+
+    private static readonly string EnableDebuggingKey;
+
+    private static readonly string HideErrorPopupsKey;
+
+    private static readonly string AutoSaveReportsKey;
+
+    private static readonly string StartInDashboardKey;
+
+    private static readonly string DisableRateMeKey;
+
+    private static readonly string AnonymousUsageMessageDisplayedKey;
+
+    private static readonly string ShowOperationWarningKey;
+
+    private static readonly string LastDashboardKeyKey;
+
+    private static readonly string CurrencySymbolKey;
+
+    private static readonly string PrecisionKey;
+
     internal ApplicationModel.MonitorType ActiveProfile {
         get {
             string text = base.GetString(AppSettings.ActiveProfileKey, string.Empty);
@@ -447,6 +471,18 @@ internal class AppSettings : PreferenceStore {
             AppSettings.PageSizeKey,
             this.GetPageSize,
             null));
+        result.Add(new BoolPreference(AppSettings.ShareVehicleDataKey, this.GetShareVehicleData, this.SetShareVehicleData));
+        result.Add(new BoolPreference(AppSettings.EnableDebuggingKey, this.GetEnableDebugging, this.SetEnableDebugging));
+        result.Add(new BoolPreference(AppSettings.HideErrorPopupsKey, this.GetHideErrorPopups, this.SetHideErrorPopups));
+        result.Add(new BoolPreference(AppSettings.AutoSaveReportsKey, this.GetAutoSaveReports, this.SetAutoSaveReports));
+        result.Add(new BoolPreference(AppSettings.StartInDashboardKey, this.GetStartInDashboard, this.SetStartInDashboard));
+        result.Add(new BoolPreference(AppSettings.ShowOperationWarningKey, this.GetShowOperationWarning, this.SetShowOperationWarning));
+        result.Add(new PreferenceItem {
+            Key = AppSettings.CurrencySymbolKey,
+            Getter = this.ReadCurrencySymbol,
+            Setter = this.WriteCurrencySymbol,
+        });
+        result.Add(new IntPreference(AppSettings.PrecisionKey, this.GetPrecision, this.SetPrecision));
         result.AddRange(this.EmptyPreferenceList());
 
         return result;
@@ -479,6 +515,114 @@ internal class AppSettings : PreferenceStore {
         }
         set {
             PutBool(AppSettings.FirstRunKey, value);
+        }
+    }
+
+    internal bool ShareVehicleData {
+        get {
+            return GetBool(AppSettings.ShareVehicleDataKey, true);
+        }
+        set {
+            PutBool(AppSettings.ShareVehicleDataKey, value);
+        }
+    }
+
+    internal int EulaAcceptedVersion {
+        get {
+            return GetInt(AppSettings.EulaAcceptedVersionKey, 0);
+        }
+        set {
+            PutInt(AppSettings.EulaAcceptedVersionKey, value);
+        }
+    }
+
+    internal bool EnableDebugging {
+        get {
+            return GetBool(AppSettings.EnableDebuggingKey, false);
+        }
+        set {
+            PutBool(AppSettings.EnableDebuggingKey, value);
+        }
+    }
+
+    internal bool HideErrorPopups {
+        get {
+            return GetBool(AppSettings.HideErrorPopupsKey, false);
+        }
+        set {
+            PutBool(AppSettings.HideErrorPopupsKey, value);
+        }
+    }
+
+    internal bool AutoSaveReports {
+        get {
+            return GetBool(AppSettings.AutoSaveReportsKey, false);
+        }
+        set {
+            PutBool(AppSettings.AutoSaveReportsKey, value);
+        }
+    }
+
+    internal bool StartInDashboard {
+        get {
+            return GetBool(AppSettings.StartInDashboardKey, false);
+        }
+        set {
+            PutBool(AppSettings.StartInDashboardKey, value);
+        }
+    }
+
+    internal bool DisableRateMe {
+        get {
+            return GetBool(AppSettings.DisableRateMeKey, false);
+        }
+        set {
+            PutBool(AppSettings.DisableRateMeKey, value);
+        }
+    }
+
+    internal bool IsAnonymousUsageMessageDisplayed {
+        get {
+            return GetBool(AppSettings.AnonymousUsageMessageDisplayedKey, false);
+        }
+        set {
+            PutBool(AppSettings.AnonymousUsageMessageDisplayedKey, value);
+        }
+    }
+
+    internal bool ShowOperationWarning {
+        get {
+            return GetBool(AppSettings.ShowOperationWarningKey, true);
+        }
+        set {
+            PutBool(AppSettings.ShowOperationWarningKey, value);
+        }
+    }
+
+    internal string LastDashboardKey {
+        get {
+            return base.GetString(AppSettings.LastDashboardKeyKey, string.Empty);
+        }
+        set {
+            PutString(AppSettings.LastDashboardKeyKey, value);
+        }
+    }
+
+    internal string CurrencySymbol {
+        get {
+            return base.GetString(AppSettings.CurrencySymbolKey, System.Globalization.NumberFormatInfo.CurrentInfo.CurrencySymbol);
+        }
+        set {
+            PutString(AppSettings.CurrencySymbolKey, value);
+        }
+    }
+
+    internal int Precision {
+        get {
+            return GetInt(AppSettings.PrecisionKey, 2);
+        }
+        set {
+            PutInt(AppSettings.PrecisionKey, value);
         }
     }
 
@@ -519,6 +663,18 @@ internal class AppSettings : PreferenceStore {
         ShowIntroKey = StringTable.DecodeText0292();
         LastSyncKey = StringTable.DecodeText0302();
         FirstRunKey = StringTable.DecodeText0312();
+        ShareVehicleDataKey = StringTable.DecodeText2492();
+        EulaAcceptedVersionKey = StringTable.DecodeText2502();
+        EnableDebuggingKey = StringTable.DecodeText2512();
+        HideErrorPopupsKey = StringTable.DecodeText2522();
+        AutoSaveReportsKey = StringTable.DecodeText2532();
+        StartInDashboardKey = StringTable.DecodeText2542();
+        DisableRateMeKey = StringTable.DecodeText2552();
+        AnonymousUsageMessageDisplayedKey = StringTable.DecodeText2562();
+        ShowOperationWarningKey = StringTable.DecodeText2572();
+        LastDashboardKeyKey = StringTable.DecodeText2582();
+        CurrencySymbolKey = StringTable.DecodeText2592();
+        PrecisionKey = StringTable.DecodeText2602();
     }
 
     private string ReadActiveProfile() {
@@ -699,5 +855,69 @@ internal class AppSettings : PreferenceStore {
 
     private int GetPageSize() {
         return this.PageSize;
+    }
+
+    private bool GetShareVehicleData() {
+        return this.ShareVehicleData;
+    }
+
+    private void SetShareVehicleData(bool value) {
+        this.ShareVehicleData = value;
+    }
+
+    private bool GetEnableDebugging() {
+        return this.EnableDebugging;
+    }
+
+    private void SetEnableDebugging(bool value) {
+        this.EnableDebugging = value;
+    }
+
+    private bool GetHideErrorPopups() {
+        return this.HideErrorPopups;
+    }
+
+    private void SetHideErrorPopups(bool value) {
+        this.HideErrorPopups = value;
+    }
+
+    private bool GetAutoSaveReports() {
+        return this.AutoSaveReports;
+    }
+
+    private void SetAutoSaveReports(bool value) {
+        this.AutoSaveReports = value;
+    }
+
+    private bool GetStartInDashboard() {
+        return this.StartInDashboard;
+    }
+
+    private void SetStartInDashboard(bool value) {
+        this.StartInDashboard = value;
+    }
+
+    private bool GetShowOperationWarning() {
+        return this.ShowOperationWarning;
+    }
+
+    private void SetShowOperationWarning(bool value) {
+        this.ShowOperationWarning = value;
+    }
+
+    private string ReadCurrencySymbol() {
+        return this.CurrencySymbol;
+    }
+
+    private void WriteCurrencySymbol(string value) {
+        this.CurrencySymbol = value;
+    }
+
+    private int GetPrecision() {
+        return this.Precision;
+    }
+
+    private void SetPrecision(int value) {
+        this.Precision = value;
     }
 }

@@ -22,9 +22,9 @@ namespace App.Gauges
         private double animatedValue;
         private double displayedMinValue;
         private double displayedMaxValue;
-        private Smoothing.__ndbc1b4c900ffe48d575b5da5 animatedValueCorrector;
-        private Smoothing.__ndbc1b4c900ffe48d575b5da5 minValueCorrector;
-        private Smoothing.__ndbc1b4c900ffe48d575b5da5 maxValueCorrector;
+        private Smoothing.AlphaBetaFilter animatedValueCorrector;
+        private Smoothing.AlphaBetaFilter minValueCorrector;
+        private Smoothing.AlphaBetaFilter maxValueCorrector;
         private Path markerPath;
         private Path needlePath;
         private Path valueTextPath;
@@ -86,9 +86,9 @@ namespace App.Gauges
         {
             set
             {
-                animatedValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
-                minValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
-                maxValueCorrector.__n67743ea3a3761e2b4bc03ede(value);
+                animatedValueCorrector.Update(value);
+                minValueCorrector.Update(value);
+                maxValueCorrector.Update(value);
             }
         }
 
@@ -102,14 +102,14 @@ namespace App.Gauges
 
         internal void CenterValue()
         {
-            animatedValueCorrector.__n764edce7508ee513c98e3efd(0.5 * (definition.TextModeValue - definition.Caption) + definition.Caption); // Use the middle value.
+            animatedValueCorrector.Reset(0.5 * (definition.TextModeValue - definition.Caption) + definition.Caption); // Use the middle value.
         }
 
         internal override bool IsInteractive()
         {
             bool changeValue = true;
 
-            animatedValue = animatedValueCorrector.__ndb2f9a45221566efa0e95a7d(currentValue);
+            animatedValue = animatedValueCorrector.Step(currentValue);
             double animatedValueDifference = Math.Abs(currentValue - animatedValue);
             if (animatedValueDifference < 0.0001)
             {
@@ -120,8 +120,8 @@ namespace App.Gauges
                 animatedValue = currentValue;
             }
 
-            displayedMinValue = minValueCorrector.__ndb2f9a45221566efa0e95a7d(minValue);
-            displayedMaxValue = maxValueCorrector.__ndb2f9a45221566efa0e95a7d(maxValue);
+            displayedMinValue = minValueCorrector.Step(minValue);
+            displayedMaxValue = maxValueCorrector.Step(maxValue);
 
             if (!changeValue)
             {
@@ -195,9 +195,9 @@ namespace App.Gauges
 
             definition.Changed += new EventHandler(OnDefinitionChanged);
 
-            animatedValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
-            minValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
-            maxValueCorrector = new Smoothing.__ndbc1b4c900ffe48d575b5da5(GetSnapStep(AppCore.Preferences.cZA.DashboardGaugeSmoothing));
+            animatedValueCorrector = new Smoothing.AlphaBetaFilter(GetSnapStep(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing));
+            minValueCorrector = new Smoothing.AlphaBetaFilter(GetSnapStep(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing));
+            maxValueCorrector = new Smoothing.AlphaBetaFilter(GetSnapStep(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing));
         }
 
         internal override void ReleaseResources()
@@ -489,7 +489,7 @@ namespace App.Gauges
                         float x = ((GlowEffect)definition.Style.cZB).TertiaryColor * Width;
                         canvas.DrawText(((StyleDefinition)definition).Caption, x, top - ascent, captionPaint);
 
-                        if (definition.Label != ChartScaleKind.BZa)
+                        if (definition.Label != ChartScaleKind.Unity)
                         {
                             float scaleTop = top + captionPaint.Descent() - ascent;
                             canvas.DrawText(string.Format(StringTable.DecodeText27(), (int)definition.Label), x, scaleTop - ascent, captionPaint);
@@ -742,7 +742,7 @@ namespace App.Gauges
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -41,7 +41,7 @@ namespace App.Fragments
 
                         if (t != null)
                         {
-                            t.Text = item.__n1b9182302d3fd5a06d908f10();
+                            t.Text = item.GetText();
                         }
                     }
                 }

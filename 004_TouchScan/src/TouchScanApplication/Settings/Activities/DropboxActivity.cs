@@ -31,7 +31,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -52,7 +52,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 textView.Text = WelmeBex.Resources.General.Strings.DropboxIsLinkedExplanationText;
                 var checkBox = FindViewById<CheckBox>(Resource.Id.DropboxSettings_SyncCsvLogsCheckbox);
                 checkBox.Text = WelmeBex.Resources.General.Strings.SyncCSVLogFilesText;
-                checkBox.Checked = AppCore.Preferences.DropboxLogAutoSync.Value;
+                checkBox.Checked = AppCore.Preferences.DevicePreferences.IsFlagSet;
                 checkBox.CheckedChange += this.CheckBox_CheckedChange;
                 var button = FindViewById<Button>(Resource.Id.DropboxSettings_UnlinkButton);
                 button.Click += Unlink_Button_Click;
@@ -80,7 +80,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception exception)
             {
-                AppCore.ErrorReporter.Log(this, exception);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, exception);
             }
         }
 
@@ -97,7 +97,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception exception)
             {
-                AppCore.ErrorReporter.Log(this, exception);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, exception);
             }
         }
 
@@ -110,7 +110,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception exception)
             {
-                AppCore.ErrorReporter.Log(this, exception);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, exception);
             }
         }
 
@@ -121,17 +121,17 @@ namespace WelmeBex.Mobile.Applications.Settings
                 if (e.IsChecked)
                 {
                     DialogHelper.ShowOkDialog(this, WelmeBex.Resources.General.Strings.FeatureRequiresInternetAccessMobileChargesText, WelmeBex.Resources.General.Strings.WarningCaption, null);
-                    AppCore.Preferences.DropboxLogAutoSync.Value = true;
+                    AppCore.Preferences.DevicePreferences.IsFlagSet = true;
                 }
                 else
                 {
-                    AppCore.Preferences.DropboxLogAutoSync.Value = false;
+                    AppCore.Preferences.DevicePreferences.IsFlagSet = false;
                 }
 
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

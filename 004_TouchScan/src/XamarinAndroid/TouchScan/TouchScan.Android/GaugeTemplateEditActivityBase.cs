@@ -59,7 +59,7 @@ namespace GaugeDesigner
     protected override void OnStart()
     {
       base.OnStart();
-      AppCore.ErrorReporter.TrackActivityStart(mAnalyticsTracker);
+      AppCore.ErrorReporter.Attach(mAnalyticsTracker);
       TroubleCodeReporter.StartSync(TroubleCodeReporter.ReportLabels.ShareLabels.ShareText);
     }
 
@@ -71,7 +71,7 @@ namespace GaugeDesigner
       }
       catch (Exception ex)
       {
-        AppCore.ErrorReporter.HandleException(this, ex);
+        AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
       }
       finally
       {
@@ -103,7 +103,7 @@ namespace GaugeDesigner
     protected override void OnStop()
     {
       base.OnStop();
-      AppCore.ErrorReporter.TrackActivityStop(mAnalyticsTracker);
+      AppCore.ErrorReporter.Detach(mAnalyticsTracker);
     }
 
     protected override void OnDestroy()
@@ -194,7 +194,7 @@ namespace GaugeDesigner
         }
         catch (Exception excp)
         {
-          AppCore.ErrorReporter.HandleException(this, excp);
+          AppCore.ErrorReporter.ShowErrorOnActivity(this, excp);
         }
       });
 
@@ -265,7 +265,7 @@ namespace GaugeDesigner
         }
         catch (Exception excp)
         {
-          AppCore.ErrorReporter.HandleException(this, excp);
+          AppCore.ErrorReporter.ShowErrorOnActivity(this, excp);
         }
       });
      

@@ -16,7 +16,7 @@ namespace AddOnDownloads
         {
             if (Downloader != null)
             {
-                State = DownloadState.Option1;
+                State = DownloadState.Downloading;
                 string localFolder = DownloadStorage.Instance.EnsureFeatureFolder(productId);
                 AddOnStore.StripPackagePrefix(productId);
                 CancelAction = Downloader.DownloadFeature(AddOnStore.StripPackagePrefix(productId), localFolder, UpdateProgress, HandleDownloadError);

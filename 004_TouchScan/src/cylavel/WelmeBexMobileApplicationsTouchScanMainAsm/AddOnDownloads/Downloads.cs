@@ -12,13 +12,13 @@ namespace AddOnDownloads
 
     public enum DownloadState
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
-        Option3 = 3,
-        Option4 = 4,
-        Option5 = 5,
-        Option6 = 6,
+        NotStarted = 0,
+        Downloading = 1,
+        Paused = 2,
+        Completed = 3,
+        Canceled = 4,
+        Canceling = 5,
+        Failed = 6,
     }
 
     internal interface Entitlement

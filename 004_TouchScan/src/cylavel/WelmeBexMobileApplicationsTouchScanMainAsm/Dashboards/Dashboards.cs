@@ -6,9 +6,9 @@ namespace Dashboards
 {
     internal enum ItemStatus
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
+        Visible = 0,
+        Hidden = 1,
+        NotAvailable = 2,
     }
 
     internal enum GaugeType
@@ -65,13 +65,13 @@ namespace Dashboards
     internal enum ButtonAction
     {
         [GeneralResourcefulDescription((StringsKeys)114)]
-        Option0 = 0,
+        ResetTotalFuelEconomy = 0,
         [GeneralResourcefulDescription((StringsKeys)1278)]
-        Option1 = 1,
+        StartStopLogging = 1,
         [GeneralResourcefulDescription((StringsKeys)926)]
-        Option2 = 2,
+        CalibrateDeviceSensors = 2,
         [GeneralResourcefulDescription((StringsKeys)1279)]
-        Option3 = 3,
+        ResetTrip = 3,
     }
 
     internal interface IGridCells
@@ -91,12 +91,12 @@ namespace Dashboards
     internal enum GridSnapMode
     {
         [GeneralResourcefulDescription((StringsKeys)274)]
-        Option0 = 0,
+        None = 0,
         [GeneralResourcefulDescription((StringsKeys)1284)]
-        Option1 = 1,
+        Small = 1,
         [GeneralResourcefulDescription((StringsKeys)267)]
-        Option2 = 2,
+        FourByFour = 2,
         [GeneralResourcefulDescription((StringsKeys)1283)]
-        Option3 = 3,
+        TenByTen = 3,
     }
 }

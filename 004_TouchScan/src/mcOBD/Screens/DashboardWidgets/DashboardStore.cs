@@ -183,7 +183,7 @@ namespace Dashboards
                     }
                     catch (Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
 
                     Loaded = true;
@@ -228,7 +228,7 @@ namespace Dashboards
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
 
@@ -253,7 +253,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -13,7 +13,7 @@ using Dashboards;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Resources.General;
 using Sensors;
-using __ne4c4dc8820db4972223043f6;
+using Services;
 
 namespace WelmeBex.Mobile.Applications
 {
@@ -32,7 +32,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleAndLogException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -82,7 +82,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception e)
             {
-                AppCore.ErrorReporter.HandleAndLogException(e);
+                AppCore.ErrorReporter.LogException(e);
             }
         }
 
@@ -126,7 +126,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleAndLogException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

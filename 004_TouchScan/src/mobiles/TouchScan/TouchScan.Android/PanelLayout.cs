@@ -126,9 +126,9 @@ namespace WelmeBex.Mobile.Applications
             {
                 base.DispatchDraw(canvas);
 
-                GridSnapMode settingValue = AppCore.AppSettings.PreferredDashboardBehavior.DashboardSnapToGrid;
+                GridSnapMode settingValue = AppCore.Preferences.ConnectionPreferences.DashboardSnapToGrid;
 
-                if (settingValue == GridSnapMode.Off) return;
+                if (settingValue == GridSnapMode.None) return;
 
                 //in case it is on, check if there is a control in edit mode. Only display the snap-to-grid grid if it is...
                 bool editModeEnabled = false;
@@ -151,7 +151,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleAndLogException(ex, StringTable.DecodeText0942());
+                AppCore.ErrorReporter.LogExceptionChain(ex, StringTable.DecodeText0942());
             }
         }
 
@@ -264,7 +264,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleAndLogException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

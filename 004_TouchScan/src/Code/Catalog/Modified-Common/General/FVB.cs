@@ -180,18 +180,18 @@ namespace AddOnDownloads
 		internal static void EnsureLoaded()
 		{
 			lock (lockObject) {
-				if (!AppCore.ConnectionService.__na217462c10a284b14557d8f1())
-					AppCore.ConnectionService.__n06fcf39d0b2e15e4c7e084dc();
+				if (!AppCore.ConnectionService.IsStarted())
+					AppCore.ConnectionService.Start();
 			}
 		}
 
 		internal static void ScheduleRefresh()
 		{
-			if (AppCore.ConnectionService.__na217462c10a284b14557d8f1()) {
+			if (AppCore.ConnectionService.IsStarted()) {
 				ThreadHelper.RunInBackground(() => {
 					lock (lockObject) {
-						if (AppCore.ConnectionService.__na217462c10a284b14557d8f1())
-							AppCore.ConnectionService.__n12530428104b6598459a2a35();
+						if (AppCore.ConnectionService.IsStarted())
+							AppCore.ConnectionService.RefreshActiveVehicle();
 					}
 				});
 			}

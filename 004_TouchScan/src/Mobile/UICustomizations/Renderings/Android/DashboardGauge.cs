@@ -403,7 +403,7 @@ namespace App.Gauges
             this.configuration.Changed += this.OnConfigurationChanged;
 
             // Create the smoothing filter.
-            this.valueFilter = new Smoothing.AlphaBetaFilter(GetSnapStep(AppCore.Preferences.Current.DashboardGaugeSmoothing));
+            this.valueFilter = new Smoothing.AlphaBetaFilter(GetSnapStep(AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing));
         }
 
         /// <summary>
@@ -1121,7 +1121,7 @@ namespace App.Gauges
 
                         var unitsText = ((StyleDefinition)this.configuration).Caption;
 
-                        if (this.configuration.Label != ChartScaleKind.Unscaled)
+                        if (this.configuration.Label != ChartScaleKind.Unity)
                         {
                             unitsText = String.Format((string)StringTable.DecodeText52(), unitsText, (int)this.configuration.Label);
                         }
@@ -1541,7 +1541,7 @@ namespace App.Gauges
             }
             catch (Exception loadException)
             {
-                AppCore.ErrorReporter.Report(loadException);
+                AppCore.ErrorReporter.LogException(loadException);
             }
         }
 
@@ -1563,7 +1563,7 @@ namespace App.Gauges
             }
             catch (Exception loadException)
             {
-                AppCore.ErrorReporter.Report(loadException);
+                AppCore.ErrorReporter.LogException(loadException);
             }
         }
 
@@ -1586,7 +1586,7 @@ namespace App.Gauges
             }
             catch (Exception loadException)
             {
-                AppCore.ErrorReporter.Report(loadException);
+                AppCore.ErrorReporter.LogException(loadException);
             }
         }
 

@@ -49,7 +49,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 	}

@@ -27,7 +27,7 @@ namespace CommunicationsPreferences
 			}
 			catch(Exception ex) 
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (Activity, ex);
+				AppCore.ErrorReporter.ShowDialogOnActivity (Activity, ex);
 			}
 
 			return base.OnPreferenceTreeClick(preference);
@@ -93,7 +93,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 	}

@@ -261,7 +261,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 
@@ -282,7 +282,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (ex);
+				AppCore.ErrorReporter.ShowError (ex);
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace CommunicationsPreferences
 								}
 								catch (Exception ex)
 								{
-									AppCore.ErrorReporter.ShowDialogBox (settingsActivity, ex);
+									AppCore.ErrorReporter.ShowDialogOnActivity (settingsActivity, ex);
 								}
 							})
 							.SetNegativeButton (General.Strings.CancelText, delegate { })
@@ -489,7 +489,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ShowDialogBox (settingsActivity, ex);
+				AppCore.ErrorReporter.ShowDialogOnActivity (settingsActivity, ex);
 			}
 		}
 

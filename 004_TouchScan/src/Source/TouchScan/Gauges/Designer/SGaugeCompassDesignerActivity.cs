@@ -69,7 +69,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.LogError(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			}
 		}
@@ -219,7 +219,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			}
 			catch (System.Exception ex)
 			{
-				AppCore.ErrorReporter.ShowError(this, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace CommunicationsPreferences
 
                 deviceBusMonitoringCheckBoxPreference = (AndroidX.Preference.CheckBoxPreference)FindPreference(AppSettings.ShowMapKey)!;
 
-                deviceBusMonitoringCheckBoxPreference.Checked = AppCore.Preferences.IsEnabled.ShowMap;
+                deviceBusMonitoringCheckBoxPreference.Checked = AppCore.Preferences.ConnectionPreferences.ShowMap;
 
                 communicationLogMaxSizeEditTextPreference = (AndroidX.Preference.EditTextPreference)FindPreference(Application.DatalogCommunicationMaxSizeKey)!;
 
@@ -41,7 +41,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorReport(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -66,13 +66,13 @@ namespace CommunicationsPreferences
 					}
 					catch (Exception ex)
 					{
-						AppCore.ErrorReporter.ErrorMessageBox (this.Activity, ex);
+						AppCore.ErrorReporter.ShowDialogOnActivity (this.Activity, ex);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorReport(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -133,7 +133,7 @@ namespace CommunicationsPreferences
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ErrorMessageBox (this.Activity, ex);
+					AppCore.ErrorReporter.ShowDialogOnActivity (this.Activity, ex);
 				}
 
 			});
@@ -150,7 +150,7 @@ namespace CommunicationsPreferences
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ErrorReport(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			});
 
@@ -200,7 +200,7 @@ namespace CommunicationsPreferences
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ErrorMessageBox(this.Activity, ex);
+					AppCore.ErrorReporter.ShowDialogOnActivity(this.Activity, ex);
 				}
 
 			});
@@ -217,7 +217,7 @@ namespace CommunicationsPreferences
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ErrorReport(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			});
 
@@ -248,7 +248,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorMessageBox (this.Activity, ex);
+				AppCore.ErrorReporter.ShowDialogOnActivity (this.Activity, ex);
 			}
 
 			return base.OnPreferenceTreeClick (preference);
@@ -260,7 +260,7 @@ namespace CommunicationsPreferences
 			{
                 if (key == AppSettings.ShowMapKey)
                 {
-                    if (AppCore.Preferences.IsEnabled.ShowMap == true)
+                    if (AppCore.Preferences.ConnectionPreferences.ShowMap == true)
                     {
                         DialogHelper.ShowYesNoDialog (this.Activity, WelmeBex.Resources.General.Strings.DisableJ1850SafeModeYesNoWarningPrompt, WelmeBex.Resources.General.Strings.WarningCaption, (i,j) =>
                         {
@@ -272,7 +272,7 @@ namespace CommunicationsPreferences
                                 }
                                 else
                                 {
-                                    AppCore.Preferences.IsEnabled.ShowMap = false;
+                                    AppCore.Preferences.ConnectionPreferences.ShowMap = false;
 
                                     AppCore.Clock.CommunicationInterface.ConfigureCommunicationInterface(false);
 
@@ -281,7 +281,7 @@ namespace CommunicationsPreferences
                             }
                             catch (Exception ex)
                             {
-                                AppCore.ErrorReporter.ErrorMessageBox(this.Activity, ex);
+                                AppCore.ErrorReporter.ShowDialogOnActivity(this.Activity, ex);
                             }
                         });
 					}
@@ -294,7 +294,7 @@ namespace CommunicationsPreferences
             }
             catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorReport(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 	}
@@ -315,7 +315,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorReport(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -327,7 +327,7 @@ namespace CommunicationsPreferences
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.ErrorReport(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{

@@ -70,7 +70,7 @@ namespace App.Fragments
 
         return view;
       } catch (Exception exception) {
-        AppCore.ErrorReporter.ReportAndShow(activity, exception);
+        AppCore.ErrorReporter.ShowErrorOnActivity(activity, exception);
       }
 
       return null;
@@ -84,7 +84,7 @@ namespace App.Fragments
 
         AppCore.ApplicationContext.AddDataChangedHandler(OnDataChanged);
       } catch (Exception exception) {
-        AppCore.ErrorReporter.Report(exception);
+        AppCore.ErrorReporter.LogException(exception);
       }
     }
 
@@ -99,7 +99,7 @@ namespace App.Fragments
           ThreadHelper.RunInBackground(() => DashboardRepository.SaveTripMeters(AppCore.ConnectionService.GetVehicle().GetTripMeterManager()));
         }
       } catch (Exception exception) {
-        AppCore.ErrorReporter.Report(exception);
+        AppCore.ErrorReporter.LogException(exception);
       } finally {
         base.OnStop();
       }
@@ -119,7 +119,7 @@ namespace App.Fragments
           ReloadList();
         }
       } catch (Exception exception) {
-        AppCore.ErrorReporter.Report(exception);
+        AppCore.ErrorReporter.LogException(exception);
       }
     }
 
@@ -162,12 +162,12 @@ namespace App.Fragments
                 ReloadList();
               }
             } catch (Exception exception) {
-              AppCore.ErrorReporter.Report(exception);
+              AppCore.ErrorReporter.LogException(exception);
             }
           }));
         }
       } catch (Exception exception) {
-        AppCore.ErrorReporter.Report(exception);
+        AppCore.ErrorReporter.LogException(exception);
       }
     }
 

@@ -26,7 +26,7 @@ partial class ItemListFragment: ListFragment
 
       return view;
     } catch (Exception exception) {
-      AppCore.ErrorReporter.ReportAndShow(activity, exception);
+      AppCore.ErrorReporter.ShowErrorOnActivity(activity, exception);
     }
 
     return null;
@@ -48,7 +48,7 @@ partial class ItemListFragment: ListFragment
     
 		inflater.Inflate(Resource.Menu.MessageLogMenu, menu);
 
-		menu.FindItem(Resource.Id.MessageLogOptionsMenu_SendDebugInformation).SetVisible(AppCore.AppSettings.Current.CanSendMessages);
+		menu.FindItem(Resource.Id.MessageLogOptionsMenu_SendDebugInformation).SetVisible(AppCore.Preferences.ConnectionPreferences.EnableDebugging);
 	}
 	
   public override bool OnOptionsItemSelected(IMenuItem item)
@@ -68,7 +68,7 @@ partial class ItemListFragment: ListFragment
         return base.OnOptionsItemSelected(item);
       }
     } catch (Exception exception) {
-      AppCore.ErrorReporter.ReportAndShow(Activity, exception);
+      AppCore.ErrorReporter.ShowErrorOnActivity(Activity, exception);
     }
 
     return false;

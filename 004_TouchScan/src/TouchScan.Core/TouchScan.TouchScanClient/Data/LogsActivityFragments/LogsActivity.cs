@@ -39,7 +39,7 @@ namespace WelmeBex.Mobile.Applications.Logs
 
         Pager.OffscreenPageLimit = 4;
       } catch (Exception exception) {
-        AppCore.ErrorReporter.Report(exception);
+        AppCore.ErrorReporter.LogException(exception);
       }
     }
 
@@ -76,7 +76,7 @@ namespace WelmeBex.Mobile.Applications.Logs
           base.OnBackPressed();
         }
       } catch (Exception exception) {
-        AppCore.ErrorReporter.ReportAndShow(this, exception);
+        AppCore.ErrorReporter.ShowErrorOnActivity(this, exception);
       }
     }
 

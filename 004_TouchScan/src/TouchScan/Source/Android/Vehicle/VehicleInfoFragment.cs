@@ -51,7 +51,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return null;
         }
@@ -68,7 +68,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -87,7 +87,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -156,7 +156,7 @@ namespace App.Diagnostics
         private void serviceCheck()
         {
             bool isJ8150 = AppCore.Clock.GetMainMenu().IsJ8150();
-            if (AppCore.Preferences.Display.ShowOperationWarning || isJ8150)
+            if (AppCore.Preferences.ConnectionPreferences.ShowOperationWarning || isJ8150)
                 ThreadHelper.RunGuardedOnActivity(Activity, () =>
                 {
                     if (!warningCheckInProgress && !vehicleInfoLoading)
@@ -205,7 +205,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -219,13 +219,13 @@ namespace App.Diagnostics
             {
                 if (e.Which == (int)DialogButtonType.Positive)
                 {
-                    AppCore.Preferences.Display.ShowOperationWarning = !e.IsChecked;
+                    AppCore.Preferences.ConnectionPreferences.ShowOperationWarning = !e.IsChecked;
                     updateVehicleInfo();
                 }
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -271,7 +271,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
@@ -293,9 +293,9 @@ namespace App.Diagnostics
             catch (System.Exception exception)
             {
                 if (!IsDetached)
-                    AppCore.ErrorReporter.ShowExceptionDialog(Activity, exception);
+                    AppCore.ErrorReporter.ShowDialogOnActivity(Activity, exception);
                 else
-                    AppCore.ErrorReporter.HandleException(exception);
+                    AppCore.ErrorReporter.LogException(exception);
             }
             finally
             {
@@ -310,7 +310,7 @@ namespace App.Diagnostics
                         }
                         catch (System.Exception ex)
                         {
-                            AppCore.ErrorReporter.HandleException(ex);
+                            AppCore.ErrorReporter.LogException(ex);
                         }
                         finally
                         {
@@ -329,7 +329,7 @@ namespace App.Diagnostics
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -37,7 +37,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }            
         }
 
@@ -64,14 +64,14 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
 
         private void ResetStatistics()
         {
-            ThreadHelper.RunInBackground(() => AppCore.Statistics.ResetAll());
+            ThreadHelper.RunInBackground(() => AppCore.Recorder.ResetAll());
         }
 
 
@@ -92,7 +92,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }            
         }
 
@@ -108,7 +108,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -212,7 +212,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -229,7 +229,7 @@ namespace App.Items
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.ShowException(Activity, ex);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
                 }
                 finally
                 {
@@ -261,7 +261,7 @@ namespace App.Items
                 PersistentItemList items = _items;
                 if (items != null && items.Contains(e.GetItem().GetKey()))
                 {
-                    var statistics = AppCore.Statistics.GetStatistics(e.GetItem().GetKey());
+                    var statistics = AppCore.Recorder.GetStatistics(e.GetItem().GetKey());
                     ThreadHelper.PostToUiThreadGuarded(() =>
                     {
                         if (!IsDetached)
@@ -282,7 +282,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -300,7 +300,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -152,7 +152,7 @@ namespace App.Fragments
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

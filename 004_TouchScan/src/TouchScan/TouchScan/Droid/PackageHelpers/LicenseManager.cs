@@ -4,29 +4,29 @@ namespace App.Helpers
 {
     internal static partial class AppCore
     {
-        internal class SettingsReader : ConfigurationModel.__nf299791cddd3d6664f667084
+        internal class SettingsReader : ConfigurationModel.ILoggingSettings
         {
             public bool HasStyle
             {
                 get
                 {
-                    return AppCore.Preferences.cZc.cZa;
+                    return AppCore.Preferences.AdvancedPreferences.IsActive;
                 }
             }
 
-            public ConfigurationModel.__n67586e98fad27da0b9968bc0 Direction
+            public ConfigurationModel.LogGpsRecordSaveControl Direction
             {
                 get
                 {
-                    return AppCore.Preferences.cZc.cZA;
+                    return AppCore.Preferences.AdvancedPreferences.GaugeLayout;
                 }
             }
 
-            public ConfigurationModel.__ndc0e9c3658a1a3ed1ec94274 Source
+            public ConfigurationModel.LoggingStartStopControlMode Source
             {
                 get
                 {
-                    return AppCore.Preferences.cZc.cZb;
+                    return AppCore.Preferences.AdvancedPreferences.DisplayMode;
                 }
             }
 
@@ -34,7 +34,7 @@ namespace App.Helpers
             {
                 get
                 {
-                    return (int)AppCore.Preferences.cZc.cZB;
+                    return (int)AppCore.Preferences.AdvancedPreferences.Brightness;
                 }
             }
 
@@ -42,7 +42,7 @@ namespace App.Helpers
             {
                 get
                 {
-                    return GetDataFolder(AppCore.ConnectionService.__nc940466943a84804ab05fc0e());
+                    return GetDataFolder(AppCore.ConnectionService.GetActiveVehicle());
                 }
             }
 
@@ -58,7 +58,7 @@ namespace App.Helpers
             {
                 get
                 {
-                    return AppCore.ConnectionService.__nc940466943a84804ab05fc0e();
+                    return AppCore.ConnectionService.GetActiveVehicle();
                 }
             }
 
@@ -73,28 +73,28 @@ namespace App.Helpers
             }
         }
 
-        internal class CompositeValidator : Networking.__n68aa2e2ee5dff96e3355e6c7
+        internal class CompositeValidator : Networking.IOwnershipProvider
         {
-            private readonly Networking.__n68aa2e2ee5dff96e3355e6c7[] validators;
+            private readonly Networking.IOwnershipProvider[] validators;
 
-            public CompositeValidator(params Networking.__n68aa2e2ee5dff96e3355e6c7[] verifiers)
+            public CompositeValidator(params Networking.IOwnershipProvider[] verifiers)
             {
                 this.validators = verifiers;
             }
 
-            public Networking.__n25dfd29c09617dcc9852281c Validate(string value)
+            public Networking.OwnershipResult Validate(string value)
             {
-                foreach (Networking.__n68aa2e2ee5dff96e3355e6c7 validator in this.validators)
+                foreach (Networking.IOwnershipProvider validator in this.validators)
                 {
-                    Networking.__n25dfd29c09617dcc9852281c result = validator.Validate(value);
-                    if (result.__nf330bf34fa48b1517ec3c0ab())
+                    Networking.OwnershipResult result = validator.Validate(value);
+                    if (result.IsOwned())
                     {
                         return result;
                     }
                 }
 
-                Networking.__n25dfd29c09617dcc9852281c returnValue = new Networking.__n25dfd29c09617dcc9852281c();
-                returnValue.__n390241a6bf4b1d748a624ef1(false);
+                Networking.OwnershipResult returnValue = new Networking.OwnershipResult();
+                returnValue.SetIsOwned(false);
                 return returnValue;
             }
         }

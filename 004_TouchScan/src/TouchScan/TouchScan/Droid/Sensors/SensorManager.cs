@@ -7,7 +7,7 @@ namespace App.Helpers
     /// </summary>
     internal partial class SensorListener : Java.Lang.Object, Android.Hardware.ISensorEventListener
     {
-        private class SensorRequirements : LoggableItemModel.__n4bf5122f344554c53bde2ebb
+        private class SensorRequirements : LoggableItemModel.ISensorReader
         {
             private readonly LoggableItemModel.ItemRecord[] requiredSensors;
 

@@ -102,7 +102,7 @@ namespace App.Gauges
 
         protected virtual void LoadDefaults()
         {
-            this.ApplyPreset(ChartType.Classic);
+            this.ApplyPreset(ChartType.Dark);
         }
 
         internal override void WriteContent(XmlWriter writer, global::System.Globalization.CultureInfo culture)
@@ -162,7 +162,7 @@ namespace App.Gauges
 
         private void ApplyPreset(ChartType type)
         {
-            if (type == ChartType.Classic)
+            if (type == ChartType.Dark)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();
@@ -242,7 +242,7 @@ namespace App.Gauges
                 labelSettings.OutlineColor = global::System.Drawing.Color.Black;
                 this.Label = labelSettings;
             }
-            else if (type == ChartType.Flat)
+            else if (type == ChartType.DarkFill)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();
@@ -323,9 +323,9 @@ namespace App.Gauges
                 labelSettings.OutlineColor = global::System.Drawing.Color.Black;
                 this.Label = labelSettings;
             }
-            else if (type == ChartType.FlatRed)
+            else if (type == ChartType.DarkRedFill)
             {
-                ApplyPreset(ChartType.Flat);
+                ApplyPreset(ChartType.DarkFill);
                 this.Borders.Border.Visible = true;
                 ((ShadowEffect)Gradient).PrimaryColor = global::System.Drawing.Color.FromArgb(223, 0, 0);
                 ((ShadowEffect)Gradient).SecondaryColor = global::System.Drawing.Color.FromArgb(10, 0, 0);
@@ -342,7 +342,7 @@ namespace App.Gauges
                 Label.HighlightColor = global::System.Drawing.Color.FromArgb(212, 210, 210);
                 Label.BlurRadius = 0.84f;
             }
-            else if (type == ChartType.Modern)
+            else if (type == ChartType.Plain)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();

@@ -63,7 +63,7 @@ namespace WelmeBex.Mobile.Applications.Settings
         FillList();
       }
       catch (Exception ex){
-        AppCore.ErrorReporter.Report(ex);
+        AppCore.ErrorReporter.LogException(ex);
       }
 
       this.SetTitle(Resource.String.HelpText);
@@ -85,7 +85,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
       }
       catch (Exception ex){
-        AppCore.ErrorReporter.Report(ex);
+        AppCore.ErrorReporter.LogException(ex);
       }
     }
 

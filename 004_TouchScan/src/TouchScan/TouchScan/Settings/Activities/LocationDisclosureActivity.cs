@@ -26,7 +26,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -56,7 +56,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -3,7 +3,7 @@ namespace App.Helpers
 	internal static class ViewportHelper
 	{
 		// Method to get the value range to show for a logged item
-		internal static ApplicationModel.ValueRange ComputeViewport(ItemModels.LoggableItem item)
+		internal static App.Devices.ValueRange ComputeViewport(ItemModels.LoggableItem item)
 		{
 			var keyedItem = item as ItemModels.KeyedItem;
 			if (keyedItem != null)
@@ -17,10 +17,10 @@ namespace App.Helpers
 					return range;
 				}
 
-				return new ApplicationModel.ValueRange(0.5 * range.GetMinimum(), 0.5 * range.GetMaximum());
+				return new App.Devices.ValueRange(0.5 * range.Minimum, 0.5 * range.Maximum);
 			}
 
-			return new ApplicationModel.ValueRange(0d, 100d);
+			return new App.Devices.ValueRange(0d, 100d);
 		}
 	}
 }

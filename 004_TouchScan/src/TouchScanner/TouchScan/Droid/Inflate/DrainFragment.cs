@@ -7,14 +7,14 @@ namespace App.Items
     {
         private class StoredItemEntry : global::Adapters.NameValueRow
         {
-            private Sensors.__n25dfd29c09617dcc9852281c storedItem;
+            private Sensors.StoredReport storedItem;
 
-            public StoredItemEntry(string name, string value, Sensors.__n25dfd29c09617dcc9852281c storedItem) : base(name, value)
+            public StoredItemEntry(string name, string value, Sensors.StoredReport storedItem) : base(name, value)
             {
                 StoredItem = storedItem;
             }
 
-            public Sensors.__n25dfd29c09617dcc9852281c StoredItem
+            public Sensors.StoredReport StoredItem
             {
                 get
                 {

@@ -76,7 +76,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
             }
             catch (System.Exception v)
             {
-                AppCore.ErrorReporter.Report(v);
+                AppCore.ErrorReporter.LogException(v);
             }
         }
 

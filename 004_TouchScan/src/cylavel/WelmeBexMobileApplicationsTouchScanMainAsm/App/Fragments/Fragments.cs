@@ -8,9 +8,9 @@ namespace App.Fragments
 
     internal enum SeriesKind
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
-        Option3 = 3,
+        Right = 0,
+        Left = 1,
+        Down = 2,
+        Up = 3,
     }
 }

@@ -53,13 +53,13 @@ namespace App.Gauges
     internal enum ColorScheme
     {
         [GeneralResourcefulDescription((StringsKeys)1291)]
-        Option0 = 0,
+        Left = 0,
         [GeneralResourcefulDescription((StringsKeys)1293)]
-        Option1 = 1,
+        Right = 1,
         [GeneralResourcefulDescription((StringsKeys)1294)]
-        Option2 = 2,
+        Top = 2,
         [GeneralResourcefulDescription((StringsKeys)1290)]
-        Option3 = 3,
+        Bottom = 3,
     }
 
     internal enum ChartDirection
@@ -75,9 +75,9 @@ namespace App.Gauges
     internal enum GraphType
     {
         [GeneralResourcefulDescription((StringsKeys)1288)]
-        Option0 = 0,
+        Line = 0,
         [GeneralResourcefulDescription((StringsKeys)1287)]
-        Option1 = 1,
+        Bar = 1,
     }
 
     internal interface IValueVisibility

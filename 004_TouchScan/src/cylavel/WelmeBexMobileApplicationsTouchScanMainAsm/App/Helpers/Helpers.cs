@@ -41,10 +41,10 @@ namespace App.Helpers
 
     internal enum DialogId
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
-        Option3 = 3,
-        Option4 = 4,
+        Connecting = 0,
+        ConnectionFailure = 1,
+        CommunicationError = 2,
+        GeneralError = 3,
+        DemoModeConnected = 4,
     }
 }

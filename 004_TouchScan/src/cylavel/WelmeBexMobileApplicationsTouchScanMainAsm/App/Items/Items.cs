@@ -2,11 +2,11 @@ namespace App.Items
 {
     internal enum ItemState
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
-        Option3 = 3,
-        Option4 = 4,
+        Unknown = 0,
+        Filled = 1,
+        Empty2 = 2,
+        Pending = 3,
+        NotSupported = 4,
     }
 
     internal interface IItemView
@@ -18,12 +18,12 @@ namespace App.Items
 
     internal enum ItemId
     {
-        Option0 = 0,
-        Option1 = 1,
-        Option2 = 2,
-        Option3 = 3,
-        Option4 = 4,
-        Option5 = 5,
-        Option6 = 6,
+        Primary = 0,
+        PrimaryAlt = 1,
+        Secondary = 2,
+        SecondaryAlt = 3,
+        Tertiary = 4,
+        TertiaryAlt = 5,
+        Results = 6,
     }
 }

@@ -97,7 +97,7 @@ namespace Panels
             }
         }
 
-        internal PanelTheme Theme {
+        internal Dashboards.PanelTheme Theme {
             set {
                 foreach (PanelBase panel in Panels) {
                     if (panel.View != null) {
@@ -144,7 +144,7 @@ namespace Panels
         #region Methods : init
 
         private void InitializeMainGauge() {
-            var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Circular));
+            var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark));
             definition.Style.Scale.Labels.Visible = false;
             definition.Style.Scale.Labels.Visible = false;
             definition.Style.Scale.Rim.Color = System.Drawing.Color.Transparent;
@@ -167,11 +167,11 @@ namespace Panels
             definition.Style.Needle.CapVisible = false;
             definition.Style.Visible = true;
             definition.Style.Ranges.Enabled = false;
-            ((StyleDefinition)definition).TextModeValue = ChartDirection.Clockwise;
+            ((StyleDefinition)definition).TextModeValue = ChartDirection.Zero;
             definition.Caption = 0d;
             definition.TextModeValue = 255d;
-            definition.Label = ChartScaleKind.Linear;
-            ((StyleDefinition)definition).Label = ApplicationModel.EnumNameResolver.GetDisplayName(ApplicationModel.ItemKey.GetObdKeys().VehicleSpeed);
+            definition.Label = ChartScaleKind.Unity;
+            ((StyleDefinition)definition).Label = WelmeBex.Resources.ResourceUtilities.GetDescription(ApplicationModel.ItemKey.GetObdKeys().VehicleSpeed);
 
             mainGauge = new RadialGaugeItem(new ItemModels.KeyedItem(ApplicationModel.ItemKey.GetObdKeys().VehicleSpeed),
                                             definition,
@@ -181,7 +181,7 @@ namespace Panels
         }
 
         private void InitializeRpmGauge() {
-            var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Circular));
+            var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark));
             definition.Style.Scale.Labels.Visible = true;
             definition.Style.Scale.MajorTicks.Length = 3.136f;
             definition.Style.Scale.MajorTicks.Width = 1.72f;
@@ -248,10 +248,10 @@ namespace Panels
             definition.Style.Ranges.Stops.Add(rangeColorBar);
             definition.Style.Ranges.Enabled = false;
 
-            ((StyleDefinition)definition).TextModeValue = ChartDirection.Clockwise;
+            ((StyleDefinition)definition).TextModeValue = ChartDirection.Zero;
             definition.Caption = 0d;
             definition.TextModeValue = 9000d;
-            definition.Label = ChartScaleKind.Scaled;
+            definition.Label = ChartScaleKind.Thousand;
 
             rpmGauge = new RadialGaugeItem(new ItemModels.KeyedItem(ApplicationModel.ItemKey.GetObdKeys().EngineRpm),
                                            definition,
@@ -267,10 +267,10 @@ namespace Panels
 
         private void InitializeLeftGauge() {
             var theme = ThemeSet.CreateSubtleTheme();
-            theme.Value.Scheme = ColorScheme.Primary;
+            theme.Value.Scheme = ColorScheme.Left;
 
             var series = new ChartSeries(theme);
-            ((StyleDefinition)series).TextModeValue = ChartDirection.Clockwise;
+            ((StyleDefinition)series).TextModeValue = ChartDirection.Zero;
             series.Caption = 0d;
             series.TextModeValue = 500d;
             ((StyleDefinition)series).Label = string.Empty;
@@ -283,10 +283,10 @@ namespace Panels
 
         private void InitializeRightGauge() {
             var theme = ThemeSet.CreateSubtleTheme();
-            theme.Value.Scheme = ColorScheme.Secondary;
+            theme.Value.Scheme = ColorScheme.Right;
 
             var series = new ChartSeries(theme);
-            ((StyleDefinition)series).TextModeValue = ChartDirection.Clockwise;
+            ((StyleDefinition)series).TextModeValue = ChartDirection.Zero;
             series.Caption = 0d;
             series.TextModeValue = 500d;
             ((StyleDefinition)series).Label = string.Empty;
@@ -334,7 +334,7 @@ namespace Panels
                 Invalidate();
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -377,7 +377,7 @@ namespace Panels
                 Invalidate();
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
         #endregion
@@ -532,7 +532,7 @@ namespace Panels
                                        whiteGaugeEnd);
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

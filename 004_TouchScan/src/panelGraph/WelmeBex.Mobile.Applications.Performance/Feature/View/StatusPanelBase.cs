@@ -186,7 +186,7 @@ namespace Panels
                 RefreshStatus();
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -195,7 +195,7 @@ namespace Panels
                 StatusText = AppCore.Clock.GetInstance().GetColorTheme().GetColor(ApplicationModel.ThemeColorKind.Selection).ToHex();
             }
             catch (Exception ex) {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

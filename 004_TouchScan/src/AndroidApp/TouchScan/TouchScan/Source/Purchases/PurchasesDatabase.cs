@@ -5,7 +5,7 @@ namespace AddOnDownloads
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
-    using App.Data;
+    using B;
     using App.Localization;
     using Exception = System.Exception;
 

@@ -63,13 +63,13 @@ namespace App.Diagnostics
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ShowError(activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(activity, ex);
 				}
 				return view;
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return null;
 		}
@@ -89,7 +89,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -186,7 +186,7 @@ namespace App.Diagnostics
 
 			bool isJ8150 = AppCore.Clock.GetConnection().IsJ8150Protocol();
 
-			if (AppCore.Preferences.Settings.ShowSendingCommandsWarning == false &&
+			if (AppCore.Preferences.ConnectionPreferences.ShowOperationWarning == false &&
 					isJ8150 == false)
 			{
 				StartReadingData();
@@ -242,7 +242,7 @@ namespace App.Diagnostics
 								}
 								catch (Exception ex)
 								{
-									AppCore.ErrorReporter.LogError(ex);
+									AppCore.ErrorReporter.LogException(ex);
 								}
 								finally
 								{
@@ -261,13 +261,13 @@ namespace App.Diagnostics
 									{
 										if (args.Which == (int)DialogButtonType.Positive)
 										{
-											AppCore.Preferences.Settings.ShowSendingCommandsWarning = !args.IsChecked;
+											AppCore.Preferences.ConnectionPreferences.ShowOperationWarning = !args.IsChecked;
 											StartReadingData();
 										}
 									}
 									catch (Exception ex)
 									{
-										AppCore.ErrorReporter.LogError(ex);
+										AppCore.ErrorReporter.LogException(ex);
 									}
 									finally
 									{
@@ -307,11 +307,11 @@ namespace App.Diagnostics
 			{
 				if (IsDetached == false)
 				{
-					AppCore.ErrorReporter.ShowCommunicationError(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 				else
 				{
-					AppCore.ErrorReporter.LogError(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			}
 			finally
@@ -327,7 +327,7 @@ namespace App.Diagnostics
 						}
 						catch (Exception ex)
 						{
-							AppCore.ErrorReporter.LogError(ex);
+							AppCore.ErrorReporter.LogException(ex);
 						}
 						finally
 						{
@@ -350,7 +350,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -383,7 +383,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return false;
 		}

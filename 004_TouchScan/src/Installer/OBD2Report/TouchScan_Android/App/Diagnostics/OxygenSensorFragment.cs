@@ -62,13 +62,13 @@ namespace App.Diagnostics
 				}
 				catch (Exception ex)
 				{
-					AppCore.ErrorReporter.ShowError(activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(activity, ex);
 				}
 				return view;
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return null;
 		}
@@ -88,7 +88,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
@@ -206,7 +206,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return false;
 		}
@@ -221,11 +221,11 @@ namespace App.Diagnostics
 			{
 				if (IsDetached == false)
 				{
-					AppCore.ErrorReporter.ShowError(Activity, ex);
+					AppCore.ErrorReporter.ShowErrorOnActivity(Activity, ex);
 				}
 				else
 				{
-					AppCore.ErrorReporter.LogError(ex);
+					AppCore.ErrorReporter.LogException(ex);
 				}
 			}
 			finally
@@ -241,7 +241,7 @@ namespace App.Diagnostics
 						}
 						catch (Exception ex)
 						{
-							AppCore.ErrorReporter.LogError(ex);
+							AppCore.ErrorReporter.LogException(ex);
 						}
 						finally
 						{
@@ -260,7 +260,7 @@ namespace App.Diagnostics
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.LogError(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 

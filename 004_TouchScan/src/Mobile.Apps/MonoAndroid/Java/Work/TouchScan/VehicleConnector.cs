@@ -25,16 +25,16 @@ namespace App.Helpers
 			this.autoConnectLock = new object();
 			this.bluetoothSearchLock = new object();
 			this.wifiDiscoveryLock = new object();
-			AppCore.Obd.GetStatusReporter().AddStatusChangedHandler(new System.EventHandler<Messaging.StatusMessageEventArgs>(this.OnStatusMessage));
-			AppCore.Obd.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
-			AppCore.Obd.AddNotificationHandler(new System.EventHandler<NotificationEventArgs>(this.OnNotification));
+			AppCore.Clock.GetStatusReporter().AddStatusChangedHandler(new System.EventHandler<Messaging.StatusMessageEventArgs>(this.OnStatusMessage));
+			AppCore.Clock.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
+			AppCore.Clock.AddNotificationHandler(new System.EventHandler<NotificationEventArgs>(this.OnNotification));
 			ObdConnection.Changed += new System.EventHandler<System.EventArgs>(this.OnObdConnectionChanged);
-			AppCore.Obd.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.RememberConnectedDevice));
+			AppCore.Clock.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.RememberConnectedDevice));
 		}
 
 		internal void ConnectWithOptions(SensorState connectOptions)
 		{
-			if (ConnectionModeInfo.SupportsEnhancedNetworks(AppCore.Preferences.Current.ConnectionMode) && this.TryConnectUsingDiagnostic(connectOptions, true))
+			if (ConnectionModeInfo.SupportsEnhancedNetworks(AppCore.Preferences.GeneralPreferences.Mode) && this.TryConnectUsingDiagnostic(connectOptions, true))
 			{
 				return;
 			}
@@ -51,19 +51,19 @@ namespace App.Helpers
 			};
 			connectOptionsLocal.Callback = delegate()
 			{
-				if (AppCore.Obd.GetConnectionState().GetConnectionStatus() == ConnectionStatus.Connected)
+				if (AppCore.Clock.GetConnectionState().GetConnectionStatus() == App.Devices.ConnectorStatus.Connected)
 				{
-					connectOptionsLocal.Source?.Show(DialogType.Progress, WelmeBex.Resources.General.Strings.PerformingNetworkScanText);
+					connectOptionsLocal.Source?.Show(DialogId.Connecting, WelmeBex.Resources.General.Strings.PerformingNetworkScanText);
 					ThreadHelper.RunInBackground(delegate()
 					{
 						NetworkScanResult scanResult = null;
 						try
 						{
-							scanResult = diagnostic.ScanNetworks(AppCore.Obd, rescanModules);
+							scanResult = diagnostic.ScanNetworks(AppCore.Clock, rescanModules);
 						}
 						finally
 						{
-							connectOptionsLocal.Source?.Dismiss(DialogType.Progress);
+							connectOptionsLocal.Source?.Dismiss(DialogId.Connecting);
 							this.PauseConnectionAsync().Wait();
 							if (scanResult != null && scanResult.Succeeded() && scanResult.GetModules().Count > 0 && scanResult.GetDetectedModuleCount() > 0)
 							{
@@ -104,12 +104,12 @@ namespace App.Helpers
 
 		private bool TryConnectUsingDiagnostic(SensorState connectOptions, bool promptForScan = true)
 		{
-			if (AppCore.Diagnostics != null)
+			if (AppCore.DiagnosticService != null)
 			{
-				DiagnosticReport diagnostic = AppCore.Diagnostics.GetReport();
+				DiagnosticReport diagnostic = AppCore.DiagnosticService.GetReport();
 				if (diagnostic != null)
 				{
-					Vehicle vehicle = AppCore.VehicleService.GetCurrentVehicle();
+					Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
 					if (vehicle != null)
 					{
 						if (promptForScan && diagnostic.RequiresNetworkScan())
@@ -120,7 +120,7 @@ namespace App.Helpers
 						if (vehicle.GetNetworkProtocol().HasValue)
 						{
 							var protocol = vehicle.GetNetworkProtocol().Value;
-							if (protocol == NetworkProtocol.None)
+							if (protocol == App.Devices.DeviceStatus.Automatic)
 							{
 								ConnectToNetwork(connectOptions, null);
 								return true;
@@ -165,21 +165,21 @@ namespace App.Helpers
 
 		private void BeginConnect(SensorState connectOptions, ConnectedModule enhancedNetwork)
 		{
-			if (!this.isConnecting && !AppCore.Obd.GetConnectionState().IsConnected() && !AppCore.VehicleService.IsBusy())
+			if (!this.isConnecting && !AppCore.Clock.GetConnectionState().IsConnected() && !AppCore.ConnectionService.IsBusy())
 			{
 				this.isConnecting = true;
 				try
 				{
 					this.progressDialog = connectOptions.Source;
-					bool connectSilently = AppCore.Preferences.Current.ConnectSilently;
+					bool connectSilently = AppCore.Preferences.GeneralPreferences.ConnectSilently;
 					if (connectOptions.Source != null)
 					{
-						connectOptions.Source.Dismiss(DialogType.Message);
-						connectOptions.Source.Dismiss(DialogType.ConnectionError);
+						connectOptions.Source.Dismiss(DialogId.CommunicationError);
+						connectOptions.Source.Dismiss(DialogId.ConnectionFailure);
 					}
 					if (!connectSilently && connectOptions.Source != null && this.ShowProgress)
 					{
-						connectOptions.Source.Show(DialogType.Progress, string.Empty);
+						connectOptions.Source.Show(DialogId.Connecting, string.Empty);
 					}
 					ConnectUsingSelectedMode(connectOptions, enhancedNetwork, connectSilently);
 				}
@@ -199,7 +199,7 @@ namespace App.Helpers
 			ConnectionSettings settings = null;
 			if (mode == ConnectionMode.Bluetooth)
 			{
-				HostProfile bluetoothProfile = AppCore.Preferences.Current.BluetoothProfile;
+				HostProfile bluetoothProfile = AppCore.Preferences.GeneralPreferences.HostProfile;
 				bluetoothProfile.SetAdapter(Android.Bluetooth.BluetoothAdapter.DefaultAdapter);
 				settings = bluetoothProfile;
 			}
@@ -209,14 +209,14 @@ namespace App.Helpers
 			}
 			else if (mode == ConnectionMode.Usb)
 			{
-				RouteBinding usbBinding = AppCore.Preferences.Current.UsbBinding;
+				RouteBinding usbBinding = AppCore.Preferences.GeneralPreferences.Route;
 				usbBinding.Attach(new NetworkConstants(Android.App.Application.Context));
 				settings = usbBinding;
 			}
 			else if (mode == ConnectionMode.Wifi)
 			{
-				WifiAdapterType adapterType = AppCore.Preferences.Current.WifiAdapter;
-				if (adapterType == WifiAdapterType.OBDLinkMXWifi)
+				AdapterType adapterType = AppCore.Preferences.GeneralPreferences.Choice;
+				if (adapterType == AdapterType.OBDLinkMXWifi)
 				{
 					settings = null;
 				}
@@ -230,9 +230,9 @@ namespace App.Helpers
 
 		private void ConnectWifi(SensorState connectOptions, ConnectedModule enhancedNetwork, bool connectSilently)
 		{
-			AppCore.Obd.GetConnectionSettings().SetConnectionMode(ConnectionMode.Wifi);
-			WifiAdapterType adapterType = AppCore.Preferences.Current.WifiAdapter;
-			if (adapterType == WifiAdapterType.OBDLinkMXWifi)
+			AppCore.Clock.GetConnectionSettings().SetConnectionMode(ConnectionMode.Wifi);
+			AdapterType adapterType = AppCore.Preferences.GeneralPreferences.Choice;
+			if (adapterType == AdapterType.OBDLinkMXWifi)
 			{
 				DiscoverWifiAdapter(connectOptions, enhancedNetwork, connectSilently);
 			}
@@ -248,9 +248,9 @@ namespace App.Helpers
 			IDialogPresenter dialog = this.progressDialog;
 			if (!connectSilently && dialog != null)
 			{
-				dialog.SetMessage(DialogType.Progress, WelmeBex.Resources.General.Strings.DiscoveringOBDLinkText);
+				dialog.SetMessage(DialogId.Connecting, WelmeBex.Resources.General.Strings.DiscoveringOBDLinkText);
 			}
-			WifiDiscovery.DiscoverAsync(30000).ContinueWith(delegate(Task<DiscoveryResult> t)
+			WifiDiscovery.DiscoverAsync(30000).ContinueWith(delegate(Task<App.Devices.NetworkEndpoint> t)
 			{
 				try
 				{
@@ -258,15 +258,15 @@ namespace App.Helpers
 					{
 						throw new OperationCanceledException(App.Localization.StringTable.ReadTextBlock073());
 					}
-					DiscoveryResult discoveryResult;
-					EndpointAddress connectionSettings;
+					App.Devices.NetworkEndpoint discoveryResult;
+					App.Devices.NetworkEndpoint connectionSettings;
 					if (t.IsFaulted || (discoveryResult = t.Result) == null)
 					{
-						connectionSettings = EndpointAddress.CreateDefault();
+						connectionSettings = ObdConnection.GetEndPoint(ObdConnection.DefaultAdapter);
 					}
 					else
 					{
-						connectionSettings = new EndpointAddress(discoveryResult.GetAddress(), discoveryResult.GetPort());
+						connectionSettings = new App.Devices.NetworkEndpoint(discoveryResult.Address, discoveryResult.Port);
 					}
 					this.Connect(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
 				}
@@ -280,17 +280,17 @@ namespace App.Helpers
 		private void Connect(SensorState connectOptions, ConnectedModule enhancedNetwork, bool connectSilently, ConnectionSettings connectionSettings)
 		{
 			bool doAutomaticSearch = false;
-			ObdProtocol obd2Protocol = AppCore.Preferences.Current.Protocol;
-			if (connectOptions.IsReady || (obd2Protocol == ObdProtocol.Automatic && AppCore.Preferences.Current.RememberProtocol))
+			App.Devices.DeviceStatus obd2Protocol = AppCore.Preferences.GeneralPreferences.OperatingMode;
+			if (connectOptions.IsReady || (obd2Protocol == App.Devices.DeviceStatus.Automatic && AppCore.Preferences.GeneralPreferences.AutoConnect))
 			{
-				Vehicle vehicle = AppCore.VehicleService.GetCurrentVehicle();
-				if ((vehicle != null) && (vehicle.GetObdProtocol() != ObdProtocol.Automatic))
+				Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
+				if ((vehicle != null) && (vehicle.GetObdProtocol() != App.Devices.DeviceStatus.Automatic))
 				{
 					obd2Protocol = vehicle.GetObdProtocol();
 				}
 				else
 				{
-					obd2Protocol = AppCore.Preferences.Current.LastDetectedProtocol;
+					obd2Protocol = AppCore.Preferences.GeneralPreferences.TransportMode;
 				}
 				doAutomaticSearch = !connectOptions.IsReady;
 			}
@@ -300,25 +300,25 @@ namespace App.Helpers
 				ConnectionFailedException connectionError = null;
 				try
 				{
-					AppCore.Lifecycle.OnConnecting();
-					AppCore.Obd.GetController().Connect(connectionSettings, obd2Protocol, doAutomaticSearch, AppCore.LocalStore.Current, enhancedNetwork, connectOptions.IsActive);
+					AppCore.SensorMonitor.OnConnecting();
+					AppCore.Clock.GetController().Connect(connectionSettings, obd2Protocol, doAutomaticSearch, AppCore.LocalStore.Current, enhancedNetwork, connectOptions.IsActive);
 					this.OnConnectionOpened(connectionSettings);
 				}
-				catch (ConnectionCancelledException cancelled)
+				catch (App.Devices.ConnectCanceledException cancelled)
 				{
 					if (dialog != null)
 					{
-						dialog.Dismiss(DialogType.Progress);
+						dialog.Dismiss(DialogId.Connecting);
 					}
-					AppCore.Shell.LogException(cancelled);
+					AppCore.ErrorReporter.LogException(cancelled);
 				}
 				catch (ConnectionFailedException failed)
 				{
-					AppCore.Shell.LogException(failed);
+					AppCore.ErrorReporter.LogException(failed);
 					if ((dialog != null) && (connectOptions.Actions == null))
 					{
-						dialog.Dismiss(DialogType.Progress);
-						dialog.Show(DialogType.ConnectionError, failed);
+						dialog.Dismiss(DialogId.Connecting);
+						dialog.Show(DialogId.ConnectionFailure, failed);
 					}
 					else
 					{
@@ -327,11 +327,11 @@ namespace App.Helpers
 				}
 				catch (Exception ex)
 				{
-					AppCore.Shell.LogException(ex);
+					AppCore.ErrorReporter.LogException(ex);
 					if (dialog != null)
 					{
-						dialog.Dismiss(DialogType.Progress);
-						dialog.Show(DialogType.Error, ex);
+						dialog.Dismiss(DialogId.Connecting);
+						dialog.Show(DialogId.GeneralError, ex);
 					}
 					connectOptions.Actions = null;
 				}
@@ -342,11 +342,11 @@ namespace App.Helpers
 						this.isConnecting = false;
 						if (!connectSilently && (dialog != null))
 						{
-							dialog.Dismiss(DialogType.Progress);
+							dialog.Dismiss(DialogId.Connecting);
 						}
-						if (AppCore.Obd.GetConnectionState().IsConnected() && (AppCore.Obd.GetConnectionSettings().GetConnectionMode() == ConnectionMode.Demo) && (dialog != null))
+						if (AppCore.Clock.GetConnectionState().IsConnected() && (AppCore.Clock.GetConnectionSettings().GetConnectionMode() == ConnectionMode.Demo) && (dialog != null))
 						{
-							dialog.Show(DialogType.DemoNotice, string.Empty);
+							dialog.Show(DialogId.DemoModeConnected, string.Empty);
 						}
 						ReportUsageIfConnected();
 						this.progressDialog = null;
@@ -368,7 +368,7 @@ namespace App.Helpers
 			bool recovered = false;
 			try
 			{
-				if (!AppCore.Obd.GetConnectionState().IsConnected() && (connectOptions.Actions != null))
+				if (!AppCore.Clock.GetConnectionState().IsConnected() && (connectOptions.Actions != null))
 				{
 					IDialogPresenter dialog = this.progressDialog;
 					IEnumerator<Action> onLostConnectionActions = connectOptions.Actions.GetEnumerator();
@@ -380,15 +380,15 @@ namespace App.Helpers
 					}
 					else if (dialog != null && connectionError != null)
 					{
-						dialog.Dismiss(DialogType.Progress);
-						dialog.Show(DialogType.ConnectionError, connectionError);
+						dialog.Dismiss(DialogId.Connecting);
+						dialog.Show(DialogId.ConnectionFailure, connectionError);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
 				recovered = false;
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			return recovered;
 		}
@@ -396,21 +396,21 @@ namespace App.Helpers
 		private void HandleConnectError(Exception error, bool isCanceled = false)
 		{
 			isConnecting = false;
-			AppCore.Shell.LogException(error);
+			AppCore.ErrorReporter.LogException(error);
 			IDialogPresenter dialog = this.progressDialog;
 			if (dialog != null)
 			{
-				dialog.Dismiss(DialogType.Progress);
+				dialog.Dismiss(DialogId.Connecting);
 				if (!isCanceled)
 				{
-					dialog.Show(DialogType.ConnectionError, error);
+					dialog.Show(DialogId.ConnectionFailure, error);
 				}
 			}
 		}
 
 		internal Task PauseConnectionAsync()
 		{
-			AppCore.Lifecycle.SetMonitoringEnabled(false);
+			AppCore.SensorMonitor.SetMonitoringEnabled(false);
 			return Task.Factory.StartNew(delegate ()
 			{
 				DisconnectAfterPause();
@@ -422,15 +422,15 @@ namespace App.Helpers
 			try
 			{
 				Thread.Sleep(50);
-				AppCore.Obd.GetController().Disconnect();
+				AppCore.Clock.GetController().Disconnect();
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{
-				AppCore.Lifecycle.SetMonitoringEnabled(true);
+				AppCore.SensorMonitor.SetMonitoringEnabled(true);
 			}
 		}
 
@@ -438,14 +438,14 @@ namespace App.Helpers
 		{
 			try
 			{
-				if (AppCore.Obd.GetConnectionState().IsConnected())
+				if (AppCore.Clock.GetConnectionState().IsConnected())
 				{
 					TroubleCodeReporter.UploadUsageStatistics();
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogError(ex, App.Localization.StringTable.DecodeText202());
+				AppCore.ErrorReporter.LogExceptionChain(ex, App.Localization.StringTable.DecodeText202());
 			}
 		}
 
@@ -459,7 +459,7 @@ namespace App.Helpers
 					del();
 					break;
 				}
-				catch (NoDataException)
+				catch (App.Devices.NoDataException)
 				{
 					if (attempt == 2 && rethrowException)
 					{
@@ -473,9 +473,9 @@ namespace App.Helpers
 
 		internal static void ThrowIfVehicleInMotion()
 		{
-			if (AppCore.Obd.GetConnectionState().IsSpeedAvailable() &&
-				!AppCore.Obd.GetConnectionSettings().AllowWhileMoving() &&
-				AppCore.Obd.GetConnectionState().GetMotionState() == MotionState.Moving)
+			if (AppCore.Clock.GetConnectionState().IsSpeedAvailable() &&
+				!AppCore.Clock.GetConnectionSettings().AllowWhileMoving() &&
+				AppCore.Clock.GetConnectionState().GetMotionState() == MotionState.Moving)
 			{
 				throw new Exception(string.Format(WelmeBex.Resources.General.Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppCore.ProductName));
 			}
@@ -484,9 +484,9 @@ namespace App.Helpers
 		internal List<EnhancedNetworkInfo> GetEnhancedNetworks(out bool isFullScan)
 		{
 			isFullScan = false;
-			if (AppCore.Diagnostics != null)
+			if (AppCore.DiagnosticService != null)
 			{
-				ConnectedModule enhancedNetwork = AppCore.Obd.GetController().GetSession().GetEnhancedNetwork();
+				ConnectedModule enhancedNetwork = AppCore.Clock.GetController().GetSession().GetEnhancedNetwork();
 				if (enhancedNetwork != null)
 				{
 					isFullScan = enhancedNetwork.IsFullScan();
@@ -510,22 +510,22 @@ namespace App.Helpers
 					this.wasConnected = e.IsConnected();
 					if (e.IsConnected())
 					{
-						AppCore.Lifecycle.OnConnected();
-						if (AppCore.Obd.GetConnectionSettings().GetConnectionMode() != ConnectionMode.Demo)
+						AppCore.SensorMonitor.OnConnected();
+						if (AppCore.Clock.GetConnectionSettings().GetConnectionMode() != ConnectionMode.Demo)
 						{
-							AppCore.Preferences.Usage.ConnectionCount++;
+							AppCore.Preferences.ConnectionPreferences.PageSize++;
 						}
-						ObdProtocol protocol = AppCore.Obd.GetConnectionState().GetProtocol();
+						App.Devices.DeviceStatus protocol = AppCore.Clock.GetConnectionState().GetProtocol();
 						if (AppInfo.IsDetectedProtocol(protocol))
 						{
-							AppCore.Preferences.Current.LastDetectedProtocol = protocol;
+							AppCore.Preferences.GeneralPreferences.TransportMode = protocol;
 						}
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -536,12 +536,12 @@ namespace App.Helpers
 				IDialogPresenter dialog = this.progressDialog;
 				if (dialog != null)
 				{
-					dialog.SetMessage(DialogType.Progress, e.GetMessage());
+					dialog.SetMessage(DialogId.Connecting, e.GetMessage());
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -551,13 +551,13 @@ namespace App.Helpers
 			{
 				if (e.IsConnected())
 				{
-					ConnectionMode mode = AppCore.Preferences.Current.ConnectionMode;
+					ConnectionMode mode = AppCore.Preferences.GeneralPreferences.Mode;
 					if (mode == ConnectionMode.Wifi)
 					{
 						string ssid = ObdConnection.GetCurrentSsid();
 						if (!string.IsNullOrEmpty(ssid))
 						{
-							AppCore.Preferences.Current.LastSSID = ssid;
+							AppCore.Preferences.GeneralPreferences.LastSSID = ssid;
 						}
 					}
 					else if (mode == ConnectionMode.Usb)
@@ -565,14 +565,14 @@ namespace App.Helpers
 						IDictionary<string, UsbDevice> devices = ((UsbManager)Android.App.Application.Context.GetSystemService(App.Localization.StringTable.DecodeText200())).DeviceList;
 						if ((devices != null) && (devices.Count == 1))
 						{
-							AppCore.Preferences.Current.LastUsbProductId = devices.Values.ElementAt(0).ProductId;
+							AppCore.Preferences.GeneralPreferences.LastUsbProductId = devices.Values.ElementAt(0).ProductId;
 						}
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -584,7 +584,7 @@ namespace App.Helpers
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogError(ex, null);
+				AppCore.ErrorReporter.LogExceptionChain(ex, null);
 			}
 		}
 
@@ -602,7 +602,7 @@ namespace App.Helpers
 
 		private void ConnectUsingSelectedMode(SensorState connectOptions, ConnectedModule enhancedNetwork, bool connectSilently)
 		{
-			ConnectionMode mode = AppCore.Preferences.Current.ConnectionMode;
+			ConnectionMode mode = AppCore.Preferences.GeneralPreferences.Mode;
 			Android.App.Activity activity;
 			if (!LocationPermissions.AllPermissionsGranted)
 			{
@@ -618,7 +618,7 @@ namespace App.Helpers
 			}
 			else
 			{
-				AppCore.Obd.GetConnectionSettings().SetConnectionMode(mode);
+				AppCore.Clock.GetConnectionSettings().SetConnectionMode(mode);
 				ConnectionSettings connectionSettings = CreateConnectionForType(mode);
 				Connect(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
 			}
@@ -695,7 +695,7 @@ namespace App.Helpers
 
 		private void StartAutoConnect()
 		{
-			if (AppCore.Preferences.Current.AutoConnect == global::Dashboards.AutoConnectMode.Automatic && !AppCore.Obd.GetConnectionState().IsConnecting())
+			if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnectionState().IsConnecting())
 			{
 				var adapter = Android.Bluetooth.BluetoothAdapter.DefaultAdapter;
 				ThreadHelper.RunInBackground(delegate ()
@@ -709,11 +709,11 @@ namespace App.Helpers
 		{
 			lock (autoConnectLock)
 			{
-				if (AppCore.Preferences.Current.AutoConnect == global::Dashboards.AutoConnectMode.Automatic && !AppCore.Obd.GetConnectionState().IsConnecting())
+				if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnectionState().IsConnecting())
 				{
 					DashboardRepository.Refresh();
-					AppCore.VehicleService.WaitForIdle(10000);
-					switch (AppCore.Preferences.Current.ConnectionMode)
+					AppCore.ConnectionService.WaitForIdle(10000);
+					switch (AppCore.Preferences.GeneralPreferences.Mode)
 					{
 					case ConnectionMode.Bluetooth:
 						this.AutoConnectBluetooth(adapter);
@@ -738,7 +738,7 @@ namespace App.Helpers
 		{
 			try
 			{
-				switch (AppCore.Preferences.Current.ConnectionMode)
+				switch (AppCore.Preferences.GeneralPreferences.Mode)
 				{
 					case ConnectionMode.Bluetooth:
 						this.CancelBluetoothSearch();
@@ -753,7 +753,7 @@ namespace App.Helpers
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace App.Helpers
 		private void AutoConnectUsb()
 		{
 			// Look for cables that are already connected
-			var usbProductId = AppCore.Preferences.Current.LastUsbProductId;
+			var usbProductId = AppCore.Preferences.GeneralPreferences.LastUsbProductId;
 
 			if (usbProductId <= 0)
 			{
@@ -797,7 +797,7 @@ namespace App.Helpers
 				{
 					ThreadHelper.PostToUiThreadGuarded(delegate ()
 					{
-						this.ConnectWithOptions(new SensorState(AppCore.Shell.ProgressDialog));
+						this.ConnectWithOptions(new SensorState(AppCore.ErrorReporter.Presenter));
 					});
 				}
 			}
@@ -806,18 +806,18 @@ namespace App.Helpers
 		private void AutoConnectWifi()
 		{
 			// Check for an existing connection
-			var ssid = AppCore.Preferences.Current.LastSSID;
+			var ssid = AppCore.Preferences.GeneralPreferences.LastSSID;
 			var currentSSID = ObdConnection.GetCurrentSsid();
-			var adapterType = AppCore.Preferences.Current.WifiAdapter;
+			var adapterType = AppCore.Preferences.GeneralPreferences.Choice;
 
 			if (!string.IsNullOrEmpty(ssid) && currentSSID == ssid)
 			{
 				ThreadHelper.PostToUiThreadGuarded(delegate ()
 				{
-					this.ConnectWithOptions(new SensorState(AppCore.Shell.ProgressDialog));
+					this.ConnectWithOptions(new SensorState(AppCore.ErrorReporter.Presenter));
 				});
 			}
-			else if ((adapterType == WifiAdapterType.OBDLinkMXWifi) && wifiDiscoveryCancellation == null)
+			else if ((adapterType == AdapterType.OBDLinkMXWifi) && wifiDiscoveryCancellation == null)
 			{
 				System.Threading.CancellationToken token;
 				lock (wifiDiscoveryLock)
@@ -827,16 +827,16 @@ namespace App.Helpers
 					token = wifiDiscoveryCancellation.Token;
 				}
 
-				Task<DiscoveryResult>.Factory.StartNew(() => WifiDiscovery.Discover(10000, token), token).ContinueWith(new Action<Task<DiscoveryResult>>(this.OnWifiDiscoveryCompleted));
+				Task<App.Devices.NetworkEndpoint>.Factory.StartNew(() => WifiDiscovery.Discover(10000, token), token).ContinueWith(new Action<Task<App.Devices.NetworkEndpoint>>(this.OnWifiDiscoveryCompleted));
 			}
 		}
 
 		private void AutoConnectBluetooth(Android.Bluetooth.BluetoothAdapter adapter)
 		{
-			HostProfile bluetoothProfile = AppCore.Preferences.Current.BluetoothProfile;
+			HostProfile bluetoothProfile = AppCore.Preferences.GeneralPreferences.HostProfile;
 			bluetoothProfile.SetAdapter(adapter);
 
-			if (bluetoothSearch == null && !AppCore.Obd.GetConnectionState().IsConnecting())
+			if (bluetoothSearch == null && !AppCore.Clock.GetConnectionState().IsConnecting())
 			{
 				try
 				{
@@ -848,7 +848,7 @@ namespace App.Helpers
 					{
 						ThreadHelper.PostToUiThreadGuarded(delegate ()
 						{
-							this.ConnectWithOptions(new SensorState(AppCore.Shell.ProgressDialog));
+							this.ConnectWithOptions(new SensorState(AppCore.ErrorReporter.Presenter));
 						});
 					}
 				}
@@ -866,7 +866,7 @@ namespace App.Helpers
 
 		private void StartAdapterFinder()
 		{
-			if (adapterFinder == null && !AppCore.Obd.GetConnectionState().IsConnecting())
+			if (adapterFinder == null && !AppCore.Clock.GetConnectionState().IsConnecting())
 			{
 				adapterFinder = new AdapterFinder();
 				adapterFinder.Start(delegate ()
@@ -880,18 +880,18 @@ namespace App.Helpers
 		{
 			try
 			{
-				if (WelmeBex.Mobile.Applications.StaticApplication.IsInForeground && AppCore.Preferences.Current.ConnectionMode == ConnectionMode.Wifi)
+				if (WelmeBex.Mobile.Applications.StaticApplication.IsInForeground && AppCore.Preferences.GeneralPreferences.Mode == ConnectionMode.Wifi)
 				{
 					this.ResumeAutoConnect();
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.Shell.LogException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
-		private void OnWifiDiscoveryCompleted(Task<DiscoveryResult> t)
+		private void OnWifiDiscoveryCompleted(Task<App.Devices.NetworkEndpoint> t)
 		{
 			try
 			{
@@ -903,7 +903,7 @@ namespace App.Helpers
 				{
 					ThreadHelper.PostToUiThreadGuarded(delegate ()
 					{
-						this.ConnectWithOptions(new SensorState(AppCore.Shell.ProgressDialog));
+						this.ConnectWithOptions(new SensorState(AppCore.ErrorReporter.Presenter));
 					});
 				}
 			}
@@ -921,7 +921,7 @@ namespace App.Helpers
 				{
 					if (finder.IsKnownAdapter())
 					{
-						this.ConnectWithOptions(new SensorState(AppCore.Shell.ProgressDialog));
+						this.ConnectWithOptions(new SensorState(AppCore.ErrorReporter.Presenter));
 					}
 				}
 				finally

@@ -2,6 +2,7 @@ using Adapters;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+using App.Devices;
 using App.Helpers;
 using App.Localization;
 using ApplicationModel;
@@ -51,17 +52,17 @@ namespace App.Items
                     {
                         if (holder.CodeTextView != null)
                         {
-                            holder.CodeTextView.Text = WindowHelper.AddDirectionMark(troubleCode.GetCode());
+                            holder.CodeTextView.Text = WindowHelper.AddDirectionMark(troubleCode.Code);
                         }
 
                         if (holder.DescriptionTextView != null)
                         {
-                            holder.DescriptionTextView.Text = troubleCode.GetDescription();
+                            holder.DescriptionTextView.Text = troubleCode.Description;
                         }
 
                         int resource;
 
-                        switch (troubleCode.GetStatus())
+                        switch (troubleCode.Status)
                         {
                             case TroubleCodeStatus.Current:
                                 resource = 2131165405;

@@ -68,7 +68,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.ShowException(activity, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(activity, ex);
             }
             return null;
         }
@@ -90,7 +90,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }       
 
@@ -115,7 +115,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -170,7 +170,7 @@ namespace App.Items
             List<object> items = new List<object>(data.GetGroups().Count + 3);
             if (data.GetTriggerCode() != null)
             {
-                items.Add(EnumNameResolver.GetName(ItemKey.GetKnownKeys().TroubleCode));
+                items.Add(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetKnownKeys().TroubleCode));
                 items.Add(data.GetTriggerCode());
             }
             items.Add(Strings.FreezeFrameText);
@@ -233,7 +233,7 @@ namespace App.Items
             }
             catch(Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             return false;
         }
@@ -253,7 +253,7 @@ namespace App.Items
                         }
                         catch (Exception ex)
                         {
-                            AppCore.ErrorReporter.HandleException(ex);
+                            AppCore.ErrorReporter.LogException(ex);
                         }
                         finally
                         {
@@ -265,11 +265,11 @@ namespace App.Items
             {
                 if (!IsDetached)
                 {
-                    AppCore.ErrorReporter.ShowException(Activity, exc);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(Activity, exc);
                 }
                 else
                 {
-                    AppCore.ErrorReporter.HandleException(exc);
+                    AppCore.ErrorReporter.LogException(exc);
                 }
             }            
             finally
@@ -289,7 +289,7 @@ namespace App.Items
                 }
                 catch(Exception ex)
                 {
-                    AppCore.ErrorReporter.HandleException(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }                
             }
         }
@@ -304,7 +304,7 @@ namespace App.Items
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

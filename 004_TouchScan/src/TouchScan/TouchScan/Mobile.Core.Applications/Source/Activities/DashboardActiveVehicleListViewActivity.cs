@@ -23,7 +23,7 @@ namespace WelmeBex.Mobile.Applications
         private bool _loadDashboardActiveVehicleInProgress;
         private IMenuItem _menuItemReload;
         private Vehicle _dbVehicle;
-        private DashboardActiveVehicleAdapter _DashboardActiveVehicles;
+        private davla _DashboardActiveVehicles;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -36,7 +36,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -78,7 +78,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
 
             return false;
@@ -92,7 +92,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -115,7 +115,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
             
             return false;
@@ -132,7 +132,7 @@ namespace WelmeBex.Mobile.Applications
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -245,7 +245,7 @@ namespace WelmeBex.Mobile.Applications
                     {
                         if (_DashboardActiveVehicles == null)
                         {
-                            _DashboardActiveVehicles = new DashboardActiveVehicleAdapter(this, Resource.Layout.EditableActiveVehicleRow, dashboardActiveVehicles, _dbVehicle, this);
+                            _DashboardActiveVehicles = new davla(this, Resource.Layout.EditableActiveVehicleRow, dashboardActiveVehicles, _dbVehicle, this);
                             _dashboardActiveVehicleListView.Adapter = _DashboardActiveVehicles;
                         }
                         else
@@ -296,7 +296,7 @@ namespace WelmeBex.Mobile.Applications
                 {
                     SetDashboardInformationVisibility(_dbVehicle);
 
-                    var selectedDashboard = AppCore.ItemBinder.FindDashboard(dashboards, AppCore.AppSettings.Instance.SelectedDashboard);
+                    var selectedDashboard = AppCore.ItemBinder.FindDashboard(dashboards, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
                     var indexOfActiveVehicleGroupingInSelectedDashboard = selectedDashboard != null ? AppCore.ItemBinder.IndexOf(dashboards, selectedDashboard) : -1;
 
                     AppCore.ItemBinder.IndexOfActiveVehicleGroupingInSelectedDashboard = indexOfActiveVehicleGroupingInSelectedDashboard;

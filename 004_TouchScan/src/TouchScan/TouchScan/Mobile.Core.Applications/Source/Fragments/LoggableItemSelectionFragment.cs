@@ -72,7 +72,7 @@ namespace WelmeBex.Mobile.Applications
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(activity, ex);
+				AppCore.ErrorReporter.ShowErrorOnActivity(activity, ex);
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace WelmeBex.Mobile.Applications
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 
 			return false;
@@ -160,7 +160,7 @@ namespace WelmeBex.Mobile.Applications
 			}
 			catch (Exception ex)
 			{
-				AppCore.ErrorReporter.HandleException(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 			finally
 			{

@@ -199,7 +199,7 @@ namespace Dashboards
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.HandleException(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -31,6 +31,9 @@ namespace AddOnDownloads
 
 		String errorMessage;
 
+		/// <summary> Records the errors of the download. </summary>
+		IErrorReporter errorReporter;
+
 		#endregion // Member Variables
 
 		#region Properties
@@ -92,7 +95,7 @@ namespace AddOnDownloads
 		{
 			if (observer == null)
 				throw new ArgumentNullException((string)StringTable.DecodeText2342());
-			this.a = errorReporter;
+			this.errorReporter = errorReporter;
 			Manager = observer;
 			ProductIdentifiers = identifiers;
 			Progress = new DownloadProgress();
@@ -108,7 +111,7 @@ namespace AddOnDownloads
 					State = DownloadState.Canceled;
 				}
 			} catch (Exception ex) {
-				this.a.__n42dd5ec2e9d65c7d4827d498(ex);
+				this.errorReporter.LogException(ex);
 			} finally {
 				CancelAction = null;
 				ErrorMessage = String.Empty;
@@ -126,7 +129,7 @@ namespace AddOnDownloads
 				if (percentage != previous)
 					Manager.OnDownloadUpdated(this);
 			} catch (Exception e) {
-				this.a.__n42dd5ec2e9d65c7d4827d498(e);
+				this.errorReporter.LogException(e);
 			}
 		}
 
@@ -141,7 +144,7 @@ namespace AddOnDownloads
 					State = (wex != null && (wex.Status == WebExceptionStatus.UnknownError || wex.Status == WebExceptionStatus.RequestCanceled))
 						? DownloadState.Canceled
 						: DownloadState.Failed;
-					this.a.__n42dd5ec2e9d65c7d4827d498(ex);
+					this.errorReporter.LogException(ex);
 					ErrorMessage = ex.Message;
 					Manager.OnDownloadUpdated(this);
 				} else {
@@ -152,7 +155,7 @@ namespace AddOnDownloads
 					});
 				}
 			} catch (Exception exc) {
-				this.a.__n42dd5ec2e9d65c7d4827d498(exc);
+				this.errorReporter.LogException(exc);
 			} finally {
 				CancelAction = null;
 			}

@@ -23,7 +23,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -41,7 +41,7 @@ namespace WelmeBex.Mobile.Applications
             }
             catch (Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
     }

@@ -75,7 +75,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 }
                 catch (Exception iexc)
                 {
-                    AppCore.ErrorReporter.Report(iexc);
+                    AppCore.ErrorReporter.LogException(iexc);
                 }
             };
             valueSlider.Value = (float)(meterStyle.CurrentText + .5 * (meterStyle.NeedleWidth - meterStyle.CurrentText));
@@ -128,7 +128,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 }
                 catch (Exception e)
                 {
-                    AppCore.ErrorReporter.ShowError(this, e);
+                    AppCore.ErrorReporter.ShowErrorOnActivity(this, e);
                 }
             };
             viewTypeSpinner.SetSelection(0);

@@ -96,7 +96,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                             }
                             catch (Exception e1)
                             {
-                                AppCore.ErrorReporter.Report(e1);
+                                AppCore.ErrorReporter.LogException(e1);
                             }
                         };
 
@@ -105,7 +105,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             };
         }
@@ -135,7 +135,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
             }
             catch (Exception e)
             {
-                AppCore.ErrorReporter.Report(e);
+                AppCore.ErrorReporter.LogException(e);
             }
         }
 

@@ -38,7 +38,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 
@@ -48,12 +48,12 @@ namespace WelmeBex.Mobile.Applications.Performance
             {
                 AppCore.ApplicationContext.RegisterPageList(this);
                 AppCore.ApplicationContext.SubscribeItemValues(ScanStateChanged);
-                AppCore.ErrorReporter.RegisterDialogs(mDialogManager);
-                mPerformanceSlotController.Theme = AppCore.AppSettings.Current.DashboardGaugeSmoothing;
+                AppCore.ErrorReporter.Attach(mDialogManager);
+                mPerformanceSlotController.Theme = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -67,11 +67,11 @@ namespace WelmeBex.Mobile.Applications.Performance
             {
                 AppCore.ApplicationContext.UnsubscribeItemValues(ScanStateChanged);
                 AppCore.ApplicationContext.UnregisterPageList(this);
-                AppCore.ErrorReporter.UnregisterDialogs(mDialogManager);
+                AppCore.ErrorReporter.Detach(mDialogManager);
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -92,7 +92,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.ReportFromActivity(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -106,7 +106,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.ReportFromActivity(this, ex);
+                AppCore.ErrorReporter.ShowErrorOnActivity(this, ex);
             }
         }
 
@@ -120,7 +120,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -200,7 +200,7 @@ namespace WelmeBex.Mobile.Applications.Performance
                 }
                 catch (System.Exception ex)
                 {
-                    AppCore.ErrorReporter.Report(ex);
+                    AppCore.ErrorReporter.LogException(ex);
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
             catch (System.Exception ex)
             {
-                AppCore.ErrorReporter.Report(ex);
+                AppCore.ErrorReporter.LogException(ex);
             }
         }
 

@@ -32,7 +32,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 							}
 							catch (System.Exception exception)
 							{
-								AppCore.ErrorReporter.Report(exception);
+								AppCore.ErrorReporter.LogException(exception);
 								ThreadHelper.PostToUiThreadGuarded(DismissLoadingMessage);
 							}
 						});
@@ -173,7 +173,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 
 				try 
 				{
@@ -203,7 +203,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 	}

@@ -71,13 +71,13 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
 		bool NeedsDownload(DownloadGroup l)
 		{
-			return (l.Downloads == null || l.Downloads.All(x => x.State != DownloadState.Downloading && x.State != default(DownloadState) && x.State != DownloadState.Queued)) && l.Product.IsPendingInstall;
+			return (l.Downloads == null || l.Downloads.All(x => x.State != DownloadState.Downloading && x.State != default(DownloadState))) && l.Product.IsPendingInstall;
 		}
 
 		void DownloadPendingAddOns()
@@ -118,7 +118,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -203,7 +203,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -217,7 +217,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			}
 			catch (Exception exception)
 			{
-				AppCore.ErrorReporter.Report(exception);
+				AppCore.ErrorReporter.LogException(exception);
 			}
 		}
 

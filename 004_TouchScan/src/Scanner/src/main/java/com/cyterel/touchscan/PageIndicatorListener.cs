@@ -31,7 +31,7 @@ namespace Dashboards
 			}
 			catch (System.Exception ex)
 			{
-				AppCore.ErrorReporter.Log(ex);
+				AppCore.ErrorReporter.LogException(ex);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace App.Helpers
                 }
                 catch (System.Exception ex)
                 {
-                    ErrorLog.Report(ex);
+                    ErrorLog.LogException(ex);
                 }
             }
         }
@@ -93,7 +93,7 @@ namespace App.Helpers
 
         protected override void HandleError(System.Exception ex)
         {
-            ErrorLog.Report(ex);
+            ErrorLog.LogException(ex);
         }
 
         internal void ShowRescanWarning(bool rescan, System.Action completedCallback = null)
@@ -111,7 +111,7 @@ namespace App.Helpers
                     }
                     catch (System.Exception ex)
                     {
-                        AppCore.ErrorReporter.Report(ex);
+                        AppCore.ErrorReporter.LogException(ex);
                     }
                 });
             }
