@@ -1,7 +1,6 @@
 namespace CommunicationsPreferences
 {
 	using System;
-	using b;
 	using App.Localization;
 	using AddOnDownloads;
 	using App.Helpers;
@@ -428,7 +427,7 @@ namespace CommunicationsPreferences
 								break;
 							case ProductButtonState.Purchase:
 							case ProductButtonState.Retry:
-								AppCore.PurchaseService.StartDownload(productAndState.Product.ProductIdentifier);
+								AppCore.PurchaseService.StartProductDownload(productAndState.Product.ProductIdentifier);
 								break;
 							case ProductButtonState.Installed:
 								purchaseAction();

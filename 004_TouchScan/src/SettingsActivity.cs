@@ -11,6 +11,8 @@ namespace WelmeBex.Mobile.Applications.Settings
     [Android.App.Activity(Label = "Supported SAE PIDs")]
     public class SupportedPIDsViewerActivity : CommonListActivity
     {
+        internal static System.Collections.Generic.List<SupportedSaePid> NeedsExtraData { get; set; }
+
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -22,7 +24,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             AddCategoriesToListView(gatewayCategories);
         }
  
-        private void AddCategoriesToListView(System.Collections.Generic.List<PidGroup> categories)
+        private void AddCategoriesToListView(System.Collections.Generic.List<SupportedSaePid> categories)
         {
             var theData = new System.Collections.Generic.List<object>();
             
@@ -40,7 +42,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         continue;
                     }
                     
-                    var pidRow = new NameValueRow(string.Format((string)StringTable.ReadTextBlock124(), subCategory.OBDIdentifier(), subCategory.DisplayName()), string.Empty);
+                    var pidRow = new NameValueRow(string.Format((string)StringTable.ReadTextBlock124(), subCategory.OBDIdentifier(), subCategory.GetLabel()), string.Empty);
                     theData.Add(pidRow);
                 }
                 

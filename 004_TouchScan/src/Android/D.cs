@@ -32,13 +32,13 @@ namespace CommunicationsPreferences
 
                 // Unit system
                 var unitSystemPreference = (AndroidX.Preference.ListPreference)FindPreference(AppSettings.GaugeStyleKey);
-                var unitSystems = (UnitSystem[])Enum.GetValues(typeof(UnitSystem));
+                var unitSystems = (LanguageSelection[])Enum.GetValues(typeof(LanguageSelection));
                 var unitSystemValues = unitSystems.Select(u => u.ToString()).ToArray();
                 var unitSystemText = unitSystems.Select(u => ResourceUtilities.GetDescription(u)).ToArray();
                 selectedIndex = unitSystems.ToList().IndexOf(AppCore.Preferences.ConnectionPreferences.GaugeStyle);
                 unitSystemPreference.SetEntryValues(unitSystemValues);
                 unitSystemPreference.SetEntries(unitSystemText);
-                var defaultUnitSystem = UnitSystem.Automatic;
+                var defaultUnitSystem = LanguageSelection.Automatic;
                 unitSystemPreference.SetDefaultValue(defaultUnitSystem.ToString());
                 unitSystemPreference.SetValueIndex(selectedIndex);
 
@@ -98,7 +98,7 @@ namespace CommunicationsPreferences
                 // Check if we need to ask to link all dashboards
                 if (!_useSimpleDashboardManagement && _linkAllDashboards.Checked)
                 {
-                    ThreadHelper.RunInBackground(AppCore.ItemBinder.PromptToLinkAllDashboards);
+                    ThreadHelper.RunInBackground(AppCore.ItemBinder.Refresh);
                 }
 
                 sharedPreferences.UnregisterOnSharedPreferenceChangeListener(this);
@@ -165,7 +165,7 @@ namespace CommunicationsPreferences
                 }
                 else if (key == AppSettings.TripContinuationKey)
                 {
-                    TripContinuationTracker.SetTimeDelta(AppCore.Preferences.ConnectionPreferences.TripContinuationTime);
+                    Trips.Manager.SetContinuationTime(AppCore.Preferences.ConnectionPreferences.TripContinuationTime);
                 }                
             }
             catch (Exception ex)
@@ -251,11 +251,11 @@ namespace CommunicationsPreferences
             {
                 if (AppCore.LocationTracker.ShouldUpdateLocation)
                 {
-                    AppCore.LocationTracker.StartLocationUpdates();
+                    AppCore.LocationTracker.RefreshTracking();
                 }
                 else
                 {
-                    AppCore.LocationTracker.StopLocationUpdates();
+                    AppCore.LocationTracker.StopTracking();
                 }
             }
             catch (Exception ex)
@@ -472,7 +472,7 @@ namespace CommunicationsPreferences
             {
                 if (preference.Key == (string)StringTable.ReadTextBlock125())
                 {
-                    if (!Sensors.DashboardRepository.IsReady())
+                    if (!Sensors.DashboardRepository.IsDatabaseLoaded())
                     {
                         DialogHelper.ShowOkDialog(
                             Activity,

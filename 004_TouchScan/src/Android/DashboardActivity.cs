@@ -29,13 +29,15 @@ using ConfigurationModel;
 using ItemModels;
 using LoggableItemModel;
 using Sensors;
+using Services;
+using Summaries;
 using Strings = WelmeBex.Resources.General.Strings;
 using DashboardStrings = WelmeBex.Resources.Dashboard.Strings;
 
 namespace WelmeBex.Mobile.Applications.Dashboard
 {
     [Activity(Label = "Dashboard")]
-    public class DashboardActivity : CommonActivity, IPageListFragment, IRequiredSensorProvider, View.IOnLongClickListener, ViewPager.IOnPageChangeListener, IEditModeListener
+    public class DashboardActivity : CommonActivity, IPageListFragment, ISensorReader, View.IOnLongClickListener, ViewPager.IOnPageChangeListener, IEditModeListener
     {
         private const int DigitalGaugeRequestCode = 1;
         private const int RadialGaugeRequestCode = 2;
@@ -92,7 +94,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             {
                 get
                 {
-                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.DashboardPages;
+                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.Dashboards;
                     return dashboardPages == null ? 0 : dashboardPages.Count;
                 }
             }
@@ -110,8 +112,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     newView = (activity.GetSystemService(StringTable.DecodeText013()) as LayoutInflater).Inflate(2131427363, null);
 
-                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.DashboardPages;
-                    DashboardPanel dashboard = AppCore.ItemBinder.GetItem(dashboardPages, position);
+                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.Dashboards;
+                    DashboardPanel dashboard = AppCore.ItemBinder.GetDashboardAt(dashboardPages, position);
                     if(dashboard != null)
                     {
                         dashboard.Initialize(activity, newView, longClickListener, editModeListener);
@@ -135,8 +137,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     var view = (View)p2;
 
-                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.DashboardPages;
-                    DashboardPanel dashboard = AppCore.ItemBinder.GetItem(dashboardPages, position);
+                    ReadOnlyCollection<DashboardPanel> dashboardPages = AppCore.ItemBinder.Dashboards;
+                    DashboardPanel dashboard = AppCore.ItemBinder.GetDashboardAt(dashboardPages, position);
                     if(dashboard != null)
                     {
                         dashboard.Clear();
@@ -271,7 +273,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 locationLayout.Click += OnLocationLayoutClick;
                 locationTextView = dialogContent.FindViewById<TextView>(2131231104);
                 locationIcon = dialogContent.FindViewById<ImageView>(2131231102);
-                locationTextView.Text = dashboardItem.Source.GetDisplayText();
+                locationTextView.Text = dashboardItem.Source.GetDisplayName();
                 ConfigureColors(ItemHelper.IsConfigured(selectedItem));
                 Spinner multiplierSpinner = dialogContent.FindViewById<Spinner>(2131231110);
                 EnumArrayAdapter<ChartScaleKind> multiplierAdapter = null;
@@ -439,7 +441,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 int numDecimals = (int)typeAdapter.GetItem(typeSpinner.SelectedItemPosition);
                 firstValueTextView.Text = Math.Round(range.Minimum, numDecimals).ToString();
                 secondValueTextView.Text = Math.Round(range.Maximum, numDecimals).ToString();
-                locationTextView.Text = item.GetDisplayText();
+                locationTextView.Text = item.GetDisplayName();
                 ConfigureColors(true);
             }
 
@@ -448,7 +450,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 return builder.Show();
             }
 
-            public void SetPageConfig(LoggableItem item)
+            public void SetSelected(LoggableItem item)
             {
                 if(!selectedItem.IsSameItem(item))
                 {
@@ -457,16 +459,16 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 }
             }
 
-            public bool IsCurrentPage(LoggableItem item)
+            public bool IsSelected(LoggableItem item)
             {
                 return selectedItem.IsSameItem(item);
             }
 
-            public void OnItemDetached(LoggableItem item)
+            public void OnItemRemoved(LoggableItem item)
             {
             }
 
-            public void OnDialogClosed()
+            public void OnReset()
             {
             }
 
@@ -571,9 +573,9 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             try
             {
-                AppCore.ApplicationContext.RegisterPidProvider(this);
-                AppCore.ApplicationContext.AddItemChangedHandler(OnLoggableItemChanged);
-                AppCore.ItemBinder.PageChanged += OnPageChangeRequested;
+                AppCore.ApplicationContext.RegisterPageListFragment(this);
+                AppCore.ApplicationContext.AddSensorValueChangedHandler(OnLoggableItemChanged);
+                AppCore.ItemBinder.DashboardsChanged += OnPageChangeRequested;
                 AppCore.ConnectionService.AddLoggedItemsChangedHandler(OnLoggedItemsChanged);
                 AppCore.ErrorReporter.Attach(dataRouter);
 
@@ -582,20 +584,20 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     pager.Adapter = new DashboardPagerAdapter(this, this, this);
                 }
 
-                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
+                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.Dashboards;
                 if(pages != null)
                 {
-                    DashboardPanel page = AppCore.ItemBinder.FindPage(pages, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
+                    DashboardPanel page = AppCore.ItemBinder.FindDashboardByFileName(pages, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
                     if(page != null)
                     {
-                        int index = AppCore.ItemBinder.IndexOf(pages, page);
+                        int index = AppCore.ItemBinder.IndexOfDashboard(pages, page);
                         pager.SetCurrentItem(index, false);
                         page.Style = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
                         RequiredDatasChangedHandler();
                     }
                     else if(pages.Count > 0)
                     {
-                        page = AppCore.ItemBinder.GetItem(pages, 0);
+                        page = AppCore.ItemBinder.GetDashboardAt(pages, 0);
                         if(page != null)
                         {
                             page.Style = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
@@ -641,10 +643,10 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             try
             {
-                AppCore.ItemBinder.PageChanged -= OnPageChangeRequested;
-                AppCore.ApplicationContext.RemoveItemChangedHandler(OnLoggableItemChanged);
+                AppCore.ItemBinder.DashboardsChanged -= OnPageChangeRequested;
+                AppCore.ApplicationContext.RemoveSensorValueChangedHandler(OnLoggableItemChanged);
                 AppCore.ConnectionService.RemoveLoggedItemsChangedHandler(OnLoggedItemsChanged);
-                AppCore.ApplicationContext.UnregisterPidProvider(this);
+                AppCore.ApplicationContext.UnregisterPageListFragment(this);
                 AppCore.ErrorReporter.Detach(dataRouter);
 
                 DashboardPanel page = CurrentPage;
@@ -654,7 +656,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     page.RefreshAll();
                 }
 
-                AppCore.ItemBinder.DisconnectHost();
+                AppCore.ItemBinder.DisposeDashboards();
                 pager.Adapter = null;
                 wasFlipped = IsFlipped;
             }
@@ -741,8 +743,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             get
             {
-                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
-                return AppCore.ItemBinder.GetItem(pages, pager.CurrentItem);
+                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.Dashboards;
+                return AppCore.ItemBinder.GetDashboardAt(pages, pager.CurrentItem);
             }
         }
 
@@ -815,7 +817,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                                         break;
                                     }
 
-                                    itemToRefresh.Refresh();
+                                    itemToRefresh.Redraw();
                                 }
                                 stopwatch.Stop();
                             });
@@ -850,11 +852,11 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             {
                 if(AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                 {
-                    AppCore.ItemBinder.LoadDefaultSimpleDashboards(DashboardRepository.GetDefault());
+                    AppCore.ItemBinder.LoadDefaultSimpleDashboards(DashboardRepository.GetVehicles());
                 }
                 else
                 {
-                    AppCore.ItemBinder.LoadDefaultDashboards(AppCore.ConnectionService.GetActiveVehicle());
+                    AppCore.ItemBinder.RemoveDashboard(AppCore.ConnectionService.GetActiveVehicle());
                 }
             });
         }
@@ -890,7 +892,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             {
                 try
                 {
-                    dashboardItem.Source.ScaleFactor.Style.Value.Scheme = scheme;
+                    dashboardItem.Source.ScaleFactor.Style.Display.SecondaryColor = scheme;
                     dashboardItem.Source.RequestLayout();
                     ChooseTemplate(dashboardItem);
                 }
@@ -948,7 +950,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                             RangeStyleDefinition style = radialView.ScaleFactor;
                             style.Style = (ButtonSpec)template.Value;
                             style.RaiseChanged();
-                            radialView.Redraw();
+                            radialView.RefreshCache();
                         }
                         else if(dashboardItem.View is GaugeView digitalView)
                         {
@@ -973,7 +975,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                         {
                             buttonView.ScaleFactor.SetStyle(template.Value);
                             buttonView.ScaleFactor.RaiseChanged();
-                            buttonView.Redraw();
+                            buttonView.RefreshCache();
                         }
                         else if(dashboardItem.View is DashboardGauge arcView)
                         {
@@ -1061,7 +1063,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             return CreateTemplateItems(entries, entry =>
             {
-                ((ThemeSet)entry.Value).Value.Scheme = dashboardItem.Source.ScaleFactor.Style.Value.Scheme;
+                ((ThemeSet)entry.Value).Display.SecondaryColor = dashboardItem.Source.ScaleFactor.Style.Display.SecondaryColor;
                 return new SGaugeArcDesignerActivity.ArcStyleEntry { Template = entry, IsBuiltIn = false };
             });
         }
@@ -1090,7 +1092,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         private void AddDashboard(bool addDisplayAfterDashboardIsAdded)
         {
             AlertDialog progressDialog = DialogHelper.ShowProgressDialog(this, Strings.AddingEllipsisText, "", global::App.Helpers.ProgressDialog.ProgressStyle.Spinner);
-            ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
+            ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.Dashboards;
             ThreadHelper.RunInBackground<ReadOnlyCollection<DashboardPanel>>(existingPages =>
             {
                 try
@@ -1100,11 +1102,11 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
                     if(AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                     {
-                        AppCore.ItemBinder.AddSimpleDashboard(vehicle, out summary);
+                        AppCore.ItemBinder.ResolveDashboard(vehicle, out summary);
                     }
                     else
                     {
-                        AppCore.ItemBinder.AddDashboard(vehicle, out summary);
+                        AppCore.ItemBinder.CreateDashboardFromTemplate(vehicle, out summary);
                     }
 
                     if(addDisplayAfterDashboardIsAdded)
@@ -1113,7 +1115,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     }
                     else
                     {
-                        AppCore.ItemBinder.ShowPage(newIndex);
+                        AppCore.ItemBinder.SelectPage(newIndex);
                     }
                 }
                 finally
@@ -1226,8 +1228,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     pendingItem = null;
                     if(dashboardItem != null)
                     {
-                        ((ArcGauge2)dashboardItem.Model).Style = SGaugeCompassDesignerActivity.ReadStyleFromIntent(data);
-                        dashboardItem.Relayout(true);
+                        ((ArcGauge2)dashboardItem.Data).Style = SGaugeCompassDesignerActivity.ReadStyleFromIntent(data);
+                        dashboardItem.HandleActivation(true);
                     }
                 }
                 else if(requestCode == GraphGaugeRequestCode)
@@ -1618,7 +1620,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             return false;
         }
 
-        private void OnLoggableItemChanged(object sender, ItemChangedEventArgs e)
+        private void OnLoggableItemChanged(object sender, SensorValueChangedEventArgs e)
         {
             try
             {
@@ -1627,8 +1629,8 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     IEnumerable<PanelBase> items = page.DashboardItems
                             .Where(item => item.Source is KeyedItem)
-                            .Where(item => object.ReferenceEquals(((KeyedItem)item.Source).GetIdentity(), e.GetItem().GetIdentity()));
-                    float newMultiplier = (float)((ScaledItem)e.GetItem()).GetMultiplier();
+                            .Where(item => object.ReferenceEquals(((KeyedItem)item.Source).GetKey(), e.GetItem().GetKey()));
+                    float newMultiplier = (float)e.GetItem().GetValue();
                     lock(page.DashboardItemsSyncLock)
                     {
                         foreach(PanelBase dashboardItem in items)
@@ -1648,7 +1650,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
         {
             ThreadHelper.RunOnUiThreadGuarded(this, () =>
             {
-                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
+                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.Dashboards;
                 HandlePagesWereAdded(pages);
                 RebuildPager(e.Slot);
                 e.Callback?.Invoke();
@@ -1768,18 +1770,18 @@ namespace WelmeBex.Mobile.Applications.Dashboard
 
         private void DeleteSelectedPage()
         {
-            AppCore.ItemBinder.RemoveDashboardsForVehicle(CurrentPage.FileName);
+            AppCore.ItemBinder.DeleteDashboard(CurrentPage.FileName);
             int targetIndex = 0;
             if(CurrentPage != null)
             {
-                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.DashboardPages;
-                int curIndex = AppCore.ItemBinder.IndexOf(pages, CurrentPage);
+                ReadOnlyCollection<DashboardPanel> pages = AppCore.ItemBinder.Dashboards;
+                int curIndex = AppCore.ItemBinder.IndexOfDashboard(pages, CurrentPage);
                 if(curIndex != 0)
                 {
                     targetIndex = curIndex - 1;
                 }
             }
-            AppCore.ItemBinder.ShowPage(targetIndex);
+            AppCore.ItemBinder.SelectPage(targetIndex);
         }
 
         private void HandleAddGauge(int which)

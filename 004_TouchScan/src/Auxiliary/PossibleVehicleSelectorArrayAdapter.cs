@@ -117,7 +117,7 @@ namespace Adapters
                 vehicleViewHolder.Option = pvrItem;
 
                 //Update text display.
-                vehicleViewHolder.Label.Text = pvrItem.Vehicle.Details().DisplayName();
+                vehicleViewHolder.Label.Text = pvrItem.Vehicle.GetVehicle().GetDisplayName();
 
                 //Update the check icon.
                 vehicleViewHolder.CheckIcon.Visibility = (SelectedOption == pvrItem) ? ViewStates.Visible : ViewStates.Invisible;

@@ -18,7 +18,7 @@ namespace Adapters
         #region Internal variables
         internal ItemKey Key { get; }
 
-        internal RateInfo Rate { get; set; }
+        internal PidValue Rate { get; set; }
 
         internal ItemModels.PriceRange Range { get; set; }
         #endregion

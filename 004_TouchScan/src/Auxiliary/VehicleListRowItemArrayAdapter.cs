@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 
 using App.Helpers;
+using App.Devices;
 using App.Localization;
 using ApplicationModel;
 using ItemModels;
@@ -133,11 +134,11 @@ namespace Adapters
 
         private void UpdateHolderWithValue(ListItemHolder holder, PriceGroupItem item)
         {
-            holder.NameView.Text = item.Key.DisplayName();
-            Unit unit = AppCore.Clock.Instance().Units().Find(item.Key.UnitId());
+            holder.NameView.Text = item.Key.GetLabel();
+            UnitConversion unit = AppCore.Clock.GetCurrent().GetUnitSystem().GetUnit(item.Key.UnitId());
             holder.DescriptionView.Text = item.Rate != null
-                ? WindowHelper.AddDirectionMark(Formatting.RateFormatter.Format(item.Rate, true))
-                : string.Concat(StringTable.DecodeText045(), unit.Symbol());
+                ? WindowHelper.AddDirectionMark(ValueFormatting.ValueFormatter.FormatValue(item.Rate, true))
+                : string.Concat(StringTable.DecodeText045(), unit.Symbol);
 
             PriceRange range = item.Range;
             if (range != null)
@@ -145,13 +146,13 @@ namespace Adapters
                 double? minPrice = null;
                 if (range.Bounds().HasMin())
                 {
-                    minPrice = Math.Round(unit.Converter().Invoke(range.Bounds().Min()), item.Key.Decimals());
+                    minPrice = Math.Round(unit.Convert(range.Bounds().Min()), item.Key.Decimals());
                 }
 
                 double? maxPrice = null;
                 if (range.Bounds().HasMax())
                 {
-                    maxPrice = Math.Round(unit.Converter().Invoke(range.Bounds().Max()), item.Key.Decimals());
+                    maxPrice = Math.Round(unit.Convert(range.Bounds().Max()), item.Key.Decimals());
                 }
 
                 if (minPrice.HasValue && maxPrice.HasValue && minPrice.Value > maxPrice.Value)
@@ -161,10 +162,10 @@ namespace Adapters
                     maxPrice = swap;
                 }
 
-                holder.MinPriceView.Text = minPrice.HasValue ? string.Format(StringTable.DecodeText046(), minPrice.Value, unit.Symbol()) : string.Empty;
-                holder.MaxPriceView.Text = maxPrice.HasValue ? string.Format(StringTable.DecodeText046(), maxPrice.Value, unit.Symbol()) : string.Empty;
+                holder.MinPriceView.Text = minPrice.HasValue ? string.Format(StringTable.DecodeText046(), minPrice.Value, unit.Symbol) : string.Empty;
+                holder.MaxPriceView.Text = maxPrice.HasValue ? string.Format(StringTable.DecodeText046(), maxPrice.Value, unit.Symbol) : string.Empty;
                 holder.RateView.Text = range.Average().HasValue()
-                    ? string.Format(StringTable.DecodeText046(), Math.Round(unit.Converter().Invoke(range.Average().Value()), item.Key.Decimals()), unit.Symbol())
+                    ? string.Format(StringTable.DecodeText046(), Math.Round(unit.Convert(range.Average().Value()), item.Key.Decimals()), unit.Symbol)
                     : string.Empty;
                 return;
             }

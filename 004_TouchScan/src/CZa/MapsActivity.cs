@@ -20,6 +20,7 @@ using WelmeBex.Mobile.Applications.Maps;
 using ColorScales;
 using App.Helpers;
 using App.Localization;
+using LocationModel;
 
 namespace Dashboards
 {
@@ -114,7 +115,7 @@ namespace Dashboards
 
         private void StartLocationTracking()
         {
-            if (!AppCore.LocationTracker.IsEnabled)
+            if (!AppCore.LocationTracker.IsTrackingActive)
             {
                 if (AppCore.LocationTracker.ShouldUpdateLocation)
                 {
@@ -125,15 +126,15 @@ namespace Dashboards
 
             if (!State.HasCurrentLog)
             {
-                var lastPosition = AppCore.LocationTracker.LastPosition;
+                var lastPosition = AppCore.LocationTracker.LastKnownLocation;
                 if (lastPosition != null)
                 {
-                    MoveMapToPosition(lastPosition);
+                    MoveCameraTo(lastPosition);
                 }
             }
 
             AppCore.EventSource.AddLoggableItemChangedHandler(HandleLoggableItemChange);
-            AppCore.LocationTracker.LocationChanged += HandleLocationChanged;
+            AppCore.LocationTracker.LocationChanged += OnLocationChanged;
         }
 
         protected override void OnPause()
@@ -142,7 +143,7 @@ namespace Dashboards
             {
                 AppCore.EventSource.RemoveDisplayChangedHandler(HandleDisplayChange);
                 AppCore.EventSource.RemoveLoggableItemChangedHandler(HandleLoggableItemChange);
-                AppCore.LocationTracker.LocationChanged -= HandleLocationChanged;
+                AppCore.LocationTracker.LocationChanged -= OnLocationChanged;
             }
             catch (Exception ex)
             {
@@ -256,11 +257,11 @@ namespace Dashboards
             }
         }
 
-        protected void DisplayItemInfo(ItemModels.LoggableItem loggableItem)
+        private protected void DisplayItemInfo(ItemModels.LoggableItem loggableItem)
         {
             if (loggableItem != null)
             {
-                var str = loggableItem.GetUnitText(AppCore.Clock.GetInstance().GetUnits());
+                var str = loggableItem.GetUnitText(AppCore.Clock.GetCurrent().GetUnitSystem());
                 var text = string.IsNullOrEmpty(str) ? loggableItem.GetName() : String.Format(StringTable.DecodeText180(), loggableItem.GetName(), str);
                 var range = ViewportHelper.ComputeViewport(loggableItem);
                 DrawInfo(text, (float)range.GetMinimum(), (float)range.GetMaximum());
@@ -403,10 +404,10 @@ namespace Dashboards
                 if (!State.HasCurrentLog && !IsBusy())
                 {
                     var loggableItem = AppCore.EventSource.GetSelectedItem();
-                    var pair = e.GetSnapshot().GetValues().FirstOrDefault(_ => _.Key.IsSameAs(loggableItem));
+                    var pair = e.GetSnapshot().GetValues().FirstOrDefault(_ => _.Key.IsSameItem(loggableItem));
                     if (pair.Key != null)
                     {
-                        var text = String.Format(StringTable.DecodeText046(), Math.Round(pair.Value, 1), loggableItem.GetUnitText(AppCore.Clock.GetInstance().GetUnits()));
+                        var text = String.Format(StringTable.DecodeText046(), Math.Round(pair.Value, 1), loggableItem.GetUnitText(AppCore.Clock.GetCurrent().GetUnitSystem()));
                         ThreadHelper.RunOnUiThreadGuarded(this, () =>
                         {
                             if (!IsBusy())
@@ -434,5 +435,15 @@ namespace Dashboards
         protected abstract void ShowValueMessage(string message);
 
         protected abstract void UpdateMapControls();
+
+        /// <summary>
+        /// Moves the map to a position of the phone
+        /// </summary>
+        protected abstract void MoveCameraTo(LocationSnapshot location);
+
+        /// <summary>
+        /// A new position of the phone arrived
+        /// </summary>
+        protected abstract void OnLocationChanged(object sender, LocationChangedArgs e);
     }
 }

@@ -12,7 +12,6 @@ using ApplicationModel;
 using ConfigurationModel;
 using ItemModels;
 using Sensors;
-using VehicleRepository;
 
 namespace Dashboards
 {
@@ -182,7 +181,7 @@ namespace Dashboards
                 if (obdException != null && obdException.Code != App.Devices.ErrorCode.Stopped)
                 {
                     LogDebug(StringTable.DecodeText242() + obdException.Code.ToString());
-                    AppCore.Vehicles.ResetScanTiming();
+                    AppCore.Vehicles.StopAutoConnectSearch();
                     if (obdException.Code != App.Devices.ErrorCode.NegativeResponse)
                     {
                         DialogManager presenter = _presenter;
@@ -247,7 +246,7 @@ namespace Dashboards
             try
             {
                 deviceInfo = AppCore.Preferences.ExportAllItems().Select(ToDeviceInfoEntry)
-                    .Union(AppCore.LocalStore.GetEntries().Select(ToDeviceInfoEntry))
+                    .Union(AppCore.LocalStore.BuildSummaryRows().Select(ToDeviceInfoEntry))
                     .ToList();
             }
             catch (Exception ex)
@@ -266,7 +265,7 @@ namespace Dashboards
             features = null;
             try
             {
-                features = AppCore.PurchaseService.GetFeatures().Select(ToServiceEntry).ToList();
+                features = AppCore.PurchaseService.GetProductViewModels().Select(ToServiceEntry).ToList();
             }
             catch (Exception ex)
             {
@@ -296,12 +295,12 @@ namespace Dashboards
         private static SensorEntry ToSensorEntry(Vehicle vehicle)
         {
             SensorEntry result = new SensorEntry();
-            result.Id = vehicle.Id;
-            result.Name = vehicle.Name;
-            result.Make = vehicle.Make;
-            result.Model = vehicle.Model;
-            result.Year = vehicle.Year;
-            result.Protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(vehicle.Protocol);
+            result.Id = vehicle.GetId();
+            result.Name = vehicle.GetName();
+            result.Make = vehicle.GetMake();
+            result.Model = vehicle.GetModel();
+            result.Year = vehicle.GetYear();
+            result.Protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(vehicle.GetObdProtocol());
             return result;
         }
 

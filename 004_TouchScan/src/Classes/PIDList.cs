@@ -45,7 +45,7 @@ namespace Dashboards
             KeyedItem supportObject = item as KeyedItem;
             if (supportObject != null)
             {
-                return _sensorIdHashSet.Contains(supportObject.SensorId);
+                return _sensorIdHashSet.Contains(supportObject.GetKey());
             }
             else
             {
@@ -61,7 +61,7 @@ namespace Dashboards
                 KeyedItem supportObject = item as KeyedItem;
                 if (supportObject != null)
                 {
-                    _sensorIdHashSet.Add(supportObject.SensorId);
+                    _sensorIdHashSet.Add(supportObject.GetKey());
                 }
                 IsDirty = true;
             }
@@ -73,8 +73,8 @@ namespace Dashboards
             KeyedItem supportObject = item as KeyedItem;
             if (supportObject != null)
             {
-                _sensorIdHashSet.Remove(supportObject.SensorId);
-                LoggableItem pidItem = PIDsList.Find(e => e is KeyedItem && e.IsSameSensor((LoggableItem)supportObject));
+                _sensorIdHashSet.Remove(supportObject.GetKey());
+                LoggableItem pidItem = PIDsList.Find(e => e is KeyedItem && e.IsSameItem((LoggableItem)supportObject));
                 if (pidItem != null)
                 {
                     PIDsList.Remove(pidItem);
@@ -103,13 +103,13 @@ namespace Dashboards
                         xmlObj.XmlResolver = null;
                         xmlObj.Load(stm);
 
-                        XmlNode xmlRoot = XmlHelper.SelectNamedNode(StringTable.DecodeText0742(), xmlObj.ChildNodes);
+                        XmlNode xmlRoot = XmlHelper.FindNode(StringTable.DecodeText0742(), xmlObj.ChildNodes);
                         if (xmlRoot != null)
                         {
                             CultureInfo culture = CultureInfo.GetCultureInfo(xmlRoot.Attributes[StringTable.DecodeText009()].Value);
                             foreach (XmlNode node in xmlRoot.SelectNodes(StringTable.DecodeText0772()))
                             {
-                                LoggableItem item = LoggableItem.Load(node, culture);
+                                LoggableItem item = LoggableItem.ReadXml(node, culture);
                                 if (item != null)
                                 {
                                     AddItem(item);
@@ -146,7 +146,7 @@ namespace Dashboards
                 foreach (LoggableItem item in PIDsList)
                 {
                     xmlObj.WriteStartElement(StringTable.DecodeText0762());
-                    LoggableItem.Save(item, xmlObj, culture);
+                    LoggableItem.WriteXml(item, xmlObj, culture);
                     xmlObj.WriteEndElement();
                 }
                 xmlObj.WriteEndElement();
@@ -179,7 +179,7 @@ namespace Dashboards
         {
             return PIDsList.Select(item => new { item, sensorLoggableItem = item as WrappedItem })
                 .Where(pair => pair.sensorLoggableItem != null)
-                .Select(pair => ((ItemValue)(object)((KeyedItem)pair.sensorLoggableItem).SensorId).ToRecord())
+                .Select(pair => ((ItemValue)(object)((KeyedItem)pair.sensorLoggableItem).GetKey()).ToRecord())
                 .Distinct()
                 .ToArray();
         }

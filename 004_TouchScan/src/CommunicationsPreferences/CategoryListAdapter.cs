@@ -1,7 +1,6 @@
 namespace CommunicationsPreferences
 {
 	using System;
-	using b;
 	using App.Localization;
 	using AddOnDownloads;
 	using App.Helpers;

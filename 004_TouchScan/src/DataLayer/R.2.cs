@@ -13,10 +13,10 @@ namespace App.Gauges {
     #endregion Fields
     #region Constructors
     internal ThemeSet()
-      : this(ThemeVariant.Blue) {
+      : this(LegendTheme.Dark) {
     }
 
-    internal ThemeSet(ThemeVariant variant) {
+    internal ThemeSet(LegendTheme variant) {
       ApplyVariant(variant);
     }
     #endregion Constructors
@@ -34,7 +34,7 @@ namespace App.Gauges {
       }
     }
 
-    internal ValueStyle Value {
+    internal ValueStyle Display {
       get {
         return valueStyle;
       }
@@ -53,7 +53,7 @@ namespace App.Gauges {
     }
     #endregion Properties
     #region Methods
-    protected override SettingsBase CreateInstance() {
+    protected override SettingsBase Create() {
       return new ThemeSet();
     }
 
@@ -63,7 +63,7 @@ namespace App.Gauges {
       writer.WriteEndElement();
 
       writer.WriteStartElement(StringTable.ReadTextBlock197());
-      Value.WriteSettings(writer, culture);
+      Display.WriteSettings(writer, culture);
       writer.WriteEndElement();
 
       writer.WriteStartElement(StringTable.ReadTextBlock198());
@@ -73,11 +73,11 @@ namespace App.Gauges {
 
     internal override void ReadContent(XmlNode node, CultureInfo culture) {
       Parts.ReadXml(node[StringTable.ReadTextBlock196()], culture);
-      Value.ReadSettings(node[StringTable.ReadTextBlock197()], culture);
+      Display.ReadSettings(node[StringTable.ReadTextBlock197()], culture);
       Indicator.ReadXml(node[StringTable.ReadTextBlock198()], culture);
     }
 
-    internal void ApplyVariant(ThemeVariant variant) {
+    internal void ApplyVariant(LegendTheme variant) {
       Parts = new ThemeSettings();
       Parts.Header = new ColorStyle();
       Parts.Header.Tint = Color.White;
@@ -112,14 +112,14 @@ namespace App.Gauges {
       Indicator.Intensity = 0;
       Indicator.OutlineColor = Color.FromArgb(0, 0, 0);
 
-      if (variant == ThemeVariant.Blue) {
-        Value = CreateBlueValueStyle();
+      if (variant == LegendTheme.Dark) {
+        Display = CreateBlueValueStyle();
         Indicator.HighlightColor = Color.FromArgb(130, 195, 255);
-      } else if (variant == ThemeVariant.Red) {
-        Value = CreateRedValueStyle();
+      } else if (variant == LegendTheme.DarkRed) {
+        Display = CreateRedValueStyle();
         Indicator.HighlightColor = Color.FromArgb(212, 210, 210);
-      } else if (variant == ThemeVariant.Light) {
-        Value = CreateLightValueStyle();
+      } else if (variant == LegendTheme.Light) {
+        Display = CreateLightValueStyle();
         Indicator.HighlightColor = Color.FromArgb(30, 144, 255);
         
         Parts.Background.Fill = Color.Black;
@@ -163,16 +163,16 @@ namespace App.Gauges {
     }
 
     internal static ThemeSet CreateSubtleTheme() {
-      var theme = new ThemeSet(ThemeVariant.Blue);
-      theme.Value.SenaryColor = Color.FromArgb(101, 101, 101);
-      theme.Value.SeptenaryColor = Color.FromArgb(50, 50, 50);
-      ((ShadowEffect)theme.Value).PrimaryColor = Color.Transparent;
-      ((ShadowEffect)theme.Value).SecondaryColor = Color.Transparent;
-      theme.Value.OctonaryColor = Color.Transparent;
-      theme.Value.ValueVisible = false;
-      theme.Value.PrimaryWidth = 0.045f;
-      theme.Value.TertiaryWidth = 0.025f;
-      theme.Value.QuaternaryWidth = 0;
+      var theme = new ThemeSet(LegendTheme.Dark);
+      theme.Display.SenaryColor = Color.FromArgb(101, 101, 101);
+      theme.Display.SeptenaryColor = Color.FromArgb(50, 50, 50);
+      ((ShadowEffect)theme.Display).PrimaryColor = Color.Transparent;
+      ((ShadowEffect)theme.Display).SecondaryColor = Color.Transparent;
+      theme.Display.OctonaryColor = Color.Transparent;
+      theme.Display.ValueVisible = false;
+      theme.Display.PrimaryWidth = 0.045f;
+      theme.Display.TertiaryWidth = 0.025f;
+      theme.Display.QuaternaryWidth = 0;
       theme.Indicator.BlurRadius = 0.73f;
       theme.Indicator.Spread = 0.78f;
 

@@ -15,7 +15,7 @@ namespace App.Gauges {
       InitializeDefault();
     }
 
-    internal SkinSection(SectionVariant variant) {
+    internal SkinSection(FrameStyle variant) {
       ApplyVariant(variant);
     }
     #endregion Constructors
@@ -43,18 +43,18 @@ namespace App.Gauges {
     }
     #endregion Properties
     #region Methods
-    protected override SettingsBase CreateInstance() {
+    protected override SettingsBase Create() {
       return new SkinSection();
     }
 
     protected void InitializeDefault() {
-      ApplyVariant(SectionVariant.Dark);
+      ApplyVariant(FrameStyle.Dark);
     }
 
-    private void ApplyVariant(SectionVariant variant) {
+    private void ApplyVariant(FrameStyle variant) {
       Enabled = true;
 
-      if (variant == SectionVariant.Dark) {
+      if (variant == FrameStyle.Dark) {
         var sectionStyle = new AlternateStyle();
         ((ShadowEffect)sectionStyle).PrimaryColor = Color.FromArgb(41, 41, 41);
         sectionStyle.SecondaryColor = Color.FromArgb(25, 25, 25);
@@ -74,7 +74,7 @@ namespace App.Gauges {
         sectionStyle.PrimaryColor = Color.Green;
 
         Style = sectionStyle;
-      } else if (variant == SectionVariant.Red) {
+      } else if (variant == FrameStyle.DarkRed) {
         var sectionStyle = new AlternateStyle();
         ((ShadowEffect)sectionStyle).PrimaryColor = Color.FromArgb(223, 0, 0);
         sectionStyle.SecondaryColor = Color.FromArgb(10, 0, 0);
@@ -94,7 +94,7 @@ namespace App.Gauges {
         sectionStyle.PrimaryColor = Color.Green;
 
         Style = sectionStyle;
-      } else if (variant == SectionVariant.Inverted) {
+      } else if (variant == FrameStyle.Bevel) {
         var sectionStyle = new AlternateStyle();
         ((ShadowEffect)sectionStyle).PrimaryColor = Color.FromArgb(51, 51, 51);
         sectionStyle.SecondaryColor = Color.FromArgb(25, 25, 25);
@@ -114,7 +114,7 @@ namespace App.Gauges {
         sectionStyle.PrimaryColor = Color.Green;
 
         Style = sectionStyle;
-      } else if (variant == SectionVariant.Light) {
+      } else if (variant == FrameStyle.Light) {
         var sectionStyle = new AlternateStyle();
         ((ShadowEffect)sectionStyle).PrimaryColor = Color.White;
         sectionStyle.SecondaryColor = Color.White;

@@ -117,7 +117,7 @@ namespace App.Helpers
         /// <value>The temporary folder path.</value>
         internal static string TempPath => global::System.IO.Path.GetTempPath();
 
-        internal static Networking.ConfigurationModel BackgroundQueue => PurchaseService;
+        internal static Networking.IOwnershipProvider BackgroundQueue => PurchaseService;
 
         internal static void InitializeApp(string path, AppSettings2 preferences)
         {
@@ -162,7 +162,7 @@ namespace App.Helpers
             ThreadHelper.RunInBackground(() =>
             {
                 ApplySettings();
-                Sensors.Sensors.GetInstance().Configure(DocumentsDirectory);
+                Sensors.VehicleDatabase.GetInstance().Configure(DocumentsDirectory);
                 Trips.Manager.Configure(Clock, ApplicationContext, SensorMonitor, LocationTracker, ConnectionService);
                 Trips.Manager.SetContinuationTime(Preferences.ConnectionPreferences.TripContinuationTime);
                 Trips.Manager.AddFaultHandler((sender, e) => ErrorReporter.LogException(e.GetException()));
@@ -186,11 +186,11 @@ namespace App.Helpers
         {
             if (DiagnosticService != null)
             {
-                var report = DiagnosticService.GetPendingReport();
+                var report = DiagnosticService.GetDiagnosticReport();
                 if (report != null)
                 {
-                    bool connected = Clock.GetStatus().IsConnected();
-                    if (!connected || Clock.GetConnection().GetVehicle() == null || Clock.GetConnection().GetVehicle().GetProtocol() != null)
+                    bool connected = Clock.GetConnection().IsConnected();
+                    if (!connected || ConnectionService.GetActiveVehicle() == null || ConnectionService.GetActiveVehicle().GetEnhancedProtocol() != null)
                     {
                         if (connected && !Clock.GetOptions().IsSharingAllowed())
                             return null;
@@ -206,7 +206,7 @@ namespace App.Helpers
         {
             ItemModels.ItemContext.SetDefaultPrecision(Preferences.ConnectionPreferences.Precision);
             ApplicationContext.SetUnits(Preferences.LoggingPreferences.Document);
-            Clock.GetDisplay().SetTheme(Preferences.DisplayPreferences.Theme);
+            Clock.GetCurrent().SetTheme(Preferences.DisplayPreferences.Theme);
             Clock.GetOptions().SetAutoReconnect(Preferences.GeneralPreferences.AutoReconnect);
             Clock.GetOptions().SetTimeout(Preferences.GeneralPreferences.Timeout);
             Clock.GetOptions().SetLanguage(Preferences.ConnectionPreferences.GaugeStyle);
@@ -219,7 +219,7 @@ namespace App.Helpers
 
             try
             {
-                if (Clock != null && Clock.GetStatus().IsConnected())
+                if (Clock != null && Clock.GetConnection().IsConnected())
                     Clock.GetConnection().Disconnect();
             }
             catch

@@ -14,24 +14,24 @@ namespace App.Helpers
             }
         }
 
-        internal static void ReportTroubleCodes(ApplicationModel.TroubleCodeCollection troubleCodes, Sensors.Vehicle? vehicle)
+        internal static void ReportTroubleCodes(ApplicationModel.TroubleCodeResult troubleCodes, Sensors.Vehicle? vehicle)
         {
             try
             {
-                if (IsDiagnosticsEnabled && troubleCodes.GetCount() > 0 &&
+                if (IsDiagnosticsEnabled && troubleCodes.GetCodeCount() > 0 &&
                     AppCore.Clock.GetOptions().GetConnectionMode() != ApplicationModel.ConnectionMode.Demo &&
                     vehicle != null && !VehicleConnector.IsOBDLinkSsid(vehicle.GetVin()))
                 {
                     ThreadHelper.RunInBackground(
                         () =>
                         {
-                            foreach (var code in troubleCodes.GetCodes())
+                            foreach (var code in troubleCodes.GetTroubleCodes())
                             {
                                 var custom7Message = new System.Collections.Generic.Dictionary<string, string>();
-                                custom7Message.Add(StringTable.ReadTextBlock082(), code.GetCode());
-                                custom7Message.Add(StringTable.ReadTextBlock083(), code.GetStatus().ToString());
-                                custom7Message.Add(StringTable.ReadTextBlock084(), code.GetDescription());
-                                custom7Message.Add(StringTable.ReadTextBlock085(), code.GetCategory().GetName());
+                                custom7Message.Add(StringTable.ReadTextBlock082(), code.Code);
+                                custom7Message.Add(StringTable.ReadTextBlock083(), code.Status.ToString());
+                                custom7Message.Add(StringTable.ReadTextBlock084(), code.Description);
+                                custom7Message.Add(StringTable.ReadTextBlock085(), code.Category);
                                 custom7Message.Add(StringTable.ReadTextBlock086(), vehicle.GetName());
                                 if (vehicle.HasVin() && ApplicationModel.VinValidator.IsValid(vehicle.GetVin()))
                                 {
@@ -68,7 +68,7 @@ namespace App.Helpers
                             {
                                 custom6Message.Add(StringTable.ReadTextBlock079(), s7cRes.GetMessage());
                             }
-                            var firmwareVersion = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.GetStatus().GetAdapterType());
+                            var firmwareVersion = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.GetConnection().GetAdapterType());
                             custom6Message.Add(StringTable.ReadTextBlock080(), firmwareVersion);
                             Analytics2.LogEventWithParameters(StringTable.ReadTextBlock081(), custom6Message);
                         }

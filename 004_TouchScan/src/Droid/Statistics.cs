@@ -70,7 +70,7 @@ namespace App.Fragments
 		{
 			get
 			{
-				Vehicle vehicle = AppCore.ConnectionService.GetSelectedVehicle();
+				Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 				if (vehicle != null)
 				{
 					return TripStatisticsCalculator.GetTripGroups(vehicle, SelectedPeriod, SelectedCount);
@@ -249,7 +249,7 @@ namespace App.Fragments
 
 				chartGridView = view.FindViewById<LinearLayout>(Resource.Id.TripStatsFragment_Chart);
 
-				if (AppCore.ConnectionService.GetSelectedVehicle() == null)
+				if (AppCore.ConnectionService.GetActiveVehicle() == null)
 				{
 					TextView info = new TextView(activity);
 					info.Text = General.Strings.VehicleMustBeSelectedToViewTripStatsText;
@@ -439,7 +439,7 @@ namespace App.Fragments
 		{
 			base.OnCreateOptionsMenu(menu, inflater);
 
-			if (AppCore.ConnectionService.GetSelectedVehicle() != null)
+			if (AppCore.ConnectionService.GetActiveVehicle() != null)
 			{
 				inflater.Inflate(Resource.Menu.TripStatsMenu, menu);
 			}
@@ -554,7 +554,7 @@ namespace App.Fragments
 				}
 				else
 				{
-					unit = TripStatisticsCalculator.GetUnit(metric, AppCore.Clock.GetCurrent().GetUnitSystem()).GetDisplayText();
+					unit = TripStatisticsCalculator.GetUnit(metric, AppCore.Clock.GetCurrent().GetUnitSystem()).Symbol;
 				}
 
 				if (!string.IsNullOrEmpty(unit))

@@ -39,7 +39,7 @@ namespace Dashboards
                 builder.AppendLine(StringTable.ReadTextBlock094());
                 builder.AppendLine(StringTable.ReadTextBlock095() + global::Android.OS.Build.VERSION.Release);
                 builder.AppendLine(StringTable.ReadTextBlock096() + global::Android.OS.Build.Model);
-                var device = AppCore.ConnectionService.GetCurrentVehicle();
+                var device = AppCore.ConnectionService.GetActiveVehicle();
                 if (device != null)
                     builder.AppendLine(StringTable.ReadTextBlock097() + device.GetName());
                 string? logFilePath = null;

@@ -60,9 +60,9 @@ namespace App.Items
 				var bundle = currentActivity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
 				if (bundle != null)
 				{
-					if (ItemStateController.Session != null)
+					if (ItemStateController.Snapshot != null)
 					{
-						trbCodes = ItemStateController.Session.GetPendingResult();
+						trbCodes = ItemStateController.Snapshot.GetPendingResult();
 						fromNotification = bundle.GetBoolean(ItemStateController.ItemKeySecondary, false) && (trbCodes != null);
 					}
 					bundle.Dispose();
@@ -147,7 +147,7 @@ namespace App.Items
 
 			if (readCodes == null || readCodes.GetTroubleCodes() == null || readCodes.GetTroubleCodes().Length == 0)
 			{
-				if (AppCore.Clock.GetConnection().IsConnected() && !AppCore.Clock.SupportsFeature(AdapterFeature.ReadTroubleCodes)) //No point in seeing this message when actually disconnected
+				if (AppCore.Clock.GetConnection().IsConnected() && !AppCore.Clock.IsModeSupported(ObdMode.TroubleCodes)) //No point in seeing this message when actually disconnected
 				{
 					_sectionContainer.Visibility = ViewStates.Gone;
 					_noMenuTxt.Visibility = ViewStates.Visible;
@@ -177,7 +177,7 @@ namespace App.Items
 
 					foreach (var c in readCodes.GetTroubleCodes())
 					{
-						if (c.GetCodeType() == TroubleCodeType.Permanent) headers.Add(c);
+						if (readCodes.GetCodeType(c) == TroubleCodeType.Permanent) headers.Add(c);
 					}
 				}
 				if (readCodes.GetPendingCount() > 0)
@@ -186,7 +186,7 @@ namespace App.Items
 
 					foreach (var c in readCodes.GetTroubleCodes())
 					{
-						if (c.GetCodeType() == TroubleCodeType.Pending) headers.Add(c);
+						if (readCodes.GetCodeType(c) == TroubleCodeType.Pending) headers.Add(c);
 					}
 				}
 				if (readCodes.GetHistoricalCount() > 0)
@@ -195,7 +195,7 @@ namespace App.Items
 
 					foreach (var c in readCodes.GetTroubleCodes())
 					{
-						if (c.GetCodeType() == TroubleCodeType.Historical) headers.Add(c);
+						if (readCodes.GetCodeType(c) == TroubleCodeType.Historical) headers.Add(c);
 					}
 				}
 				if (readCodes.GetSupplementalCount() > 0)
@@ -204,7 +204,7 @@ namespace App.Items
 
 					foreach (var c in readCodes.GetTroubleCodes())
 					{
-						if (c.GetCodeType() == TroubleCodeType.PendingSupplemental) headers.Add(c);
+						if (readCodes.GetCodeType(c) == TroubleCodeType.PendingSupplemental) headers.Add(c);
 					}
 				}
 				if (readCodes.GetSupplementalCount() > 0)
@@ -213,7 +213,7 @@ namespace App.Items
 
 					foreach (var c in readCodes.GetTroubleCodes())
 					{
-						if (c.GetCodeType() == TroubleCodeType.PermanentSupplemental) headers.Add(c);
+						if (readCodes.GetCodeType(c) == TroubleCodeType.PermanentSupplemental) headers.Add(c);
 					}
 				}
 				if (readCodes.GetMilStatus() != null)
@@ -221,7 +221,7 @@ namespace App.Items
 					headers.Add(Strings.AdditionalInformationText);
 
 					headers.Add(new NameValueRow(Strings.MILStatusText, readCodes.GetMilStatus().GetStateText()));
-					if (readCodes.GetMilStatus().GetDtcCount() != null) headers.Add(new NameValueRow(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetAll().DtcCount), readCodes.GetMilStatus().GetDtcCount().GetDisplayText()));
+					if (readCodes.GetMilStatus().GetDtcCount() != null) headers.Add(new NameValueRow(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetObdKeys().DtcCount), readCodes.GetMilStatus().GetDtcCount().GetDisplayText()));
 
 					foreach (MonitorGroup bitArray in readCodes.GetMilStatus().GetSupportedMonitors())
 					{
@@ -229,7 +229,7 @@ namespace App.Items
 						{
 							if (obdData is MonitorStatusByte)
 							{
-								((MonitorStatusByte) obdData).SetShowOptionalMonitors(AppCore.Clock.GetUserSettings().GetShowOptionalMonitors());
+								((MonitorStatusByte) obdData).SetShowOptionalMonitors(AppCore.Clock.GetCurrent().GetShowOptionalMonitors());
 							}
 
 							headers.Add(obdData);
@@ -339,7 +339,7 @@ namespace App.Items
 
 		void DeviceModulesAcquired (List<VehicleModule> enhancedModules, bool supportsPromptingforStatuses)
 		{
-			new ModuleSelectionDialog(AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2(), enhancedModules, selection => TroubleCodeTypesSelectionHandler(selection, supportsPromptingforStatuses), Strings.SelectModulesToReadCaption).Show3(Activity, true);
+			new ModuleSelectionDialog(AppCore.Clock.IsModeSupported(ObdMode.GenericObd2), enhancedModules, selection => TroubleCodeTypesSelectionHandler(selection, supportsPromptingforStatuses), Strings.SelectModulesToReadCaption).Show3(Activity, true);
 		}
 
 		void TroubleCodeTypesSelectionHandler (ModuleSelectionResult selection, bool supportsPromptingforStatuses)
@@ -473,7 +473,7 @@ namespace App.Items
 		{
 			if (AppCore.Clock.GetConnection().IsConnected())
 			{
-				if (!AppCore.Clock.SupportsFeature(AdapterFeature.ClearTroubleCodes))
+				if (!AppCore.Clock.IsModeSupported(ObdMode.ClearTroubleCodes))
 				{
 					DialogHelper.ShowOkDialog(Activity, Strings.FeatureNotSupportedByConnectedAdapterText, Strings.NotSupportedText, null);
 					return;
@@ -522,7 +522,7 @@ namespace App.Items
 
 		void ShowClearTroubleCodesModuleSelectionDialog(List<VehicleModule> readCodeTypeOptions)
 		{
-			new ModuleSelectionDialog(AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2(), readCodeTypeOptions, CollectClearCodeModuleSelectionHandler, Strings.SelectModulesToClearCaption).Show3(Activity, false);
+			new ModuleSelectionDialog(AppCore.Clock.IsModeSupported(ObdMode.GenericObd2), readCodeTypeOptions, CollectClearCodeModuleSelectionHandler, Strings.SelectModulesToClearCaption).Show3(Activity, false);
 		}
 
 		void CollectClearCodeModuleSelectionHandler(ModuleSelectionResult selection)
@@ -730,7 +730,7 @@ namespace App.Items
 					commentView.SetText(dtcItem.Category, TextView.BufferType.Normal);
 					var additionalCommentTitleView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_AdditionalHelpLabel);
 					var additionalCommentView = alertLayout.FindViewById<TextView>(Resource.Id.TroubleCodesMoreInformation_AdditionalHelpText);
-					if (string.IsNullOrEmpty(dtcItem.GetAdditionalComment()))
+					if (string.IsNullOrEmpty(dtcItem.Comment))
 					{
 						additionalCommentTitleView.Visibility = ViewStates.Gone;
 						additionalCommentView.Visibility = ViewStates.Gone;
@@ -738,7 +738,7 @@ namespace App.Items
 					else
 					{
 						additionalCommentTitleView.Text = StringTable.DecodeText55();
-						additionalCommentView.Text = dtcItem.GetAdditionalComment();
+						additionalCommentView.Text = dtcItem.Comment;
 					}
 
 					alert.SetView(alertLayout);

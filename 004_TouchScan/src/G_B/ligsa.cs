@@ -14,7 +14,7 @@ namespace Adapters;
 [Android.Runtime.Register("ligsa")]
 internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 {
-	public ligsa(Context context, int resourceId, IList<ItemGroup> groups, ISelectionManager selectionManager, bool useSingleSelector)
+	public ligsa(Context context, int resourceId, IList<ItemGroup> groups, IConfigurationPanel selectionManager, bool useSingleSelector)
 		: base(context, resourceId, groups, selectionManager, useSingleSelector)
 	{
 	}
@@ -26,7 +26,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 		{
 			var value = group;
 			list2.Add(value.Title);
-			list2.AddRange((IEnumerable<object>)value.cZa);
+			list2.AddRange((IEnumerable<object>)value.Groups);
 		}
 		return list2;
 	}
@@ -61,22 +61,22 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 
 	private void BindItem(ligsa.ListItemHolder holder, SelectionGroup group)
 	{
-		holder.DisplayNameTextView.Text = group.cZa;
-		var color = group.cZb == 0
+		holder.DisplayNameTextView.Text = group.Name;
+		var color = group.SelectedCount == 0
 			? Color.White
 			: ThemeColors.PrimaryColor;
 		holder.Group = group;
 		holder.NumberSelectedTextView.SetTextColor(color);
 		holder.NumberSelectedTextView.Text = UseSingleSelector
 			? GetFirstSelectedName(group)
-			: global::System.String.Format((string)StringTable.DecodeText047(), group.cZb);
+			: global::System.String.Format((string)StringTable.DecodeText047(), group.SelectedCount);
 	}
 
 	private string GetFirstSelectedName(SelectionGroup group)
 	{
-		if (group.cZB.Count > 0)
+		if (group.SelectedItems.Count > 0)
 		{
-			return group.cZB[0].GetDisplayName();
+			return group.SelectedItems[0].GetDisplayName();
 		}
 		return global::System.String.Empty;
 	}
@@ -101,7 +101,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 		{
 			if (sender is LinearLayout { Tag: ligsa.ListItemHolder listItemHolder })
 			{
-				SelectionManager.SwitchToSubGroup(listItemHolder.Group.cZA);
+				SelectionManager.SwitchToSubGroup(listItemHolder.Group.Sections);
 			}
 		}
 		catch (global::System.Exception ex)

@@ -19,13 +19,13 @@ public abstract class LoggableItemSectionAdapter<T> : ArrayAdapter<T>
 
 	protected bool UseSingleSelector;
 
-	private ISelectionManager selectionManager;
+	private IConfigurationPanel selectionManager;
 
 	protected abstract List<object> BuildItems(IList<T> items);
 
 	protected abstract View GetItemView(int position, ref View convertView);
 
-	internal ISelectionManager SelectionManager
+	internal IConfigurationPanel SelectionManager
 	{
 		get { return this.selectionManager; }
 		private set { this.selectionManager = value; }
@@ -36,7 +36,7 @@ public abstract class LoggableItemSectionAdapter<T> : ArrayAdapter<T>
 		get { return ((ICollection<object>)this.Items).Count; }
 	}
 
-	internal LoggableItemSectionAdapter(Context context, int resourceId, IList<T> items, ISelectionManager selectionManager, bool useSingleSelector)
+	internal LoggableItemSectionAdapter(Context context, int resourceId, IList<T> items, IConfigurationPanel selectionManager, bool useSingleSelector)
 		: base(context, resourceId, items)
 	{
 		this.ResourceId = resourceId;

@@ -321,12 +321,12 @@ namespace Panels
 
         void FinishRoutine(TrackingStateChangedEventArgs e)
         {
-            Vehicle vehicle = AppCore.ConnectionService.CurrentVehicle;
+            Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
             DataLoggingManager.SaveResults(new PerformanceRunResult(
                 e.SpeedSamples,
                 e.LocationSamples,
-                vehicle.Identifier,
+                vehicle.GetId(),
                 StatusText));
 
             ThreadHelper.PostToUiThreadGuarded(
@@ -353,9 +353,9 @@ namespace Panels
 
         void CheckForSavedResults()
         {
-            Vehicle vehicle = AppCore.ConnectionService.CurrentVehicle;
+            Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
-            if (vehicle != null && DataLoggingManager.HasResults(vehicle.Identifier))
+            if (vehicle != null && DataLoggingManager.HasResults(vehicle.GetId()))
             {
                 ThreadHelper.PostToUiThreadGuarded(
                     () => EnableResultsButton());

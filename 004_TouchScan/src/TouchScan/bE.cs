@@ -32,7 +32,9 @@ namespace App.Helpers {
         protected       static void                                   Register(RefreshableItem item)         { lock (items) { items.Add(item); } }
         internal        static List<RefreshableItem>                  Instances => items.Where(item => item.IsEnabled)                .ToList();
         internal        abstract List<Record>                         LoadItems(RefreshableItem.ResourceKind kind, string argument = null, string extra = null);
-        internal        abstract string                               Tag { get; }
+        internal        abstract string                               Name { get; }
+        protected       abstract AccessLevel                          PrimaryAccess { get; }
+        protected       abstract AccessLevel                          SecondaryAccess { get; }
         internal        abstract string                               Format(string value, string argument = null);
         protected       void                                          Subscribe()                            { AppCore.EventSource.AddLoggingStoppedHandler(OnConfigurationChanged); AppCore.EventSource.AddLogFileClosedHandler(OnConfigurationChanged); }
         protected       static string                                 GetResourceName(RefreshableItem.ResourceKind kind) { string name = null;
@@ -47,19 +49,35 @@ namespace App.Helpers {
         }
 
         protected       void                                          Store(Trips.Trip source, string value) {
-            if (!source.GetFlags().HasFlag(cZB)) { source.SetFlag(cZB); }
+            if (!source.GetFlags().HasFlag(Trips.TripFlags.UploadPending)) { source.SetFlag(Trips.TripFlags.UploadPending); }
             string vehicle = Sensors.Vehicle.GetDirectoryName(source.GetVehicleId());
             ResolveValue(value, RefreshableItem.ResourceKind.Primary, vehicle);
-            source.UpdateFlags(cZc, cZB);
+            source.UpdateFlags(Trips.TripFlags.Uploaded, Trips.TripFlags.UploadPending);
         }
 
         internal void Refresh() {
             if (IsEnabled && CanRefresh && Trips.Trip.IsDatabaseOpen() && IsRefreshDue()) {
-                ThreadHelper.RunInBackground(BBA);
+                ThreadHelper.RunInBackground(UploadPending);
             }
 
             bool IsRefreshDue()                       { return (DateTime.Now - lastRefresh).TotalMinutes > refreshIntervalMinutes; }
         }
+
+        private void UploadPending() {
+            lock (syncRoot) {
+                lastRefresh = DateTime.Now;
+                foreach (Trips.Trip trip in Trips.Trip.FindFlagged(Trips.TripFlags.UploadPending)) {
+                    string path = trip.GetLogFilePath();
+                    if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path)) {
+                        trip.UpdateFlags(Trips.TripFlags.None, Trips.TripFlags.UploadPending);
+                        continue;
+                    }
+                    try { Store(trip, path); }
+                    catch (Exception ex) { AppCore.ErrorReporter.LogException(ex); break; }
+                }
+            }
+        }
+
         private void OnConfigurationChanged(object sender, ConfigurationModel.LogFileEventArgs e) {
             try {
                 if (IsEnabled && CanRefresh && e.GetTrip() != null) {

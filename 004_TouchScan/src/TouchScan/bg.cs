@@ -84,7 +84,7 @@ namespace App.Helpers {
         }
 
         private static class SupportedDeviceCheck {
-            internal static bool   HasSupportedDevice() => AppCore.PurchaseService.btm().Any(feature => feature.Name == StringTable.ReadTextBlock006() ||
+            internal static bool   HasSupportedDevice() => AppCore.PurchaseService.GetProductViewModels().Any(feature => feature.Name == StringTable.ReadTextBlock006() ||
                                                                                               feature.Name == StringTable.ReadTextBlock007() ||
                                                                                               feature.Name == StringTable.ReadTextBlock008() ||
                                                                                               feature.Name == StringTable.ReadTextBlock009());

@@ -15,6 +15,8 @@ using App.Localization;
 using ColorScales;
 using Dashboards;
 using Directions;
+using LocationModel;
+using Sensors;
 using ProgressDialog = App.Helpers.ProgressDialog;
 
 namespace WelmeBex.Mobile.Applications.Maps.Google
@@ -217,8 +219,8 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 		protected override void UpdateMapControls()
 		{
-			Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
-			if (googleMap != null && vehicle != null && !State.HasCurrentLog && !AppCore.Clock.GetInfo().IsConnected())
+			Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
+			if (googleMap != null && vehicle != null && !State.HasCurrentLog && !AppCore.Clock.GetConnection().IsConnected())
 			{
 				ThreadHelper.RunInBackground(() => RequestCarLocation(vehicle));
 			}
@@ -231,11 +233,11 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 		private void RequestCarLocation(Vehicle vehicle)
 		{
-			var carTripStat = TripStatistics.GetForVehicle(vehicle);
+			var carTripStat = TripStatistics.VehicleLocation.GetForVehicle(vehicle);
 
 			if (carTripStat != null && carTripStat.DidLoadSuccessfully())
 			{
-				string vehicleName = !string.IsNullOrEmpty(vehicle.GetShortName()) ? vehicle.GetShortName() : (string)StringTable.ReadTextBlock057();
+				string vehicleName = !string.IsNullOrEmpty(vehicle.GetName()) ? vehicle.GetName() : (string)StringTable.ReadTextBlock057();
 
 				ThreadHelper.RunOnUiThreadGuarded(this, () =>
 				{

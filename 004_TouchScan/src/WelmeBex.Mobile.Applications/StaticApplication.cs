@@ -231,7 +231,7 @@ namespace WelmeBex.Mobile.Applications
         {
             try
             {
-                if (settings.ConnectionPreferences.GaugeStyle == u.English)
+                if (settings.ConnectionPreferences.GaugeStyle == LanguageSelection.English)
                 {
                     var locale = new System.Globalization.CultureInfo(StringTable.DecodeText0792());
                     WelmeBex.Resources.Localization.SetCulture(locale);
@@ -300,7 +300,7 @@ namespace WelmeBex.Mobile.Applications
                 globalHadFocus = value;
                 if (!priorHadFocus && IsInForeground)
                 {
-                    AppCore.Vehicles.BaY();
+                    AppCore.Vehicles.ResumeAutoConnect();
                 }
             }
         }

@@ -226,7 +226,7 @@ namespace Adapters
 				var icon = holder.IconImage;
 				if (icon != null)
 				{
-					if (item is OBDCMTestSN cmtest)
+					if (item is OnBoardMonitorResult cmtest)
 					{
 						if (!cmtest.IsSupported())
 						{

@@ -36,7 +36,7 @@ internal class EnhancedNetworkAdapter : SectionedListAdapter
 			SelectedItem = list[0];
 			return;
 		}
-		SelectedItem = list.FirstOrDefault(network => network.Network.ToSettingString() == groupingCode) ?? list.FirstOrDefault();
+		SelectedItem = list.FirstOrDefault(network => network.Network.GetName() == groupingCode) ?? list.FirstOrDefault();
 	}
 
 	protected override View GetRowView(View convertView, object item)

@@ -7,13 +7,13 @@ namespace App.Gauges
     {
         private Android.Graphics.Bitmap cache;
 
-        internal abstract new ShadowEffect ScaleFactor { get; }
+        internal abstract ShadowEffect FaceEffect { get; }
 
         protected abstract void DrawContent(Android.Graphics.Canvas canvas, Android.Graphics.RectF faceRect);
 
         internal virtual System.Drawing.Color FaceColor
         {
-            get { return ScaleFactor.PrimaryColor; }
+            get { return FaceEffect.PrimaryColor; }
         }
 
         public BitmapGaugeView(Android.Content.Context context) : base(context) { }
@@ -53,7 +53,7 @@ namespace App.Gauges
 
         private void DrawRim(Android.Graphics.Canvas canvas, Android.Graphics.RectF outerRect, Android.Graphics.RectF innerRect)
         {
-            ShadowEffect effect = ScaleFactor;
+            ShadowEffect effect = FaceEffect;
 
             using (Android.Graphics.Paint paint = new Android.Graphics.Paint(Android.Graphics.PaintFlags.AntiAlias))
             {
@@ -75,7 +75,7 @@ namespace App.Gauges
 
         private void DrawFace(Android.Graphics.Canvas canvas, Android.Graphics.RectF faceRect)
         {
-            ShadowEffect effect = ScaleFactor;
+            ShadowEffect effect = FaceEffect;
 
             using (Android.Graphics.Paint paint = new Android.Graphics.Paint(Android.Graphics.PaintFlags.AntiAlias | Android.Graphics.PaintFlags.FilterBitmap))
             {
@@ -148,7 +148,7 @@ namespace App.Gauges
 
         private Android.Graphics.RectF GetInnerRimBounds(Android.Graphics.RectF bounds)
         {
-            ShadowEffect effect = ScaleFactor;
+            ShadowEffect effect = FaceEffect;
 
             float insetX = effect.TertiaryWidth * Width;
             float insetY = effect.TertiaryWidth * Height;
@@ -164,7 +164,7 @@ namespace App.Gauges
 
         private Android.Graphics.RectF GetFaceBounds(Android.Graphics.RectF bounds)
         {
-            ShadowEffect effect = ScaleFactor;
+            ShadowEffect effect = FaceEffect;
 
             float insetX = effect.TertiaryWidth * Width;
             float insetY = effect.TertiaryWidth * Height;

@@ -110,7 +110,7 @@ namespace App.Helpers
         {
             try
             {
-                AppCore.Vehicles.ConnectToVehicle(_activity, new SensorState(this));
+                AppCore.Vehicles.OnActivityStarted(_activity, new SensorState(this));
                 Dismiss(DialogId.ConnectionFailure);
             }
             catch (Exception ex)
@@ -164,7 +164,7 @@ namespace App.Helpers
             try
             {
                 var connectCallback = new SensorState(this) { IsReady = true };
-                AppCore.Vehicles.ConnectToVehicle(_activity, connectCallback);
+                AppCore.Vehicles.OnActivityStarted(_activity, connectCallback);
                 Dismiss(DialogId.CommunicationError);
             }
             catch (Exception ex)
@@ -208,7 +208,7 @@ namespace App.Helpers
                             // Create new wait dialog
                             string dialogMessage = string.IsNullOrEmpty(message) ? Strings.ConnectingToYourVehiclePleaseWaitText : message;
 
-                            var waitDialog = DialogHelper.ShowCancellableProgressDialog(_activity, dialogMessage, Strings.ConnectingText, AppCore.Clock.GetCurrent().CancelConnection, ProgressDialog.ProgressStyle.Spinner);
+                            var waitDialog = DialogHelper.ShowCancellableProgressDialog(_activity, dialogMessage, Strings.ConnectingText, AppCore.Clock.GetConnection().CancelConnection, ProgressDialog.ProgressStyle.Spinner);
                             _dialogs.Add(dialogId, waitDialog);
                             
                             break;

@@ -212,6 +212,8 @@ namespace Android.App
 
         public void RequestPermissions(string[] permissions, int requestCode) => Phone.RequestPermissions(this, permissions, requestCode);
 
+        public virtual bool ShouldShowRequestPermissionRationale(string permission) => Phone.WasRefused(permission);
+
         // ---- menus ----
 
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
@@ -404,6 +406,69 @@ namespace Android.App
     /// <summary>A notification the app shows; the phone keeps its foreground service's one (Phone.ForegroundNotification).</summary>
     public class Notification : Java.Lang.Object
     {
+        /// <summary>Stand-in only: what the notification shows.</summary>
+        internal string Title, Text;
+        internal PendingIntent ContentIntent;
+
+        public class Builder : Java.Lang.Object
+        {
+            private readonly Notification notification = new Notification();
+
+            public Builder(Context context, string channelId) { }
+
+            public Builder SetContentTitle(string title) { notification.Title = title; return this; }
+            public Builder SetContentText(string text) { notification.Text = text; return this; }
+            public Builder SetSmallIcon(int icon) => this;
+            public Builder SetOngoing(bool ongoing) => this;
+            public Builder SetContentIntent(PendingIntent intent) { notification.ContentIntent = intent; return this; }
+            public Notification Build() => notification;
+        }
+
+        public override string ToString() => Title + (string.IsNullOrEmpty(Text) ? "" : ": " + Text);
+    }
+
+    public enum NotificationImportance
+    {
+        Low = 2,
+        Default = 3,
+    }
+
+    public class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance) => (Id, Name, Importance) = (id, name, importance);
+
+        public string Id { get; }
+        public string Name { get; }
+        public NotificationImportance Importance { get; }
+    }
+
+    /// <summary>The notification service: keeps the channels the app creates.</summary>
+    public class NotificationManager : Java.Lang.Object
+    {
+        private readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+        public void CreateNotificationChannel(NotificationChannel channel)
+        {
+            lock (channels)
+                channels[channel.Id] = channel;
+        }
+    }
+
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        UpdateCurrent = 0x08000000,
+        Immutable = 0x04000000,
+    }
+
+    /// <summary>An intent the system starts for the app later (when the user taps a notification).</summary>
+    public sealed class PendingIntent : Java.Lang.Object
+    {
+        private PendingIntent(Intent intent) => Intent = intent;
+
+        internal Intent Intent { get; }
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent);
     }
 
     // ---- dialogs ----

@@ -21,6 +21,7 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string LocationService = "location";
+        public const string NotificationService = "notification";
         public const string PowerService = "power";
         public const string SensorService = "sensor";
         public const string UsbService = "usb";

@@ -353,8 +353,21 @@ namespace Android.Host
             Exited = true;
         });
 
-        internal static void RequestPermissions(Activity activity, string[] permissions, int requestCode) =>
+        internal static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
+        {
+            lock (requestedPermissions)
+                requestedPermissions.UnionWith(permissions);
             Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, permissions.Select(CheckPermission).ToArray()));
+        }
+
+        /// <summary>The user refused a permission the app asked for before (the app should explain why it needs it).</summary>
+        internal static bool WasRefused(string permission)
+        {
+            lock (requestedPermissions)
+                return requestedPermissions.Contains(permission) && DeniedPermissions.Contains(permission);
+        }
+
+        private static readonly HashSet<string> requestedPermissions = new HashSet<string>();
 
         internal static Permission CheckPermission(string permission) => DeniedPermissions.Contains(permission) ? Permission.Denied : Permission.Granted;
 
@@ -544,6 +557,8 @@ namespace Android.Host
             }
             if (openMenu != null)
                 text.AppendLine("Menu: " + string.Join(" | ", openMenu.Items.Where(i => i.IsVisible).Select(i => i.TitleFormatted)));
+            if (ForegroundNotification != null)
+                text.Append("Notification: ").AppendLine(ForegroundNotification.ToString());
             foreach (string toast in TakeToasts())
                 text.Append("Toast: ").AppendLine(toast);
             foreach (Exception error in TakeErrors())
@@ -625,6 +640,7 @@ namespace Android.Host
             {
                 Context.WindowService => () => new WindowManagerImpl(),
                 Context.PowerService => () => new PowerManager(),
+                Context.NotificationService => () => new NotificationManager(),
                 Context.InputMethodService => () => new Android.Views.InputMethods.InputMethodManager(),
                 _ => null,
             };

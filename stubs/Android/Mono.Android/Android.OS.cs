@@ -213,6 +213,15 @@ namespace Android.OS
 
             public void Acquire() => count++;
 
+            /// <summary>Held until released or for <paramref name="timeout"/> ms, whichever comes first.</summary>
+            public void Acquire(long timeout)
+            {
+                count++;
+                timer = new System.Threading.Timer(_ => Release(), null, timeout, System.Threading.Timeout.Infinite);
+            }
+
+            private System.Threading.Timer timer;
+
             public void Release() => count = Math.Max(0, count - 1);
         }
     }

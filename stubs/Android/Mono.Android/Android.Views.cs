@@ -187,6 +187,8 @@ namespace Android.Views
 
         public virtual void ScrollTo(int x, int y) => (ScrollX, ScrollY) = (x, y);
 
+        public void GetDrawingRect(Android.Graphics.Rect outRect) => (outRect.Left, outRect.Top, outRect.Right, outRect.Bottom) = (ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
+
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
             (PaddingLeft, PaddingTop, PaddingRight, PaddingBottom) = (left, top, right, bottom);
@@ -436,6 +438,16 @@ namespace Android.Views
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
         public int IndexOfChild(View child) => children.IndexOf(child);
+
+        /// <summary>Moves the child last, so that it is drawn over its siblings.</summary>
+        public virtual void BringChildToFront(View child)
+        {
+            if (children.Remove(child))
+            {
+                children.Add(child);
+                Invalidate();
+            }
+        }
 
         public virtual void AddView(View child) => AddView(child, -1);
 

@@ -30,7 +30,7 @@ namespace App.Helpers
 
         #region Public Implementations
 
-        internal override string IsEnabled => StringTable.DecodeText144();
+        internal override string Name => StringTable.DecodeText144();
         #endregion
         #region Internal
         internal static DropboxProvider Tag
@@ -48,7 +48,7 @@ namespace App.Helpers
         /// <summary>
         /// Flag indicating no credentials or no refresh token are available
         /// </summary>
-        internal bool CanRefresh
+        internal bool HasNoCredentials
         {
             get { return credentials == null || string.IsNullOrEmpty(credentials.Path); }
         }
@@ -65,9 +65,9 @@ namespace App.Helpers
         /// <summary>
         /// Flag indicating Dropbox is logged in and enabled
         /// </summary>
-        internal override bool IsLinked => IsActivated && !CanRefresh;
+        internal override bool IsEnabled => IsActivated && !HasNoCredentials;
 
-        protected override bool Instances => AppCore.Preferences.DevicePreferences.IsFlagSet;
+        protected override bool CanRefresh => AppCore.Preferences.DevicePreferences.IsFlagSet;
 
         protected override AccessLevel PrimaryAccess => AccessLevel.Standard;
 

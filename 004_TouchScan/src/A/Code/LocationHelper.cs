@@ -10,8 +10,8 @@ namespace App.Helpers
     internal class LocationService : Java.Lang.Object, ILocationProvider, Android.Content.IServiceConnection
     {
         #region Private Members
-        private static long UpdateInterval = 1000;
-        private static float MinDistance = 0f;
+        internal static long UpdateInterval = 1000;
+        internal static float MinDistance = 0f;
         private static float MaxAccuracy = 50f;
 
         private LocationSnapshot lastLocation;
@@ -34,9 +34,9 @@ namespace App.Helpers
             ThreadHelper.RunInBackground(() =>
             {
                 var t = DateTime.Now;
-                LocationExtensions.ApplyLocation(AppCore.ApplicationContext, location, AppCore.Clock.GetSettings().GetUnit());
+                LocationExtensions.ApplyLocation(AppCore.ApplicationContext, location);
 
-                if (AppCore.Clock.GetConnection().IsActive() && location.GetAccuracy() < MaxAccuracy)
+                if (AppCore.Clock.GetConnection().IsConnected() && location.GetAccuracy() < MaxAccuracy)
                 {
                     AppCore.EventSource.LogLocation(t, location);
                 }
@@ -81,9 +81,9 @@ namespace App.Helpers
 
         public LocationService()
         {
-            AppCore.Clock.GetLoggingSession().Started += OnLoggingStarted;
-            AppCore.Clock.GetLoggingSession().StateChanged += OnNotificationStateChanged;
-            AppCore.Clock.GetConnection().ConnectionChanged += OnConnectionChanged;
+            AppCore.Clock.GetMonitor().AddMonitoringStarted(OnLoggingStarted);
+            AppCore.Clock.GetMonitor().AddMonitoringStopped(OnNotificationStateChanged);
+            AppCore.Clock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
             AppCore.ApplicationContext.ItemsChanged += OnItemsChanged;
             BindLocationService();
         }

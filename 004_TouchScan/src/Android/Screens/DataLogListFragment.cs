@@ -48,7 +48,7 @@ namespace App.Fragments
 			{
 				base.OnStart ();
 				RefreshLogs ();
-				AppCore.Clock.Connection ().AddConnectionChangedHandler (OnConnectionChanged);
+				AppCore.Clock.GetConnection ().AddConnectionChangedHandler (OnConnectionChanged);
 			}
 			catch (Exception exc)
 			{
@@ -59,7 +59,7 @@ namespace App.Fragments
 		public override void OnStop ()
 		{
 			base.OnStop ();
-			AppCore.Clock.Connection ().RemoveConnectionChangedHandler (OnConnectionChanged);
+			AppCore.Clock.GetConnection ().RemoveConnectionChangedHandler (OnConnectionChanged);
 		}
 
 		private void RefreshLogs ()
@@ -71,7 +71,7 @@ namespace App.Fragments
 				Toast.MakeText (this.Activity, WelmeBex.Resources.General.Strings.LoggingNotEnabledWarning, ToastLength.Long).Show ();
 			}
 
-			Sensors.Vehicle vehicle = AppCore.ConnectionService.ActiveVehicle ();
+			Sensors.Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 			if (vehicle != null)
 			{
 				// show loading spinner since it may take a while
@@ -94,7 +94,7 @@ namespace App.Fragments
 				{
 					try
 					{
-						IList<LogFile> logFiles = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.GetLogFolder (vehicle), 0, int.MaxValue);
+						IList<LogFile> logFiles = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.GetVehicleDirectory(vehicle), 0, int.MaxValue);
 
 						List<LogFileItem> items = new List<LogFileItem> (logFiles.Count);
 
@@ -195,11 +195,11 @@ namespace App.Fragments
 						details.Add (new NameValueRow (WelmeBex.Resources.General.Strings.EndTimeText,
 							row.Trip.GetEndTime ().ToString ()));
 						details.Add (new NameValueRow (WelmeBex.Resources.General.Strings.DurationText,
-							ConfigurationModel.Trip.FormatDuration (row.Trip.GetDuration ())));
+							Trips.Trip.FormatDuration (row.Trip.GetDuration ())));
 						details.Add (new NameValueRow (WelmeBex.Resources.General.Strings.DistanceText,
 							string.Format (StringTable.DecodeText69 (),
-								Conversions.Sensors.ConvertDistance (row.Trip.GetDistance (), AppCore.Clock.UnitSettings ().DistanceUnit ()),
-								Conversions.Sensors.DistanceUnitLabel (AppCore.Clock.UnitSettings ().DistanceUnit ()))));
+								Conversions.Sensors.ConvertDistance (row.Trip.GetDistance (), AppCore.Clock.GetCurrent ().GetUnitSystem ()),
+								Conversions.Sensors.DistanceUnitLabel (AppCore.Clock.GetCurrent ().GetUnitSystem ()))));
 					}
 					details.Add (new NameValueRow (WelmeBex.Resources.General.Strings.FileSizeText, csvLogFile.GetFileSizeText ()));
 
@@ -384,14 +384,14 @@ namespace App.Fragments
 			bool hideStart = false;
 
 			// hide stop/start menu items if datalog mode is off or logging is not enabled
-			if (!AppCore.Preferences.AdvancedPreferences.IsActive || !AppCore.Clock.Connection ().IsDataLoggingEnabled ())
+			if (!AppCore.Preferences.AdvancedPreferences.IsActive || !AppCore.EventSource.IsLoggingEnabled ())
 			{
 				hideStop = true;
 				hideStart = true;
 			}
 			else
 			{
-				hideStop = AppCore.EventSource.IsLoggingPaused ();
+				hideStop = !AppCore.EventSource.IsLoggingActive ();
 				hideStart = !hideStop;
 			}
 			

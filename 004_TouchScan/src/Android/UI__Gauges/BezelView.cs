@@ -29,7 +29,7 @@ namespace App.Gauges {
       }
     }
 
-    internal abstract StandardSkin Lower {
+    internal abstract StandardSkin GaugeStyle {
       get;
     }
     #endregion Properties
@@ -53,8 +53,8 @@ namespace App.Gauges {
 
     private void DrawBezel(Canvas canvas, RectF outerBounds, RectF innerBounds) {
       using (var paint = new Paint(PaintFlags.AntiAlias)) {
-        var startColor = ToAndroidColor(Lower.CurrentStyle.SenaryColor);
-        var endColor = ToAndroidColor(Lower.CurrentStyle.SeptenaryColor);
+        var startColor = ToAndroidColor(GaugeStyle.CurrentStyle.SenaryColor);
+        var endColor = ToAndroidColor(GaugeStyle.CurrentStyle.SeptenaryColor);
 
         var width = Width;
         using (var outerGradient = new LinearGradient(0.4f * width, 0, 0.6f * width, Height, startColor, endColor, Shader.TileMode.Mirror)) {
@@ -67,7 +67,7 @@ namespace App.Gauges {
         using (var innerGradient = new LinearGradient(0.4f * width, 0, 0.6f * width, Height, endColor, startColor, Shader.TileMode.Mirror)) {
           paint.SetShader(innerGradient);
 
-          var innerRadius = (InnerCornerRatio + Lower.CurrentStyle.QuaternaryWidth * (OuterCornerRatio - InnerCornerRatio)) * width;
+          var innerRadius = (InnerCornerRatio + GaugeStyle.CurrentStyle.QuaternaryWidth * (OuterCornerRatio - InnerCornerRatio)) * width;
           canvas.DrawRoundRect(innerBounds, innerRadius, innerRadius, paint);
         }
       }
@@ -79,10 +79,10 @@ namespace App.Gauges {
       using (var paint = new Paint(PaintFlags.AntiAlias)) {
         paint.SetStyle(Paint.Style.Fill);
 
-        var centerColor = ToAndroidColor(((ShadowEffect)Lower.CurrentStyle).PrimaryColor);
-        var edgeColor = ToAndroidColor(((ShadowEffect)Lower.CurrentStyle).SecondaryColor);
+        var centerColor = ToAndroidColor(((ShadowEffect)GaugeStyle.CurrentStyle).PrimaryColor);
+        var edgeColor = ToAndroidColor(((ShadowEffect)GaugeStyle.CurrentStyle).SecondaryColor);
 
-        using (var gradient = new RadialGradient(bounds.CenterX(), bounds.CenterY(), ((ShadowEffect)Lower.CurrentStyle).PrimaryWidth * bounds.Width(), centerColor, edgeColor, Shader.TileMode.Clamp)) {
+        using (var gradient = new RadialGradient(bounds.CenterX(), bounds.CenterY(), ((ShadowEffect)GaugeStyle.CurrentStyle).PrimaryWidth * bounds.Width(), centerColor, edgeColor, Shader.TileMode.Clamp)) {
           paint.SetShader(gradient);
 
           canvas.DrawRoundRect(bounds, InnerCornerRatio * Width, InnerCornerRatio * Height, paint);
@@ -130,16 +130,16 @@ namespace App.Gauges {
     }
 
     private RectF CreateInnerBezelBounds(RectF bounds) {
-      var insetX = Lower.CurrentStyle.TertiaryWidth * Width;
-      var insetY = Lower.CurrentStyle.TertiaryWidth * Height;
-      var factor = 1 - Lower.CurrentStyle.QuaternaryWidth;
+      var insetX = GaugeStyle.CurrentStyle.TertiaryWidth * Width;
+      var insetY = GaugeStyle.CurrentStyle.TertiaryWidth * Height;
+      var factor = 1 - GaugeStyle.CurrentStyle.QuaternaryWidth;
 
       return new RectF(bounds.Left + factor * insetX, bounds.Top + factor * insetY, bounds.Right - factor * insetX, bounds.Bottom - factor * insetY);
     }
 
     protected RectF CreateBezelBounds(RectF bounds) {
-      var insetX = Lower.CurrentStyle.TertiaryWidth * Width;
-      var insetY = Lower.CurrentStyle.TertiaryWidth * Height;
+      var insetX = GaugeStyle.CurrentStyle.TertiaryWidth * Width;
+      var insetY = GaugeStyle.CurrentStyle.TertiaryWidth * Height;
 
       return new RectF(bounds.Left + insetX, bounds.Top + insetY, bounds.Right - insetX, bounds.Bottom - insetY);
     }

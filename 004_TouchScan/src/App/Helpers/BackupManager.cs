@@ -98,7 +98,7 @@ namespace App.Helpers
                 var text3 = Path.Combine(text, PreferencesFileName);
                 AppCore.Preferences.SaveSettings(text3);
                 list.Add(new BackupEntry{SourcePath = text3, EntryName = text2 + Path.GetFileName(text3)});
-                var text4 = AppCore.LocalStore.FilePath;
+                var text4 = AppCore.LocalStore.SettingsFilePath;
                 if (File.Exists(text4))
                 {
                     list.Add(new BackupEntry{SourcePath = text4, EntryName = text2 + Path.GetFileName(text4)});
@@ -113,15 +113,15 @@ namespace App.Helpers
 
             if (pSettingsToBackup.HasFlag(BackupScope.Dashboards))
             {
-                foreach (var item in AppCore.ItemBinder.GetFiles())
+                foreach (var item in AppCore.ItemBinder.ListDashboardFiles())
                 {
                     list.Add(new BackupEntry{SourcePath = item, EntryName = GetFolderName(BackupScope.Dashboards) + (string)StringTable.DecodeText185() + Path.GetFileName(item)});
                 }
 
-                var currentDashboard = Dashboards.DashboardService.GetCurrent();
+                var currentDashboard = Services.DashboardService.GetCurrent();
                 if (currentDashboard != null)
                 {
-                    list.Add(new BackupEntry{SourcePath = currentDashboard.GetPath(), EntryName = GetFolderName(BackupScope.Dashboards) + (string)StringTable.DecodeText185() + Dashboards.DashboardService.FileName});
+                    list.Add(new BackupEntry{SourcePath = currentDashboard.GetPath(), EntryName = GetFolderName(BackupScope.Dashboards) + (string)StringTable.DecodeText185() + Services.DashboardService.FileName});
                 }
             }
 
@@ -162,7 +162,7 @@ namespace App.Helpers
 
             if (pSettingsToBackup.HasFlag(BackupScope.VehicleEditor))
             {
-                var text9 = VehicleData.VehicleStore.GetFilePath(AppCore.LogsDirectory);
+                var text9 = Sensors.DashboardRepository.GetFilePath(AppCore.LogsDirectory);
                 if (File.Exists(text9))
                 {
                     list.Add(new BackupEntry{SourcePath = text9, EntryName = GetFolderName(BackupScope.VehicleEditor) + (string)StringTable.DecodeText185() + Path.GetFileName(text9)});
@@ -269,7 +269,7 @@ namespace App.Helpers
                     AppCore.Preferences.LoadSettings(text);
                 }
 
-                var text2 = AppCore.LocalStore.FilePath;
+                var text2 = AppCore.LocalStore.SettingsFilePath;
                 var text3 = Path.Combine(pFolder, Path.GetFileName(text2));
                 if (File.Exists(text3))
                 {
@@ -282,7 +282,7 @@ namespace App.Helpers
                 {
                     File.Copy(text5, text4, true);
                     AppCore.Preferences.LoggingPreferences.Load(text4);
-                    AppCore.Clock.GetDefault().Update(AppCore.Preferences.LoggingPreferences.Document);
+                    AppCore.Clock.GetCurrent().OnUnitsChanged(AppCore.Preferences.LoggingPreferences.Document);
                 }
 
                 break;

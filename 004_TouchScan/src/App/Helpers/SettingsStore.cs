@@ -14,6 +14,7 @@ namespace App.Helpers
         private string dataFolder;
         private object saveLock;
         private object loadLock;
+        private ApplicationModel.UserSettings settings;
 
         internal SettingsStore(string pDataFolder)
         {

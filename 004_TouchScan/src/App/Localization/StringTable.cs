@@ -1293,10 +1293,10 @@ namespace App.Localization {
             return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 39398, 10);
         }
         internal static string DecodeText1152() {
-            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 39408, 24);
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 53158, 30);
         }
         internal static string DecodeText1162() {
-            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 39432, 32);
+            return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 53188, 34);
         }
         internal static string DecodeText1172() {
             return ((System.Text.Encoding)encoding).GetString((byte[])encodedBytes, 39464, 8);

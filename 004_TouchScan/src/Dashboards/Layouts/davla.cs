@@ -371,7 +371,7 @@ namespace Dashboards
 				holder.DashboardPage.Clear ();
 			}
 
-			string dashboard = AppCore.ItemBinder.GetDashboardFile (dashboardInformation.GetDashboardName ());
+			string dashboard = AppCore.ItemBinder.GetDashboardPath (dashboardInformation.GetFileName ());
 
 			holder.DashboardPage = new DashboardPanel (dashboard, true);
 			holder.DashboardPage.LoadItems (_activity);
@@ -432,7 +432,7 @@ namespace Dashboards
 			// Update the indexes of all dashboards
 			UpdateDashboardDisplayOrder ();
 
-			ThreadHelper.RunInBackground (() => AppCore.ItemBinder.DeleteDashboard (holder.DashboardInformation.GetDashboardGuid (), holder.DashboardInformation.GetLinkedVehicleIds ()));
+			ThreadHelper.RunInBackground (() => AppCore.ItemBinder.DeleteDashboard (holder.DashboardInformation.GetFileName ()));
 	
 			//Reload data
 			NotifyDataSetChanged ();
@@ -511,7 +511,7 @@ namespace Dashboards
 		{
 			ThreadHelper.RunInBackground (() => {
 				AppCore.ItemBinder.UnlinkDashboard (dashboardInformation.GetDashboardGuid ());
-				AppCore.ItemBinder.LinkDashboard (Items, dashboardInformation, dashboardInformation.GetDisplayOrder ());
+				AppCore.ItemBinder.SaveDashboardAt (Items, dashboardInformation, dashboardInformation.GetDisplayOrder ());
 
 				ThreadHelper.PostToUiThreadGuarded (() => _dashboardsListView.ReloadDashboards (false));
 			});
@@ -528,7 +528,7 @@ namespace Dashboards
 		private void CopyDashboardToCloud(VehicleSummary dashboardInformation)
 		{
 			ThreadHelper.RunInBackground (() => {
-				AppCore.ItemBinder.CopyDashboard (Items, dashboardInformation);
+				AppCore.ItemBinder.CopyDashboard (dashboardInformation.GetFileName (), Items);
 
 				ThreadHelper.PostToUiThreadGuarded (() => _dashboardsListView.ReloadDashboards (true));
 			});

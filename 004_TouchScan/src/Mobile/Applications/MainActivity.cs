@@ -92,7 +92,7 @@ namespace WelmeBex.Mobile.Applications
 
             // ================ SET UP CONNECTION EVENTS ================ //
             AppCore.Clock.GetConnection().AddStatusChanged(new EventHandler<ConnectionStatusEventArgs>(this.Connection_StatusChanged));
-            AppCore.Clock.GetConnection().AddConnectionChanged(new EventHandler<ConnectionChangedEventArgs>(this.Connection_ConnectionChanged));
+            AppCore.Clock.GetConnection().AddConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(this.Connection_ConnectionChanged));
          
             // ================ SET UP VEHICLE EVENTS ================ //
             AppCore.ConnectionService.AddNewVehicleDetected(new EventHandler<NewVehicleEventArgs>(this.ConnectionService_NewVehicleDetected));
@@ -227,7 +227,7 @@ namespace WelmeBex.Mobile.Applications
             {
                 // Unsubscribe event handlers
                 AppCore.Clock.GetConnection().RemoveStatusChanged(new EventHandler<ConnectionStatusEventArgs>(this.Connection_StatusChanged));
-                AppCore.Clock.GetConnection().RemoveConnectionChanged(new EventHandler<ConnectionChangedEventArgs>(this.Connection_ConnectionChanged));
+                AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(this.Connection_ConnectionChanged));
                 AppCore.ConnectionService.RemoveNewVehicleDetected(new EventHandler<NewVehicleEventArgs>(this.ConnectionService_NewVehicleDetected));
                 AppCore.ConnectionService.RemoveVehicleChoiceRequired(new EventHandler<VehicleChoiceEventArgs>(this.ConnectionService_VehicleChoiceRequired));
                 AppCore.Clock.GetMonitor().RemoveEcuSelectionRequested(new EventHandler<EcuSelectionEventArgs>(this.Monitor_EcuSelectionRequested));
@@ -262,8 +262,8 @@ namespace WelmeBex.Mobile.Applications
             {
                 if (this.IsAllowed)
                 {
-                    AppCore.Vehicles.IsLicensed = this.IsAllowed;
-                    ThreadHelper.PostToUiThreadGuarded(new Action(AppCore.Vehicles.TryAutoConnect));
+                    AppCore.Vehicles.IsAutoConnecting = this.IsAllowed;
+                    ThreadHelper.PostToUiThreadGuarded(new Action(AppCore.Vehicles.ResumeAutoConnect));
                 }
             }
             catch (Exception ex)
@@ -329,7 +329,7 @@ namespace WelmeBex.Mobile.Applications
         /// </summary>
         private void TryOpenBluetooth()
         {
-            AppCore.Clock.GetAdapter().ApplyOptions(AppCore.Preferences.Adapter.Options);
+            AppCore.Clock.GetScanTool().ApplyOptions(AppCore.Preferences.GeneralPreferences);
 
             if (this.ShouldPromptForCommunicationType())
             {
@@ -405,7 +405,7 @@ namespace WelmeBex.Mobile.Applications
                     Actions = selectableActions
                 };
 
-                AppCore.Vehicles.Connect(this, state);
+                AppCore.Vehicles.OnActivityStarted(this, state);
             }
         }
 
@@ -835,7 +835,7 @@ namespace WelmeBex.Mobile.Applications
             Boolean isEnhanced = vehicleDetails.IsEnhanced();
             if (isEnhanced && vehicle != null)
             {
-                isEnhanced = !AppCore.PurchaseService.HasPendingDownload(vehicle.GetYear(), vehicle.GetMake());
+                isEnhanced = !AppCore.PurchaseService.HasPendingDownload(vehicle.GetYearValue(), vehicle.GetMake());
             }
 
             if (vehicle != null && vehicle.GetFuelCalculationMethod() == FuelCalculationMethod.SpeedDensity)
@@ -1008,14 +1008,14 @@ namespace WelmeBex.Mobile.Applications
             ThreadHelper.RunInBackground(() =>
             {
                 Vehicle selectedVehicle = vehicleWithEnhancedFlag.GetVehicle();
-                Vehicle currentVehicle = AppCore.ConnectionService.GetCurrentVehicle();
+                Vehicle currentVehicle = AppCore.ConnectionService.GetActiveVehicle();
                 currentVehicle.SetVin(selectedVehicle.GetVin());
                 currentVehicle.SetMake(selectedVehicle.GetMake());
                 currentVehicle.SetModel(selectedVehicle.GetModel());
                 currentVehicle.SetEngine(selectedVehicle.GetEngine());
                 DashboardRepository.SaveVehicle(currentVehicle);
                 vehicleWithEnhancedFlag.SetVehicle(currentVehicle);
-                AppCore.ConnectionService.ReloadVehicle();
+                AppCore.ConnectionService.RefreshActiveVehicle();
                 ThreadHelper.PostToUiThreadGuarded(() => this.ShowNewVehicleDialog(vehicleWithEnhancedFlag));
             });
         }
@@ -1025,7 +1025,7 @@ namespace WelmeBex.Mobile.Applications
         /// </summary>
         private void OpenEnhancedVehicleEditor(Vehicle selectedVehicle)
         {
-            Vehicle currentVehicle = AppCore.ConnectionService.GetCurrentVehicle();
+            Vehicle currentVehicle = AppCore.ConnectionService.GetActiveVehicle();
             currentVehicle.SetVin(selectedVehicle.GetVin());
             currentVehicle.SetMake(selectedVehicle.GetMake());
             currentVehicle.SetModel(selectedVehicle.GetModel());
@@ -1068,7 +1068,7 @@ namespace WelmeBex.Mobile.Applications
         {
             try
             {
-                if (ProductCatalog.FindModelByYearAndMake(vehicle.GetYear(), vehicle.GetMake()) != null)
+                if (ProductCatalog.FindModelByYearAndMake(vehicle.GetYearValue(), vehicle.GetMake()) != null)
                 {
                     if (showProgress != null)
                     {
@@ -1130,8 +1130,8 @@ namespace WelmeBex.Mobile.Applications
         {
             try
             {
-                Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
-                ModelYearRange productMetaData = AddOnStore.FindDownload(vehicle.GetYear(), vehicle.GetMake());
+                Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
+                ModelYearRange productMetaData = AddOnStore.FindDownload(vehicle.GetYearValue(), vehicle.GetMake());
                 List<ContentPack> contentPacks = AppCore.PurchaseService.BuildDownloadGroups(productCategories);
                 ContentPack category = contentPacks.Find(pack =>
                     pack.Groups.Select(group => group.Product).Any(product => product.ProductIdentifier == productMetaData.Name));
@@ -1208,7 +1208,7 @@ namespace WelmeBex.Mobile.Applications
                     if (AppCore.Clock.GetConnection().IsConnected())
                     {
                         this.connectButton.Enabled = false;
-                        AppCore.Vehicles.Disconnect();
+                        AppCore.Vehicles.PauseConnectionAsync();
                     }
                     else
                     {

@@ -58,7 +58,7 @@ namespace App.Gauges
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.ReadTextBlock220());
-            aXMLWriter.WriteString(Tint.ArgbToString(ci));
+            aXMLWriter.WriteString(ColorText2.Convert(Tint, ci));
             aXMLWriter.WriteEndElement();
         }
 
@@ -71,7 +71,7 @@ namespace App.Gauges
         {
             Blur = float.Parse(anXmlNode[StringTable.DecodeText11()].InnerText, ci);
             Opacity = float.Parse(anXmlNode[StringTable.ReadTextBlock219()].InnerText, ci);
-            Tint = anXmlNode[StringTable.ReadTextBlock220()].InnerText.ARGBColorFromString(ci);
+            Tint = ColorText2.Convert(anXmlNode[StringTable.ReadTextBlock220()].InnerText, ci);
         }
     }
 }

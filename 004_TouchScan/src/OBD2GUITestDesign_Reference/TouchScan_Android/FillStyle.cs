@@ -50,7 +50,7 @@ namespace App.Gauges
         internal void WriteXml(XmlWriter aXMLWriter, CultureInfo ci)
         {
             aXMLWriter.WriteStartElement(StringTable.ReadTextBlock220());
-            aXMLWriter.WriteString(Fill.ArgbToString(ci));
+            aXMLWriter.WriteString(ColorText2.Convert(Fill, ci));
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.DecodeText17());
@@ -69,7 +69,7 @@ namespace App.Gauges
         /// <param name="ci"></param>
         internal void ReadXml(XmlNode anXmlNode, CultureInfo ci)
         {
-            Fill = anXmlNode[StringTable.ReadTextBlock220()].InnerText.ARGBColorFromString(ci);
+            Fill = ColorText2.Convert(anXmlNode[StringTable.ReadTextBlock220()].InnerText, ci);
             Alpha = float.Parse(anXmlNode[StringTable.DecodeText17()].InnerText, ci);
             Scale = float.Parse(anXmlNode[StringTable.ReadTextBlock219()].InnerText, ci);
         }

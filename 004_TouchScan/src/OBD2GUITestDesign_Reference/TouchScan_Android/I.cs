@@ -76,7 +76,7 @@ namespace App.Gauges
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.ReadTextBlock220());
-            aXMLWriter.WriteString(BorderColor.ArgbToString(ci));
+            aXMLWriter.WriteString(ColorText2.Convert(BorderColor, ci));
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.DecodeText18());
@@ -99,7 +99,7 @@ namespace App.Gauges
         /// <param name="ci"></param>
         internal void ReadXml(XmlNode anXmlNode, CultureInfo ci)
         {
-            BorderColor = anXmlNode[StringTable.ReadTextBlock220()].InnerText.ARGBColorFromString(ci);
+            BorderColor = ColorText2.Convert(anXmlNode[StringTable.ReadTextBlock220()].InnerText, ci);
             Visible = Boolean.Parse(anXmlNode[StringTable.ReadTextBlock216()].InnerText);
             Rounded = Boolean.Parse(anXmlNode[StringTable.DecodeText18()].InnerText);
             BorderWidth = float.Parse(anXmlNode[StringTable.DecodeText19()].InnerText, ci);

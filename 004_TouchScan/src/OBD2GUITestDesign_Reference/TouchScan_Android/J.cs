@@ -129,7 +129,7 @@ namespace App.Gauges
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.ReadTextBlock220());
-            aXMLWriter.WriteString(TextColor.ArgbToString(ci));
+            aXMLWriter.WriteString(ColorText2.Convert(TextColor, ci));
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.DecodeText12());
@@ -137,7 +137,7 @@ namespace App.Gauges
             aXMLWriter.WriteEndElement();
 
             aXMLWriter.WriteStartElement(StringTable.DecodeText13());
-            aXMLWriter.WriteString(BackColor.ArgbToString(ci));
+            aXMLWriter.WriteString(ColorText2.Convert(BackColor, ci));
             aXMLWriter.WriteEndElement();
 
             if (ShowShadow)
@@ -147,7 +147,7 @@ namespace App.Gauges
                 aXMLWriter.WriteEndElement();
 
                 aXMLWriter.WriteStartElement(StringTable.DecodeText16());
-                aXMLWriter.WriteString(ShadowColor.ArgbToString(ci));
+                aXMLWriter.WriteString(ColorText2.Convert(ShadowColor, ci));
                 aXMLWriter.WriteEndElement();
             }
         }
@@ -162,9 +162,9 @@ namespace App.Gauges
             Enabled = Boolean.Parse(anXmlNode[StringTable.ReadTextBlock216()].InnerText);
             Height = float.Parse(anXmlNode[StringTable.DecodeText11()].InnerText, ci);
             Padding = float.Parse(anXmlNode[StringTable.ReadTextBlock219()].InnerText, ci);
-            TextColor = anXmlNode[StringTable.ReadTextBlock220()].InnerText.ARGBColorFromString(ci);
+            TextColor = ColorText2.Convert(anXmlNode[StringTable.ReadTextBlock220()].InnerText, ci);
             FontSize = float.Parse(anXmlNode[StringTable.DecodeText12()].InnerText, ci);
-            BackColor = anXmlNode[StringTable.DecodeText13()].InnerText.ARGBColorFromString(ci);
+            BackColor = ColorText2.Convert(anXmlNode[StringTable.DecodeText13()].InnerText, ci);
             XmlElement widthNode = anXmlNode[StringTable.DecodeText14()];
             if (widthNode != null)
             {
@@ -180,7 +180,7 @@ namespace App.Gauges
             if (showShadowNode != null && shadowColorNode != null)
             {
                 ShowShadow = bool.Parse(showShadowNode.InnerText);
-                ShadowColor = shadowColorNode.InnerText.ARGBColorFromString(ci);
+                ShadowColor = ColorText2.Convert(shadowColorNode.InnerText, ci);
             }
             else
             {

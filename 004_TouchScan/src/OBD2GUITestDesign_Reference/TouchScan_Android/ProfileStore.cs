@@ -86,7 +86,7 @@ namespace App.Gauges
         internal static IList<ProfileEntry> GetSecondaryEntries()
         {
             List<ProfileEntry> entries = new List<ProfileEntry>();
-            foreach (SecondaryKind kind in Enum.GetValues(typeof(SecondaryKind)))
+            foreach (ChartTheme kind in Enum.GetValues(typeof(ChartTheme)))
             {
                 entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new StandardSkin(kind) });
             }
@@ -123,7 +123,7 @@ namespace App.Gauges
         internal static IList<ProfileEntry> GetTertiaryEntries()
         {
             List<ProfileEntry> entries = new List<ProfileEntry>();
-            foreach (TertiaryKind kind in Enum.GetValues(typeof(TertiaryKind)))
+            foreach (LegendTheme kind in Enum.GetValues(typeof(LegendTheme)))
             {
                 entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new ThemeSet(kind) });
             }
@@ -160,7 +160,7 @@ namespace App.Gauges
         internal static IList<ProfileEntry> GetQuaternaryEntries()
         {
             List<ProfileEntry> entries = new List<ProfileEntry>();
-            foreach (QuaternaryKind kind in Enum.GetValues(typeof(QuaternaryKind)))
+            foreach (BorderStyle2 kind in Enum.GetValues(typeof(BorderStyle2)))
             {
                 entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new CheckButtonSpec(kind) });
             }
@@ -197,7 +197,7 @@ namespace App.Gauges
         internal static IList<ProfileEntry> GetQuinaryEntries()
         {
             List<ProfileEntry> entries = new List<ProfileEntry>();
-            foreach (QuinaryKind kind in Enum.GetValues(typeof(QuinaryKind)))
+            foreach (PanelTheme kind in Enum.GetValues(typeof(PanelTheme)))
             {
                 entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new ExtendedSkin(kind) });
             }
@@ -234,7 +234,7 @@ namespace App.Gauges
         internal static IList<ProfileEntry> GetSenaryEntries()
         {
             List<ProfileEntry> entries = new List<ProfileEntry>();
-            foreach (SenaryKind kind in Enum.GetValues(typeof(SenaryKind)))
+            foreach (FrameStyle kind in Enum.GetValues(typeof(FrameStyle)))
             {
                 entries.Add(new ProfileEntry { Name = WelmeBex.Resources.ResourceUtilities.GetDescription(kind), Value = new SkinSection(kind) });
             }

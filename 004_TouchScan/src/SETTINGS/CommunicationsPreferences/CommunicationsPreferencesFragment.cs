@@ -307,7 +307,7 @@ namespace CommunicationsPreferences
         /// </summary>
         void SetupCustomServerCategory(ConnectionMode screenSelected)
         {
-            if (screenSelected == ConnectionMode.Network)
+            if (screenSelected == ConnectionMode.Wifi)
             {
                 PreferenceScreen.AddPreference(prefClearDevices);
                 PreferenceScreen.AddPreference(preferenceCategoryCustomServer);
@@ -341,7 +341,7 @@ namespace CommunicationsPreferences
         /// </summary>
         void SetupWifiCategory(ConnectionMode screenSelected)
         {
-            if (BluetoothCapabilities.HasOptionalFeature(Activity) && screenSelected == ConnectionMode.WiFi)
+            if (BluetoothCapabilities.HasOptionalFeature(Activity) && screenSelected == ConnectionMode.Usb)
             {
                 PreferenceScreen.AddPreference(prefClearDevices);
                 PreferenceScreen.AddPreference(preferenceCategoryWifiConnection);
@@ -407,7 +407,7 @@ namespace CommunicationsPreferences
         {
             IList<ConnectionMode> modes = BluetoothCapabilities.GetAvailableFeatures(Activity);
             ListPreference prefConnectionMode = (ListPreference)FindPreference(DeviceSettings.ModeKey);
-            ConnectionMode defaultMode = ConnectionMode.Network;
+            ConnectionMode defaultMode = ConnectionMode.Wifi;
             string[] entryValues = modes.Select(_ => _.ToString()).ToArray();
             string[] entries = modes.Select(_ => ResourceUtilities.GetDescription(_)).ToArray();
             int valueIndex;

@@ -109,8 +109,8 @@ namespace Panels {
             try {
                 if (m.IsSuccessful()) {
                     global::App.Helpers.ThreadHelper.RunInBackground(() => {
-                        global::Sensors.Vehicle vehicle = global::App.Helpers.AppCore.ConnectionService.GetCurrentVehicle();
-                        global::ItemModels.DeltaSpeedPerformanceData.SaveResult(new global::ItemModels.DeltaSpeedResult((int)this.operationView.GetStartingSpeedMPH(), (int)this.operationView.GetFinishingSpeedMPH(), m.GetTimeSeconds(), vehicle.GetDatabase(), this.StatusText));
+                        global::Sensors.Vehicle vehicle = global::App.Helpers.AppCore.ConnectionService.GetActiveVehicle();
+                        global::ItemModels.DeltaSpeedPerformanceData.SaveResult(new global::ItemModels.DeltaSpeedResult((int)this.operationView.GetStartingSpeedMPH(), (int)this.operationView.GetFinishingSpeedMPH(), m.GetTimeSeconds(), vehicle.GetId(), this.StatusText));
                     });
                     global::App.Helpers.ThreadHelper.PostToUiThreadGuarded(() => {
                         this.RefreshStatus();
@@ -344,10 +344,10 @@ namespace Panels {
             int n = global::App.Helpers.AppCore.Preferences.ConnectionPreferences.DeltaSpeedFinishSpeed;
             string lastResultsString = global::WelmeBex.Resources.General.Strings.PerformanceTimePlaceholderText;
             string fastestResultsString = global::WelmeBex.Resources.General.Strings.PerformanceTimePlaceholderText;
-            global::Sensors.Vehicle o = global::App.Helpers.AppCore.ConnectionService.GetCurrentVehicle();
+            global::Sensors.Vehicle o = global::App.Helpers.AppCore.ConnectionService.GetActiveVehicle();
             if ((o != null)) {
-                global::ItemModels.DeltaSpeedResult p = global::ItemModels.DeltaSpeedPerformanceData.GetLastMatchingResult(o.GetDatabase(), l, n, this.StatusText);
-                global::ItemModels.DeltaSpeedResult q = global::ItemModels.DeltaSpeedPerformanceData.GetFastestMatchingResult(o.GetDatabase(), l, n, this.StatusText);
+                global::ItemModels.DeltaSpeedResult p = global::ItemModels.DeltaSpeedPerformanceData.GetLastMatchingResult(o.GetId(), l, n, this.StatusText);
+                global::ItemModels.DeltaSpeedResult q = global::ItemModels.DeltaSpeedPerformanceData.GetFastestMatchingResult(o.GetId(), l, n, this.StatusText);
                 if ((p != null)) {
                     lastResultsString = string.Format(global::WelmeBex.Resources.General.Strings.PerformanceTimeFormatString, p.GetTimeSeconds());
                 }

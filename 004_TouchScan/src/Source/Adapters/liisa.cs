@@ -21,7 +21,7 @@ namespace Adapters
 
 		private ConfigurationModel.SelectionContext _configurationManager;
 
-		public liisa(Context context, int resourceId, IList<ItemSection> items, ConfigurationModel.SelectionContext configurationManager, ISelectionManager selectionManager, bool useSingleSelector)
+		public liisa(Context context, int resourceId, IList<ItemSection> items, ConfigurationModel.SelectionContext configurationManager, IConfigurationPanel selectionManager, bool useSingleSelector)
 			: base(context, resourceId, items, selectionManager, useSingleSelector)
 		{
 			_configurationManager = configurationManager;

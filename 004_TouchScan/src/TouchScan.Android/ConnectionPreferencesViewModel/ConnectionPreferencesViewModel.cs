@@ -14,6 +14,8 @@ using WelmeBex.Mobile.Applications;
 
 namespace NetworkSelection {
 	partial class NetworkSelector {
+		private DiagnosticReport diagnosticInterface;
+
 		#region Constructor
 
 		public NetworkSelector(DiagnosticReport diagnostic) {
@@ -75,7 +77,7 @@ namespace NetworkSelection {
 
 						Vehicle localVehicle = AppCore.ConnectionService.GetActiveVehicle();
 						if (localVehicle != null) {
-							AppCore.Vehicles.StartNetworkScan(connectOptions, diagnosticInterface, localVehicle, true);
+							AppCore.Vehicles.ScanNetworksAndConnect(connectOptions, diagnosticInterface, localVehicle, true);
 						}
 					}
 					catch (Exception ex) {
@@ -108,7 +110,7 @@ namespace NetworkSelection {
 				entries.Add(new EnhancedNetworkItem(Strings.GenericOBD2Text, App.Devices.DeviceStatus.Automatic, string.Empty, null));
 			}
 			
-			foreach (ConnectedModule diagnosticPort in diagnostic.GetModules()) {
+			foreach (ConnectedModule diagnosticPort in diagnostic.GetEnhancedNetworks()) {
 				string label = diagnosticPort.GetLabel();
 				entries.Add(new EnhancedNetworkItem(label, diagnosticPort.GetProtocol(), diagnosticPort.CreateInformationalMessage(), diagnosticPort));
 			}

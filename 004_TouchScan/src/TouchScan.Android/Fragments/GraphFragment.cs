@@ -29,7 +29,7 @@ using LineSeries = OxyPlot.Series.LineSeries;
 
 namespace App.Fragments
 {
-	internal class SensorGraphFragment : AndroidX.Fragment.App.Fragment, IPageListFragment, IRequiredSensors
+	internal class SensorGraphFragment : AndroidX.Fragment.App.Fragment, IPageListFragment, ISensorReader
 	{
 		private class LiveGraphCollection : GraphCollectionBase
 		{
@@ -326,11 +326,11 @@ namespace App.Fragments
 				GraphItem altitudeItem = new GraphItem(new KeyedItem(ItemKey.Sensors.AltitudeFromBarometricPressure), GetDefaultColor(1));
 				altitudeItem.IsSmoothingEnabled = false;
 
-				GraphItem primarySensorItem = new GraphItem(new WrappedItem(SensorCatalog.Find(ItemKey.DeviceSensors).PrimarySensor), GetDefaultColor(2));
+				GraphItem primarySensorItem = new GraphItem(new WrappedItem(ValueModel.ItemRegistry.Find(ItemKey.NewKey()).PrimarySensor), GetDefaultColor(2));
 				primarySensorItem.IsSmoothingEnabled = false;
 				primarySensorItem.IsVisible = false;
 
-				GraphItem secondarySensorItem = new GraphItem(new WrappedItem(SensorCatalog.Find(ItemKey.DeviceSensors).SecondarySensor), GetDefaultColor(3));
+				GraphItem secondarySensorItem = new GraphItem(new WrappedItem(ValueModel.ItemRegistry.Find(ItemKey.NewKey()).SecondarySensor), GetDefaultColor(3));
 				secondarySensorItem.IsSmoothingEnabled = false;
 				secondarySensorItem.IsVisible = false;
 
@@ -434,7 +434,7 @@ namespace App.Fragments
 					}
 
 					dataSource = newGraphCollection ??
-						new LiveGraphCollection(newGraphConfiguration, AppCore.Clock.UnitSettings.UnitSystem);
+						new LiveGraphCollection(newGraphConfiguration, AppCore.Clock.GetCurrent().GetUnitSystem());
 					dataSource.StateChanged += new EventHandler(OnDataSourceStateChanged);
 
 					IndexedPlotModel[] graphPlotModels = new IndexedPlotModel[settings.Origin.Rows * settings.Origin.Columns];
@@ -676,7 +676,7 @@ namespace App.Fragments
 		{
 			if (dataSource != null && !dataSource.IsStarted)
 			{
-				if (!AppCore.Clock.Connection.IsConnected)
+				if (!AppCore.Clock.GetConnection().IsConnected())
 				{
 					ShowConnectionRequiredMessage();
 					return;
@@ -687,7 +687,7 @@ namespace App.Fragments
 					graphView.ResetAxes();
 				}
 
-				dataSource.Start(CollectionState.Graphing, AppCore.Clock.UnitSettings.UnitSystem, AppCore.ApplicationContext.Session);
+				dataSource.Start(CollectionState.Graphing, AppCore.Clock.GetCurrent().GetUnitSystem(), AppCore.ApplicationContext.Session);
 			}
 		}
 
@@ -709,14 +709,14 @@ namespace App.Fragments
 			{
 				if (dataSource.State == CollectionState.Stopped)
 				{
-					AppCore.ApplicationContext.RemovePidSource(this);
+					AppCore.ApplicationContext.UnregisterPageListFragment(this);
 					AppCore.ApplicationContext.ItemsReceived -= new EventHandler<ItemsReceivedEventArgs>(OnItemsReceived);
 					AppCore.ApplicationContext.ReaderCycleCompleted -= new EventHandler<ReaderCycleCompletedEventArgs>(OnReaderCycleCompleted);
 					SensorListener.Instance.UnRegisterSensorReader(this);
 				}
 				else
 				{
-					AppCore.ApplicationContext.AddPidSource(this);
+					AppCore.ApplicationContext.RegisterPageListFragment(this);
 					AppCore.ApplicationContext.ItemsReceived += new EventHandler<ItemsReceivedEventArgs>(OnItemsReceived);
 					AppCore.ApplicationContext.ReaderCycleCompleted += new EventHandler<ReaderCycleCompletedEventArgs>(OnReaderCycleCompleted);
 					SensorListener.Instance.AddSensorReader(this);
@@ -734,7 +734,7 @@ namespace App.Fragments
 		{
 			try
 			{
-				if (!AppCore.Clock.Connection.IsConnected)
+				if (!AppCore.Clock.GetConnection().IsConnected())
 				{
 					dataSource.Stop();
 				}
@@ -749,7 +749,7 @@ namespace App.Fragments
 		{
 			try
 			{
-				if (dataSource.IsStarted && dataSource.Update(SampleClock.Now, e.Session))
+				if (dataSource.IsStarted && dataSource.Update(AppCore.Clock.Current(), e.Session))
 				{
 					ThreadHelper.RunOnUiThreadGuarded(HostActivity, RefreshGraphs);
 				}
@@ -826,7 +826,7 @@ namespace App.Fragments
 						where graphItem.IsVisible
 						let sensorLoggableItem = graphItem.Item as WrappedItem
 						where sensorLoggableItem != null
-						select ((ItemValue)((KeyedItem)sensorLoggableItem).Value).ReaderDependency)
+						select ((ItemValue)((KeyedItem)sensorLoggableItem).GetKey()).ToRecord())
 					.Distinct()
 					.ToArray();
 			}
@@ -893,7 +893,7 @@ namespace App.Fragments
 					ThreadHelper.RunGuardedOnActivity(this.Activity, LoadGraphData);
 				}
 
-				AppCore.Clock.Connection.ConnectionChanged += new EventHandler<ConnectionChangedEventArgs>(OnConnectionChanged);
+				AppCore.Clock.GetConnection().AddConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(OnConnectionChanged));
 			}
 			catch (Exception ex)
 			{
@@ -905,7 +905,7 @@ namespace App.Fragments
 		{
 			base.OnStop();
 
-			AppCore.Clock.Connection.ConnectionChanged -= new EventHandler<ConnectionChangedEventArgs>(OnConnectionChanged);
+			AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(OnConnectionChanged));
 		}
 
 		public override void OnDestroyView()
@@ -1158,7 +1158,7 @@ namespace App.Fragments
 						{
 							if (graphItems[x] != null)
 							{
-								if (!graphItems[x].Item.IsSameAs(selectedItem))
+								if (!graphItems[x].Item.IsSameItem(selectedItem))
 								{
 									graphItems[x].Item = selectedItem;
 									graphConfigurationChanged = true;

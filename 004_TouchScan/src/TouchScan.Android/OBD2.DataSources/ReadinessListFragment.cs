@@ -242,9 +242,9 @@ namespace App.Diagnostics
                 Bundle bundleExtra = activity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
                 if (bundleExtra != null)
                 {
-                    if (ItemStateController.Current != null)
+                    if (ItemStateController.Snapshot != null)
                     {
-                        storedStatus = ItemStateController.Current.GetMonitorStatus();
+                        storedStatus = ItemStateController.Snapshot.GetMonitorStatus();
                         useStoredStatus = bundleExtra.GetBoolean(ItemStateController.ItemKeySecondary, false) && storedStatus != null;
                     }
 

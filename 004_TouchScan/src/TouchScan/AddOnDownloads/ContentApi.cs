@@ -34,7 +34,7 @@ namespace AddOnDownloads
             return builder.ToString();
         }
 
-        internal static DownloadProgress.Manifest FetchManifest(List<string> featureIdentifiers)
+        internal static WebModels.Manifest FetchManifest(List<string> featureIdentifiers)
         {
             if (featureIdentifiers != null && featureIdentifiers.Count > 0)
             {
@@ -47,7 +47,7 @@ namespace AddOnDownloads
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
-                        return DownloadTask.JsonHelper.Deserialize<DownloadProgress.Manifest>(httpWebResponse.GetResponseStream());
+                        return WebModels.JsonHelper.Deserialize<WebModels.Manifest>(httpWebResponse.GetResponseStream());
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace AddOnDownloads
             return StartFileDownload(featureIdentifier, target, downloadUri, progressPercentageUpdater, downloadComplete, null);
         }
 
-        internal static List<DownloadProgress.Entitlement> SubmitPurchases(List<DownloadProgress.PurchaseItem> purchases)
+        internal static List<WebModels.Entitlement> SubmitPurchases(List<WebModels.PurchaseItem> purchases)
         {
             try
             {
@@ -129,14 +129,14 @@ namespace AddOnDownloads
 
                 using (Stream requestStream = request.GetRequestStream())
                 {
-                    DownloadTask.JsonHelper.Serialize(new DownloadProgress.PurchaseRequest(purchases), requestStream);
+                    WebModels.JsonHelper.Serialize(new WebModels.PurchaseRequest(purchases), requestStream);
                 }
 
                 using (var httpWebResponse = request.GetResponse() as HttpWebResponse)
                 {
                     if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                     {
-                        return DownloadTask.JsonHelper.Deserialize<DownloadProgress.ReceiptResponse>(httpWebResponse.GetResponseStream()).ToEntitlements();
+                        return WebModels.JsonHelper.Deserialize<WebModels.ReceiptResponse>(httpWebResponse.GetResponseStream()).ToEntitlements();
                     }
                 }
             }

@@ -14,6 +14,7 @@ using LoggableItemModel;
 using WelmeBex.Mobile.Applications;
 using Sensors;
 using Services;
+using Summaries;
 
 namespace Dashboards
 {
@@ -96,7 +97,7 @@ namespace Dashboards
 
         internal void ShowPage(int pageIndex, Action afterDashboardsChangedEventAction)
         {
-            var currentVehicle = AppCore.ConnectionService.GetCurrentVehicle();
+            var currentVehicle = AppCore.ConnectionService.GetActiveVehicle();
             ReloadDashboards(currentVehicle, pageIndex, afterDashboardsChangedEventAction);
         }
 
@@ -123,7 +124,7 @@ namespace Dashboards
 
         internal int CreateDashboard(string vehicleIdentificationNumber, bool vehicleConnected, bool pidSupported)
         {
-            if (DashboardService.CanCreateDashboards())
+            if (DashboardService.IsInitialized())
             {
                 return mResourceLoader.CreateApplicationResource(
                      vehicleIdentificationNumber,
@@ -199,6 +200,39 @@ namespace Dashboards
             RemoveDashboard(null);
         }
 
+        internal void LoadDefaultSimpleDashboards(IList<Vehicle> vehicles)
+        {
+            IList<Vehicle> targets = vehicles != null && vehicles.Count > 0 ? vehicles : new List<Vehicle> { null };
+            mResourceLoader.RemoveVehicleEntries(targets);
+            mResourceLoader.AddSharedDefaultDashboards(targets);
+            SelectPage(0);
+        }
+
+        internal void UnlinkDashboard(string dashboardGuid)
+        {
+            DashboardService.RemoveEntry(dashboardGuid);
+        }
+
+        internal void WritePreferences(Vehicle vehicle, VehicleSummary dashboard)
+        {
+            if (!DashboardService.GetDashboardInformation(vehicle).Any(d => d.GetFileName() == dashboard.GetFileName()))
+            {
+                DashboardService.AddEntry(vehicle, dashboard.GetFileName(), dashboard.Name, -1);
+            }
+        }
+
+        internal void DeletePreferences(Vehicle vehicle, VehicleSummary dashboard)
+        {
+            DashboardService.RemoveEntry(vehicle, dashboard.GetFileName());
+        }
+
+        internal int ImportDashboards(string folder, bool overwriteExisting, bool mergeDashboards)
+        {
+            int count = mResourceLoader.ImportApplicationResources(folder, overwriteExisting, mergeDashboards);
+            SelectPage(0);
+            return count;
+        }
+
         internal void RemoveDashboard(Vehicle vehicle)
         {
             mResourceLoader.RemoveApplicationResourceFile(vehicle);
@@ -218,7 +252,7 @@ namespace Dashboards
 
         internal void SetDashboardName(Vehicle currentVehicle, VehicleSummary dashboard)
         {
-            mResourceLoader.RenameApplicationResource(currentVehicle, dashboard.GetName());
+            mResourceLoader.RenameApplicationResource(currentVehicle, dashboard);
         }
 
         internal void CreateDashboardFromTemplate(Vehicle currentVehicle, out VehicleSummary newDashboard)
@@ -299,18 +333,18 @@ namespace Dashboards
             RangeStyleDefinition rangeStyle;
             PaintStyleDefinition paintStyle;
             List<DashboardPanel> defaultDashboards = new List<DashboardPanel>();
-            ParameterSet parameters = ParameterSets.ForKey(ItemKey.GetCurrent());
-            ItemGroup items = ItemCatalog.GetGroup(ItemKey.GetCurrent());
+            ParameterSet parameters = ValueModel.ItemRegistry.Find(ItemKey.GetCurrent());
+            SensorKeySet items = ValueModel.ItemRegistry.Find(ItemKey.NewKey());
 
             dashboard = new DashboardPanel(CreateDashboardPath());
             defaultDashboards.Add(dashboard);
             rangeStyle = new RangeStyleDefinition() { Caption = 0d, TextModeValue = 140d };
             ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
-            ((GlowEffect)rangeStyle.Style.Dial).PrimaryWidth = 0.33f;
-            rangeStyle.Style.InfoPanel.Extent.Width = 0.97f;
-            rangeStyle.Style.InfoPanel.Extent.Height = 0.6f;
-            rangeStyle.Style.Dial.StartAngle = -140f;
-            rangeStyle.Style.Dial.EndAngle = 140f;
+            ((GlowEffect)rangeStyle.Style.Gradient).PrimaryWidth = 0.33f;
+            ((LabelStyle)rangeStyle.Style.Face).Width = 0.97f;
+            ((LabelStyle)rangeStyle.Style.Face).Height = 0.6f;
+            rangeStyle.Style.Gradient.PrimaryColor = -140f;
+            rangeStyle.Style.Gradient.SecondaryColor = 140f;
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FirstGauge), rangeStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 0.5f), dashboard));
 
             rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark)) { Caption = 0d, TextModeValue = 5000d };
@@ -322,14 +356,14 @@ namespace Dashboards
             rangeStyle.Caption = 0d;
             rangeStyle.TextModeValue = 10d;
             ((StyleDefinition)rangeStyle).Label = ((ItemKey)parameters.GetFirstParameter()).GetLabel();
-            dashboard.DashboardItems.Add(new RadialGaugeItem(new ParameterItem(parameters.GetFirstParameter()), rangeStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 66.5f), dashboard));
+            dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem(parameters.GetFirstParameter()), rangeStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 66.5f), dashboard));
 
             rangeStyle = new RangeStyleDefinition();
-            rangeStyle.Style.Dial.StartAngle = -180f;
-            rangeStyle.Style.Dial.EndAngle = 110f;
-            rangeStyle.Style.InfoPanel.UnitText.Visible = true;
-            rangeStyle.Style.ColorRanges.Stops.Add(new ColorStop() { Color = ColorText2.FromRgb(207, 0, 0), Value = 240f, Position = 220f });
-            rangeStyle.Style.ColorRanges.Stops.Add(new ColorStop() { Color = ColorText2.FromRgb(10, 72, 120), Value = 100f, Position = 60f });
+            rangeStyle.Style.Gradient.PrimaryColor = -180f;
+            rangeStyle.Style.Gradient.SecondaryColor = 110f;
+            ((LabelStyle)rangeStyle.Style.Face).Enabled = true;
+            rangeStyle.Style.Label.Stops.Add(new ColorStop() { Color = ColorText2.FromRgb(207, 0, 0), Value = 240f, Position = 220f });
+            rangeStyle.Style.Label.Stops.Add(new ColorStop() { Color = ColorText2.FromRgb(10, 72, 120), Value = 100f, Position = 60f });
             rangeStyle.Caption = 60d;
             rangeStyle.TextModeValue = 240d;
             ((StyleDefinition)rangeStyle).Label = StringTable.DecodeText1122();
@@ -354,35 +388,35 @@ namespace Dashboards
 
             dashboard = new DashboardPanel(CreateDashboardPath());
             defaultDashboards.Add(dashboard);
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.Label = WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetCommonKeys().FirstGauge);
             paintStyle.TextModeValue = ChartDirection.Zero;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FirstGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 0.5f), dashboard));
 
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetFirstParameter()).GetLabel();
-            dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetFirstParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 0.5f), dashboard));
+            dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem(parameters.GetFirstParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 0.5f), dashboard));
 
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.Label = StringTable.DecodeText1152();
             paintStyle.TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().FifthGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 33.5f), dashboard));
 
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.Label = StringTable.DecodeText1162();
             paintStyle.TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem((ItemKey)ItemKey.GetCommonKeys().SixthGauge), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 33.5f), dashboard));
 
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetSecondParameter()).GetLabel();
-            dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetSecondParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 66.5f), dashboard));
+            dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem(parameters.GetSecondParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 0.5f, 66.5f), dashboard));
 
-            paintStyle = new PaintStyleDefinition(new StandardSkin(SkinKind.Classic));
+            paintStyle = new PaintStyleDefinition(new StandardSkin(ChartTheme.Dark));
             paintStyle.TextModeValue = ChartDirection.Zero;
             paintStyle.Label = ((ItemKey)parameters.GetThirdParameter()).GetLabel();
-            dashboard.DashboardItems.Add(new DigitalGaugeItem(new ParameterItem(parameters.GetThirdParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 66.5f), dashboard));
+            dashboard.DashboardItems.Add(new DigitalGaugeItem(new KeyedItem(parameters.GetThirdParameter()), paintStyle, new PanelLayoutLocation(49f, 32f, 50.5f, 66.5f), dashboard));
             dashboard.Save();
             serScreen = new SerializableScreen();
             serScreen.LoadFromFile(dashboard.FileName);
@@ -390,9 +424,9 @@ namespace Dashboards
 
             dashboard = new DashboardPanel(CreateDashboardPath());
             defaultDashboards.Add(dashboard);
-            rangeStyle.Style.InfoPanel.UnitText.Emphasized = true;
-            rangeStyle.Style.Dial.InnerRadius = 0.18f;
-            rangeStyle.Style.Dial.OuterRadius = 0.4f;
+            rangeStyle.Style.Face.ShowShadow = true;
+            ((ShadowEffect)rangeStyle.Style.Gradient).PrimaryWidth = 0.18f;
+            ((ShadowEffect)rangeStyle.Style.Gradient).SecondaryWidth = 0.4f;
             ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.Zero;
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
@@ -400,18 +434,18 @@ namespace Dashboards
             dashboard.DashboardItems.Add(new RadialGaugeItem(new KeyedItem((ItemKey)ItemKey.GetAuxiliaryKeys().GetDefaultGauge()), rangeStyle, new PanelLayoutLocation(90f, 90f, 5f, 0f), dashboard));
 
             rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Plain));
-            WrappedItem wrappedItem = new WrappedItem(items.GetFirstItem());
+            WrappedItem wrappedItem = new WrappedItem(items.PrimarySensor);
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
-            ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetLabel();
+            ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetDisplayName();
             ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new RadialGaugeItem(wrappedItem, rangeStyle, new PanelLayoutLocation(40f, 40f, 5f, 60f), dashboard));
 
             rangeStyle = new RangeStyleDefinition(new ButtonSpec(ChartType.Plain));
-            wrappedItem = new WrappedItem(items.GetSecondItem());
+            wrappedItem = new WrappedItem(items.SecondarySensor);
             rangeStyle.Caption = -15d;
             rangeStyle.TextModeValue = 15d;
-            ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetLabel();
+            ((StyleDefinition)rangeStyle).Label = ((LoggableItem)wrappedItem).GetDisplayName();
             ((StyleDefinition)rangeStyle).TextModeValue = ChartDirection.One;
             dashboard.DashboardItems.Add(new RadialGaugeItem(wrappedItem, rangeStyle, new PanelLayoutLocation(40f, 40f, 55f, 60f), dashboard));
             dashboard.Save();
@@ -468,7 +502,7 @@ namespace Dashboards
             {
                 if (AppCore.Preferences.ConnectionPreferences.UseSimpleDashboardManagement)
                 {
-                    mResourceLoader.RemoveSimpleApplicationResourceFile(e.GetVehicle());
+                    mResourceLoader.RemoveApplicationResourceFile(e.GetVehicle());
 
                     var allVehicles = DashboardRepository.GetVehicles();
                     if (allVehicles == null || allVehicles.Count == 0)

@@ -166,7 +166,7 @@ namespace ColorScales
 
 			ThreadHelper.RunGuardedOnActivity (this.activity, () => {
 				try {
-					yc = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.Bbq (vehicle), 0, int.MaxValue);
+					yc = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.GetVehicleDirectory(vehicle), 0, int.MaxValue);
 
 					if (yc.Count == 0) {
 						ThreadHelper.RunOnUiThread (this.activity, () => {
@@ -183,8 +183,8 @@ namespace ColorScales
 							if (logStats != null) {
 								primaryText = logStats.GetStartTime ().ToString ();
 
-								var speedVal = Conversions.Sensors.ConvertDistance (logStats.GetDistance (), AppCore.Clock.UnitSettings ().DistanceUnit ());
-								var speedUnit = Conversions.Sensors.DistanceUnitLabel (AppCore.Clock.UnitSettings ().DistanceUnit ());
+								var speedVal = Conversions.Sensors.ConvertDistance (logStats.GetDistance (), AppCore.Clock.GetCurrent ().GetUnitSystem ());
+								var speedUnit = Conversions.Sensors.DistanceUnitLabel (AppCore.Clock.GetCurrent ().GetUnitSystem ());
 								var drivingTime = FormatDuration (logStats.GetDuration ());
 
 								tertiaryText = string.Format (Strings.CopiedGpsDistanceFromLogFileFormatText, drivingTime);
@@ -353,8 +353,8 @@ namespace ColorScales
 
 		void ShowLoggableItemSelection ()
 		{
-			var latitudePid = Vehicle.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLatitude ();
-			var longitudePid = Vehicle.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLongitude ();
+			var latitudePid = ValueModel.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLatitude ();
+			var longitudePid = ValueModel.ItemRegistry.Find (ItemKey.GetPositionGroup ()).GetLongitude ();
 			var loggableItems = AppCore.EventSource.GetLoggedItems ().Where (item => item.GetName () != ((ItemKey)latitudePid).GetName () && item.GetName () != ((ItemKey)longitudePid).GetName ()).ToArray ();
 
 			if (loggableItems.Length == 0) {

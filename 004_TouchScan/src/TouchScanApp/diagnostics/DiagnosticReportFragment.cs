@@ -74,7 +74,7 @@ namespace App.Items
 			try
 			{
 				base.OnResume();
-				Reports.DiagnosticReport report = ItemStateController.CurrentReport;
+				Reports.DiagnosticReport report = ItemStateController.Snapshot;
 				if (AppCore.Clock.GetConnection().IsConnected() && report == null)
 				{
 					StartReadReports();
@@ -94,7 +94,7 @@ namespace App.Items
 		{
 			try
 			{
-				AppCore.Clock.GetConnection().AddConnectionChanged(new EventHandler<ConnectionChangedEventArgs>(OnConnectionStateChanged));
+				AppCore.Clock.GetConnection().AddConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(OnConnectionStateChanged));
 			}
 			catch (Exception ex)
 			{
@@ -110,7 +110,7 @@ namespace App.Items
 		{
 			try
 			{
-				AppCore.Clock.GetConnection().RemoveConnectionChanged(new EventHandler<ConnectionChangedEventArgs>(OnConnectionStateChanged));
+				AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(OnConnectionStateChanged));
 			}
 			catch (Exception ex)
 			{
@@ -160,7 +160,7 @@ namespace App.Items
 		{
 			ReadReportsAction readReports = new ReadReportsAction();
 			readReports.owner = this;
-			readReports.isJ8150 = AppCore.Clock.GetConnection().IsPostJ8150();
+			readReports.isJ8150 = AppCore.Clock.GetConnection().IsJ1850();
 			if (!AppCore.Preferences.ConnectionPreferences.ShowOperationWarning && !readReports.isJ8150)
 			{
 				ClearCurrentReport();
@@ -182,7 +182,7 @@ namespace App.Items
 			if (!isClearPending)
 			{
 				isClearPending = true;
-				ItemStateController.CurrentReport = null;
+				ItemStateController.Snapshot = null;
 				ThreadHelper.PostToUiThread(new Action(ClearRowsAndLoad));
 			}
 		}
@@ -192,11 +192,11 @@ namespace App.Items
 			Android.OS.Bundle data = new Android.OS.Bundle();
 			data.PutBoolean(ItemStateController.ItemKeySecondary, true);
 			AndroidX.Fragment.App.Fragment fragInstance = null;
-			if (item is MonitorTestResults)
+			if (item is MonitorStatus)
 			{
 				fragInstance = new ReadinessListFragment();
 			}
-			else if (item is TroubleCodeList)
+			else if (item is TroubleCodeResult)
 			{
 				fragInstance = new TroubleCodesFragment();
 			}
@@ -204,11 +204,11 @@ namespace App.Items
 			{
 				fragInstance = new FreezeFrameFragment();
 			}
-			else if (item is OxygenSensorResults)
+			else if (item is OxygenSensorTestResults)
 			{
 				fragInstance = new OxygenSensorFragment();
 			}
-			else if (item is OnboardMonitorResults)
+			else if (item is OnBoardMonitorResults)
 			{
 				fragInstance = new OnboardMonitorFragment();
 			}
@@ -233,7 +233,7 @@ namespace App.Items
 		{
 			ReportPickerState pickerState = new ReportPickerState();
 			pickerState.owner = this;
-			Sensors.Vehicle vehicle = AppCore.ConnectionService.GetSelectedVehicle();
+			Sensors.Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 			if (vehicle == null)
 			{
 				Toast.MakeText(Activity, WelmeBex.Resources.General.Strings.VehicleMustBeSelectedToLoadDiagnosticReportsText, ToastLength.Long).Show();
@@ -318,9 +318,9 @@ namespace App.Items
 					{
 						using (Stream stream = Sensors.DashboardRepository.OpenReport(storedReports[arrayIndex]))
 						{
-							Reports.DiagnosticReport report = Reports.DiagnosticReport.Read(stream, AppCore.Clock.GetProfile().GetSelectedVehicleId());
+							Reports.DiagnosticReport report = Reports.DiagnosticReport.Read(stream, AppCore.ConnectionService.GetActiveVehicle().GetId());
 							report.SetStored(true);
-							ItemStateController.CurrentReport = report;
+							ItemStateController.Snapshot = report;
 						}
 						ItemStateController.cachedVersion = 0;
 						ResetRows();
@@ -383,7 +383,7 @@ namespace App.Items
 						}
 						return true;
 					case 2131230773:
-						report = ItemStateController.CurrentReport;
+						report = ItemStateController.Snapshot;
 						if (report != null && report.IsAvailable() && !report.IsStored())
 						{
 							SaveReport(report);
@@ -397,7 +397,7 @@ namespace App.Items
 						ShowReportPicker();
 						return true;
 					case 2131230772:
-						report = ItemStateController.CurrentReport;
+						report = ItemStateController.Snapshot;
 						if (report != null && report.IsAvailable())
 						{
 							ShareReport(report);
@@ -424,7 +424,7 @@ namespace App.Items
 			{
 				if (AppCore.Clock.GetConnection().IsConnected())
 				{
-					ItemStateController.CurrentReport = null;
+					ItemStateController.Snapshot = null;
 					StartReadReports();
 				}
 			}
@@ -440,7 +440,7 @@ namespace App.Items
 			{
 				if (AppCore.Preferences.ConnectionPreferences.AutoSaveReports)
 				{
-					Reports.DiagnosticReport report = ItemStateController.CurrentReport;
+					Reports.DiagnosticReport report = ItemStateController.Snapshot;
 					if (report != null && report.IsAvailable() && !report.IsStored())
 					{
 						SaveReport(report);
@@ -655,7 +655,7 @@ namespace App.Items
 						statusText = string.Empty;
 					}
 				}
-				else if (item2 is MonitorTestResults)
+				else if (item2 is MonitorStatus)
 				{
 					if (state2 == ItemState.Empty2)
 					{
@@ -666,7 +666,7 @@ namespace App.Items
 						statusText = WelmeBex.Resources.General.Strings.DataAvailableMoreInformationText;
 					}
 				}
-				else if (item2 is TroubleCodeList)
+				else if (item2 is TroubleCodeResult)
 				{
 					if (state2 == ItemState.Empty2)
 					{
@@ -680,7 +680,7 @@ namespace App.Items
 					}
 					else
 					{
-						statusText = string.Format(WelmeBex.Resources.General.Strings.TroubleCodesFoundMoreInformationFormatString, ((TroubleCodeList)item2).GetCodeCount());
+						statusText = string.Format(WelmeBex.Resources.General.Strings.TroubleCodesFoundMoreInformationFormatString, ((TroubleCodeResult)item2).GetCodeCount());
 					}
 				}
 				else if (item2 is FreezeFrameData)
@@ -698,7 +698,7 @@ namespace App.Items
 						statusText = WelmeBex.Resources.General.Strings.DataAvailableMoreInformationText;
 					}
 				}
-				else if (item2 is OxygenSensorResults)
+				else if (item2 is OxygenSensorTestResults)
 				{
 					if (state2 == ItemState.Empty2)
 					{
@@ -713,7 +713,7 @@ namespace App.Items
 						statusText = WelmeBex.Resources.General.Strings.DataAvailableMoreInformationText;
 					}
 				}
-				else if (item2 is OnboardMonitorResults)
+				else if (item2 is OnBoardMonitorResults)
 				{
 					if (state2 == ItemState.Empty2)
 					{

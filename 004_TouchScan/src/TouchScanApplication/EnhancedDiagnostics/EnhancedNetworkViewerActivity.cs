@@ -19,7 +19,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             base.OnCreate(savedInstanceState);
             Title = WelmeBex.Resources.General.Strings.EnhancedNetworksCaption;
 
-            Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
+            Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
             if (vehicle is null)
             {
                 return;
@@ -36,7 +36,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 return;
             }
 
-            if (!enhanced.DoesContainEnhancedInformationForVehicle(vehicle.GetMake(), vehicle.GetModel(), vehicle.GetYear(), vehicle.GetEngine()))
+            if (!enhanced.IsApplicable(vehicle.GetYearValue(), vehicle.GetMake(), vehicle.GetModel(), vehicle.GetOption()))
             {
                 return;
             }
@@ -46,12 +46,12 @@ namespace WelmeBex.Mobile.Applications.Settings
 
         private bool IsModuleEnablementComplete(ConnectedModule obj)
         {
-            if (!AppCore.Clock.GetConnectionProfileStorage().IsUsingBluetoothConnectionProfile())
+            if (AppCore.Clock.GetConnection().GetEnhancedNetwork() == null)
             {
                 return false;
             }
 
-            ConnectedModule ecuConstraintMetaData = AppCore.Clock.GetDiagnosticSetup().GetBluetoothConnectionProfile().GetBestModuleForTiming();
+            ConnectedModule ecuConstraintMetaData = AppCore.Clock.GetConnection().GetEnhancedNetwork();
             return obj.Satisfies(ecuConstraintMetaData);
         }
 
@@ -64,7 +64,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                 bool isModuleEnablementComplete = false;
 
-                foreach (ConnectedModule module in diagnostic.GetModules())
+                foreach (ConnectedModule module in diagnostic.GetEnhancedNetworks())
                 {
                     int count = 0;
                     bool found_as_supported = false;
@@ -80,9 +80,9 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                     rows.Add(moduleName);
 
-                    foreach (ModuleEntry function in module.GetEntries())
+                    foreach (var function in module.GetNetworks())
                     {
-                        found_as_supported = supports.Any(l => l.GetFunctionalAddress() == function.GetFunctionalBus().GetFunctionalAddress() && l.GetName() == function.GetModuleName());
+                        found_as_supported = supports.Any(l => l.GetFunctionalAddress() == function.GetFunctionalBus().GetFunctionalAddress() && l.GetName() == function.GetName());
                         if (found_as_supported)
                         {
                             count = diagnostic.GetParameters(function).Count;
@@ -103,7 +103,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                             displayText = WelmeBex.Resources.General.Strings.ModuleHasNotBeenScannedText;
                         }
                         
-                        rows.Add(new NameValueRow(function.GetNetworkName(), displayText));
+                        rows.Add(new NameValueRow(function.GetName(), displayText));
                     }
 
                 }

@@ -22,6 +22,8 @@ namespace App.Helpers
         private static SensorListener instance;
         private SensorManager sensorManager;
         private object syncRoot = new object();
+        private readonly List<ISensorReader> allReaders = new List<ISensorReader>();
+        private readonly HashSet<ItemRecord> registeredSensors = new HashSet<ItemRecord>();
         Display display;
         private SensorListener()
         {
@@ -65,8 +67,8 @@ namespace App.Helpers
 
             private static void PublishAccelerometer(Reading raw)
             {
-                DateTime dt = TimeProvider.GetTimestamp();
-                SensorKeySet id = SensorKeyFactory.CreateKeys(ItemKey.NewKey());
+                DateTime dt = AppCore.Clock.Current();
+                SensorKeySet id = ItemKey.NewKey();
                 SensorDataPoint data
                     = new SensorDataPoint((ItemKey)id.GetAccelerometerXKey(), dt, raw.X,
                         AppCore.Clock.GetCurrent().GetSampleRate());
@@ -75,13 +77,13 @@ namespace App.Helpers
                         AppCore.Clock.GetCurrent().GetSampleRate());
                 SensorDataPoint data2
                     = new SensorDataPoint((ItemKey)id.GetAccelerometerZKey(), dt, raw.Z, AppCore.Clock.GetCurrent().GetSampleRate());
-                AppCore.ApplicationContext.Publish(new IDataPoint[] { data, data1, data2 });
+                AppCore.ApplicationContext.Publish(new PidValue[] { data, data1, data2 });
             }
 
             private void PublishLinearAcceleration(Reading raw)
             {
-                DateTime dt = TimeProvider.GetTimestamp();
-                SensorKeySet id = SensorKeyFactory.CreateKeys(ItemKey.NewKey());
+                DateTime dt = AppCore.Clock.Current();
+                SensorKeySet id = ItemKey.NewKey();
 
                 SensorDataPoint data
                     = new SensorDataPoint((ItemKey)id.GetLinearAccelerationXKey(), dt, raw.X,
@@ -91,7 +93,7 @@ namespace App.Helpers
                         AppCore.Clock.GetCurrent().GetSampleRate());
                 SensorDataPoint data2
                     = new SensorDataPoint((ItemKey)id.GetLinearAccelerationZKey(), dt, raw.Z, AppCore.Clock.GetCurrent().GetSampleRate());
-                AppCore.ApplicationContext.Publish(new IDataPoint[] { data, data1, data2 });
+                AppCore.ApplicationContext.Publish(new PidValue[] { data, data1, data2 });
             }
 
             /// <summary>
@@ -100,8 +102,8 @@ namespace App.Helpers
             /// <param name="raw"></param>
             private static void PublishGyroscope(Reading raw)
             {
-                DateTime dt = TimeProvider.GetTimestamp();
-                SensorKeySet id = SensorKeyFactory.CreateKeys(ItemKey.NewKey());
+                DateTime dt = AppCore.Clock.Current();
+                SensorKeySet id = ItemKey.NewKey();
 
             SensorDataPoint data
                     = new SensorDataPoint((ItemKey)id.GetGyroscopeXKey(), dt, raw.X,
@@ -112,7 +114,7 @@ namespace App.Helpers
                 SensorDataPoint data2
                     = new SensorDataPoint((ItemKey)id.GetGyroscopeZKey(), dt, raw.Z,
                         AppCore.Clock.GetCurrent().GetSampleRate());
-                AppCore.ApplicationContext.Publish(new IDataPoint[] { data, data1, data2 });
+                AppCore.ApplicationContext.Publish(new PidValue[] { data, data1, data2 });
             }
 
             /// <summary>
@@ -121,9 +123,9 @@ namespace App.Helpers
             /// <param name="raw"></param>
             private void PublishOffsetReading(Reading raw)
             {
-                DateTime dt = TimeProvider.GetTimestamp();
+                DateTime dt = AppCore.Clock.Current();
                 motionTracker.Accumulate(raw);
-                SensorKeySet id = SensorKeyFactory.CreateKeys(ItemKey.NewKey());
+                SensorKeySet id = ItemKey.NewKey();
 
             SensorDataPoint data
                 = new SensorDataPoint((ItemKey)id.GetOffsetXKey(), dt,
@@ -131,7 +133,7 @@ namespace App.Helpers
                 SensorDataPoint data1
                     = new SensorDataPoint((ItemKey)id.GetOffsetYKey(), dt,
                         raw.Y + ((Reading)motionTracker).Y, AppCore.Clock.GetCurrent().GetSampleRate());
-                AppCore.ApplicationContext.Publish(new IDataPoint[] { data, data1 });
+                AppCore.ApplicationContext.Publish(new PidValue[] { data, data1 });
             }
 
             /// <summary>
@@ -140,8 +142,8 @@ namespace App.Helpers
             /// <param name="raw"></param>
             private static void PublishMagnetometer(Reading raw)
             {
-                DateTime dt = TimeProvider.GetTimestamp();
-                SensorKeySet id = SensorKeyFactory.CreateKeys(ItemKey.NewKey());
+                DateTime dt = AppCore.Clock.Current();
+                SensorKeySet id = ItemKey.NewKey();
 
             SensorDataPoint data
                 = new SensorDataPoint((ItemKey)id.GetMagnetometerXKey(), dt, raw.X,
@@ -152,28 +154,28 @@ namespace App.Helpers
                 SensorDataPoint data2
                     = new SensorDataPoint((ItemKey)id.GetMagnetometerZKey(), dt, raw.Z,
                         AppCore.Clock.GetCurrent().GetSampleRate());
-                AppCore.ApplicationContext.Publish(new IDataPoint[] { data, data1, data2 });
+                AppCore.ApplicationContext.Publish(new PidValue[] { data, data1, data2 });
             }
 
-            internal void AddSensorReader(SensorReader sensorReader)
+            internal void AddSensorReader(ISensorReader sensorReader)
             {
                 if (!allReaders.Contains(sensorReader))
                 {
                     allReaders.Add(sensorReader);
                     ApplyRegistrations();
-                    sensorReader.Changed += new EventHandler(OnReaderChanged);
+                    sensorReader.RequiredSensorsChanged += new EventHandler(OnReaderChanged);
                 }
             }
 
             /// <summary>
             /// Stops listening for device sensor events.
             /// </summary>
-            public void UnRegisterSensorReader(SensorReader sensorReader)
+            public void UnRegisterSensorReader(ISensorReader sensorReader)
             {
                 if (allReaders.Contains(sensorReader))
                 {
                     allReaders.Remove(sensorReader);
-                    sensorReader.Changed -= new EventHandler(OnReaderChanged);
+                    sensorReader.RequiredSensorsChanged -= new EventHandler(OnReaderChanged);
 
                     ApplyRegistrations();
                 }
@@ -200,9 +202,9 @@ namespace App.Helpers
             {
                 HashSet<ItemRecord> newSettings = new HashSet<ItemRecord>();
 
-                foreach (SensorReader sr in allReaders)
+                foreach (ISensorReader sr in allReaders)
                 {
-                    ItemRecord[] settings = sr.GetRequiredSensors();
+                    ItemRecord[] settings = sr.RequiredSensors;
                     if (settings != null)
                         foreach (ItemRecord setting in settings)
                             newSettings.Add(setting);

@@ -40,13 +40,13 @@ namespace App.Helpers
 
             try
             {
-                AppCore.Clock.Current.Started += OnForegroundRequested;
+                AppCore.Clock.GetMonitor().AddMonitoringStarted(OnForegroundRequested);
 
 
 
-                AppCore.Clock.Current.NotificationStateChanged += OnNotificationStateChanged;
+                AppCore.Clock.GetMonitor().AddMonitoringStopped(OnNotificationStateChanged);
 
-                AppCore.Clock.Connection.ConnectionChanged += OnConnectionChanged;
+                AppCore.Clock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
 
             }
             catch (System.Exception ex)
@@ -67,11 +67,11 @@ namespace App.Helpers
         {
             try
             {
-                AppCore.Clock.Current.Started -= OnForegroundRequested;
+                AppCore.Clock.GetMonitor().RemoveMonitoringStarted(OnForegroundRequested);
 
-                AppCore.Clock.Current.NotificationStateChanged -= OnNotificationStateChanged;
+                AppCore.Clock.GetMonitor().RemoveMonitoringStopped(OnNotificationStateChanged);
 
-                AppCore.Clock.Connection.ConnectionChanged -= OnConnectionChanged;
+                AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(OnConnectionChanged);
             }
             catch (System.Exception ex)
             {
@@ -113,7 +113,7 @@ namespace App.Helpers
 
             if (locationManager != null && HasProvider)
             {
-                locationManager.RequestLocationUpdates(provider, global::App.Helpers.LocationService.MinUpdateTime, global::App.Helpers.LocationService.MinUpdateDistance, (ILocationListener)this);
+                locationManager.RequestLocationUpdates(provider, global::App.Helpers.LocationService.UpdateInterval, global::App.Helpers.LocationService.MinDistance, (ILocationListener)this);
             }
         }
 
@@ -163,7 +163,7 @@ namespace App.Helpers
         {
             try
             {
-                if (!e.IsActive)
+                if (!e.IsActive())
                 {
                     StopForeground(true);
                 }
@@ -178,7 +178,7 @@ namespace App.Helpers
         {
             try
             {
-                if (!e.IsConnected)
+                if (!e.IsConnected())
                 {
                     StopForeground(true);
                 }
@@ -198,12 +198,12 @@ namespace App.Helpers
             try
             {
                 var gpsInfo = new LocationSnapshot();
-                gpsInfo.Longitude = location.Longitude;
-                gpsInfo.Latitude = location.Latitude;
-                gpsInfo.Altitude = location.Altitude;
-                gpsInfo.Bearing = location.Bearing;
-                gpsInfo.Speed = location.Speed;
-                gpsInfo.Accuracy = location.Accuracy;
+                gpsInfo.SetLongitude(location.Longitude);
+                gpsInfo.SetLatitude(location.Latitude);
+                gpsInfo.SetAltitude(location.Altitude);
+                gpsInfo.SetBearing(location.Bearing);
+                gpsInfo.SetSpeed(location.Speed);
+                gpsInfo.SetAccuracy(location.Accuracy);
                 RaiseLocationChanged(new LocationChangedArgs(gpsInfo));
 
             }

@@ -76,14 +76,14 @@ namespace WelmeBex.Mobile.Applications.Settings
             items.Add(new NameValueRow(Strings.CopyrightText, WindowHelper.AddDirectionMark(AssemblyInfo.GetCopyright(executingAssembly))));
             items.Add(new NameValueRow(Strings.ArchitectureText, (AppCore.Is64Bit ? StringTable.ReadTextBlock181() : StringTable.ReadTextBlock180())));
             
-            if (AppCore.Clock.Device().IsConnected())
+            if (AppCore.Clock.GetConnection().IsConnected())
             {
                 ThreadHelper.QueueOnPool(() =>
                 {
                     try
                     {
                         var deviceInfo = AppCore.Clock.GetDeviceInfo();
-                        var protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.Device().Protocol());
+                        var protocol = WelmeBex.Resources.ResourceUtilities.GetDescription(AppCore.Clock.GetConnection().GetProtocol());
 
                         items.Add(new NameValueRow(Strings.DeviceNameText, WindowHelper.AddDirectionMark(deviceInfo.Name())));
                         items.Add(new NameValueRow(WindowHelper.AddDirectionMark(Strings.ProductIDText), WindowHelper.AddDirectionMark(deviceInfo.ProductId())));
@@ -105,7 +105,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                         items.Add(new NameValueRow(Strings.VendorText, WindowHelper.AddDirectionMark(deviceInfo.Vendor())));
 
-                        if (AppCore.Clock.Connection().ConnectionProfile().IsOBD2())
+                        if (AppCore.Clock.IsModeSupported(ObdMode.GenericObd2))
                         {
                             items.Add(new NameValueRow(Strings.ProtocolText, WindowHelper.AddDirectionMark(protocol)));
                         }
@@ -153,7 +153,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                 if (_adapterErrorCountItem != null)
                 {
-                    _adapterErrorCountItem.Value = AppCore.Clock.Device().ErrorCount().ToString();
+                    _adapterErrorCountItem.Value = AppCore.Clock.GetConnection().ErrorCount().ToString();
                     refreshMetricsChanged = true;
                 }
 

@@ -30,7 +30,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
         internal static bool IsInitialized = false;
         private DialogManager _dialogManager;
-        private ServiceModeInitiationPreference _dbInitial;
+        private LayoutMode _dbInitial;
         private SettingsTransferHandler _transferHandler;
 
         protected override void OnCreate(Bundle bundle)
@@ -78,7 +78,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 AppCore.ErrorReporter.Detach(_dialogManager);
 
                 //This is to catch changes to Service Mode Initiation Preference
-                if (_dbInitial != AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference && AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference == ServiceModeInitiationPreference.Automatic)
+                if (_dbInitial != AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference && AppCore.Preferences.GeneralPreferences.DirectServiceModeInitiationPreference == LayoutMode.Automatic)
                 {
                     AppCore.Vehicles.ClearAllBroadcastCodes();
                 }

@@ -379,14 +379,14 @@ namespace Dashboards
 			}
 		}
 
-		internal ServiceModeInitiationPreference DirectServiceModeInitiationPreference
+		internal LayoutMode DirectServiceModeInitiationPreference
 		{
 			get
 			{
-				ServiceModeInitiationPreference result;
-				if (!Enum.TryParse<ServiceModeInitiationPreference>(base.GetString(DeviceSettings.ServiceModeInitiationKey, default(ServiceModeInitiationPreference).ToString()), true, out result))
+				LayoutMode result;
+				if (!Enum.TryParse<LayoutMode>(base.GetString(DeviceSettings.ServiceModeInitiationKey, default(LayoutMode).ToString()), true, out result))
 				{
-					result = default(ServiceModeInitiationPreference);
+					result = default(LayoutMode);
 				}
 				return result;
 			}
@@ -457,7 +457,7 @@ namespace Dashboards
 				new BoolPreference(DeviceSettings.ConnectSilentlyKey, new Func<bool>(this.ReadConnectSilently), new Action<bool>(this.WriteConnectSilently)), 
 				new BoolPreference(DeviceSettings.AlwaysPromptForCommunicationTypeKey, new Func<bool>(this.ReadAlwaysPromptForCommunicationType), new Action<bool>(this.WriteAlwaysPromptForCommunicationType)), 
 				new BoolPreference(DeviceSettings.DisplayPersistentDeviceSelectionKey, new Func<bool>(this.ReadDisplayPersistentDeviceSelection), new Action<bool>(this.WriteDisplayPersistentDeviceSelection)), 
-				new EnumPreference<ServiceModeInitiationPreference>(DeviceSettings.ServiceModeInitiationKey, new Func<ServiceModeInitiationPreference>(this.ReadDirectServiceModeInitiationPreference), new Action<ServiceModeInitiationPreference>(this.WriteDirectServiceModeInitiationPreference)), 
+				new EnumPreference<LayoutMode>(DeviceSettings.ServiceModeInitiationKey, new Func<LayoutMode>(this.ReadDirectServiceModeInitiationPreference), new Action<LayoutMode>(this.WriteDirectServiceModeInitiationPreference)), 
 				new BoolPreference(DeviceSettings.AutoReconnectKey, new Func<bool>(this.ReadAutoReconnect), new Action<bool>(this.WriteAutoReconnect)), 
 				new IntPreference(DeviceSettings.TimeoutKey, new Func<int>(this.ReadTimeout), new Action<int>(this.WriteTimeout))
 			};
@@ -473,7 +473,7 @@ namespace Dashboards
 		{
 			get
 			{
-				HostProfile profile = new HostProfile(base.GetString(DeviceSettings.HostProfileKey, HostProfile.GetDefault().GetName()));
+				HostProfile profile = new HostProfile(base.GetString(DeviceSettings.HostProfileKey, HostProfile.GetDefault().GetAddress()));
 				profile.SetFeatureSeven(this.FeatureSeven);
 				profile.SetFeatureEight(this.FeatureEight);
 				return profile;
@@ -769,7 +769,7 @@ namespace Dashboards
 
 		private string ReadHostProfileName()
 		{
-			return base.GetString(DeviceSettings.HostProfileKey, HostProfile.GetDefault().GetName());
+			return base.GetString(DeviceSettings.HostProfileKey, HostProfile.GetDefault().GetAddress());
 		}
 
 		private void WriteHostProfileName(string value)
@@ -857,12 +857,12 @@ namespace Dashboards
 			this.DisplayPersistentDeviceSelection = value;
 		}
 
-		private ServiceModeInitiationPreference ReadDirectServiceModeInitiationPreference()
+		private LayoutMode ReadDirectServiceModeInitiationPreference()
 		{
 			return this.DirectServiceModeInitiationPreference;
 		}
 
-		private void WriteDirectServiceModeInitiationPreference(ServiceModeInitiationPreference value)
+		private void WriteDirectServiceModeInitiationPreference(LayoutMode value)
 		{
 			this.DirectServiceModeInitiationPreference = value;
 		}

@@ -36,11 +36,11 @@ namespace Dashboards
 				{
 					string @string = base.GetString(ProfileSettings.DocumentKindKey, StringTable.DecodeText0362());
 					result = (StringTable.DecodeText0372().Equals(@string, StringComparison.CurrentCultureIgnoreCase) ? 
-						ConfigDocument.CreateAlternate() : ConfigDocument.CreateDefault());
+						ConfigDocument.Secondary() : ConfigDocument.Primary());
 				}
 				catch
 				{
-					result = ConfigDocument.CreateDefault();
+					result = ConfigDocument.Primary();
 				}
 				return result.Prepare();
 			}

@@ -74,7 +74,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
       
       protected override void WriteState(XmlWriter l, global::System.Globalization.CultureInfo m)
       {
-         this.digitalGauge.Style.WriteXml(l, m);
+         this.digitalGauge.Style.WriteContent(l, m);
       }
       
       protected override void ReadState(XmlNode l, global::System.Globalization.CultureInfo m)

@@ -120,7 +120,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
       
       protected override void WriteState(XmlWriter l, global::System.Globalization.CultureInfo m)
       {
-         this.radialGauge.Style.WriteXml(l, m);
+         this.radialGauge.Style.WriteContent(l, m);
       }
       
       protected override void ReadState(XmlNode l, global::System.Globalization.CultureInfo m)

@@ -24,6 +24,9 @@ namespace App.Devices
         /// <summary>Where a code's text comes from (a trouble code database: code to description, null when unknown); none by default.</summary>
         public static Func<string, string> DescriptionProvider { get; set; }
 
+        /// <summary>Where a code's additional help text comes from (code to comment, null when none); none by default.</summary>
+        public static Func<string, string> CommentProvider { get; set; }
+
         /// <summary>True for the ISO 15765-4 (CAN) protocols.</summary>
         internal static bool IsCan(DeviceStatus protocol)
         {

@@ -34,6 +34,9 @@ namespace App.Devices
         /// <summary>The name of the module that reported the code.</summary>
         public string EcuName { get => ecuName; private set => ecuName = value; }
 
+        /// <summary>Additional help on the code from <see cref="CodeLookup.CommentProvider"/>; null when there is none.</summary>
+        public string Comment { get; private set; }
+
         /// <summary>Whether the code is picked in a list.</summary>
         public bool IsSelected { get => isSelected; set => isSelected = value; }
 
@@ -58,6 +61,7 @@ namespace App.Devices
             TroubleCode troubleCode = new TroubleCode(bytes, CodeLookup.TypeOf(number), code, category, null, status, address, ecuName);
             string text = CodeLookup.DescriptionProvider?.Invoke(CodeLookup.FormatCode(number));
             troubleCode.Description = string.IsNullOrEmpty(text) ? troubleCode.ShortDescription : text;
+            troubleCode.Comment = CodeLookup.CommentProvider?.Invoke(CodeLookup.FormatCode(number));
             return troubleCode;
         }
 

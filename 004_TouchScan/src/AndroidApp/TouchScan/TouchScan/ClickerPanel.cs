@@ -6,7 +6,7 @@ using App.Gauges;
 using App.Helpers;
 using App.Localization;
 using ApplicationModel;
-using Catalogs;
+using Summaries;
 using ItemModels;
 using Sensors;
 using Exception = System.Exception;
@@ -177,7 +177,7 @@ namespace Dashboards
 
         internal abstract bool IsReady();
 
-        internal abstract void Start();
+        internal abstract void Redraw();
 
         internal abstract void ApplyState( ContextHolder context );
 
@@ -242,7 +242,7 @@ namespace Dashboards
             Boolean createdDefault = false;
             if( item == null )
             {
-                item = new KeyedItem( ItemKey.GetDefault().EmptyKey );
+                item = new KeyedItem( ItemKey.GetDefaults().Undefined );
                 createdDefault = true;
             }
 
@@ -255,7 +255,7 @@ namespace Dashboards
                 rangeStyle.FromXml( node[ StyleElementName ], culture );
                 if( createdDefault )
                 {
-                    rangeStyle.Label = String.Empty;
+                    ((StyleDefinition)rangeStyle).Label = String.Empty;
                 }
                 return new RadialGaugeItem( item, rangeStyle, layoutLocation, owner );
             }
@@ -318,7 +318,7 @@ namespace Dashboards
 
         protected virtual void ApplyDefault()
         {
-            Data.Caption = Source.GetCaption( AppCore.Clock.GetInstance().GetUnitSystem() );
+            Data.Caption = Source.GetUnitText( AppCore.Clock.GetCurrent().GetUnitSystem() );
         }
 
         #endregion

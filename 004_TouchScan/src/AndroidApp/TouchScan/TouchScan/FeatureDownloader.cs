@@ -3,7 +3,7 @@ using App.Localization;
 
 namespace AddOnDownloads
 {
-    internal class FeatureDownloader : FeatureDownloaderBase
+    internal class FeatureDownloader : IFeatureDownloader
     {
         #region Private Static Fields
 

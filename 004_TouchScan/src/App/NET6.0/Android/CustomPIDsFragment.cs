@@ -33,13 +33,13 @@ namespace App.Items
                 AndroidX.Fragment.App.FragmentActivity activity = this.Activity;
                 View view = inflater.Inflate(2131427509, container, false);
                 bool fromConfigPage = false;
-                CustomPidFactory customPIDFactory = null;
+                PidSnapshotList customPIDFactory = null;
                 Bundle intentData = this.Activity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
                 if (intentData != null)
                 {
-                    if (ItemStateController.Current != null)
+                    if (ItemStateController.Snapshot != null)
                     {
-                        customPIDFactory = ItemStateController.Current.GetCustomPidFactory();
+                        customPIDFactory = ItemStateController.Snapshot.GetCustomPidFactory();
                         fromConfigPage = intentData.GetBoolean(ItemStateController.ItemKeySecondary, false) && customPIDFactory != null;
                     }
                     intentData.Dispose();
@@ -134,7 +134,7 @@ namespace App.Items
         {
             try
             {
-                if (e.GetMessage() is Package)
+                if (e.GetMessage() is PidValue)
                 {
                     global::System.Action action = () =>
                     {
@@ -193,7 +193,7 @@ namespace App.Items
         {
             get
             {
-                return AppCore.Clock.GetConnection().IsConnected() ? AppCore.Clock.GetPidRequestManager().GetRequiredPids() : null;
+                return AppCore.Clock.GetConnection().IsConnected() ? AppCore.Clock.GetPidReader().GetRequiredPids() : null;
             }
         }
 

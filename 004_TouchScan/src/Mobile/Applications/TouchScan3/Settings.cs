@@ -11,24 +11,24 @@ using WelmeBex.Resources;
 using ApplicationModel;
 using Dashboards;
 using App.Helpers;
+using App.Devices;
 
 namespace WelmeBex.Mobile.Applications.Settings
 {
-    [Activity(Label = "Units")]
-    public class UnitsConfigurationActivity : CommonListActivity
+    public partial class UnitsConfigurationActivity : CommonListActivity
     {
-        public class UnitGroupAdapter : ArrayAdapter<UnitGroup>, AdapterView.IOnItemSelectedListener
+        public class UnitGroupAdapter : ArrayAdapter<ItemIndex>, AdapterView.IOnItemSelectedListener
         {
-            private Dictionary<UnitGroup, UnitsAdapter> _unitAdapters;
-            private IList<UnitGroup> _items;
+            private Dictionary<ItemIndex, UnitsAdapter> _unitAdapters;
+            private IList<ItemIndex> _items;
             private ConfigDocument _UnitSystem;
             private bool _disableUnitSelection;
 
-            public UnitGroupAdapter(Context context, int textViewResourceId, IList<UnitGroup> items, ConfigDocument unitSystem,
+            public UnitGroupAdapter(Context context, int textViewResourceId, IList<ItemIndex> items, ConfigDocument unitSystem,
                 bool disableUnitSelection) :
                 base(context, textViewResourceId, items)
             {
-                _unitAdapters = new Dictionary<UnitGroup, UnitsAdapter>();
+                _unitAdapters = new Dictionary<ItemIndex, UnitsAdapter>();
                 _items = items;
                 _UnitSystem = unitSystem;
                 _disableUnitSelection = disableUnitSelection;
@@ -37,19 +37,19 @@ namespace WelmeBex.Mobile.Applications.Settings
             internal void UpdateUnitSystem(ConfigDocument l)
             {
                 _UnitSystem = l;
-                foreach ( KeyValuePair<UnitGroup, UnitsAdapter> entry in _unitAdapters )
+                foreach ( KeyValuePair<ItemIndex, UnitsAdapter> entry in _unitAdapters )
                 {
-                    UnitGroup ug = entry.Key;
-                    entry.Value.SelectedItemPosition = ug.Units.ToList().IndexOf(_UnitSystem[ug]);
+                    ItemIndex ug = entry.Key;
+                    entry.Value.SelectedItemPosition = ug.Conversions.ToList().IndexOf(_UnitSystem[ug]);
                 }
                 NotifyDataSetChanged();
             }
-            internal Unit GetSelectedUnit(UnitGroup unitGroup)
+            internal UnitConversion GetSelectedUnit(ItemIndex unitGroup)
             {
                 UnitsAdapter ua = null;
                 if(_unitAdapters.TryGetValue(unitGroup, out ua) )
                 {
-                    return unitGroup.Units.ElementAt(ua.SelectedItemPosition);
+                    return unitGroup.Conversions.ElementAt(ua.SelectedItemPosition);
                 }
                 return _UnitSystem[unitGroup];
             }
@@ -64,10 +64,10 @@ namespace WelmeBex.Mobile.Applications.Settings
                         {
                             retval = ((LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.UnitConfigurationRow, null);
                         }
-                        UnitGroup ug = GetItem(position);
+                        ItemIndex ug = GetItem(position);
 
                         TextView textView = retval.FindViewById<TextView>(Resource.Id.UnitConfigurationRow_UnitName);
-                        textView.Text = ResourceUtilities.GetDescription(ug.GroupType);
+                        textView.Text = ResourceUtilities.GetDescription(ug.Kind);
                         Spinner spinner = retval.FindViewById<Spinner>(Resource.Id.UnitConfigurationRow_UnitSelector);
                         spinner.Prompt = textView.Text;
                         spinner.Enabled = !_disableUnitSelection;
@@ -77,7 +77,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         {
                             unitsAdapter = new UnitsAdapter(Context, Android.Resource.Layout.SimpleSpinnerItem, ug);
                             unitsAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                            unitsAdapter.SelectedItemPosition = ug.Units.ToList().IndexOf(_UnitSystem[ug]);
+                            unitsAdapter.SelectedItemPosition = ug.Conversions.ToList().IndexOf(_UnitSystem[ug]);
                             _unitAdapters.Add(ug, unitsAdapter);
                         }
                         spinner.Adapter = unitsAdapter;
@@ -107,16 +107,16 @@ namespace WelmeBex.Mobile.Applications.Settings
             {
             }
         }
-        public class UnitsAdapter : ArrayAdapter<Unit>
+        public class UnitsAdapter : ArrayAdapter<UnitConversion>
         {
-            private IList<Unit> _units;
+            private IList<UnitConversion> _units;
 
-            public UnitsAdapter(Context context, int textViewResourceId, UnitGroup unitGroup) :
-                this(context, textViewResourceId, unitGroup.Units.ToList())
+            public UnitsAdapter(Context context, int textViewResourceId, ItemIndex unitGroup) :
+                this(context, textViewResourceId, unitGroup.Conversions.ToList())
             {
             }
 
-            private UnitsAdapter(Context context, int textViewResourceId, IList<Unit> units) : base(context, textViewResourceId, units)
+            private UnitsAdapter(Context context, int textViewResourceId, IList<UnitConversion> units) : base(context, textViewResourceId, units)
             {
                 _units = units;
             }
@@ -146,7 +146,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         textView.SetPadding(8, 14, 8, 14);
                         retval = textView;
                     }
-                    Unit unit = GetItem(position);
+                    UnitConversion unit = GetItem(position);
                     textView.Text = unit.Symbol;
                 }
                 return retval;

@@ -11,8 +11,7 @@ using Adapters;
 
 namespace WelmeBex.Mobile.Applications.Settings
 {
-    [Activity(Label = "User Defined PIDs")]
-    public class UserDefinedPidsActivity : CommonListActivity
+    public partial class UserDefinedPidsActivity : CommonListActivity
     {
         private class PidItemWrapper : CheckableItem
         {
@@ -25,7 +24,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
         private class UserPidWrapper : NameItem
         {
-            public UserPidWrapper(UserPid pid) : base(((ItemKey)pid).Description)
+            public UserPidWrapper(UserPid pid) : base(((ItemKey)pid).GetDescription())
             {
                 UserPid = pid;
             }

@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Content;
 using App.Helpers;
+using App.Devices;
 using ApplicationModel;
 using Dashboards;
 using WelmeBex.Mobile.Applications.Adapters;
@@ -38,7 +39,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             Title = Strings.UnitsText;
 
             // Are we connected to the OBD adapter?
-            isConnected = AppCore.Clock.GetScanTool().IsConnected();
+            isConnected = AppCore.Clock.GetConnection().IsConnected();
 
             LoadUnitList();
         }
@@ -110,13 +111,13 @@ namespace WelmeBex.Mobile.Applications.Settings
 
             if (adapter != null)
             {
-                foreach (UnitGroup group in UnitGroupCatalog.BuildUnitGroups())
+                foreach (ItemIndex group in UnitGroupCatalog.BuildUnitGroups())
                 {
-                    Unit unit = adapter.GetSelectedUnit(group);
+                    UnitConversion unit = adapter.GetSelectedUnit(group);
 
                     if (unit != null)
                     {
-                        settingsChanged |= AppCore.Preferences.LoggingPreferences.Document.TrySetUnit(group.Name, unit);
+                        settingsChanged |= AppCore.Preferences.LoggingPreferences.Document.TrySetUnit(group.Kind, unit);
                     }
                 }
 
@@ -125,7 +126,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     // Save the settings
                     ThreadHelper.RunInBackground(() => AppCore.Preferences.LoggingPreferences.Document.Save(AppCore.SettingsFile));
 
-                    AppCore.Clock.GetUnitsObserver().OnUnitsChanged(AppCore.Preferences.LoggingPreferences.Document);
+                    AppCore.Clock.GetCurrent().OnUnitsChanged(AppCore.Preferences.LoggingPreferences.Document);
                 }
             }
 

@@ -20,6 +20,8 @@ namespace WelmeBex.Mobile.Applications.Settings
 
         private bool mIsNewPid;
 
+        private UserPid mUserPid;
+
         EditText mShortNameText;
         EditText mNameText;
         EditText description;
@@ -77,7 +79,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 // See if we can extract the user pid
                 string pidAsText = extras.GetString(PidExtraKey);
 
-                mUserPid = UserDefinedPidManager.UserPidFromString(pidAsText) as UserPid;
+                mUserPid = UserPidManager.UserPidFromString(pidAsText) as UserPid;
             }
 
             if (mUserPid == null)
@@ -172,17 +174,17 @@ namespace WelmeBex.Mobile.Applications.Settings
         {
             if (mIsNewPid)
             {
-                UserDefinedPidManager.UnsafeAddPidToIActivePidList(pid, true);
+                UserPidManager.AddOrUpdate(pid, true);
             }
             else
             {
                 mUserPid.CopyFrom(pid);
-                UserDefinedPidManager.Save(mUserPid);
-                UserDefinedPidManager.InvalidateActivePidList();
+                UserPidManager.AddOrUpdate(mUserPid, true);
+                UserPidManager.InvalidateActivePidList();
             }
         }
 
-        public UserPid UserPid
+        internal UserPid UserPid
         {
             get
             {
@@ -199,7 +201,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     throw new Exception(StringTable.ReadTextBlock112());
                 }
 
-                if (mIsNewPid && UserDefinedPidManager.IsShortNameReserved(shortName, m))
+                if (mIsNewPid && UserPidManager.IsShortNameReserved(shortName, m))
                 {
                     throw new Exception(StringTable.ReadTextBlock113());
                 }
@@ -264,14 +266,14 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                 UserPid newPid =
                     new UserPid(shortName, n,
-                                    d, m, UserDefinedPidManager.GetDefaultCategory(),
+                                    d, m, UserPidManager.GetDefaultCategory(),
                                     new PidDecodeInformation(numBytes.Text, offset.Text),
                                     new PidScalingData(s, i),
                                     minVal, maxVal, u, f, g, command, notesText.Text, mUserPid.Id, displayStrategy);
 
                 UserPid pidToAssign = (mIsNewPid) ? null : mUserPid;
 
-                UserDefinedPidManager.CopyPidData(newPid, pidToAssign);
+                UserPidManager.CopyPidData(newPid, pidToAssign);
 
                 return newPid;
             }
@@ -309,7 +311,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             {
                 UserPid pid = this.UserPid;
 
-                if (!AppCore.Clock.GetScanTool().IsConnectedToVehicle())
+                if (!AppCore.Clock.GetConnection().IsConnected())
                 {
                     DialogHelper.ShowOkDialog(this, Strings.ConnectionRequiredToReadDataMessage, Strings.NotConnectedText, null);
                 }
@@ -352,7 +354,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
                 try
                 {
-                    PidMessage msg = AppCore.Clock.GetPidReader().ExecutePidQuery(pid);
+                    PidGroup msg = AppCore.Clock.GetPidReader().ExecutePidQuery(pid);
 
                     if (msg.NumberOfParameters > 0)
                     {

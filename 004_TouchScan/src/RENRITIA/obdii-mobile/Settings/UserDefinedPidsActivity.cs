@@ -45,8 +45,8 @@ namespace WelmeBex.Mobile.Applications.Settings
             {
                 base.OnStart();
 
-                if ( AppCore.Clock.GetAdapter().CanDirectlyAccess() &&
-                     !AppCore.Clock.HasCharacteristic( ParameterIdentifierCharacteristics.SupportsRawObdCommandPassthrough ) )
+                if ( AppCore.Clock.GetScanTool().CanDirectlyAccess() &&
+                     !AppCore.Clock.IsModeSupported( ObdMode.RawCommandPassthrough ) )
                 {
                     DialogHelper.ShowOkDialog( this, Strings.FeatureNotSupportedByConnectedAdapterText, Strings.NotSupportedText, null );
                 }
@@ -87,7 +87,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             HashSet<string> manufacturers = new HashSet<string>();
             CheckboxAdapter adapter;
 
-            foreach ( PidCatalogEntry entry in UserPid.GetCatalogEntries() )
+            foreach ( Mode entry in UserPid.GetCatalogEntries() )
             {
                 if ( !UserPidManager.Contains( entry.Name, entry.ManufacturerName ) )
                 {
@@ -358,7 +358,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             {
                 if ( e.Which == (int)DialogButtonType.Positive )
                 {
-                    foreach ( UserPidBase userPid in UserPidManager.GetAll() )
+                    foreach ( UserPid userPid in UserPidManager.GetAll() )
                     {
                         UserPidManager.Remove( userPid );
                     }

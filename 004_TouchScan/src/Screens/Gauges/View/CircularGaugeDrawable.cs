@@ -12,10 +12,10 @@ namespace App.Gauges
 
         internal override bool IsInteractive()
         {
-            var result = !ItemModels.MathHelper.AreEqual(((EditableView)this).Lower, BZa, 0.001);
-            BZa = ((EditableView)this).Lower;
-            BZB = BZA;
-            BZc = BZb;
+            var result = !ItemModels.MathHelper.AreEqual(((EditableView)this).Lower, animatedValue, 0.001);
+            animatedValue = ((EditableView)this).Lower;
+            displayedMinValue = minValue;
+            displayedMaxValue = maxValue;
             return result;
         }
 
@@ -28,10 +28,10 @@ namespace App.Gauges
         protected override void DrawOverlay(Canvas canvas, RectF visibleBounds, RectF availableBounds)
         {
             var ticConfiguration = ((ArcGauge2)ScaleFactor).Label;
-            if (ticConfiguration.RootName.cZa)
+            if (ticConfiguration.RootName.Enabled)
             {
-                float longTicLength = ticConfiguration.RootName.cZB, shortTicLength = ticConfiguration.RootName.cZc, thickness = ticConfiguration.RootName.cZb;
-                System.Drawing.Color color = ticConfiguration.RootName.cZA;
+                float longTicLength = ticConfiguration.RootName.OffsetX, shortTicLength = ticConfiguration.RootName.OffsetY, thickness = ticConfiguration.RootName.BlurRadius;
+                System.Drawing.Color color = ticConfiguration.RootName.Color;
 
                 // draw four radial lines at 0, 45, 90 and 135 degree rotations:
                 DrawTic(canvas, availableBounds, 0, longTicLength, thickness, color);
@@ -80,14 +80,14 @@ namespace App.Gauges
             using (var textPaint = new Paint(PaintFlags.AntiAlias))
             using (var degreesPaint = new Paint(PaintFlags.AntiAlias))
             {
-                textPaint.Color = EditableView.ToAndroidColor(ScaleFactor.Style.cZA.cZb.cZA);
+                textPaint.Color = EditableView.ToAndroidColor(ScaleFactor.Style.Borders.Border.BorderColor);
                 textPaint.TextAlign = Paint.Align.Center;
-                textPaint.TextSize = 1.25f * ScaleFactor.Style.cZA.cZb.cZB * Width;
+                textPaint.TextSize = 1.25f * ScaleFactor.Style.Borders.Border.BorderWidth * Width;
                 textPaint.SetTypeface(CreateBoldTypeface());
 
-                degreesPaint.Color = EditableView.ToAndroidColor(ScaleFactor.Style.cZA.cZb.cZA);
+                degreesPaint.Color = EditableView.ToAndroidColor(ScaleFactor.Style.Borders.Border.BorderColor);
                 degreesPaint.TextAlign = Paint.Align.Center;
-                degreesPaint.TextSize = ScaleFactor.Style.cZA.cZb.cZB * Width;
+                degreesPaint.TextSize = ScaleFactor.Style.Borders.Border.BorderWidth * Width;
                 degreesPaint.SetTypeface(CreateNormalTypeface());
 
                 var strings = new[] { StringTable.DecodeText213(), StringTable.DecodeText44(), StringTable.DecodeText45(),
@@ -96,8 +96,8 @@ namespace App.Gauges
                 for (var k = 0; k < strings.Length; k++)
                 {
                     var paint = ItemModels.MathHelper.IsEven(k) ? textPaint : degreesPaint;
-                    var radiusRatio = ScaleFactor.Style.cZA.cZA.cZb + ScaleFactor.Style.cZA.cZB.cZb;
-                    var tic = -0.75f * ScaleFactor.Style.cZA.cZb.cZc * visibleBounds.Width();
+                    var radiusRatio = ScaleFactor.Style.Borders.Body.Blur + ScaleFactor.Style.Borders.Background.Scale;
+                    var tic = -0.75f * ScaleFactor.Style.Borders.Border.Radius * visibleBounds.Width();
                     tic += 0.5f * paint.TextSize;
                     ComputeTickPoints(textBounds, currentAngle, radiusRatio, tic, out _, out _, out var textCenter);
 

@@ -11,6 +11,7 @@ namespace App.Gauges
     class GaugeView : BezelView
     {
         double displayedValue;
+        protected double currentValue;
         Smoothing.AlphaBetaFilter step;
         PaintStyleDefinition configuration;
         Path _path4;
@@ -21,13 +22,13 @@ namespace App.Gauges
 
         internal override double Lower
         {
-            get => BZa;
-            set => BZa = value;
+            get => currentValue;
+            set => currentValue = value;
         }
 
-        string DisplayedText => displayedValue.ToString(configuration.cZB);
+        string DisplayedText => displayedValue.ToString(configuration.CurrentText);
 
-        internal override double SnapPrecision
+        internal override double Upper
         {
             set
             {
@@ -35,18 +36,18 @@ namespace App.Gauges
             }
         }
 
-        internal void CaptureValue() => displayedValue = BZa;
+        internal void CaptureValue() => displayedValue = currentValue;
         
         internal override bool IsInteractive()
         {
             var changed = true;
             
-            displayedValue = step.Step(BZa);
+            displayedValue = step.Step(currentValue);
             
-            if (displayedValue == BZa)
+            if (displayedValue == currentValue)
                 changed = false;
-            else if (Math.Abs(BZa - displayedValue) < 0.01)
-                displayedValue = BZa;
+            else if (Math.Abs(currentValue - displayedValue) < 0.01)
+                displayedValue = currentValue;
             
             return changed;
         }
@@ -139,13 +140,13 @@ namespace App.Gauges
             using (var paint = new Paint(PaintFlags.AntiAlias))
             {
                 paint.TextAlign = Paint.Align.Center;
-                paint.Color = EditableView.ToAndroidColor(configuration.Style.cZA.cZc);
+                paint.Color = EditableView.ToAndroidColor(configuration.Style.CurrentStyle.QuaternaryColor);
                 var typeface = GetDigitalTypeface();
                 paint.SetTypeface(typeface);
-                paint.TextSize = configuration.Style.cZA.cZC * Width;
+                paint.TextSize = configuration.Style.CurrentStyle.SecondaryWidth * Width;
 
                 EditableView.ResetPath(ref _path4);
-                var y = configuration.Style.cZA.cZd * Height;
+                var y = configuration.Style.CurrentStyle.Enabled * Height;
                 _path4.MoveTo(0.05f * Width, y);
                 _path4.LineTo(0.95f * Width, y);
                 canvas.DrawTextOnPath(DisplayedText, _path4, 0, -0.75f * paint.Ascent(), paint);
@@ -154,20 +155,20 @@ namespace App.Gauges
 
         void DrawLabel(Canvas canvas, Typeface gaugeTypeface, RectF availableBounds)
         {
-            var gaugeLabel = configuration.cZa;
+            var gaugeLabel = configuration.Label;
             if (!string.IsNullOrEmpty(gaugeLabel))
             {
                 // the textbox for gauge labels is 2 lines high, so we need to wrap gauge labels into 2 lines/strings
                 using (var labelPaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    labelPaint.Color = EditableView.ToAndroidColor(configuration.Style.cZA.cZg);
+                    labelPaint.Color = EditableView.ToAndroidColor(configuration.Style.CurrentStyle.OctonaryColor);
                     labelPaint.SetTypeface(gaugeTypeface);
                     labelPaint.TextAlign = Paint.Align.Center;
-                    labelPaint.TextSize = configuration.Style.cZA.cZG * Width;
+                    labelPaint.TextSize = configuration.Style.CurrentStyle.QuinaryWidth * Width;
                     using (var boundsF = new RectF())
                     using (var textPath = new Path())
                     {
-                        var y = configuration.Style.cZA.cZh * Height;
+                        var y = configuration.Style.CurrentStyle.SenaryWidth * Height;
                         var cutoutTextBoxWidthFromBothSidesForGaugeLabels = 0.025f * availableBounds.Width();
                         availableBounds.Inset(cutoutTextBoxWidthFromBothSidesForGaugeLabels, 0);
                         textPath.MoveTo(availableBounds.Left + LabelOffset, y);
@@ -199,13 +200,13 @@ namespace App.Gauges
             {
                 using (var valuePaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    valuePaint.Color = EditableView.ToAndroidColor(configuration.Style.cZA.cZa);
+                    valuePaint.Color = EditableView.ToAndroidColor(configuration.Style.CurrentStyle.PrimaryColor);
                     valuePaint.SetTypeface(gaugeTypeface);
                     valuePaint.TextAlign = Paint.Align.Center;
-                    valuePaint.TextSize = configuration.Style.cZA.cZA * Width;
+                    valuePaint.TextSize = configuration.Style.CurrentStyle.SecondaryColor * Width;
                     using (var textPath = new Path())
                     {
-                        var adjustedTop = configuration.Style.cZA.cZb * Height;
+                        var adjustedTop = configuration.Style.CurrentStyle.PrimaryWidth * Height;
                         textPath.MoveTo(availableBounds.Left + LabelOffset, adjustedTop);
                         textPath.LineTo(availableBounds.Right, adjustedTop);
                         canvas.DrawTextOnPath(valueText, textPath, 0, 0, valuePaint);
@@ -214,7 +215,7 @@ namespace App.Gauges
             }
         }
     
-        protected virtual string Caption => configuration.cZA;
+        protected virtual string Caption => configuration.Caption;
 
         protected virtual void RequestRedraw() => Invalidate();
         

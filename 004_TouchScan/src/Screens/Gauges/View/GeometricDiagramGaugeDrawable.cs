@@ -14,20 +14,20 @@ namespace App.Gauges
         Path _path5;
         Path _path6;
 
-        internal override double ScaleFactor
+        internal override double Lower
         {
 
-            get => BZa;
+            get => currentValue;
 
             set
             {
-                BZa = value;
-                step.ip(value);
+                currentValue = value;
+                step.Add(value);
                 isDirty = true;
             }
         }
 
-        protected override string Caption => ((EditableView)this).Lower.ToString(((GaugeView)this).ScaleFactor.cZB) + StringTable.DecodeText172() + ((GaugeView)this).ScaleFactor.cZA;
+        protected override string Caption => ((EditableView)this).Lower.ToString(((GaugeView)this).ScaleFactor.CurrentText) + StringTable.DecodeText172() + ((GaugeView)this).ScaleFactor.Caption;
 
         internal void RandomizeValues()
         {
@@ -57,17 +57,17 @@ namespace App.Gauges
 
         void RefreshHistory()
         {
-            step.BHd(configuration.Caption);
+            step.SetCapacity(configuration.Caption);
             isDirty = true;
         }
 
         internal override void ResetLayout()
         {
             base.ResetLayout();
-            double? lastValue = step.cZb;
+            double? lastValue = step.Last;
             if (lastValue.HasValue && !double.IsNaN(lastValue.Value))
             {
-                step.ip(double.NaN);
+                step.Add(double.NaN);
                 isDirty = true;
             }
         }
@@ -75,7 +75,7 @@ namespace App.Gauges
         internal override void ReleaseResources()
         {
             base.ReleaseResources();
-            step.eW();
+            step.Reset();
             ReleasePaths();
             isDirty = false;
         }
@@ -83,7 +83,7 @@ namespace App.Gauges
         internal override void RefreshState()
         {
             base.RefreshState();
-            step.eW();
+            step.Reset();
             isDirty = true;
         }
 
@@ -109,7 +109,7 @@ namespace App.Gauges
         {
             isDirty = false;
 
-            var statistics = step.UR();
+            var statistics = step.Snapshot();
             if (!configuration.TextModeValue || statistics.Values.Length == 0)
             {
                 statistics.Minimum = configuration.CurrentText;
@@ -122,7 +122,7 @@ namespace App.Gauges
             axisRect.Inset(axisEdgeAdjustment, axisEdgeAdjustment);
 
             var skin = configuration.Label;
-            var labelCount = skin.RootName.cZc;
+            var labelCount = skin.RootName.Steps;
 
             if (labelCount < 2)
                 labelCount = 2;
@@ -131,10 +131,10 @@ namespace App.Gauges
             using (var labelTypeface = CreateNormalTypeface())
             using (var labelPaint = new Paint(PaintFlags.AntiAlias))
             {
-                labelPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZC);
+                labelPaint.Color = EditableView.ToAndroidColor(skin.RootName.HighlightColor);
                 labelPaint.SetTypeface(labelTypeface);
                 labelPaint.TextAlign = Paint.Align.Right;
-                labelPaint.TextSize = skin.RootName.cZB * minimumDimension;
+                labelPaint.TextSize = skin.RootName.Opacity * minimumDimension;
                 var increment = (statistics.Maximum - statistics.Minimum) / (labelCount - 1);
                 var current = statistics.Minimum;
                 var labels = new string[labelCount];
@@ -178,9 +178,9 @@ namespace App.Gauges
                         // draw the grid lines:
                         using (var labelTextPaint = new Paint(PaintFlags.AntiAlias))
                         {
-                            labelTextPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZD);
+                            labelTextPaint.Color = EditableView.ToAndroidColor(skin.RootName.TextColor);
                             labelTextPaint.SetStyle(Paint.Style.Stroke);
-                            labelTextPaint.StrokeWidth = skin.RootName.cZd * minimumDimension;
+                            labelTextPaint.StrokeWidth = skin.RootName.Spread * minimumDimension;
                             canvas.DrawPath(_path2, labelTextPaint);
                         }
 
@@ -190,9 +190,9 @@ namespace App.Gauges
                         _path2.LineTo(lx, axisRect.Bottom);
                         using (var axisPaint = new Paint(PaintFlags.AntiAlias))
                         {
-                            axisPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZC);
+                            axisPaint.Color = EditableView.ToAndroidColor(skin.RootName.HighlightColor);
                             axisPaint.SetStyle(Paint.Style.Stroke);
-                            axisPaint.StrokeWidth = skin.RootName.cZb * minimumDimension;
+                            axisPaint.StrokeWidth = skin.RootName.Blur * minimumDimension;
                             canvas.DrawPath(_path2, axisPaint);
                         }
                     }
@@ -276,7 +276,7 @@ namespace App.Gauges
 
                 using (var lastPaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    lastPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZA);
+                    lastPaint.Color = EditableView.ToAndroidColor(skin.RootName.ShadowColor);
                     if (configuration.Shape == GraphType.Bar)
                     {
                         lastPaint.SetStyle(Paint.Style.Fill);
@@ -284,7 +284,7 @@ namespace App.Gauges
                     else
                     {
                         lastPaint.SetStyle(Paint.Style.Stroke);
-                        lastPaint.StrokeWidth = skin.RootName.cZa * minimumDimension;
+                        lastPaint.StrokeWidth = skin.RootName.Offset * minimumDimension;
                     }
                     canvas.DrawPath(_path6, lastPaint);
                 }
@@ -293,9 +293,9 @@ namespace App.Gauges
                 {
                     using (var gapsPaint = new Paint(PaintFlags.AntiAlias))
                     {
-                        gapsPaint.Color = EditableView.ToAndroidColor(skin.RootName.cZC);
+                        gapsPaint.Color = EditableView.ToAndroidColor(skin.RootName.HighlightColor);
                         gapsPaint.SetStyle(Paint.Style.Stroke);
-                        gapsPaint.StrokeWidth = 0.5f * skin.RootName.cZa * minimumDimension;
+                        gapsPaint.StrokeWidth = 0.5f * skin.RootName.Offset * minimumDimension;
                         canvas.DrawPath(_path5, gapsPaint);
                     }
                 }

@@ -21,14 +21,14 @@ namespace App.Gauges
 
         internal ActionItem ScaleFactor => view;
 
-        internal override System.Drawing.Color Lower
+        internal override System.Drawing.Color FaceColor
         {
             get
             {
                 if (!refreshing)
-                    return ((ShadowEffect)view.Label.cZA).PrimaryColor;
+                    return ((ShadowEffect)view.Label.Style).PrimaryColor;
 
-                return view.Label.cZA.cZa;
+                return view.Label.Style.PrimaryColor;
             }
         }
 
@@ -47,11 +47,11 @@ namespace App.Gauges
             }
         }
 
-        internal override ShadowEffect SnapPrecision => view.Label.cZA;
+        internal override ShadowEffect FaceEffect => view.Label.Style;
 
-        internal override double Offset { get => 0d; set { } }
+        internal override double Lower { get => 0d; set { } }
 
-        internal override double Scale { set { } }
+        internal override double Upper { set { } }
 
         void SetRefreshing(bool x)
         {
@@ -66,7 +66,7 @@ namespace App.Gauges
 
             try
             {
-                if (BZa == CZA.BZa)
+                if (displayMode == DisplayMode.DataPush)
                 {
                     switch (view.Action)
                     {
@@ -83,7 +83,7 @@ namespace App.Gauges
 
                         case ButtonAction.StartStopLogging:
 
-                            if (AppCore.Preferences.AdvancedPreferences.DisplayMode != ConfigurationModel.LoggingStartStopControlMode.Bidirectional)
+                            if (AppCore.Preferences.AdvancedPreferences.DisplayMode != ConfigurationModel.LoggingStartStopControlMode.Manual)
                             {
                                 Dialogs.ShowOk(Strings.ErrorCaption, StringTable.DecodeText28(), null);
                                 break;
@@ -116,7 +116,7 @@ namespace App.Gauges
                     }
                     
                 }
-                else if (BZa == CZA.BZb)
+                else if (displayMode == DisplayMode.Preview)
                     SetRefreshing(true);
             }
             catch (Exception ex)
@@ -198,20 +198,20 @@ namespace App.Gauges
             }
         }
 
-        public ActionTile(ContextHolder context, ActionItem configuration, PanelLayoutLocation panelLayoutLocation, CZA mode = CZA.BZa) : base(context.Context)
+        public ActionTile(ContextHolder context, ActionItem configuration, PanelLayoutLocation panelLayoutLocation, DisplayMode mode = DisplayMode.DataPush) : base(context.Context)
         {
             view = configuration ?? new();
-            BZa = mode;
+            displayMode = mode;
 
             panelLayoutLocation ??= new();
             layoutLocation = panelLayoutLocation;
 
-            view.bZa += OnViewChanged;
+            view.Changed += OnViewChanged;
         }
 
         public override bool OnTouchEvent(MotionEvent e)
         {
-            if (!IsInEditMode && e.Action == MotionEventActions.Up && e.EventTime - e.DownTime < 300 && (BZa == CZA.BZa || BZa == CZA.BZb))
+            if (!IsInEditMode && e.Action == MotionEventActions.Up && e.EventTime - e.DownTime < 300 && (displayMode == DisplayMode.DataPush || displayMode == DisplayMode.Preview))
                 Execute();
 
             return base.OnTouchEvent(e);
@@ -220,10 +220,10 @@ namespace App.Gauges
         protected override void DrawContent(Canvas canvas, RectF visibleBounds)
         {
             // draw any text and align it as configured:
-            var relativeTextSize = view.Label.cZA.QuinaryWidth;
-            var textColor = view.Label.cZA.OctonaryColor;
-            var textStartX = view.Label.cZA.SeptenaryWidth * Width;
-            var textCenterY = view.Label.cZA.SenaryWidth * Height;
+            var relativeTextSize = view.Label.Style.QuinaryWidth;
+            var textColor = view.Label.Style.OctonaryColor;
+            var textStartX = view.Label.Style.SeptenaryWidth * Width;
+            var textCenterY = view.Label.Style.SenaryWidth * Height;
             var text = ActionText;
 
             using (var paint = new Paint(PaintFlags.AntiAlias))
@@ -231,7 +231,7 @@ namespace App.Gauges
                 paint.Color = EditableView.ToAndroidColor(textColor);
                 paint.TextAlign = Paint.Align.Left;
                 paint.TextSize = relativeTextSize * Width;
-                using (var typeface = view.Label.cZb ? CreateBoldTypeface() : CreateNormalTypeface())
+                using (var typeface = view.Label.Enabled ? CreateBoldTypeface() : CreateNormalTypeface())
                 {
                     paint.SetTypeface(typeface);
 

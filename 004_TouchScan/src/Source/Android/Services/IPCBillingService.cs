@@ -93,6 +93,11 @@ namespace AddOnDownloads
 			}
 		}
 
+		/// <summary>
+		/// True once the purchases have been read back from the store since the app started
+		/// </summary>
+		internal bool PurchasesRestored { get; private set; }
+
 		protected string PanelName
 		{
 			get
@@ -528,12 +533,12 @@ namespace AddOnDownloads
 
 		internal List<ContentPack> BuildDownloadGroups(List<ProductGroup> groups)
 		{
-			IList<Vehicle> vehicles = DashboardRepository.GetAllVehicles();
+			IList<Vehicle> vehicles = DashboardRepository.GetVehicles();
 			VehicleMakeDatabase vehicleMakeDatabase = null;
 
 			try
 			{
-				vehicleMakeDatabase = SensorDatabase.GetInstance().OpenVehicleMakeDatabase();
+				vehicleMakeDatabase = VehicleDatabase.GetInstance().OpenVehicleMakeDatabase();
 
 				lock (this.contentPacksLock)
 				{
@@ -580,7 +585,7 @@ namespace AddOnDownloads
 			}
 			finally
 			{
-				SensorDatabase.GetInstance().ReleaseVehicleMakeDatabase(vehicleMakeDatabase);
+				VehicleDatabase.GetInstance().ReleaseVehicleMakeDatabase(vehicleMakeDatabase);
 			}
 
 			return this.contentPacks;
@@ -598,8 +603,8 @@ namespace AddOnDownloads
 				HashSet<string> manufacturers = new HashSet<string>(metaData.Aliases.Select(a => a.ToLowerInvariant()));
 
 				List<Vehicle> supportedVehicles = vehicles
-					.Where(v => metaData.CoversYear(v.GetYear()) && manufacturers.Contains(v.GetMake().ToLowerInvariant()))
-					.Where(v => vehicleMakeDatabase.SupportsVehicle(v.GetYear(), v.GetMake(), v.GetModel(), v.GetEngine(), contentVersion))
+					.Where(v => metaData.CoversYear(v.GetYearValue()) && manufacturers.Contains(v.GetMake().ToLowerInvariant()))
+					.Where(v => vehicleMakeDatabase.SupportsVehicle(v.GetYearValue(), v.GetMake(), v.GetModel(), v.GetEngine(), contentVersion))
 					.ToList();
 
 				if (supportedVehicles.Count > 0)
@@ -980,7 +985,7 @@ namespace AddOnDownloads
 						try
 						{
 							progressDialog = DialogHelper.ShowProgressDialog(activity, Strings.DisconnectingEllipsisText, "", ProgressDialog.ProgressStyle.Spinner);
-							await AppCore.Vehicles.DisconnectAsync();
+							await AppCore.Vehicles.PauseConnectionAsync();
 						}
 						catch (Exception ex)
 						{

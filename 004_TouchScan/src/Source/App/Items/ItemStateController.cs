@@ -16,6 +16,7 @@ namespace App.Items
 		internal static readonly string ItemKeyPrimary;
 		internal static readonly string ItemKeySecondary;
 		internal static int cachedVersion;
+		internal static Reports.DiagnosticReport Snapshot;
 
 		public ItemStateController(IItemView view)
 		{
@@ -78,10 +79,10 @@ namespace App.Items
 					}
 				}
 				cachedVersion = AppCore.Clock.GetConnection().GetConnectionCount();
-				bool flag3 = AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2();
+				bool flag3 = AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.GenericObd2);
 				if (flag3)
 				{
-					Snapshot.SetVehicleId(AppCore.Clock.GetSelectedVehicleId());
+					Snapshot.SetVehicleId(AppCore.ConnectionService.GetActiveVehicle().GetId());
 				}
 				else
 				{
@@ -137,7 +138,7 @@ namespace App.Items
 												this.SetItemState(ItemId.SecondaryAlt, ItemState.Pending);
 												RunWithRetry(UpdatePrimaryEntry);
 											}
-											m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.MonitorTests) ? GetItemState(Snapshot.GetOxygenSensorTestResults()) : ItemState.NotSupported);
+											m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.OxygenSensorTests) ? GetItemState(Snapshot.GetOxygenSensorTestResults()) : ItemState.NotSupported);
 											bool flag15 = this.cancelled;
 											if (!flag15)
 											{
@@ -151,7 +152,7 @@ namespace App.Items
 														this.SetItemState(ItemId.Tertiary, ItemState.Pending);
 														RunWithRetry(UpdateTertiaryEntry);
 													}
-													m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.OxygenSensorTests) ? GetItemState(Snapshot.GetOnBoardMonitorResults()) : ItemState.NotSupported);
+													m = (AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.MonitorTests) ? GetItemState(Snapshot.GetOnBoardMonitorResults()) : ItemState.NotSupported);
 													bool flag18 = this.cancelled;
 													if (!flag18)
 													{
@@ -411,12 +412,12 @@ namespace App.Items
 		{
 			ApplicationModel.ReadCodeOptions n568cf9f25c2820f6296155c = null;
 			bool flag;
-			List<ApplicationModel.EnhancedNetworkInfo> list = AppCore.Vehicles.GetEnhancedNetworks(out flag);
+			List<ApplicationModel.VehicleModule> list = AppCore.Vehicles.GetEnhancedNetworks(out flag);
 			bool flag2 = list != null && list.Count > 0;
 			if (flag2)
 			{
 				n568cf9f25c2820f6296155c = new ApplicationModel.ReadCodeOptions();
-				n568cf9f25c2820f6296155c.SetIncludeGenericObd2(AppCore.Clock.GetConnectedDevice().GetCapabilities().SupportsGenericObd2());
+				n568cf9f25c2820f6296155c.SetIncludeGenericObd2(AppCore.Clock.IsModeSupported(ApplicationModel.ObdMode.GenericObd2));
 				n568cf9f25c2820f6296155c.SetIncludeHistorical(flag);
 				n568cf9f25c2820f6296155c.SetModuleCategories(new HashSet<ApplicationModel.ModuleCategory>(from l in list
 				select l.GetCategory()));

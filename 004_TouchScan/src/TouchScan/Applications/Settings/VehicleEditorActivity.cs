@@ -161,7 +161,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             _fuelCost = FindViewById<EditText>(Resource.Id.VehicleEditor_FuelCostPerUnitText);
             TextView fuelCostCaption = FindViewById<TextView>(Resource.Id.VehicleEditor_FuelCostPerUnitLabel);
             fuelCostCaption.Text = string.Format(StringTable.DecodeText180(), fuelCostCaption.Text, AppCore.Preferences.ConnectionPreferences.CurrencySymbol);
-            string volumeUnit = AppCore.Preferences.LoggingPreferences.Document.GetUnit(MeasurementKind.Volume).GetAbbreviation();
+            string volumeUnit = AppCore.Preferences.LoggingPreferences.Document.GetUnit(App.Devices.ParameterKind.FluidVolume).Symbol;
             FindViewById<TextView>(Resource.Id.VehicleEditor_FuelTankCapacityLabel).Text = string.Format(StringTable.DecodeText180(), Strings.FuelTankCapacityText, volumeUnit);
             _fuelTankCapacity = FindViewById<EditText>(Resource.Id.VehicleEditor_FuelTankCapacityText);
 
@@ -533,7 +533,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             foreach (VinBuild childItem in dataToUpdate)
             {
                 Vehicle item = new Vehicle();
-                item.SetEngineCode(_activeVehicle.GetEngineCode());
+                item.SetEngine(_activeVehicle.GetEngine());
                 item.SetTransmissionType(_activeVehicle.GetTransmissionType());
                 item.SetNumberOfGears(_activeVehicle.GetNumberOfGears());
                 item.SetDriveType(_activeVehicle.GetDriveType());
@@ -544,7 +544,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 item.SetOption(childItem.GetOption());
                 Vehicle2 newChildChoice = new Vehicle2();
                 newChildChoice.SetVehicle(item);
-                newChildChoice.SetHasEnhanced(childItem.HasEnhancedDiagnostics());
+                newChildChoice.SetIsEnhanced(childItem.HasEnhancedDiagnostics());
                 childrenList.Add(newChildChoice);
             }
             ShowVinDecodingBuildMenu(childrenList, updateClick, VinDecodingUpdatedWithSelection);
@@ -676,10 +676,10 @@ namespace WelmeBex.Mobile.Applications.Settings
                 }
                 if (AppCore.DiagnosticService != null)
                 {
-                    DiagnosticReport accessInterface = AppCore.DiagnosticService.GetEnhancedDiagnostics();
+                    DiagnosticReport accessInterface = AppCore.DiagnosticService.GetDiagnosticReport();
                     if (accessInterface != null)
                     {
-                        if (AppCore.Clock.GetConnectionStatus().IsConnected() && AppCore.Clock.GetProtocolStatus().IsDetected() && AppCore.GetActiveSession() != null)
+                        if (AppCore.Clock.GetConnection().IsConnected() && AppInfo.IsDetectedProtocol(AppCore.Clock.GetConnection().GetProtocol()) && AppCore.GetActiveSession() != null)
                         {
                             _rescanSupportedPIDsButton.Visibility = ViewStates.Visible;
                         }
@@ -729,7 +729,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     {
                         selectedItemPosition = indexVehicleList;
                     }
-                    vehicleSelectionList[indexVehicleList] = VehicleDescriptor.MakeModelDescription(_vehicles[indexVehicleList]);
+                    vehicleSelectionList[indexVehicleList] = VehicleFormatter.GetDisplayName(_vehicles[indexVehicleList]);
                 }
                 new AlertDialog.Builder(this).SetTitle(Strings.SelectVehicleText).SetSingleChoiceItems(vehicleSelectionList, selectedItemPosition, ActivateSelectedVehicle).SetCancelable(false).Show();
             }
@@ -784,7 +784,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         }
                         else
                         {
-                            _activeVehicle.SetEnhancedNetwork(selectedItem.Network.ToSettingString());
+                            _activeVehicle.SetEnhancedNetwork(selectedItem.Network.GetName());
                         }
                     }
                 }
@@ -931,7 +931,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 if (returnSupportedPIDs != null && returnSupportedPIDs.Count > 0)
                 {
                     Intent supportedPIDsViewerActivity = new Intent(this, typeof(SupportedPIDsViewerActivity));
-                    SupportedPIDsViewerActivity.SupportedSaePids = returnSupportedPIDs;
+                    SupportedPIDsViewerActivity.NeedsExtraData = returnSupportedPIDs;
                     StartActivity(supportedPIDsViewerActivity);
                 }
             }
@@ -1036,7 +1036,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                 {
                     case Resource.Id.VehicleEditorMenu_DeleteVehicle:
                         Vehicle activeVehicle = _activeVehicle;
-                        if (AppCore.Clock.GetConnectionStatus().IsConnected())
+                        if (AppCore.Clock.GetConnection().IsConnected())
                         {
                             Toast.MakeText(this, Strings.CannotDeleteVehicleWhileConnectedText, ToastLength.Long).Show();
                         }
@@ -1049,7 +1049,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                                     if (args.Which == (int)DialogButtonType.Positive)
                                     {
                                         _activeVehicle = null;
-                                        AppCore.ConnectionService.DeleteVehicle(activeVehicle);
+                                        AppCore.ConnectionService.ClearVehicleData(activeVehicle);
                                         LoadSelectedVehicle();
                                     }
                                 }
@@ -1061,7 +1061,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         }
                         return true;
                     case Resource.Id.VehicleEditorMenu_SelectVehicle:
-                        if (AppCore.Clock.GetConnectionStatus().IsConnected())
+                        if (AppCore.Clock.GetConnection().IsConnected())
                         {
                             Toast.MakeText(this, Strings.CannotChangeVehicleWhileConnectedText, ToastLength.Long).Show();
                         }
@@ -1078,7 +1078,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         }
                         return true;
                     case Resource.Id.VehicleEditorMenu_AddVehicle:
-                        if (AppCore.Clock.GetConnectionStatus().IsConnected())
+                        if (AppCore.Clock.GetConnection().IsConnected())
                         {
                             DialogHelper.ShowOkDialog(this, Strings.CannotChangeVehicleWhileConnectedText, Strings.WarningCaption, null);
                         }

@@ -102,7 +102,7 @@ internal class AppSettings : PreferenceStore {
         get {
             string text = base.GetString(AppSettings.ActiveProfileKey, string.Empty);
             if (string.IsNullOrEmpty(text)) {
-                return MonitorTypes.GetAll() [0];
+                return MonitorTypes.Standards() [0];
             }
 
             var mps = MonitorTypes.Parse(text);
@@ -116,7 +116,7 @@ internal class AppSettings : PreferenceStore {
                 return mps [0];
             }
 
-            return MonitorTypes.GetAll() [0];
+            return MonitorTypes.Standards() [0];
         }
 
         set {
@@ -268,10 +268,10 @@ internal class AppSettings : PreferenceStore {
         }
     }
 
-    internal FinessePidSelection GaugeStyle {
+    internal LanguageSelection GaugeStyle {
         get {
-            var result = FinessePidSelection.Automatic;
-            Enum.TryParse(base.GetString(AppSettings.GaugeStyleKey, FinessePidSelection.Automatic.ToString()), out result);
+            var result = LanguageSelection.Automatic;
+            Enum.TryParse(base.GetString(AppSettings.GaugeStyleKey, LanguageSelection.Automatic.ToString()), out result);
 
             return result;
         }
@@ -414,7 +414,7 @@ internal class AppSettings : PreferenceStore {
         result.Add(new BoolPreference(AppSettings.IsMutedKey, this.GetIsMuted, this.SetIsMuted));
         result.Add(new BoolPreference(AppSettings.HideBadgesKey, this.GetHideBadges, this.SetHideBadges));
         result.Add(new BoolPreference(AppSettings.UseSimpleDashboardKey, this.GetUseSimpleDashboard, this.SetUseSimpleDashboard));
-        result.Add(new EnumPreference<FinessePidSelection>(AppSettings.GaugeStyleKey, this.GetGaugeStyle, this.SetGaugeStyle));
+        result.Add(new EnumPreference<LanguageSelection>(AppSettings.GaugeStyleKey, this.GetGaugeStyle, this.SetGaugeStyle));
         result.Add(new BoolPreference(AppSettings.UseMetricKey, this.GetUseMetric, this.SetUseMetric));
         result.Add(new BoolPreference(AppSettings.IsNightModeKey, this.GetIsNightMode, this.SetIsNightMode));
         result.Add(new BoolPreference(AppSettings.IsLockedKey, this.GetIsLocked, this.SetIsLocked));
@@ -729,11 +729,11 @@ internal class AppSettings : PreferenceStore {
         this.UseSimpleDashboardManagement = value;
     }
 
-    private FinessePidSelection GetGaugeStyle() {
+    private LanguageSelection GetGaugeStyle() {
         return this.GaugeStyle;
     }
 
-    private void SetGaugeStyle(FinessePidSelection value) {
+    private void SetGaugeStyle(LanguageSelection value) {
         this.GaugeStyle = value;
     }
 

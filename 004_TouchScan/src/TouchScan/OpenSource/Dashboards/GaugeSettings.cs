@@ -26,15 +26,15 @@ internal class GaugeSettings : PreferenceStore {
         }
     }
 
-    internal ProximitySensorInvertedKeyCode DisplayMode {
+    internal LoggingStartStopControlMode DisplayMode {
         get {
-            var result = default(ProximitySensorInvertedKeyCode);
+            var result = default(LoggingStartStopControlMode);
             try {
-                result = ((ProximitySensorInvertedKeyCode)(System.Enum.Parse(typeof(ProximitySensorInvertedKeyCode), this.GetString(GaugeSettings.DisplayModeKey, default(ProximitySensorInvertedKeyCode).ToString()))));
+                result = ((LoggingStartStopControlMode)(System.Enum.Parse(typeof(LoggingStartStopControlMode), this.GetString(GaugeSettings.DisplayModeKey, default(LoggingStartStopControlMode).ToString()))));
             }
 
             catch {
-                return default(ProximitySensorInvertedKeyCode);
+                return default(LoggingStartStopControlMode);
             }
 
             return result;
@@ -44,18 +44,18 @@ internal class GaugeSettings : PreferenceStore {
         }
     }
 
-    internal ProximitySensorInvertedKeyCount GaugeLayout {
+    internal LogGpsRecordSaveControl GaugeLayout {
         get {
-            return ((ProximitySensorInvertedKeyCount)(this.GetInt(GaugeSettings.GaugeLayoutKey, 0)));
+            return ((LogGpsRecordSaveControl)(this.GetInt(GaugeSettings.GaugeLayoutKey, 0)));
         }
         set {
             PutInt(GaugeSettings.GaugeLayoutKey, ((int)(value)));
         }
     }
 
-    internal ProximitySensorInvertedKeyTimeout Brightness {
+    internal LoggingStartStopDelayTime Brightness {
         get {
-            return ((ProximitySensorInvertedKeyTimeout)(this.GetInt(GaugeSettings.BrightnessKey, 100)));
+            return ((LoggingStartStopDelayTime)(this.GetInt(GaugeSettings.BrightnessKey, 100)));
         }
         set {
             PutInt(GaugeSettings.BrightnessKey, ((int)(value)));
@@ -68,15 +68,15 @@ internal class GaugeSettings : PreferenceStore {
             GaugeSettings.IsActiveKey,
             this.GetIsActive,
             this.SetIsActive));
-        result.Add(new EnumPreference<ProximitySensorInvertedKeyCode>(
+        result.Add(new EnumPreference<LoggingStartStopControlMode>(
             GaugeSettings.DisplayModeKey,
             this.GetDisplayMode,
             this.SetDisplayMode));
-        result.Add(new EnumPreference<ProximitySensorInvertedKeyCount>(
+        result.Add(new EnumPreference<LogGpsRecordSaveControl>(
             GaugeSettings.GaugeLayoutKey,
             this.GetGaugeLayout,
             this.SetGaugeLayout));
-        result.Add(new EnumPreference<ProximitySensorInvertedKeyTimeout>(
+        result.Add(new EnumPreference<LoggingStartStopDelayTime>(
             GaugeSettings.BrightnessKey,
             this.GetBrightness,
             this.SetBrightness));
@@ -102,27 +102,27 @@ internal class GaugeSettings : PreferenceStore {
         this.IsActive = value;
     }
 
-    private ProximitySensorInvertedKeyCode GetDisplayMode() {
+    private LoggingStartStopControlMode GetDisplayMode() {
         return this.DisplayMode;
     }
 
-    private void SetDisplayMode(ProximitySensorInvertedKeyCode value) {
+    private void SetDisplayMode(LoggingStartStopControlMode value) {
         this.DisplayMode = value;
     }
 
-    private ProximitySensorInvertedKeyCount GetGaugeLayout() {
+    private LogGpsRecordSaveControl GetGaugeLayout() {
         return this.GaugeLayout;
     }
 
-    private void SetGaugeLayout(ProximitySensorInvertedKeyCount value) {
+    private void SetGaugeLayout(LogGpsRecordSaveControl value) {
         this.GaugeLayout = value;
     }
 
-    private ProximitySensorInvertedKeyTimeout GetBrightness() {
+    private LoggingStartStopDelayTime GetBrightness() {
         return this.Brightness;
     }
 
-    private void SetBrightness(ProximitySensorInvertedKeyTimeout value) {
+    private void SetBrightness(LoggingStartStopDelayTime value) {
         this.Brightness = value;
     }
 }

@@ -4,6 +4,8 @@ using System;
 using ApplicationModel;
 
 internal partial class PayloadEventArgs : EventArgs {
+    private ConnectionMode payload;
+
     internal PayloadEventArgs(ConnectionMode value): base() {
         this.Value = value;
     }

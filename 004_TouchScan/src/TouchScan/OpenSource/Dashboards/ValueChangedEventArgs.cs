@@ -3,13 +3,13 @@ namespace Dashboards;
 using System;
 
 internal class ValueChangedEventArgs : EventArgs {
-    private SettingValue storedValue;
+    private LayoutMode storedValue;
 
-    internal ValueChangedEventArgs(SettingValue value): base() {
+    internal ValueChangedEventArgs(LayoutMode value): base() {
         this.Value = value;
     }
 
-    internal SettingValue Value {
+    internal LayoutMode Value {
         get {
             return this.storedValue;
         }

@@ -17,11 +17,11 @@ namespace App.Gauges
         private RangeStyleDefinition definition;
         private double currentValue;
         private bool restartSampling;
-        private double minValue;
-        private double maxValue;
-        private double animatedValue;
-        private double displayedMinValue;
-        private double displayedMaxValue;
+        protected double minValue;
+        protected double maxValue;
+        protected double animatedValue;
+        protected double displayedMinValue;
+        protected double displayedMaxValue;
         private Smoothing.AlphaBetaFilter animatedValueCorrector;
         private Smoothing.AlphaBetaFilter minValueCorrector;
         private Smoothing.AlphaBetaFilter maxValueCorrector;
@@ -38,15 +38,15 @@ namespace App.Gauges
             }
         }
 
-        internal override ShadowEffect Lower
+        internal override ShadowEffect FaceEffect
         {
             get
             {
-                return definition.Style.cZB;
+                return definition.Style.Gradient;
             }
         }
 
-        internal override double Upper
+        internal override double Lower
         {
             get
             {
@@ -82,7 +82,7 @@ namespace App.Gauges
             }
         }
 
-        internal override double SnapPrecision
+        internal override double Upper
         {
             set
             {
@@ -171,11 +171,11 @@ namespace App.Gauges
         {
             if (Math.Abs(definition.TextModeValue - definition.Caption) < 0.001)
             {
-                return definition.Style.cZB.PrimaryColor; // The range is 0, so the angle can't be calculated.
+                return definition.Style.Gradient.PrimaryColor; // The range is 0, so the angle can't be calculated.
             }
 
-            float sweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
-            return (value - definition.Caption) * sweep / (definition.TextModeValue - definition.Caption) + definition.Style.cZB.PrimaryColor;
+            float sweep = definition.Style.Gradient.SecondaryColor - definition.Style.Gradient.PrimaryColor;
+            return (value - definition.Caption) * sweep / (definition.TextModeValue - definition.Caption) + definition.Style.Gradient.PrimaryColor;
         }
 
         internal DashboardGauge2(ContextHolder contextHolder, RangeStyleDefinition rangeDefinition, PanelLayoutLocation location)
@@ -238,7 +238,7 @@ namespace App.Gauges
 
         private void DrawTicks(Canvas canvas, RectF bounds)
         {
-            if (definition.Style.cZA != null)
+            if (definition.Style.Borders != null)
             {
                 Paint labelPaint = null;
                 Paint minorTickPaint = null;
@@ -247,22 +247,22 @@ namespace App.Gauges
 
                 RectF tickBounds = GetInsetBounds(bounds);
 
-                if (definition.Style.cZA.cZB.cZb > 0.0f)
+                if (definition.Style.Borders.Background.Scale > 0.0f)
                 {
                     using (Paint arcPaint = new Paint(PaintFlags.AntiAlias))
                     {
                         arcPaint.SetStyle(Paint.Style.Stroke);
-                        arcPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZB.cZa);
-                        arcPaint.StrokeWidth = definition.Style.cZA.cZB.cZb;
+                        arcPaint.Color = EditableView.ToAndroidColor(definition.Style.Borders.Background.Fill);
+                        arcPaint.StrokeWidth = definition.Style.Borders.Background.Scale;
 
-                        float arcSweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
-                        canvas.DrawArc(tickBounds, definition.Style.cZB.PrimaryColor - 90, arcSweep, false, arcPaint);
+                        float arcSweep = definition.Style.Gradient.SecondaryColor - definition.Style.Gradient.PrimaryColor;
+                        canvas.DrawArc(tickBounds, definition.Style.Gradient.PrimaryColor - 90, arcSweep, false, arcPaint);
                     }
                 }
 
-                bool hasLabels = definition.Style.cZA.cZb.cZa;
-                bool hasMinorTicks = definition.Style.cZA.cZa.cZA > 0 && definition.Style.cZA.cZa.cZb > 0;
-                bool hasMajorTicks = definition.Style.cZA.cZA.cZA > 0 && definition.Style.cZA.cZA.cZb > 0;
+                bool hasLabels = definition.Style.Borders.Border.Visible;
+                bool hasMinorTicks = definition.Style.Borders.Header.Opacity > 0 && definition.Style.Borders.Header.Blur > 0;
+                bool hasMajorTicks = definition.Style.Borders.Body.Opacity > 0 && definition.Style.Borders.Body.Blur > 0;
 
                 if (!hasLabels && !hasMinorTicks && !hasMajorTicks)
                 {
@@ -273,9 +273,9 @@ namespace App.Gauges
                     if (hasLabels)
                     {
                         labelPaint = new Paint(PaintFlags.AntiAlias);
-                        labelPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZb.cZA);
+                        labelPaint.Color = EditableView.ToAndroidColor(definition.Style.Borders.Border.BorderColor);
                         labelPaint.TextAlign = Paint.Align.Center;
-                        labelPaint.TextSize = definition.Style.cZA.cZb.cZB * Width;
+                        labelPaint.TextSize = definition.Style.Borders.Border.BorderWidth * Width;
                         labelTypeface = CreateNormalTypeface();
                         labelPaint.SetTypeface(labelTypeface);
                     }
@@ -284,21 +284,21 @@ namespace App.Gauges
                     {
                         minorTickPaint = new Paint(PaintFlags.AntiAlias);
                         minorTickPaint.SetStyle(Paint.Style.Stroke);
-                        minorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZa.cZa);
-                        minorTickPaint.StrokeWidth = definition.Style.cZA.cZa.cZA;
+                        minorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.Borders.Header.Tint);
+                        minorTickPaint.StrokeWidth = definition.Style.Borders.Header.Opacity;
                     }
                     if (hasMajorTicks)
                     {
                         majorTickPaint = new Paint(PaintFlags.AntiAlias);
                         majorTickPaint.SetStyle(Paint.Style.Stroke);
-                        majorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.cZA.cZA.cZa);
-                        majorTickPaint.StrokeWidth = definition.Style.cZA.cZA.cZA;
+                        majorTickPaint.Color = EditableView.ToAndroidColor(definition.Style.Borders.Body.Tint);
+                        majorTickPaint.StrokeWidth = definition.Style.Borders.Body.Opacity;
                     }
 
                     int tickCount = ComputeTickCount();
 
-                    float angle = definition.Style.cZB.PrimaryColor;
-                    float sweep = definition.Style.cZB.SecondaryColor - definition.Style.cZB.PrimaryColor;
+                    float angle = definition.Style.Gradient.PrimaryColor;
+                    float sweep = definition.Style.Gradient.SecondaryColor - definition.Style.Gradient.PrimaryColor;
                     float tickStep = sweep / tickCount;
                     float minorTickStep = tickStep / (minorDividerCount + 1);
 
@@ -310,15 +310,15 @@ namespace App.Gauges
                         {
                             for (int minorTick = 0; minorTick < minorDividerCount; minorTick++)
                             {
-                                float minorLength = definition.Style.cZA.cZa.cZb + definition.Style.cZA.cZB.cZb;
+                                float minorLength = definition.Style.Borders.Header.Blur + definition.Style.Borders.Background.Scale;
                                 float minorAngle = angle + minorTickStep * (minorTick + 1);
                                 ComputeTickPoints(tickBounds, minorAngle, minorLength, 0, out outerPoint, out innerPoint, out labelPoint);
 
                                 canvas.DrawLine(outerPoint.X, outerPoint.Y, innerPoint.X, innerPoint.Y, minorTickPaint);
                             }
                         }
-                        float majorLength = definition.Style.cZA.cZA.cZb + definition.Style.cZA.cZB.cZb;
-                        float labelOffset = -0.75f * definition.Style.cZA.cZb.cZc * bounds.Width();
+                        float majorLength = definition.Style.Borders.Body.Blur + definition.Style.Borders.Background.Scale;
+                        float labelOffset = -0.75f * definition.Style.Borders.Border.Radius * bounds.Width();
                         if (labelPaint != null)
                         {
                             labelOffset += 0.5f * labelPaint.TextSize;
@@ -350,7 +350,7 @@ namespace App.Gauges
                                         canvas.Save();
                                         try
                                         {
-                                            if (definition.Style.cZA.cZb.cZb)
+                                            if (definition.Style.Borders.Border.Rounded)
                                             {
                                                 canvas.Rotate(angle, labelPoint.X, labelPoint.Y);
                                             }
@@ -394,11 +394,11 @@ namespace App.Gauges
 
         private void DrawColorStops(Canvas canvas, RectF bounds)
         {
-            if (definition.Style.cZc != null && definition.Style.cZc.cZa.Count > 0)
+            if (definition.Style.Label != null && definition.Style.Label.Stops.Count > 0)
             {
-                foreach (ColorStop stop in definition.Style.cZc.cZa)
+                foreach (ColorStop stop in definition.Style.Label.Stops)
                 {
-                    using (Path bandPath = CreateBandPath(bounds, definition.Style.cZc.cZA, definition.Style.cZc.cZb, stop.Position, stop.Value, null))
+                    using (Path bandPath = CreateBandPath(bounds, definition.Style.Label.Angle, definition.Style.Label.OffsetX, stop.Position, stop.Value, null))
                     {
                         using (Paint bandPaint = new Paint(PaintFlags.AntiAlias))
                         {
@@ -406,11 +406,11 @@ namespace App.Gauges
                             bandPaint.Color = EditableView.ToAndroidColor(stop.Color);
                             canvas.DrawPath(bandPath, bandPaint);
 
-                            if (definition.Style.cZc.cZB > 0.0f)
+                            if (definition.Style.Label.OffsetY > 0.0f)
                             {
                                 bandPaint.SetStyle(Paint.Style.Stroke);
-                                bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZc);
-                                bandPaint.StrokeWidth = definition.Style.cZc.cZB;
+                                bandPaint.Color = EditableView.ToAndroidColor(definition.Style.Label.ShadowColor);
+                                bandPaint.StrokeWidth = definition.Style.Label.OffsetY;
                                 canvas.DrawPath(bandPath, bandPaint);
                             }
                         }
@@ -437,7 +437,7 @@ namespace App.Gauges
 
             radiusX -= labelOffset;
             radiusY -= labelOffset;
-            labelPoint = new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation + 0.5f * definition.Style.cZA.cZb.cZB * bounds.Height());
+            labelPoint = new PointF(centerX + radiusX * cosRotation, centerY + radiusY * sinRotation + 0.5f * definition.Style.Borders.Border.BorderWidth * bounds.Height());
         }
 
         private PointF GetEdgePoint(RectF bounds, float angle)
@@ -459,15 +459,15 @@ namespace App.Gauges
             {
                 using (Paint titlePaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    titlePaint.Color = EditableView.ToAndroidColor(definition.Style.cZB.OctonaryColor);
+                    titlePaint.Color = EditableView.ToAndroidColor(definition.Style.Gradient.OctonaryColor);
                     titlePaint.TextAlign = Paint.Align.Center;
-                    titlePaint.TextSize = definition.Style.cZB.QuinaryWidth * Width;
+                    titlePaint.TextSize = definition.Style.Gradient.QuinaryWidth * Width;
 
                     using (Typeface typeface = CreateNormalTypeface())
                     {
                         titlePaint.SetTypeface(typeface);
-                        float top = definition.Style.cZB.SenaryWidth * Height;
-                        float x = definition.Style.cZB.SeptenaryWidth * Width;
+                        float top = definition.Style.Gradient.SenaryWidth * Height;
+                        float x = definition.Style.Gradient.SeptenaryWidth * Width;
                         canvas.DrawText(((StyleDefinition)definition).Label, x, top - titlePaint.Ascent(), titlePaint);
                     }
                 }
@@ -478,15 +478,15 @@ namespace App.Gauges
                 using (Paint captionPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     captionPaint.TextAlign = Paint.Align.Center;
-                    captionPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.cZB).PrimaryColor);
-                    captionPaint.TextSize = ((GlowEffect)definition.Style.cZB).SecondaryColor * Width;
+                    captionPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.Gradient).PrimaryColor);
+                    captionPaint.TextSize = ((GlowEffect)definition.Style.Gradient).SecondaryColor * Width;
 
                     using (Typeface typeface = CreateNormalTypeface())
                     {
                         captionPaint.SetTypeface(typeface);
                         float ascent = captionPaint.Ascent();
-                        float top = ((GlowEffect)definition.Style.cZB).PrimaryWidth * Height;
-                        float x = ((GlowEffect)definition.Style.cZB).TertiaryColor * Width;
+                        float top = ((GlowEffect)definition.Style.Gradient).PrimaryWidth * Height;
+                        float x = ((GlowEffect)definition.Style.Gradient).TertiaryColor * Width;
                         canvas.DrawText(((StyleDefinition)definition).Caption, x, top - ascent, captionPaint);
 
                         if (definition.Label != ChartScaleKind.Unity)
@@ -501,22 +501,22 @@ namespace App.Gauges
 
         private void DrawValue(Canvas canvas, RectF bounds)
         {
-            if (definition.Style.cZB.ValueVisible)
+            if (definition.Style.Gradient.ValueVisible)
             {
                 using (Paint textPaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    textPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.cZB).QuaternaryColor);
+                    textPaint.Color = EditableView.ToAndroidColor(((GlowEffect)definition.Style.Gradient).QuaternaryColor);
                     textPaint.TextAlign = Paint.Align.Center;
 
                     using (Typeface typeface = CreateNormalTypeface())
                     {
                         textPaint.SetTypeface(typeface);
-                        textPaint.TextSize = definition.Style.cZB.SecondaryWidth * Width;
+                        textPaint.TextSize = definition.Style.Gradient.SecondaryWidth * Width;
                         string valueText = animatedValue.ToString(definition.CurrentText);
 
                         EditableView.ResetPath(ref valueTextPath);
 
-                        float baseline = definition.Style.cZB.Enabled * Height;
+                        float baseline = definition.Style.Gradient.Enabled * Height;
                         valueTextPath.MoveTo(0.05f * Width, baseline);
                         valueTextPath.LineTo(0.95f * Width, baseline);
 
@@ -534,48 +534,48 @@ namespace App.Gauges
                 confinedValue = definition.TextModeValue;
             }
 
-            if (definition.Style.cZc != null && definition.Style.cZc.cZC)
+            if (definition.Style.Label != null && definition.Style.Label.IsEnabled)
             {
-                valueBandPath = CreateBandPath(bounds, definition.Style.cZc.cZd, definition.Style.cZc.cZD, definition.Caption, confinedValue, valueBandPath);
+                valueBandPath = CreateBandPath(bounds, definition.Style.Label.BlurRadius, definition.Style.Label.Spread, definition.Caption, confinedValue, valueBandPath);
 
                 using (Paint bandPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     bandPaint.SetStyle(Paint.Style.Fill);
-                    bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZe);
+                    bandPaint.Color = EditableView.ToAndroidColor(definition.Style.Label.HighlightColor);
                     canvas.DrawPath(valueBandPath, bandPaint);
 
-                    if (definition.Style.cZc.cZE > 0.0f)
+                    if (definition.Style.Label.Intensity > 0.0f)
                     {
                         bandPaint.SetStyle(Paint.Style.Stroke);
-                        bandPaint.Color = EditableView.ToAndroidColor(definition.Style.cZc.cZf);
-                        bandPaint.StrokeWidth = definition.Style.cZc.cZE;
+                        bandPaint.Color = EditableView.ToAndroidColor(definition.Style.Label.OutlineColor);
+                        bandPaint.StrokeWidth = definition.Style.Label.Intensity;
                         canvas.DrawPath(valueBandPath, bandPaint);
                     }
                 }
             }
 
-            if (definition.Style.cZb != null && ((LabelStyle)definition.Style.cZb).Enabled)
+            if (definition.Style.Face != null && ((LabelStyle)definition.Style.Face).Enabled)
             {
                 double needleAngle = ValueToAngle(confinedValue);
-                DrawNeedle(canvas, bounds, needleAngle, definition.Style.cZb.TextColor);
+                DrawNeedle(canvas, bounds, needleAngle, definition.Style.Face.TextColor);
 
-                if (definition.Style.cZb.ShowShadow)
+                if (definition.Style.Face.ShowShadow)
                 {
                     double oppositeAngle = needleAngle - 180;
-                    DrawNeedle(canvas, bounds, oppositeAngle, definition.Style.cZb.ShadowColor);
+                    DrawNeedle(canvas, bounds, oppositeAngle, definition.Style.Face.ShadowColor);
                 }
                 using (Paint hubPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     float centerX = 0.5f * Width;
                     float centerY = 0.5f * Height;
-                    float radius = definition.Style.cZb.cZa * Width;
-                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.cZb);
+                    float radius = definition.Style.Face.Enabled * Width;
+                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.Face.Height);
                     hubPaint.SetStyle(Paint.Style.Fill);
                     canvas.DrawCircle(centerX, centerY, radius, hubPaint);
 
-                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.cZB);
+                    hubPaint.Color = EditableView.ToAndroidColor(definition.Style.Face.Padding);
                     hubPaint.SetStyle(Paint.Style.Stroke);
-                    hubPaint.StrokeWidth = definition.Style.cZb.cZA;
+                    hubPaint.StrokeWidth = definition.Style.Face.Width;
                     canvas.DrawCircle(centerX, centerY, radius, hubPaint);
                 }
             }
@@ -591,9 +591,9 @@ namespace App.Gauges
                 EditableView.ResetPath(ref needlePath);
                 float centerX = 0.5f * Width;
                 float centerY = 0.5f * Height;
-                float tipY = centerY - 0.5f * ((LabelStyle)definition.Style.cZb).Width * Height;
-                float tailLength = ((LabelStyle)definition.Style.cZb).Height * bounds.Height();
-                float baseWidth = ((LabelStyle)definition.Style.cZb).Padding * Width;
+                float tipY = centerY - 0.5f * ((LabelStyle)definition.Style.Face).Width * Height;
+                float tailLength = ((LabelStyle)definition.Style.Face).Height * bounds.Height();
+                float baseWidth = ((LabelStyle)definition.Style.Face).Padding * Width;
 
                 needlePath.MoveTo(centerX, tipY);
                 needlePath.LineTo(centerX + 0.5f * baseWidth, tipY);
@@ -607,9 +607,9 @@ namespace App.Gauges
                     needlePaint.SetStyle(Paint.Style.Fill);
                     canvas.DrawPath(needlePath, needlePaint);
 
-                    needlePaint.Color = EditableView.ToAndroidColor(definition.Style.cZb.BackColor);
+                    needlePaint.Color = EditableView.ToAndroidColor(definition.Style.Face.BackColor);
                     needlePaint.SetStyle(Paint.Style.Stroke);
-                    needlePaint.StrokeWidth = definition.Style.cZb.FontSize;
+                    needlePaint.StrokeWidth = definition.Style.Face.FontSize;
                     canvas.DrawPath(needlePath, needlePaint);
                 }
             }
@@ -621,12 +621,12 @@ namespace App.Gauges
 
         private void DrawMinMaxMarkers(Canvas canvas, RectF bounds)
         {
-            if (definition.Style.cZB.PrimaryWidth)
+            if (definition.Style.Gradient.PrimaryWidth)
             {
                 using (RectF markerBounds = GetInsetBounds(bounds))
                 {
-                    DrawMarker(canvas, markerBounds, displayedMinValue, definition.Style.cZB.TertiaryColor);
-                    DrawMarker(canvas, markerBounds, displayedMaxValue, definition.Style.cZB.QuaternaryColor);
+                    DrawMarker(canvas, markerBounds, displayedMinValue, definition.Style.Gradient.TertiaryColor);
+                    DrawMarker(canvas, markerBounds, displayedMaxValue, definition.Style.Gradient.QuaternaryColor);
                 }
             }
         }
@@ -717,7 +717,7 @@ namespace App.Gauges
 
         protected RectF GetInsetBounds(RectF bounds)
         {
-            float arcScale = definition.Style.cZA == null ? 1 : definition.Style.cZA.cZB.cZA;
+            float arcScale = definition.Style.Borders == null ? 1 : definition.Style.Borders.Background.Alpha;
             float insetX = 0.5f * (1 - arcScale) * bounds.Width();
             float insetY = 0.5f * (1 - arcScale) * bounds.Height();
 

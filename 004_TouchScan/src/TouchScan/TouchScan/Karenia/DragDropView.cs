@@ -48,7 +48,7 @@ namespace App.Fragments
                 {
                     case GaugeFragment.SummaryKind.Distance: return vehicle.GetTripMeterManager().GetDistance();
                     case GaugeFragment.SummaryKind.Fuel: return vehicle.GetTripMeterManager().GetFuelUsed();
-                    case GaugeFragment.SummaryKind.FuelEconomy: return Conversions.Sensors.CalculateFuelEconomy(vehicle.GetTripMeterManager());
+                    case GaugeFragment.SummaryKind.FuelEconomy: return vehicle.GetTripMeterManager().GetFuelEconomy();
                     default: throw new ArgumentException(StringTable.ReadTextBlock053());
                 }
             }

@@ -172,7 +172,7 @@ namespace Dashboards
                             document.XmlResolver = null;
                             document.Load(stream);
 
-                            XmlNode root = ItemModels.XmlSearch.FindNode((string)StringTable.DecodeText1112(), document.ChildNodes);
+                            XmlNode root = ItemModels.XmlHelper.FindNode((string)StringTable.DecodeText1112(), document.ChildNodes);
 
                             if (root != null)
                             {

@@ -19,7 +19,7 @@ namespace Dashboards
 
 
         internal CompassGaugeItem(ArcGauge2 style, PanelLayoutLocation location, DashboardStore store)
-            : base(new ItemModels.KeyedItem((ApplicationModel.ItemKey)ValueModels.ItemValue.Lookup(ApplicationModel.ItemKey.Default()).ToKey()), location, store)
+            : base(new ItemModels.KeyedItem((ApplicationModel.ItemKey)ValueModel.ItemRegistry.Find(ApplicationModel.ItemKey.GetPositionGroup()).ToKey()), location, store)
         {
             this.style = style;
             ApplyDefault();
@@ -57,7 +57,7 @@ namespace Dashboards
         internal override void ApplyState(ContextHolder context)
         {
             compassGauge = new CompassGauge2(context, style, Location);
-            compassGauge.ResetToCenter();
+            compassGauge.CenterValue();
         }
 
 

@@ -28,7 +28,7 @@ namespace WelmeBex.Mobile.Applications
             try
             {
                 base.OnCreate(savedInstanceState);
-                dashboardHandle = AppCore.ConnectionService.GetSensorBits();
+                dashboardHandle = AppCore.ConnectionService.GetActiveVehicle();
             }
             catch (Exception ex)
             {
@@ -52,10 +52,10 @@ namespace WelmeBex.Mobile.Applications
 
                         try
                         {
-                            dashboards = DashboardRepository.GetInstalledDashboards();
+                            dashboards = DashboardRepository.GetVehicles();
 
                             dashboards.Remove(dashboardHandle);
-                            mPreferredDashboard = DashboardService.FindPreferredMatch(dashboards, dashboardHandle);
+                            mPreferredDashboard = DashboardService.GetDashboardsGroupedByVehicle(dashboards, dashboardHandle);
                         }
                         catch (Exception)
                         {

@@ -49,6 +49,11 @@ namespace App.Gauges
         private Path targetPath;
 
         /// <summary>
+        /// Moves the drawn value smoothly towards <see cref="Lower"/>.
+        /// </summary>
+        private Smoothing.AlphaBetaFilter valueFilter;
+
+        /// <summary>
         /// Gets the property that configures how the dashboard gauge will display its value.
         /// </summary>
         internal new ChartSeries ScaleFactor
@@ -729,13 +734,13 @@ namespace App.Gauges
             geometryAll = new ArcCircle(geometryAll.CenterX, geometryAll.CenterY, tickTiltAllRadius);
             var tickTiltRadius = GetBoundingBox(geometryAll);
 
-            if (this.configuration.Style.Ticks.Border.Width > 0.0f)
+            if (this.configuration.Style.Parts.Background.Scale > 0.0f)
             {
                 using (var borderPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     borderPaint.SetStyle(Paint.Style.Stroke);
-                    borderPaint.Color = ToAndroidColor(this.configuration.Style.Ticks.Border.Color);
-                    borderPaint.StrokeWidth = this.configuration.Style.Ticks.Border.Width;
+                    borderPaint.Color = ToAndroidColor(this.configuration.Style.Parts.Background.Fill);
+                    borderPaint.StrokeWidth = this.configuration.Style.Parts.Background.Scale;
 
                     var du = this.EndAngle - this.SnapPrecision;
 
@@ -743,11 +748,11 @@ namespace App.Gauges
                 }
             }
 
-            var drawMajorTick = this.configuration.Style.Ticks.Labels.Visible;
-            var drawMinorMinorTick = this.configuration.Style.Ticks.DivisionTicks.Width > 0.0f &&
-                                     this.configuration.Style.Ticks.DivisionTicks.Length > 0.0f;
-            var drawMinorTick = this.configuration.Style.Ticks.MinorTicks.Width > 0.0f &&
-                                this.configuration.Style.Ticks.MinorTicks.Length > 0.0f;
+            var drawMajorTick = this.configuration.Style.Parts.Border.Visible;
+            var drawMinorMinorTick = this.configuration.Style.Parts.Header.Opacity > 0.0f &&
+                                     this.configuration.Style.Parts.Header.Blur > 0.0f;
+            var drawMinorTick = this.configuration.Style.Parts.Body.Opacity > 0.0f &&
+                                this.configuration.Style.Parts.Body.Blur > 0.0f;
 
             if (!drawMajorTick && !drawMinorMinorTick && !drawMinorTick)
             {
@@ -760,11 +765,11 @@ namespace App.Gauges
                 {
                     markPaint = new Paint(PaintFlags.AntiAlias);
 
-                    markPaint.Color = ToAndroidColor(this.configuration.Style.Ticks.Labels.Color);
+                    markPaint.Color = ToAndroidColor(this.configuration.Style.Parts.Border.BorderColor);
 
                     markPaint.TextAlign = Paint.Align.Center;
 
-                    markPaint.TextSize = this.configuration.Style.Ticks.Labels.TextSize * Dimension;
+                    markPaint.TextSize = this.configuration.Style.Parts.Border.BorderWidth * Dimension;
 
                     f = CreateNormalTypeface();
                     markPaint.SetTypeface(f);
@@ -774,16 +779,16 @@ namespace App.Gauges
                 {
                     minorMinorMarkPaint = new Paint(PaintFlags.AntiAlias);
                     minorMinorMarkPaint.SetStyle(Paint.Style.Stroke);
-                    minorMinorMarkPaint.Color = ToAndroidColor(this.configuration.Style.Ticks.DivisionTicks.Color);
-                    minorMinorMarkPaint.StrokeWidth = this.configuration.Style.Ticks.DivisionTicks.Width;
+                    minorMinorMarkPaint.Color = ToAndroidColor(this.configuration.Style.Parts.Header.Tint);
+                    minorMinorMarkPaint.StrokeWidth = this.configuration.Style.Parts.Header.Opacity;
                 }
 
                 if (drawMinorTick)
                 {
                     minorMarkPaint = new Paint(PaintFlags.AntiAlias);
                     minorMarkPaint.SetStyle(Paint.Style.Stroke);
-                    minorMarkPaint.Color = ToAndroidColor(this.configuration.Style.Ticks.MinorTicks.Color);
-                    minorMarkPaint.StrokeWidth = this.configuration.Style.Ticks.MinorTicks.Width;
+                    minorMarkPaint.Color = ToAndroidColor(this.configuration.Style.Parts.Body.Tint);
+                    minorMarkPaint.StrokeWidth = this.configuration.Style.Parts.Body.Opacity;
                 }
 
                 int numSegments = this.GetSegmentCount();
@@ -818,7 +823,7 @@ namespace App.Gauges
 
                     var baseLength = this.GetMinorTickLength();
 
-                    var tickLetteringShift = -0.75f * this.configuration.Style.Ticks.Labels.LetteringShift *
+                    var tickLetteringShift = -0.75f * this.configuration.Style.Parts.Border.Radius *
                                              displayAreaFull.Width();
 
                     if (markPaint != null)
@@ -854,7 +859,7 @@ namespace App.Gauges
                                     c.Save();
                                     try
                                     {
-                                        if (this.configuration.Style.Ticks.Labels.Rotate)
+                                        if (this.configuration.Style.Parts.Border.Rounded)
                                         {
                                             var startAngle = 0.0f;
 
@@ -910,7 +915,7 @@ namespace App.Gauges
         /// </summary>
         private float GetMinorTickLength()
         {
-            return this.configuration.Style.Ticks.MinorTicks.Length + this.configuration.Style.Ticks.Border.Width;
+            return this.configuration.Style.Parts.Body.Blur + this.configuration.Style.Parts.Background.Scale;
         }
 
         /// <summary>
@@ -918,8 +923,8 @@ namespace App.Gauges
         /// </summary>
         private float GetDivisionTickLength()
         {
-            return this.configuration.Style.Ticks.DivisionTicks.Length +
-                   this.configuration.Style.Ticks.Border.Width;
+            return this.configuration.Style.Parts.Header.Blur +
+                   this.configuration.Style.Parts.Background.Scale;
         }
 
         private void GetTickPoints(ArcCircle geometry, RectF displayArea, float tickAngle, float baseLength, float tickLetteringShift, out PointF minorTickPointOutside, out PointF minorTickPointInside, out PointF tickLetteringPoint)
@@ -945,7 +950,7 @@ namespace App.Gauges
             xRadius -= tickLetteringShift;
             yRadius -= tickLetteringShift;
 
-            tickLetteringPoint = new PointF(xc + (xRadius * cosArgument), yc + (yRadius * sinArgument) + (0.5f * this.configuration.Style.Ticks.Labels.TextSize * displayArea.Height()));
+            tickLetteringPoint = new PointF(xc + (xRadius * cosArgument), yc + (yRadius * sinArgument) + (0.5f * this.configuration.Style.Parts.Border.BorderWidth * displayArea.Height()));
         }
 
         private ArcCircle GetArcCircle(RectF rectangle)
@@ -1055,8 +1060,8 @@ namespace App.Gauges
                         var yBias = this.configuration.Style.Display.SeptenaryWidth * this.Dimension;
 
                         var titleLetteringShift = GetMinorTickLength() - 0.75f *
-                                                  this.configuration.Style.Ticks.Labels.LetteringShift * displayAreaFull.Width();
-                        titleLetteringShift += this.configuration.Style.Ticks.Labels.TextSize * Dimension;
+                                                  this.configuration.Style.Parts.Border.Radius * displayAreaFull.Width();
+                        titleLetteringShift += this.configuration.Style.Parts.Border.BorderWidth * Dimension;
 
                         var angle = this.configuration.Style.Display.SecondaryColor;
 
@@ -1225,21 +1230,21 @@ namespace App.Gauges
                 plotValue = this.configuration.TextModeValue;
             }
 
-            if (this.configuration.Style.Bands.BarVisible)
+            if (this.configuration.Style.Indicator.IsEnabled)
             {
-                this.targetPath = this.GetBandPath(displayArea, this.configuration.Style.Bands.BarWidthFactor, this.configuration.Style.Bands.BarOffsetFactor, this.configuration.Caption, plotValue, this.targetPath);
+                this.targetPath = this.GetBandPath(displayArea, this.configuration.Style.Indicator.BlurRadius, this.configuration.Style.Indicator.Spread, this.configuration.Caption, plotValue, this.targetPath);
 
                 using (var paint = new Paint(PaintFlags.AntiAlias))
                 {
                     paint.SetStyle(Paint.Style.Fill);
-                    paint.Color = ToAndroidColor(this.configuration.Style.Bands.BarColor);
+                    paint.Color = ToAndroidColor(this.configuration.Style.Indicator.HighlightColor);
                     canvas.DrawPath(this.targetPath, paint);
 
-                    if (this.configuration.Style.Bands.BarOutlineWidth > 0.0f)
+                    if (this.configuration.Style.Indicator.Intensity > 0.0f)
                     {
                         paint.SetStyle(Paint.Style.Stroke);
-                        paint.Color = ToAndroidColor(this.configuration.Style.Bands.BarOutlineColor);
-                        paint.StrokeWidth = this.configuration.Style.Bands.BarOutlineWidth;
+                        paint.Color = ToAndroidColor(this.configuration.Style.Indicator.OutlineColor);
+                        paint.StrokeWidth = this.configuration.Style.Indicator.Intensity;
                         canvas.DrawPath(this.targetPath, paint);
                     }
                 }
@@ -1248,15 +1253,15 @@ namespace App.Gauges
 
         private void DrawBands(Canvas c, RectF displayArea)
         {
-            if (this.configuration.Style.Bands != null &&
-                this.configuration.Style.Bands.Stops.Count > 0)
+            if (this.configuration.Style.Indicator != null &&
+                this.configuration.Style.Indicator.Stops.Count > 0)
             {
                 using (new Paint(PaintFlags.AntiAlias))
                 {
-                    foreach (var zone in this.configuration.Style.Bands.Stops)
+                    foreach (var zone in this.configuration.Style.Indicator.Stops)
                     {
-                        using (var path = GetBandPath(displayArea, this.configuration.Style.Bands.WidthFactor,
-                                              this.configuration.Style.Bands.OffsetFactor, zone.Position, zone.Value))
+                        using (var path = GetBandPath(displayArea, this.configuration.Style.Indicator.Angle,
+                                              this.configuration.Style.Indicator.OffsetX, zone.Position, zone.Value))
                         {
                             using (var paint = new Paint(PaintFlags.AntiAlias))
                             {
@@ -1264,11 +1269,11 @@ namespace App.Gauges
                                 paint.Color = ToAndroidColor(zone.Color);
                                 c.DrawPath(path, paint);
 
-                                if (this.configuration.Style.Bands.OutlineWidth > 0.0f)
+                                if (this.configuration.Style.Indicator.OffsetY > 0.0f)
                                 {
                                     paint.SetStyle(Paint.Style.Stroke);
-                                    paint.Color = ToAndroidColor(this.configuration.Style.Bands.OutlineColor);
-                                    paint.StrokeWidth = this.configuration.Style.Bands.OutlineWidth;
+                                    paint.Color = ToAndroidColor(this.configuration.Style.Indicator.ShadowColor);
+                                    paint.StrokeWidth = this.configuration.Style.Indicator.OffsetY;
                                     c.DrawPath(path, paint);
                                 }
                             }
@@ -1511,7 +1516,7 @@ namespace App.Gauges
 
         private RectF GetInnerArea(RectF displayArea)
         {
-            var innerFactor = this.configuration.Style.Ticks.Border.InnerFactor;
+            var innerFactor = this.configuration.Style.Parts.Background.Alpha;
 
             var insetX = 0.5f * (1.0f - innerFactor) * displayArea.Width();
             var insetY = 0.5f * (1.0f - innerFactor) * displayArea.Height();

@@ -49,7 +49,7 @@ namespace CommunicationsPreferences
 
 		internal void StartImport ()
 		{
-			if (AppCore.Clock.GetInstance ().IsConnected ())
+			if (AppCore.Clock.GetConnection ().IsConnected ())
 			{
 				DialogHelper.ShowOkDialog (settingsActivity, General.Strings.CannotImportSettingsWhileConnectedText, General.Strings.ImportFailedText, null);
 				return;
@@ -123,7 +123,7 @@ namespace CommunicationsPreferences
 
 		internal void StartExport ()
 		{
-			if (AppCore.Clock.GetInstance ().IsConnected ())
+			if (AppCore.Clock.GetConnection ().IsConnected ())
 			{
 				DialogHelper.ShowOkDialog (settingsActivity, General.Strings.CannotExportSettingsWhileConnectedText, General.Strings.ExportFailedText, null);
 				return;

@@ -64,7 +64,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 				try
 				{
 					((EditableView)gauge).Lower = valueSlider.Value;
-					gauge.UpdateNeedle();
+					gauge.ResetNeedle();
 					gauge.Invalidate();
 				}
 				catch (Exception ex)
@@ -102,7 +102,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 				needleView.Bind(model.Style.Face);
 
 			if (roseView is not null) // rose
-				roseView.BindModel(model.Label.Rose);
+				roseView.BindModel(model.Label.RootName);
 		}
 
 		internal override StyleDefinition GetState() => model;
@@ -121,7 +121,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			RefreshStyle();
 		}
 
-		protected override void WriteState(XmlWriter writer, CultureInfo culture) => model.Style.WriteXml(writer, culture);
+		protected override void WriteState(XmlWriter writer, CultureInfo culture) => model.Style.WriteContent(writer, culture);
 
 		protected override void ReadState(XmlNode xGauge, CultureInfo culture)
 		{
@@ -208,7 +208,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 						if (roseView is null)
 						{
 							roseView = new CompassRoseView(this, null);
-							roseView.BindModel(model.Label.Rose);
+							roseView.BindModel(model.Label.RootName);
 							roseView.Changed += OnPropertyChanged;
 						}
 

@@ -25,11 +25,11 @@ namespace CommunicationsPreferences
 
                 communicationLogEnabledCheckBoxPreference = (AndroidX.Preference.CheckBoxPreference)FindPreference(Application.DatalogCommunicationEnabledKey)!;
 
-                communicationLogEnabledCheckBoxPreference.Checked = AppCore.LocalStore.Configuration.DatalogCommunicationEnabled;
+                communicationLogEnabledCheckBoxPreference.Checked = AppCore.LocalStore.CurrentSettings.DatalogCommunicationEnabled;
 
                 smartPidMonitoringCheckBoxPreference = (AndroidX.Preference.CheckBoxPreference)FindPreference(Application.SmartPidMonitoringEnabledPreferenceKey)!;
 
-                smartPidMonitoringCheckBoxPreference.Checked = AppCore.LocalStore.Configuration.SmartPidMonitoringEnabled;
+                smartPidMonitoringCheckBoxPreference.Checked = AppCore.LocalStore.CurrentSettings.SmartPidMonitoringEnabled;
 
                 deviceBusMonitoringCheckBoxPreference = (AndroidX.Preference.CheckBoxPreference)FindPreference(AppSettings.ShowMapKey)!;
 
@@ -37,7 +37,7 @@ namespace CommunicationsPreferences
 
                 communicationLogMaxSizeEditTextPreference = (AndroidX.Preference.EditTextPreference)FindPreference(Application.DatalogCommunicationMaxSizeKey)!;
 
-				communicationLogMaxSizeEditTextPreference.Text = AppCore.LocalStore.Configuration.DatalogCommunicationMaxSize.ToString();
+				communicationLogMaxSizeEditTextPreference.Text = AppCore.LocalStore.CurrentSettings.DatalogCommunicationMaxSize.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -53,16 +53,16 @@ namespace CommunicationsPreferences
 				{
                     try
                     {
-                        AppCore.LocalStore.Configuration.DatalogCommunicationEnabled = communicationLogEnabledCheckBoxPreference.Checked;
+                        AppCore.LocalStore.CurrentSettings.DatalogCommunicationEnabled = communicationLogEnabledCheckBoxPreference.Checked;
 
-                        AppCore.LocalStore.Configuration.SmartPidMonitoringEnabled = smartPidMonitoringCheckBoxPreference.Checked;
+                        AppCore.LocalStore.CurrentSettings.SmartPidMonitoringEnabled = smartPidMonitoringCheckBoxPreference.Checked;
 
                         if (int.TryParse (communicationLogMaxSizeEditTextPreference.Text, out int maxSize) == true && maxSize > 0)
 						{
-							AppCore.LocalStore.Configuration.DatalogCommunicationMaxSize = maxSize;
+							AppCore.LocalStore.CurrentSettings.DatalogCommunicationMaxSize = maxSize;
 						}
 
-						ThreadHelper.RunInBackground (AppCore.LocalStore.SaveConfiguration);
+						ThreadHelper.RunInBackground (AppCore.LocalStore.Save);
 					}
 					catch (Exception ex)
 					{
@@ -87,16 +87,16 @@ namespace CommunicationsPreferences
 
 			var unsupportedCommandsListTextBox = editTextInput.FindViewById<Android.Widget.EditText> (Resource.Id.AdvancedPreferenceEditor_UnsupportedCommandsList);
 
-			if (AppCore.LocalStore.Configuration.UnsupportedCommands!.Count > 0) {
-				unsupportedCommandsListTextBox.Text = AppCore.LocalStore.Configuration.UnsupportedCommands.Aggregate ((i, j) => string.Format("{0}{1}{2}", i, Environment.NewLine, j));
+			if (AppCore.LocalStore.CurrentSettings.UnsupportedCommands!.Count > 0) {
+				unsupportedCommandsListTextBox.Text = AppCore.LocalStore.CurrentSettings.UnsupportedCommands.Aggregate ((i, j) => string.Format("{0}{1}{2}", i, Environment.NewLine, j));
             }
 
 			var rememberUnsupportedCommandsCheckBox = editTextInput.FindViewById<Android.Widget.CheckBox> (Resource.Id.AdvancedPreferenceEditor_RememberUnsupporteCommandsCheckBox);
 
-            rememberUnsupportedCommandsCheckBox.Checked = AppCore.LocalStore.Configuration.StoreUnsupportedCommands;
+            rememberUnsupportedCommandsCheckBox.Checked = AppCore.LocalStore.CurrentSettings.StoreUnsupportedCommands;
 
             var enableUnsupportedCommandsCheckBox = editTextInput.FindViewById<Android.Widget.CheckBox>(Resource.Id.AdvancedPreferenceEditor_EnableUnsupportedCommandsCheckBox);
-            enableUnsupportedCommandsCheckBox.Checked = AppCore.LocalStore.Configuration.SkipUnsupportedCommands;
+            enableUnsupportedCommandsCheckBox.Checked = AppCore.LocalStore.CurrentSettings.SkipUnsupportedCommands;
 
 
 
@@ -108,11 +108,11 @@ namespace CommunicationsPreferences
                 {
                     var dialog = (Android.App.AlertDialog)s!;
 
-                    AppCore.LocalStore.Configuration.StoreUnsupportedCommands = rememberUnsupportedCommandsCheckBox.Checked;
+                    AppCore.LocalStore.CurrentSettings.StoreUnsupportedCommands = rememberUnsupportedCommandsCheckBox.Checked;
 
-                    AppCore.LocalStore.Configuration.SkipUnsupportedCommands = enableUnsupportedCommandsCheckBox.Checked;
+                    AppCore.LocalStore.CurrentSettings.SkipUnsupportedCommands = enableUnsupportedCommandsCheckBox.Checked;
 
-                    AppCore.LocalStore.Configuration.UnsupportedCommands.Clear();
+                    AppCore.LocalStore.CurrentSettings.UnsupportedCommands.Clear();
 
 					foreach (string unsupportedCommand in unsupportedCommandsListTextBox.Text.Split('\n'))
 					{
@@ -120,7 +120,7 @@ namespace CommunicationsPreferences
 
 						if (!string.IsNullOrEmpty(command))
 						{
-							AppCore.LocalStore.Configuration.UnsupportedCommands.Add(command);
+							AppCore.LocalStore.CurrentSettings.UnsupportedCommands.Add(command);
 						}
 					}
 
@@ -166,9 +166,9 @@ namespace CommunicationsPreferences
 
 			var interfaceInitializationListTextBox = editTextInput.FindViewById<Android.Widget.EditText>(Resource.Id.InterfaceInitializationPreferenceEditor_CommandsList);
 
-			if (AppCore.LocalStore.Configuration.CommInitCommands!.Count > 0)
+			if (AppCore.LocalStore.CurrentSettings.CommInitCommands!.Count > 0)
 			{
-				interfaceInitializationListTextBox.Text = AppCore.LocalStore.Configuration.CommInitCommands.Aggregate((i, j) => string.Format("{0}{1}{2}", i, Environment.NewLine, j));
+				interfaceInitializationListTextBox.Text = AppCore.LocalStore.CurrentSettings.CommInitCommands.Aggregate((i, j) => string.Format("{0}{1}{2}", i, Environment.NewLine, j));
 			}
 
 			builder.SetView(editTextInput);
@@ -179,7 +179,7 @@ namespace CommunicationsPreferences
 				{
 					var dialog = (Android.App.AlertDialog)s!;
 
-					AppCore.LocalStore.Configuration.CommInitCommands.Clear();
+					AppCore.LocalStore.CurrentSettings.CommInitCommands.Clear();
 
 					foreach (string unsupportedCommand in interfaceInitializationListTextBox.Text.Split('\n'))
 					{
@@ -187,7 +187,7 @@ namespace CommunicationsPreferences
 
 						if (!string.IsNullOrEmpty(command))
 						{
-							AppCore.LocalStore.Configuration.CommInitCommands.Add(command);
+							AppCore.LocalStore.CurrentSettings.CommInitCommands.Add(command);
 						}
 					}
 
@@ -268,13 +268,13 @@ namespace CommunicationsPreferences
                             {
                                 if (j.Which == (int)Android.Content.DialogButtonType.Positive)
                                 {
-                                    AppCore.Clock.CommunicationInterface.ConfigureCommunicationInterface(true);
+                                    AppCore.Clock.GetScanTool().ConfigureCommunicationInterface(true);
                                 }
                                 else
                                 {
                                     AppCore.Preferences.ConnectionPreferences.ShowMap = false;
 
-                                    AppCore.Clock.CommunicationInterface.ConfigureCommunicationInterface(false);
+                                    AppCore.Clock.GetScanTool().ConfigureCommunicationInterface(false);
 
                                     deviceBusMonitoringCheckBoxPreference.Checked = false;
                                 }
@@ -287,7 +287,7 @@ namespace CommunicationsPreferences
 					}
 					else
 					{
-                        AppCore.Clock.CommunicationInterface.ConfigureCommunicationInterface(false);
+                        AppCore.Clock.GetScanTool().ConfigureCommunicationInterface(false);
 
                     }
 				}

@@ -29,6 +29,7 @@ namespace App.Fragments
     }
 
     private bool meterReset;
+    private readonly RateLimiter updateThrottle;
 
     public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
     {
@@ -38,7 +39,7 @@ namespace App.Fragments
       {
         View view = inflater.Inflate(Resource.Layout.Trips, container, false);
 
-        Vehicle vehicle = AppCore.ConnectionService.GetVehicle();
+        Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
         if (vehicle != null)
         {
@@ -96,7 +97,7 @@ namespace App.Fragments
 
         if (meterReset)
         {
-          ThreadHelper.RunInBackground(() => DashboardRepository.SaveTripMeters(AppCore.ConnectionService.GetVehicle().GetTripMeterManager()));
+          ThreadHelper.RunInBackground(() => DashboardRepository.SaveTripMeters(AppCore.ConnectionService.GetActiveVehicle().GetTripMeterManager()));
         }
       } catch (Exception exception) {
         AppCore.ErrorReporter.LogException(exception);
@@ -114,7 +115,7 @@ namespace App.Fragments
     {
       try
       {
-        if (updateThrottle.ShouldUpdate())
+        if (updateThrottle.TryAcquire())
         {
           ReloadList();
         }
@@ -173,7 +174,7 @@ namespace App.Fragments
 
     public GaugeFragment()
     {
-      updateThrottle = new ItemModels.UpdateThrottle(1000);
+      updateThrottle = new RateLimiter(1000);
     }
 
     private void NotifyAdapterChanged()
@@ -211,18 +212,18 @@ namespace App.Fragments
 
       private string BuildText()
       {
-        ApplicationModel.ConfigDocument bb = AppCore.Clock.GetApplication().GetConfiguration();
+        ApplicationModel.ConfigDocument bb = AppCore.Clock.GetCurrent().GetUnitSystem();
 
         double dbl = ComputeValue(kind);
 
         switch (kind)
         {
         case SummaryKind.Distance:
-          return string.Format((string)StringTable.DecodeText046(), UnitConversion.ConvertDistance(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), UnitConversion.GetDistanceUnit(bb));
+          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertDistance(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.DistanceUnitLabel(bb));
         case SummaryKind.Fuel:
-          return string.Format((string)StringTable.DecodeText046(), UnitConversion.ConvertVolume(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), UnitConversion.GetVolumeUnit(bb));
+          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertVolume(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.GetVolumeUnit(bb));
         case SummaryKind.FuelEconomy:
-          return string.Format((string)StringTable.DecodeText046(), UnitConversion.ConvertFuelEconomy(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), UnitConversion.GetFuelEconomyUnit(bb));
+          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertFuelEconomy(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.GetFuelEconomyUnit(bb));
         default:
           throw new ArgumentException((string)StringTable.ReadTextBlock053());
         }
@@ -244,7 +245,7 @@ namespace App.Fragments
       }
     }
 
-    internal partial class TripMeterRow: CustomViewRow
+    internal partial class TripMeterRow: CustomViewItem
     {
       private Context context;
       private int position;
@@ -274,7 +275,7 @@ namespace App.Fragments
       }
     }
 
-    internal partial class TotalRow: CustomViewRow
+    internal partial class TotalRow: CustomViewItem
     {
       private Context context;
       private View totalRowView;

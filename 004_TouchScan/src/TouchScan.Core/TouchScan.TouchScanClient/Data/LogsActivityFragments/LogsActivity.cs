@@ -45,7 +45,7 @@ namespace WelmeBex.Mobile.Applications.Logs
 
     public override void OnBackPressed()
     {
-      if (graphFragment == null || !graphFragment.IsDataSourceActive || !AppCore.Clock.GetLogger().IsRecording())
+      if (graphFragment == null || !graphFragment.IsDataSourceActive || !AppCore.EventSource.IsLoggingActive())
       {
         base.OnBackPressed();
       }

@@ -34,9 +34,9 @@ namespace App.Diagnostics
 
                 if (extras != null)
                 {
-                    if (ItemStateController.VehicleInfoSource != null)
+                    if (ItemStateController.Snapshot != null)
                     {
-                        response = ItemStateController.VehicleInfoSource.GetVehicleInfo();
+                        response = ItemStateController.Snapshot.GetVehicleInfo();
                         haveResult = extras.GetBoolean(ItemStateController.ItemKeySecondary, false) && response != null;
                     }
                     extras.Dispose();
@@ -63,7 +63,7 @@ namespace App.Diagnostics
                 base.OnResume();
 
                 VehicleReport localDTO = lastVehicleInfoResult; //Since serviceCheck starts a background task, we need to use a local copy of lastVehicleInfoResult
-                if (AppCore.Clock.GetMainMenu().IsConnected() && null == localDTO)
+                if (AppCore.Clock.GetConnection().IsConnected() && null == localDTO)
                     serviceCheck();
             }
             catch (System.Exception ex)
@@ -74,7 +74,7 @@ namespace App.Diagnostics
 
         public override void OnStart()
         {
-            AppCore.Clock.GetMainMenu().AddConnectedHandler(new System.EventHandler<ConnectionChangedEventArgs>(MainMenu_connected));
+            AppCore.Clock.GetConnection().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(MainMenu_connected));
             base.OnStart();
         }
 
@@ -82,7 +82,7 @@ namespace App.Diagnostics
         {
             try
             {
-                AppCore.Clock.GetMainMenu().RemoveConnectedHandler(new System.EventHandler<ConnectionChangedEventArgs>(MainMenu_connected));
+                AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(MainMenu_connected));
                 progressBar.Visibility = ViewStates.Invisible;
             }
             catch (System.Exception ex)
@@ -155,7 +155,7 @@ namespace App.Diagnostics
 
         private void serviceCheck()
         {
-            bool isJ8150 = AppCore.Clock.GetMainMenu().IsJ8150();
+            bool isJ8150 = AppCore.Clock.GetConnection().IsJ1850();
             if (AppCore.Preferences.ConnectionPreferences.ShowOperationWarning || isJ8150)
                 ThreadHelper.RunGuardedOnActivity(Activity, () =>
                 {
@@ -164,7 +164,7 @@ namespace App.Diagnostics
                         warningCheckInProgress = true;
                         try
                         {
-                            if (!AppCore.Clock.GetMainMenu().IsWarningRequired())
+                            if (!AppCore.Clock.GetConnection().AffectsVehicleOperation())
                             {
                                 updateVehicleInfo();
                                 return;
@@ -260,7 +260,7 @@ namespace App.Diagnostics
             {
                 if (item.ItemId == Resource.Id.VehicleInformationMenu_RefreshItem)
                 {
-                    if (AppCore.Clock.GetMainMenu().IsConnected())
+                    if (AppCore.Clock.GetConnection().IsConnected())
                         serviceCheck();
                     else
                         Toast.MakeText(Activity, Strings.ConnectionRequiredToReadDataMessage, ToastLength.Long).Show();

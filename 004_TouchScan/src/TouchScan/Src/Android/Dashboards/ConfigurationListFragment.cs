@@ -83,7 +83,7 @@ namespace App.Items
                 AppCore.ApplicationContext.AddSensorValueChangedHandler(HandleRegisteredSensorPropertyChanged);
                 AppCore.ApplicationContext.AddStatisticsResetHandler(HandleStatisticsReset);
                 AppCore.Clock.GetConnection().AddConnectionChangedHandler(AdapterOnConnectedHandler);
-                AppCore.ApplicationContext.RegisterPage(this);
+                AppCore.ApplicationContext.RegisterPageListFragment(this);
                 SensorListener.Instance.AddSensorReader(this);
                 if (_items == null)
                 {
@@ -103,7 +103,7 @@ namespace App.Items
                 AppCore.ApplicationContext.RemoveSensorValueChangedHandler(HandleRegisteredSensorPropertyChanged);
                 AppCore.ApplicationContext.RemoveStatisticsResetHandler(HandleStatisticsReset);
                 AppCore.Clock.GetConnection().RemoveConnectionChangedHandler(AdapterOnConnectedHandler);
-                AppCore.ApplicationContext.UnregisterPage(this);
+                AppCore.ApplicationContext.UnregisterPageListFragment(this);
                 SensorListener.Instance.UnRegisterSensorReader(this);
             }
             catch(Exception ex)
@@ -350,22 +350,22 @@ namespace App.Items
             }
         }
 
-        public void AddItem(LoggableItem item)
+        public void SetSelected(LoggableItem item)
         {
             _pendingItems.AddItem(item);
         }
 
-        public bool ContainsItem(LoggableItem item)
+        public bool IsSelected(LoggableItem item)
         {
             return _pendingItems.Contains(item);
         }
 
-        public void RemoveItem(LoggableItem item)
+        public void OnItemRemoved(LoggableItem item)
         {
             _pendingItems.RemoveItem(item);
         }
 
-        public void ClearItems()
+        public void OnReset()
         {
             _pendingItems.ClearItems();
         }

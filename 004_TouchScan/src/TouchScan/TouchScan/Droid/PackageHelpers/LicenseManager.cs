@@ -50,7 +50,7 @@ namespace App.Helpers
             {
                 get
                 {
-                    return AppCore.ConnectionService.cZA;
+                    return AppCore.ConnectionService.HasCacheDirectory;
                 }
             }
 
@@ -64,12 +64,12 @@ namespace App.Helpers
 
             internal static string GetDataFolder(Sensors.Vehicle vehicle)
             {
-                if (string.IsNullOrEmpty(AppCore.ConnectionService.Bbq(vehicle)))
+                if (string.IsNullOrEmpty(AppCore.ConnectionService.GetVehicleDirectory(vehicle)))
                 {
                     return null;
                 }
 
-                return System.IO.Path.Combine(AppCore.ConnectionService.Bbq(vehicle), StringTable.ReadTextBlock074());
+                return System.IO.Path.Combine(AppCore.ConnectionService.GetVehicleDirectory(vehicle), StringTable.ReadTextBlock074());
             }
         }
 
@@ -82,11 +82,11 @@ namespace App.Helpers
                 this.validators = verifiers;
             }
 
-            public Networking.OwnershipResult Validate(string value)
+            public Networking.OwnershipResult GetOwnership(string value)
             {
                 foreach (Networking.IOwnershipProvider validator in this.validators)
                 {
-                    Networking.OwnershipResult result = validator.Validate(value);
+                    Networking.OwnershipResult result = validator.GetOwnership(value);
                     if (result.IsOwned())
                     {
                         return result;

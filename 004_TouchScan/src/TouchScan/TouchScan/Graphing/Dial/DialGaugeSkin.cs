@@ -95,7 +95,7 @@ namespace App.Gauges
             }
         }
 
-        protected override SettingsBase CreateInstance()
+        protected override SettingsBase Create()
         {
             return new ButtonSpec();
         }
@@ -520,7 +520,7 @@ namespace App.Gauges
             this.LoadDefaults();
         }
 
-        internal CheckButtonSpec(CheckChartType type)
+        internal CheckButtonSpec(BorderStyle2 type)
         {
             this.ApplyPreset(type);
         }
@@ -537,14 +537,14 @@ namespace App.Gauges
             }
         }
 
-        protected override SettingsBase CreateInstance()
+        protected override SettingsBase Create()
         {
             return new CheckButtonSpec();
         }
 
         protected override void LoadDefaults()
         {
-            this.ApplyPreset(CheckChartType.Classic);
+            this.ApplyPreset(BorderStyle2.Dark);
         }
 
         internal override void WriteContent(XmlWriter writer, global::System.Globalization.CultureInfo culture)
@@ -565,7 +565,7 @@ namespace App.Gauges
             }
         }
 
-        private void ApplyPreset(CheckChartType type)
+        private void ApplyPreset(BorderStyle2 type)
         {
             ShadowSettings2 shadowSettings = new ShadowSettings2();
             shadowSettings.Enabled = true;
@@ -574,7 +574,7 @@ namespace App.Gauges
             shadowSettings.BlurRadius = 0.1f;
             shadowSettings.Color = global::System.Drawing.Color.Silver;
             this.RootName = shadowSettings;
-            if (type == CheckChartType.Classic)
+            if (type == BorderStyle2.Dark)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();
@@ -643,7 +643,7 @@ namespace App.Gauges
                 bevel.QuaternaryColor = global::System.Drawing.Color.Red;
                 this.Gradient = bevel;
             }
-            else if (type == CheckChartType.Red)
+            else if (type == BorderStyle2.DarkRed)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();
@@ -714,7 +714,7 @@ namespace App.Gauges
                 bevel.QuaternaryColor = global::System.Drawing.Color.Red;
                 this.Gradient = bevel;
             }
-            else if (type == CheckChartType.Modern)
+            else if (type == BorderStyle2.Bevel)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();
@@ -784,7 +784,7 @@ namespace App.Gauges
                 bevel.QuaternaryColor = global::System.Drawing.Color.Red;
                 this.Gradient = bevel;
             }
-            else if (type == CheckChartType.Light)
+            else if (type == BorderStyle2.Light)
             {
                 ThemeSettings theme = new ThemeSettings();
                 ColorStyle header = new ColorStyle();

@@ -113,8 +113,8 @@ namespace WelmeBex.Mobile.Applications.Settings
             DownloadGroup product = CurrentProduct;
             if (product != null)
             {
-                _txtHeading.Text = product.Product.Name;
-                _btnPurchaseDownload.Text = product.Product.PriceString;
+                _txtHeading.Text = product.Product.DisplayName;
+                _btnPurchaseDownload.Text = product.Product.Price;
                 _txtMessageText.Text = AddOnStore.BuildDownloadMessage(product);
             }
         }
@@ -198,7 +198,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             if (product != null)
             {
                 DisplayState(
-                    product.Product.PriceString,
+                    product.Product.Price,
                     Resource.Drawable.touchscan_accent_button,
                     ThemeColors.PrimaryColor,
                     true);
@@ -294,11 +294,11 @@ namespace WelmeBex.Mobile.Applications.Settings
                         AppCore.PurchaseService.StartProductDownload(product.Product.ProductIdentifier);
                     }
                 }
-                else if (product.Product.HasUpdate)
+                else if (product.Product.IsUpdateReady)
                 {
                     productState = PurchaseState.Update;
                 }
-                else if (product.Product.NeedsVerification)
+                else if (product.Product.NeedsAttention)
                 {
                     productState = PurchaseState.Verify;
                 }

@@ -9,7 +9,7 @@ namespace App.Helpers
 			if (keyedItem != null)
 			{
 				var key = keyedItem.GetKey();
-				var range = AppCore.Clock.GetRanges().Get(key).Get(AppCore.Clock.GetPreferences().GetUnitSystem());
+				var range = AppCore.Clock.GetRanges().Get(key).Get(AppCore.Clock.GetCurrent().GetUnitSystem());
 
 				// These kinds of items use their full range
 				if (key is ApplicationModel.StateKey || key is ApplicationModel.CountKey || key is LoggableItemModel.ItemValue)

@@ -2,7 +2,6 @@ using AndroidX.Fragment.App;
 
 namespace App.Items
 {
-    [Android.Runtime.Register("drf")]
     internal partial class DiagnosticReportFragment : ListFragment, IItemView
     {
         private class StoredItemEntry : global::Adapters.NameValueRow

@@ -267,7 +267,7 @@ namespace Panels
 
         private void InitializeLeftGauge() {
             var theme = ThemeSet.CreateSubtleTheme();
-            theme.Value.Scheme = ColorScheme.Left;
+            theme.Display.SecondaryColor = ColorScheme.Left;
 
             var series = new ChartSeries(theme);
             ((StyleDefinition)series).TextModeValue = ChartDirection.Zero;
@@ -283,7 +283,7 @@ namespace Panels
 
         private void InitializeRightGauge() {
             var theme = ThemeSet.CreateSubtleTheme();
-            theme.Value.Scheme = ColorScheme.Right;
+            theme.Display.SecondaryColor = ColorScheme.Right;
 
             var series = new ChartSeries(theme);
             ((StyleDefinition)series).TextModeValue = ChartDirection.Zero;

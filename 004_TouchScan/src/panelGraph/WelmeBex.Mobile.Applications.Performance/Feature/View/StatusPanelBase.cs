@@ -85,8 +85,8 @@ namespace Panels
         /// Loads the selection color and listens for theme changes.
         /// </summary>
         internal virtual void InitializeViews() {
-            StatusText = AppCore.Clock.GetInstance().GetColorTheme().GetColor(ApplicationModel.ThemeColorKind.Selection).ToHex();
-            AppCore.Clock.GetInstance().AddThemeChangedHandler(HandleStatusUpdated);
+            StatusText = AppCore.Clock.GetCurrent().GetColorTheme().GetColor(ApplicationModel.ThemeColorKind.Selection).ToHex();
+            AppCore.Clock.GetCurrent().AddThemeChangedHandler(HandleStatusUpdated);
         }
 
         #region Methods : Android Overridden
@@ -192,7 +192,7 @@ namespace Panels
 
         protected virtual void HandleStatusUpdated(object sender, ApplicationModel.ThemeChangedEventArgs e) {
             try {
-                StatusText = AppCore.Clock.GetInstance().GetColorTheme().GetColor(ApplicationModel.ThemeColorKind.Selection).ToHex();
+                StatusText = AppCore.Clock.GetCurrent().GetColorTheme().GetColor(ApplicationModel.ThemeColorKind.Selection).ToHex();
             }
             catch (Exception ex) {
                 AppCore.ErrorReporter.LogException(ex);

@@ -8,6 +8,8 @@ namespace AddOnDownloads
 
     using SQLite;
 
+    using PreserveAttribute = WelmeBex.PreserveAttribute;
+
     [PurchaseTable( PurchaseColumns.PurchaseColumn.Table )]
     class PurchaseRecord
     {

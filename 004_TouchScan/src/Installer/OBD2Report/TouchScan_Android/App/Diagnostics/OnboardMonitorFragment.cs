@@ -42,9 +42,9 @@ namespace App.Diagnostics
 				Bundle savedData = activity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
 				if (savedData != null)
 				{
-					if (ItemStateController.SavedSession != null)
+					if (ItemStateController.Snapshot != null)
 					{
-						restoredItoRepairMonResult = ItemStateController.SavedSession.GetOnBoardMonitorResults();
+						restoredItoRepairMonResult = ItemStateController.Snapshot.GetOnBoardMonitorResults();
 						restored = savedData.GetBoolean(ItemStateController.ItemKeySecondary, false) && restoredItoRepairMonResult != null;
 					}
 					savedData.Dispose();
@@ -145,7 +145,7 @@ namespace App.Diagnostics
 
 				foreach (OnBoardMonitorResult data in v06Results)
 				{
-					data.ApplyUnits(AppCore.Clock.GetDisplaySettings().GetUnits());
+					data.ApplyUnits(AppCore.Clock.GetCurrent().GetUnitSystem());
 					List<object> monitorIdSectionList;
 					string monitorIdDisplayText = data.GetMonitorIdDisplayText();
 					if (monitorIdDictionary.ContainsKey(monitorIdDisplayText))
@@ -178,13 +178,13 @@ namespace App.Diagnostics
 
 		private void GetData()
 		{
-			if (!AppCore.Clock.IsModeSupported(ObdMode.OnBoardMonitoring))
+			if (!AppCore.Clock.IsModeSupported(ObdMode.MonitorTests))
 			{
 				TitleView.Text = WelmeBex.Resources.General.Strings.FeatureNotSupportedByConnectedAdapterText;
 				return;
 			}
 
-			bool isJ8150 = AppCore.Clock.GetConnection().IsJ8150Protocol();
+			bool isJ8150 = AppCore.Clock.GetConnection().IsJ1850();
 
 			if (AppCore.Preferences.ConnectionPreferences.ShowOperationWarning == false &&
 					isJ8150 == false)
@@ -203,7 +203,7 @@ namespace App.Diagnostics
 
 					try
 					{
-						if (AppCore.Clock.GetConnection().IsReady() == false)
+						if (AppCore.Clock.GetConnection().AffectsVehicleOperation() == false)
 						{
 							StartReadingData();
 							return;

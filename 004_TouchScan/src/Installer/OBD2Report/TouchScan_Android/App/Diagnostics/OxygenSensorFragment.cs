@@ -39,9 +39,9 @@ namespace App.Diagnostics
 				Bundle savedData = activity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
 				if (savedData != null)
 				{
-					if (ItemStateController.SavedSession != null)
+					if (ItemStateController.Snapshot != null)
 					{
-						restoredO2SensorTestResults = ItemStateController.SavedSession.GetOxygenSensorTestResults();
+						restoredO2SensorTestResults = ItemStateController.Snapshot.GetOxygenSensorTestResults();
 						restored = savedData.GetBoolean(ItemStateController.ItemKeySecondary, false) && restoredO2SensorTestResults != null;
 					}
 					savedData.Dispose();
@@ -160,7 +160,7 @@ namespace App.Diagnostics
 
 		private void GetData()
 		{
-			if (!AppCore.Clock.IsModeSupported(ObdMode.OxygenSensorTestResults))
+			if (!AppCore.Clock.IsModeSupported(ObdMode.OxygenSensorTests))
 			{
 				TitleView.Text = WelmeBex.Resources.General.Strings.FeatureNotSupportedByConnectedAdapterText;
 				return;

@@ -16,7 +16,7 @@ namespace App.Gauges {
             ApplyDefaultVariant();
         }
 
-        internal StandardSkin(PlotThemeStyleEnum themeEnum) : base() {
+        internal StandardSkin(ChartTheme themeEnum) : base() {
             init(themeEnum);
         }
 
@@ -29,15 +29,15 @@ namespace App.Gauges {
             set { currentStyle_ = value; }
         }
 
-        protected override SettingsBase MakeInstance() {
+        protected override SettingsBase Create() {
             return new StandardSkin();
         }
 
         protected virtual void ApplyDefaultVariant() {
-            init(PlotThemeStyleEnum.Default);
+            init(ChartTheme.Dark);
         }
 
-        internal override void Serialize(XmlWriter writer, CultureInfo currentCulture) {
+        internal override void WriteContent(XmlWriter writer, CultureInfo currentCulture) {
             writer.WriteStartElement(StringTable.ReadTextBlock197());
             CurrentStyle.WriteSettings(writer, currentCulture);
             writer.WriteEndElement();
@@ -47,9 +47,9 @@ namespace App.Gauges {
             CurrentStyle.ReadSettings(node[StringTable.ReadTextBlock197()], currentCulture);
         }
 
-        private void init(PlotThemeStyleEnum themeEnum) {
-            if (themeEnum == PlotThemeStyleEnum.Default || themeEnum == PlotThemeStyleEnum.BlackAndGold11) {
-                SoftGlowEffect t = new SoftGlowEffect();
+        private void init(ChartTheme themeEnum) {
+            if (themeEnum == ChartTheme.Dark || themeEnum == ChartTheme.DarkWhite) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = ColorText2.FromRgb(51, 51, 51);
                 t.SecondaryColor = ColorText2.FromRgb(25, 25, 25);
                 t.PrimaryWidth = 0.55f;
@@ -65,19 +65,19 @@ namespace App.Gauges {
                 t.OctonaryColor = Color.White;
                 t.QuinaryWidth = 0.085f;
                 t.SenaryWidth = 0.22f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.085f;
-                t.TextQuantityUnitOpacity = 0.8f;
-                CurrentStyle = t;
-                if (themeEnum == PlotThemeStyleEnum.Default) {
-                    CurrentStyle.QuantityScaleColor = Color.Orange;
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.085f;
+                ((GlowEffect)t).PrimaryWidth = 0.8f;
+                CurrentStyle = (SoftGlowEffect)t;
+                if (themeEnum == ChartTheme.Dark) {
+                    CurrentStyle.QuaternaryColor = Color.Orange;
                 } else {
-                    CurrentStyle.QuantityScaleColor = Color.White;
+                    CurrentStyle.QuaternaryColor = Color.White;
                 }
-            } else if (themeEnum == PlotThemeStyleEnum.Navy) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            } else if (themeEnum == ChartTheme.DarkBlue) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.Navy;
                 t.SecondaryColor = ColorText2.FromRgb(25, 25, 25);
                 t.PrimaryWidth = 0.55f;
@@ -91,17 +91,17 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(240, 245, 240);
                 t.SeptenaryColor = ColorText2.FromRgb(96, 97, 96);
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = Color.White;
+                ((GlowEffect)t).QuaternaryColor = Color.White;
                 t.QuinaryWidth = 0.085f;
                 t.SenaryWidth = 0.22f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.085f;
-                t.TextQuantityUnitOpacity = 0.8f;
-                CurrentStyle = t;
-            } else if (themeEnum == PlotThemeStyleEnum.Custom) {
-                SoftGlowEffect t = new SoftGlowEffect();
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.085f;
+                ((GlowEffect)t).PrimaryWidth = 0.8f;
+                CurrentStyle = (SoftGlowEffect)t;
+            } else if (themeEnum == ChartTheme.DarkRed) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = ColorText2.FromRgb(223, 0, 0);
                 t.SecondaryColor = Color.Black;
                 t.PrimaryWidth = 0.55f;
@@ -115,17 +115,17 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(240, 245, 240);
                 t.SeptenaryColor = ColorText2.FromRgb(96, 97, 96);
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = Color.White;
+                ((GlowEffect)t).QuaternaryColor = Color.White;
                 t.QuinaryWidth = 0.085f;
                 t.SenaryWidth = 0.22f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.085f;
-                t.TextQuantityUnitOpacity = 0.8f;
-                CurrentStyle = t;
-            } else if (themeEnum == PlotThemeStyleEnum.InvertWhite) {
-                SoftGlowEffect t = new SoftGlowEffect();
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.085f;
+                ((GlowEffect)t).PrimaryWidth = 0.8f;
+                CurrentStyle = (SoftGlowEffect)t;
+            } else if (themeEnum == ChartTheme.Light) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.White;
                 t.SecondaryColor = Color.White;
                 t.PrimaryWidth = 0.55f;
@@ -139,17 +139,17 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(52, 52, 52);
                 t.SeptenaryColor = ColorText2.FromRgb(220, 228, 226);
                 t.OctonaryColor = Color.Black;
-                t.QuantityScaleColor = Color.Black;
+                ((GlowEffect)t).QuaternaryColor = Color.Black;
                 t.QuinaryWidth = 0.085f;
                 t.SenaryWidth = 0.22f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.Black;
-                t.TextQuantityUnitLightingFactor = 0.085f;
-                t.TextQuantityUnitOpacity = 0.8f;
-                CurrentStyle = t;
-            } else if (themeEnum == PlotThemeStyleEnum.InvertYellowAndBlack) {
-                SoftGlowEffect t = new SoftGlowEffect();
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.Black;
+                ((GlowEffect)t).SecondaryColor = 0.085f;
+                ((GlowEffect)t).PrimaryWidth = 0.8f;
+                CurrentStyle = (SoftGlowEffect)t;
+            } else if (themeEnum == ChartTheme.HeadUpDisplay) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.Transparent;
                 t.SecondaryColor = Color.Transparent;
                 t.PrimaryWidth = 0.55f;
@@ -163,15 +163,15 @@ namespace App.Gauges {
                 t.SenaryColor = Color.Transparent;
                 t.SeptenaryColor = Color.Transparent;
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = ColorText2.FromRgb(0, 208, 255);
+                ((GlowEffect)t).QuaternaryColor = ColorText2.FromRgb(0, 208, 255);
                 t.QuinaryWidth = 0.085f;
                 t.SenaryWidth = 0.235f;
-                t.QuantityScaleLightingFactor = 0.4f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.085f;
-                t.TextQuantityUnitOpacity = 0.8f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.4f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.085f;
+                ((GlowEffect)t).PrimaryWidth = 0.8f;
+                CurrentStyle = (SoftGlowEffect)t;
             }
         }
 

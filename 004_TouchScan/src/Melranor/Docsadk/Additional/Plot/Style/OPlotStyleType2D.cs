@@ -16,7 +16,7 @@ namespace App.Gauges {
             ApplyDefaultVariant();
         }
 
-        internal ExtendedSkin(PlotTraceStyleEnum t) : base() {
+        internal ExtendedSkin(PanelTheme t) : base() {
             init(t);
         }
 
@@ -25,17 +25,17 @@ namespace App.Gauges {
             set { shadow_ = value; }
         }
 
-        protected override SettingsBase MakeInstance() {
+        protected override SettingsBase Create() {
             return new ExtendedSkin();
         }
 
         protected override void ApplyDefaultVariant() {
-            init(PlotTraceStyleEnum.Default);
+            init(PanelTheme.Dark);
         }
 
 
-        internal override void Serialize(XmlWriter writer, CultureInfo currentCulture) {
-            base.Serialize(writer, currentCulture);
+        internal override void WriteContent(XmlWriter writer, CultureInfo currentCulture) {
+            base.WriteContent(writer, currentCulture);
             writer.WriteStartElement(StringTable.ReadTextBlock196());
             RootName.WriteSettings(writer, currentCulture);
             writer.WriteEndElement();
@@ -46,10 +46,10 @@ namespace App.Gauges {
             RootName.ReadSettings(node[StringTable.ReadTextBlock196()], currentCulture);
         }
 
-        private void init(PlotTraceStyleEnum T) {
+        private void init(PanelTheme T) {
             RootName = new ShadowSettings() { Offset = 0.01f, Blur = 0.005f, Spread = 0.005f, Steps = 9, Opacity = 0.065f };
-            if (T == PlotTraceStyleEnum.Default) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            if (T == PanelTheme.Dark) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = ColorText2.FromRgb(51, 51, 51);
                 t.SecondaryColor = ColorText2.FromRgb(25, 25, 25);
                 t.PrimaryWidth = 0.55f;
@@ -63,20 +63,20 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(240, 245, 240);
                 t.SeptenaryColor = ColorText2.FromRgb(96, 97, 96);
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = Color.White;
+                ((GlowEffect)t).QuaternaryColor = Color.White;
                 t.QuinaryWidth = 0.065f;
                 t.SenaryWidth = 0.12f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.065f;
-                t.TextQuantityUnitOpacity = 0.88f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.065f;
+                ((GlowEffect)t).PrimaryWidth = 0.88f;
+                CurrentStyle = (SoftGlowEffect)t;
                 RootName.ShadowColor = ColorText2.FromRgb(0, 255, 0);
                 RootName.HighlightColor = Color.White;
                 RootName.TextColor = ColorText2.FromRgb(64, 64, 64);
-            } else if (T == PlotTraceStyleEnum.Navy) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            } else if (T == PanelTheme.DarkBlue) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.Navy;
                 t.SecondaryColor = ColorText2.FromRgb(25, 25, 25);
                 t.PrimaryWidth = 0.55f;
@@ -90,20 +90,20 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(240, 245, 240);
                 t.SeptenaryColor = ColorText2.FromRgb(96, 97, 96);
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = Color.White;
+                ((GlowEffect)t).QuaternaryColor = Color.White;
                 t.QuinaryWidth = 0.065f;
                 t.SenaryWidth = 0.12f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.065f;
-                t.TextQuantityUnitOpacity = 0.88f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.065f;
+                ((GlowEffect)t).PrimaryWidth = 0.88f;
+                CurrentStyle = (SoftGlowEffect)t;
                 RootName.ShadowColor = Color.White;
                 RootName.HighlightColor = Color.White;
                 RootName.TextColor = Color.Silver;
-            } else if (T == PlotTraceStyleEnum.Custom) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            } else if (T == PanelTheme.DarkRed) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = ColorText2.FromRgb(223, 0, 0);
                 t.SecondaryColor = Color.Black;
                 t.PrimaryWidth = 0.55f;
@@ -117,20 +117,20 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(240, 245, 240);
                 t.SeptenaryColor = ColorText2.FromRgb(96, 97, 96);
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = Color.White;
+                ((GlowEffect)t).QuaternaryColor = Color.White;
                 t.QuinaryWidth = 0.065f;
                 t.SenaryWidth = 0.12f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.065f;
-                t.TextQuantityUnitOpacity = 0.88f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.065f;
+                ((GlowEffect)t).PrimaryWidth = 0.88f;
+                CurrentStyle = (SoftGlowEffect)t;
                 RootName.ShadowColor = Color.White;
                 RootName.HighlightColor = Color.White;
                 RootName.TextColor = Color.WhiteSmoke;
-            } else if (T == PlotTraceStyleEnum.InvertWhite) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            } else if (T == PanelTheme.Light) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.White;
                 t.SecondaryColor = Color.White;
                 t.PrimaryWidth = 0.55f;
@@ -144,20 +144,20 @@ namespace App.Gauges {
                 t.SenaryColor = ColorText2.FromRgb(52, 52, 52);
                 t.SeptenaryColor = ColorText2.FromRgb(220, 228, 226);
                 t.OctonaryColor = Color.Black;
-                t.QuantityScaleColor = Color.Black;
+                ((GlowEffect)t).QuaternaryColor = Color.Black;
                 t.QuinaryWidth = 0.065f;
                 t.SenaryWidth = 0.12f;
-                t.QuantityScaleLightingFactor = 0.34f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.Black;
-                t.TextQuantityUnitLightingFactor = 0.065f;
-                t.TextQuantityUnitOpacity = 0.88f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.34f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.Black;
+                ((GlowEffect)t).SecondaryColor = 0.065f;
+                ((GlowEffect)t).PrimaryWidth = 0.88f;
+                CurrentStyle = (SoftGlowEffect)t;
                 RootName.ShadowColor = Color.Blue;
                 RootName.HighlightColor = ColorText2.FromRgb(64, 64, 64);
                 RootName.TextColor = Color.Silver;
-            } else if (T == PlotTraceStyleEnum.InvertYellowAndBlack) {
-                SoftGlowEffect t = new SoftGlowEffect();
+            } else if (T == PanelTheme.Frameless) {
+                ShadowEffect t = new SoftGlowEffect();
                 t.PrimaryColor = Color.Transparent;
                 t.SecondaryColor = Color.Transparent;
                 t.PrimaryWidth = 0.55f;
@@ -171,15 +171,15 @@ namespace App.Gauges {
                 t.SenaryColor = Color.Transparent;
                 t.SeptenaryColor = Color.Transparent;
                 t.OctonaryColor = Color.White;
-                t.QuantityScaleColor = ColorText2.FromRgb(0, 208, 255);
+                ((GlowEffect)t).QuaternaryColor = ColorText2.FromRgb(0, 208, 255);
                 t.QuinaryWidth = 0.065f;
                 t.SenaryWidth = 0.12f;
-                t.QuantityScaleLightingFactor = 0.4f;
-                t.QuantityScaleOpacity = 0.42f;
-                t.TextQuantityUnitColor = Color.White;
-                t.TextQuantityUnitLightingFactor = 0.065f;
-                t.TextQuantityUnitOpacity = 0.88f;
-                CurrentStyle = t;
+                ((GlowEffect)t).SecondaryWidth = 0.4f;
+                ((GlowEffect)t).Enabled = 0.42f;
+                ((GlowEffect)t).PrimaryColor = Color.White;
+                ((GlowEffect)t).SecondaryColor = 0.065f;
+                ((GlowEffect)t).PrimaryWidth = 0.88f;
+                CurrentStyle = (SoftGlowEffect)t;
                 RootName.ShadowColor = ColorText2.FromRgb(0, 255, 0);
                 RootName.HighlightColor = Color.White;
                 RootName.TextColor = ColorText2.FromRgb(64, 64, 64);
@@ -259,13 +259,13 @@ namespace App.Gauges {
             writer.WriteString(Opacity.ToString(currentCulture));
             writer.WriteEndElement();
             writer.WriteStartElement(StringTable.ReadTextBlock207());
-            writer.WriteString(ColorText2.ColorString(ShadowColor, currentCulture));
+            writer.WriteString(ColorText2.Convert(ShadowColor, currentCulture));
             writer.WriteEndElement();
             writer.WriteStartElement(StringTable.ReadTextBlock208());
-            writer.WriteString(ColorText2.ColorString(HighlightColor, currentCulture));
+            writer.WriteString(ColorText2.Convert(HighlightColor, currentCulture));
             writer.WriteEndElement();
             writer.WriteStartElement(StringTable.ReadTextBlock209());
-            writer.WriteString(ColorText2.ColorString(TextColor, currentCulture));
+            writer.WriteString(ColorText2.Convert(TextColor, currentCulture));
             writer.WriteEndElement();
         }
 
@@ -275,9 +275,9 @@ namespace App.Gauges {
             Spread = float.Parse(node[StringTable.ReadTextBlock204()].InnerText, currentCulture);
             Steps = int.Parse(node[StringTable.ReadTextBlock205()].InnerText, currentCulture);
             Opacity = float.Parse(node[StringTable.ReadTextBlock206()].InnerText, currentCulture);
-            ShadowColor = ColorText2.StringColor(node[StringTable.ReadTextBlock207()].InnerText, currentCulture);
-            HighlightColor = ColorText2.StringColor(node[StringTable.ReadTextBlock208()].InnerText, currentCulture);
-            TextColor = ColorText2.StringColor(node[StringTable.ReadTextBlock209()].InnerText, currentCulture);
+            ShadowColor = ColorText2.Convert(node[StringTable.ReadTextBlock207()].InnerText, currentCulture);
+            HighlightColor = ColorText2.Convert(node[StringTable.ReadTextBlock208()].InnerText, currentCulture);
+            TextColor = ColorText2.Convert(node[StringTable.ReadTextBlock209()].InnerText, currentCulture);
         }
     }
 
@@ -301,7 +301,7 @@ namespace App.Gauges {
         internal override void WriteSettings(XmlWriter writer, CultureInfo currentCulture) {
             base.WriteSettings(writer, currentCulture);
             writer.WriteStartElement(StringTable.ReadTextBlock201());
-            writer.WriteString(ColorText2.ColorString(PrimaryColor, currentCulture));
+            writer.WriteString(ColorText2.Convert(PrimaryColor, currentCulture));
             writer.WriteEndElement();
         }
 
@@ -309,7 +309,7 @@ namespace App.Gauges {
             base.ReadSettings(node, currentCulture);
             XmlElement e = node[StringTable.ReadTextBlock201()];
             if (e != null) {
-                PrimaryColor = ColorText2.StringColor(e.InnerText, currentCulture);
+                PrimaryColor = ColorText2.Convert(e.InnerText, currentCulture);
             }
         }
     }

@@ -19,17 +19,19 @@ namespace App.Helpers
 		private object autoConnectLock, bluetoothSearchLock, wifiDiscoveryLock;
 		private System.Threading.CancellationTokenSource wifiDiscoveryCancellation;
 		private bool isAutoConnecting;
+		private BluetoothDiscovery.AdapterSearch bluetoothSearch;
+		private AdapterFinder adapterFinder;
 
 		internal VehicleConnector()
 		{
 			this.autoConnectLock = new object();
 			this.bluetoothSearchLock = new object();
 			this.wifiDiscoveryLock = new object();
-			AppCore.Clock.GetStatusReporter().AddStatusChangedHandler(new System.EventHandler<Messaging.StatusMessageEventArgs>(this.OnStatusMessage));
-			AppCore.Clock.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
+			AppCore.Clock.GetConnection().AddStatusChangedHandler(new System.EventHandler<Messaging.StatusMessageEventArgs>(this.OnStatusMessage));
+			AppCore.Clock.GetConnection().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
 			AppCore.Clock.AddNotificationHandler(new System.EventHandler<NotificationEventArgs>(this.OnNotification));
 			ObdConnection.Changed += new System.EventHandler<System.EventArgs>(this.OnObdConnectionChanged);
-			AppCore.Clock.GetConnectionState().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.RememberConnectedDevice));
+			AppCore.Clock.GetConnection().AddConnectionChangedHandler(new System.EventHandler<ConnectionChangedEventArgs>(this.RememberConnectedDevice));
 		}
 
 		internal void ConnectWithOptions(SensorState connectOptions)
@@ -41,7 +43,7 @@ namespace App.Helpers
 			this.ConnectToNetwork(connectOptions, null);
 		}
 
-		private void ScanNetworksAndConnect(SensorState connectOptions, DiagnosticReport diagnostic, Vehicle vehicle, bool rescanModules)
+		internal void ScanNetworksAndConnect(SensorState connectOptions, DiagnosticReport diagnostic, Vehicle vehicle, bool rescanModules)
 		{
 			SensorState connectOptionsLocal = new SensorState(connectOptions.Source)
 			{
@@ -51,7 +53,7 @@ namespace App.Helpers
 			};
 			connectOptionsLocal.Callback = delegate()
 			{
-				if (AppCore.Clock.GetConnectionState().GetConnectionStatus() == App.Devices.ConnectorStatus.Connected)
+				if (AppCore.Clock.GetConnection().GetStatus() == App.Devices.ConnectorStatus.Connected)
 				{
 					connectOptionsLocal.Source?.Show(DialogId.Connecting, WelmeBex.Resources.General.Strings.PerformingNetworkScanText);
 					ThreadHelper.RunInBackground(delegate()
@@ -106,10 +108,10 @@ namespace App.Helpers
 		{
 			if (AppCore.DiagnosticService != null)
 			{
-				DiagnosticReport diagnostic = AppCore.DiagnosticService.GetReport();
+				DiagnosticReport diagnostic = AppCore.DiagnosticService.GetDiagnosticReport();
 				if (diagnostic != null)
 				{
-					Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
+					Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 					if (vehicle != null)
 					{
 						if (promptForScan && diagnostic.RequiresNetworkScan())
@@ -117,9 +119,9 @@ namespace App.Helpers
 							ShowScanRequiredPrompt(connectOptions, diagnostic, vehicle, false);
 							return true;
 						}
-						if (vehicle.GetNetworkProtocol().HasValue)
+						if (vehicle.GetEnhancedProtocol().HasValue)
 						{
-							var protocol = vehicle.GetNetworkProtocol().Value;
+							var protocol = vehicle.GetEnhancedProtocol().Value;
 							if (protocol == App.Devices.DeviceStatus.Automatic)
 							{
 								ConnectToNetwork(connectOptions, null);
@@ -131,9 +133,9 @@ namespace App.Helpers
 							{
 								enhancedNetwork = list[0];
 							}
-							else if (!string.IsNullOrEmpty(vehicle.GetEnhancedNetworkName()))
+							else if (!string.IsNullOrEmpty(vehicle.GetEnhancedNetwork()))
 							{
-								enhancedNetwork = list.FirstOrDefault(network => network.GetName() == vehicle.GetEnhancedNetworkName());
+								enhancedNetwork = list.FirstOrDefault(network => network.GetName() == vehicle.GetEnhancedNetwork());
 							}
 							if (enhancedNetwork != null)
 							{
@@ -165,7 +167,7 @@ namespace App.Helpers
 
 		private void BeginConnect(SensorState connectOptions, ConnectedModule enhancedNetwork)
 		{
-			if (!this.isConnecting && !AppCore.Clock.GetConnectionState().IsConnected() && !AppCore.ConnectionService.IsBusy())
+			if (!this.isConnecting && !AppCore.Clock.GetConnection().IsConnected() && !AppCore.ConnectionService.IsBusy())
 			{
 				this.isConnecting = true;
 				try
@@ -230,7 +232,7 @@ namespace App.Helpers
 
 		private void ConnectWifi(SensorState connectOptions, ConnectedModule enhancedNetwork, bool connectSilently)
 		{
-			AppCore.Clock.GetConnectionSettings().SetConnectionMode(ConnectionMode.Wifi);
+			AppCore.Clock.GetOptions().SetConnectionMode(ConnectionMode.Wifi);
 			AdapterType adapterType = AppCore.Preferences.GeneralPreferences.Choice;
 			if (adapterType == AdapterType.OBDLinkMXWifi)
 			{
@@ -283,7 +285,7 @@ namespace App.Helpers
 			App.Devices.DeviceStatus obd2Protocol = AppCore.Preferences.GeneralPreferences.OperatingMode;
 			if (connectOptions.IsReady || (obd2Protocol == App.Devices.DeviceStatus.Automatic && AppCore.Preferences.GeneralPreferences.AutoConnect))
 			{
-				Vehicle vehicle = AppCore.ConnectionService.GetCurrentVehicle();
+				Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 				if ((vehicle != null) && (vehicle.GetObdProtocol() != App.Devices.DeviceStatus.Automatic))
 				{
 					obd2Protocol = vehicle.GetObdProtocol();
@@ -301,7 +303,7 @@ namespace App.Helpers
 				try
 				{
 					AppCore.SensorMonitor.OnConnecting();
-					AppCore.Clock.GetController().Connect(connectionSettings, obd2Protocol, doAutomaticSearch, AppCore.LocalStore.Current, enhancedNetwork, connectOptions.IsActive);
+					AppCore.Clock.GetConnection().Connect(connectionSettings, obd2Protocol, doAutomaticSearch, AppCore.LocalStore.CurrentSettings, enhancedNetwork, connectOptions.IsActive);
 					this.OnConnectionOpened(connectionSettings);
 				}
 				catch (App.Devices.ConnectCanceledException cancelled)
@@ -344,7 +346,7 @@ namespace App.Helpers
 						{
 							dialog.Dismiss(DialogId.Connecting);
 						}
-						if (AppCore.Clock.GetConnectionState().IsConnected() && (AppCore.Clock.GetConnectionSettings().GetConnectionMode() == ConnectionMode.Demo) && (dialog != null))
+						if (AppCore.Clock.GetConnection().IsConnected() && (AppCore.Clock.GetOptions().GetConnectionMode() == ConnectionMode.Demo) && (dialog != null))
 						{
 							dialog.Show(DialogId.DemoModeConnected, string.Empty);
 						}
@@ -368,7 +370,7 @@ namespace App.Helpers
 			bool recovered = false;
 			try
 			{
-				if (!AppCore.Clock.GetConnectionState().IsConnected() && (connectOptions.Actions != null))
+				if (!AppCore.Clock.GetConnection().IsConnected() && (connectOptions.Actions != null))
 				{
 					IDialogPresenter dialog = this.progressDialog;
 					IEnumerator<Action> onLostConnectionActions = connectOptions.Actions.GetEnumerator();
@@ -422,7 +424,7 @@ namespace App.Helpers
 			try
 			{
 				Thread.Sleep(50);
-				AppCore.Clock.GetController().Disconnect();
+				AppCore.Clock.GetConnection().Disconnect();
 			}
 			catch (Exception ex)
 			{
@@ -438,7 +440,7 @@ namespace App.Helpers
 		{
 			try
 			{
-				if (AppCore.Clock.GetConnectionState().IsConnected())
+				if (AppCore.Clock.GetConnection().IsConnected())
 				{
 					TroubleCodeReporter.UploadUsageStatistics();
 				}
@@ -473,20 +475,20 @@ namespace App.Helpers
 
 		internal static void ThrowIfVehicleInMotion()
 		{
-			if (AppCore.Clock.GetConnectionState().IsSpeedAvailable() &&
-				!AppCore.Clock.GetConnectionSettings().AllowWhileMoving() &&
-				AppCore.Clock.GetConnectionState().GetMotionState() == MotionState.Moving)
+			if (AppCore.Clock.GetConnection().IsSpeedAvailable() &&
+				!AppCore.Clock.GetOptions().AllowWhileMoving() &&
+				AppCore.Clock.GetConnection().GetMotionState() == MotionState.Moving)
 			{
 				throw new Exception(string.Format(WelmeBex.Resources.General.Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppCore.ProductName));
 			}
 		}
 
-		internal List<EnhancedNetworkInfo> GetEnhancedNetworks(out bool isFullScan)
+		internal List<VehicleModule> GetEnhancedNetworks(out bool isFullScan)
 		{
 			isFullScan = false;
 			if (AppCore.DiagnosticService != null)
 			{
-				ConnectedModule enhancedNetwork = AppCore.Clock.GetController().GetSession().GetEnhancedNetwork();
+				ConnectedModule enhancedNetwork = AppCore.Clock.GetConnection().GetEnhancedNetwork();
 				if (enhancedNetwork != null)
 				{
 					isFullScan = enhancedNetwork.IsFullScan();
@@ -511,11 +513,11 @@ namespace App.Helpers
 					if (e.IsConnected())
 					{
 						AppCore.SensorMonitor.OnConnected();
-						if (AppCore.Clock.GetConnectionSettings().GetConnectionMode() != ConnectionMode.Demo)
+						if (AppCore.Clock.GetOptions().GetConnectionMode() != ConnectionMode.Demo)
 						{
 							AppCore.Preferences.ConnectionPreferences.PageSize++;
 						}
-						App.Devices.DeviceStatus protocol = AppCore.Clock.GetConnectionState().GetProtocol();
+						App.Devices.DeviceStatus protocol = AppCore.Clock.GetConnection().GetProtocol();
 						if (AppInfo.IsDetectedProtocol(protocol))
 						{
 							AppCore.Preferences.GeneralPreferences.TransportMode = protocol;
@@ -618,7 +620,7 @@ namespace App.Helpers
 			}
 			else
 			{
-				AppCore.Clock.GetConnectionSettings().SetConnectionMode(mode);
+				AppCore.Clock.GetOptions().SetConnectionMode(mode);
 				ConnectionSettings connectionSettings = CreateConnectionForType(mode);
 				Connect(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
 			}
@@ -695,7 +697,7 @@ namespace App.Helpers
 
 		private void StartAutoConnect()
 		{
-			if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnectionState().IsConnecting())
+			if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnection().IsConnecting())
 			{
 				var adapter = Android.Bluetooth.BluetoothAdapter.DefaultAdapter;
 				ThreadHelper.RunInBackground(delegate ()
@@ -709,7 +711,7 @@ namespace App.Helpers
 		{
 			lock (autoConnectLock)
 			{
-				if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnectionState().IsConnecting())
+				if (AppCore.Preferences.GeneralPreferences.TypedMode == global::Dashboards.LayoutMode.Automatic && !AppCore.Clock.GetConnection().IsConnecting())
 				{
 					DashboardRepository.Refresh();
 					AppCore.ConnectionService.WaitForIdle(10000);
@@ -734,7 +736,7 @@ namespace App.Helpers
 			}
 		}
 
-		private void StopAutoConnectSearch()
+		internal void StopAutoConnectSearch()
 		{
 			try
 			{
@@ -836,7 +838,7 @@ namespace App.Helpers
 			HostProfile bluetoothProfile = AppCore.Preferences.GeneralPreferences.HostProfile;
 			bluetoothProfile.SetAdapter(adapter);
 
-			if (bluetoothSearch == null && !AppCore.Clock.GetConnectionState().IsConnecting())
+			if (bluetoothSearch == null && !AppCore.Clock.GetConnection().IsConnecting())
 			{
 				try
 				{
@@ -866,7 +868,7 @@ namespace App.Helpers
 
 		private void StartAdapterFinder()
 		{
-			if (adapterFinder == null && !AppCore.Clock.GetConnectionState().IsConnecting())
+			if (adapterFinder == null && !AppCore.Clock.GetConnection().IsConnecting())
 			{
 				adapterFinder = new AdapterFinder();
 				adapterFinder.Start(delegate ()
@@ -909,6 +911,22 @@ namespace App.Helpers
 			}
 			catch
 			{
+			}
+		}
+
+		/// <summary>
+		/// Service mode initiation turned automatic: every vehicle forgets the enhanced network it was last connected on,
+		/// so the network is chosen anew at its next connection.
+		/// </summary>
+		internal void ClearAllBroadcastCodes()
+		{
+			foreach (Vehicle vehicle in DashboardRepository.GetVehicles())
+			{
+				if (!string.IsNullOrEmpty(vehicle.GetEnhancedNetwork()))
+				{
+					vehicle.SetEnhancedNetwork(null);
+					DashboardRepository.SaveVehicle(vehicle);
+				}
 			}
 		}
 

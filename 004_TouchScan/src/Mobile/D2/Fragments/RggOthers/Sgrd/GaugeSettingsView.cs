@@ -64,36 +64,36 @@ namespace GaugeDesigner
             sliderRowLineWidth = FindViewById<SliderRow>(2131231183);
             sliderRowLineWidth.SetTitle(GeneralStrings.WidthText);
             sliderRowLineWidth.SetMinMax(0.0f, 5.0f);
-            sliderRowLineWidth.Value = settings.Body.LineWidth;
+            sliderRowLineWidth.Value = settings.Body.Opacity;
             sliderRowLineWidth.ValueChanged = delegate { SaveNeedleRightLineWidth(); };
 
             sliderRowLineLength = FindViewById<SliderRow>(2131231182);
             sliderRowLineLength.SetTitle(GeneralStrings.LengthText);
             sliderRowLineLength.SetMinMax(0.0f, 30.0f);
-            sliderRowLineLength.Value = settings.Body.LineLength;
+            sliderRowLineLength.Value = settings.Body.Blur;
             sliderRowLineLength.ValueChanged = delegate { SaveNeedleRightLineLength(); };
 
             colorPickerRowLineColor = FindViewById<ColorPickerRow>(2131231181);
             colorPickerRowLineColor.SetCaption(GeneralStrings.ColorText);
-            colorPickerRowLineColor.Color = settings.Body.LineColor;
+            colorPickerRowLineColor.Color = settings.Body.Tint;
             colorPickerRowLineColor.onColorChanged = delegate { SaveNeedleRightLineColor(); };
 
 
             sliderRowHubWidth = FindViewById<SliderRow>(2131231186);
             sliderRowHubWidth.SetTitle(GeneralStrings.WidthText);
             sliderRowHubWidth.SetMinMax(0.0f, 5.0f);
-            sliderRowHubWidth.Value = settings.Header.LineWidth;
+            sliderRowHubWidth.Value = settings.Header.Opacity;
             sliderRowHubWidth.ValueChanged = delegate { SaveNeedleRightHubWidth(); };
 
             sliderRowHubLength = FindViewById<SliderRow>(2131231185);
             sliderRowHubLength.SetTitle(GeneralStrings.LengthText);
             sliderRowHubLength.SetMinMax(0.0f, 30.0f);
-            sliderRowHubLength.Value = settings.Header.LineLength;
+            sliderRowHubLength.Value = settings.Header.Blur;
             sliderRowHubLength.ValueChanged = delegate { SaveNeedleRightHubLength(); };
 
             colorPickerRowHubColor = FindViewById<ColorPickerRow>(2131231184);
             colorPickerRowHubColor.SetCaption(GeneralStrings.ColorText);
-            colorPickerRowHubColor.Color = settings.Header.LineColor;
+            colorPickerRowHubColor.Color = settings.Header.Tint;
             colorPickerRowHubColor.onColorChanged = delegate { SaveNeedleRightHubColor(); };
 
 
@@ -104,41 +104,41 @@ namespace GaugeDesigner
 
             checkBoxRotate = FindViewById<CheckBox>(2131231179);
             checkBoxRotate.Text = DashboardStrings.RotateText;
-            checkBoxRotate.Checked = settings.Border.RotateText;
+            checkBoxRotate.Checked = settings.Border.Rounded;
             checkBoxRotate.SetOnCheckedChangeListener(new CheckedChangeListener(SaveNeedleRightRotateText));
 
             colorPickerRowLineColor2 = FindViewById<ColorPickerRow>(2131231176);
             colorPickerRowLineColor2.SetCaption(GeneralStrings.ColorText);
-            colorPickerRowLineColor2.Color = settings.Border.Color;
+            colorPickerRowLineColor2.Color = settings.Border.BorderColor;
             colorPickerRowLineColor2.onColorChanged = delegate { SaveNeedleRightTicklineColor(); };
 
             sliderRowFontSize = FindViewById<SliderRow>(2131231177);
             sliderRowFontSize.SetTitle(DashboardStrings.FontScaleText);
             sliderRowFontSize.SetMinMax(0.02f, 0.2f);
-            sliderRowFontSize.Value = settings.Border.FontScale;
+            sliderRowFontSize.Value = settings.Border.BorderWidth;
             sliderRowFontSize.ValueChanged = delegate { SaveNeedleRightFontSize(); };
 
             sliderRowTicklineOffset = FindViewById<SliderRow>(2131231178);
             sliderRowTicklineOffset.SetTitle(DashboardStrings.OffsetFromTicklineText);
             sliderRowTicklineOffset.SetMinMax(-0.2f, 0.2f);
-            sliderRowTicklineOffset.Value = settings.Border.Offset;
+            sliderRowTicklineOffset.Value = settings.Border.Radius;
             sliderRowTicklineOffset.ValueChanged = delegate { SaveNeedleRightTickLineOffset(); };
 
             sliderRowTextPositionX = FindViewById<SliderRow>(2131231174);
             sliderRowTextPositionX.SetTitle(DashboardStrings.PositionText);
             sliderRowTextPositionX.SetMinMax(0.0f, 1f);
-            sliderRowTextPositionX.Value = settings.Background.Position;
+            sliderRowTextPositionX.Value = settings.Background.Alpha;
             sliderRowTextPositionX.ValueChanged = delegate { SaveNeedleRightTextPositionX(); };
 
             sliderRowTextWidth = FindViewById<SliderRow>(2131231175);
             sliderRowTextWidth.SetTitle(GeneralStrings.WidthText);
             sliderRowTextWidth.SetMinMax(0.0f, 5.0f);
-            sliderRowTextWidth.Value = settings.Background.Width;
+            sliderRowTextWidth.Value = settings.Background.Scale;
             sliderRowTextWidth.ValueChanged = delegate { SaveNeedleRightTextWidth(); };
 
             colorPickerRowTextColor = FindViewById<ColorPickerRow>(2131231173);
             colorPickerRowTextColor.SetCaption(GeneralStrings.ColorText);
-            colorPickerRowTextColor.Color = settings.Background.Color;
+            colorPickerRowTextColor.Color = settings.Background.Fill;
             colorPickerRowTextColor.onColorChanged = delegate { SaveNeedleRightTextColor(); };
         }
 
@@ -160,28 +160,28 @@ namespace GaugeDesigner
         }
 
         void SaveNeedleRightLineWidth() {
-            settings.Body.LineWidth = sliderRowLineWidth.Value;
+            settings.Body.Opacity = sliderRowLineWidth.Value;
             RaiseChanged(EventArgs.Empty); 
         }
         void SaveNeedleRightLineLength() {
-            settings.Body.LineLength = sliderRowLineLength.Value;
+            settings.Body.Blur = sliderRowLineLength.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightLineColor() {
-            settings.Body.LineColor = colorPickerRowLineColor.Color;
+            settings.Body.Tint = colorPickerRowLineColor.Color;
             RaiseChanged(EventArgs.Empty);
         }
 
         void SaveNeedleRightHubWidth() {
-            settings.Header.LineWidth = sliderRowHubWidth.Value;
+            settings.Header.Opacity = sliderRowHubWidth.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightHubLength() {
-            settings.Header.LineLength = sliderRowHubLength.Value;
+            settings.Header.Blur = sliderRowHubLength.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightHubColor() {
-            settings.Header.LineColor = colorPickerRowHubColor.Color;
+            settings.Header.Tint = colorPickerRowHubColor.Color;
             RaiseChanged(EventArgs.Empty);
         }
 
@@ -190,33 +190,33 @@ namespace GaugeDesigner
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightRotateText(bool isChecked) {
-            settings.Border.RotateText = isChecked;
+            settings.Border.Rounded = isChecked;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightTicklineColor() {
-            settings.Border.Color = colorPickerRowLineColor2.Color;
+            settings.Border.BorderColor = colorPickerRowLineColor2.Color;
             RaiseChanged(EventArgs.Empty);
 
         }
         void SaveNeedleRightFontSize() {
-            settings.Border.FontScale = sliderRowFontSize.Value;
+            settings.Border.BorderWidth = sliderRowFontSize.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightTickLineOffset() {
-            settings.Border.Offset = sliderRowTicklineOffset.Value;
+            settings.Border.Radius = sliderRowTicklineOffset.Value;
             RaiseChanged(EventArgs.Empty);
         }
 
         void SaveNeedleRightTextPositionX() {
-            settings.Background.Position = sliderRowTextPositionX.Value;
+            settings.Background.Alpha = sliderRowTextPositionX.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightTextWidth() {
-            settings.Background.Width = sliderRowTextWidth.Value;
+            settings.Background.Scale = sliderRowTextWidth.Value;
             RaiseChanged(EventArgs.Empty);
         }
         void SaveNeedleRightTextColor() {
-            settings.Background.Color = colorPickerRowTextColor.Color;
+            settings.Background.Fill = colorPickerRowTextColor.Color;
             RaiseChanged(EventArgs.Empty);
         }
     }

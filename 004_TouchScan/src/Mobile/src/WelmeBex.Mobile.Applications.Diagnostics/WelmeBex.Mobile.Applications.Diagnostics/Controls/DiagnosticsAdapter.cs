@@ -81,7 +81,7 @@ namespace App.Items
                         holder.StatusImageView.SetImageResource(resource);
                     }
                 }
-                else if (item is GenericPIDResponse result)
+                else if (item is PidValue result)
                 {
                     GenericPIDResponseViewHolder holder;
 
@@ -113,7 +113,7 @@ namespace App.Items
 
                         if (holder.ValueTextView != null)
                         {
-                            holder.ValueTextView.Text = WindowHelper.AddDirectionMark(result.GetValueDescription(true));
+                            holder.ValueTextView.Text = WindowHelper.AddDirectionMark(ValueFormatting.ValueFormatter.FormatValue(result, true));
                         }
                     }
                 }

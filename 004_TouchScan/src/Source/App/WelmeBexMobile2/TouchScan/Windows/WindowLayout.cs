@@ -23,10 +23,10 @@ namespace Dashboards
             ApplyDefault();
         }
 
-        internal override GaugeType Source
+        internal override GaugeType PanelType
         { get { return GaugeType.DigitalGauge; } }
 
-        internal override StyleDefinition PanelType
+        internal override StyleDefinition Data
         { get { return this.gaugeDefinition; } }
 
         internal override EditableView View
@@ -59,7 +59,7 @@ namespace Dashboards
             return ((tsdgv != null) && tsdgv.IsInteractive());
         }
 
-        internal override void Update()
+        internal override void Redraw()
         {
             GaugeView tsdgv = this.gaugeView;
 
@@ -93,10 +93,10 @@ namespace Dashboards
             ApplyDefault();
         }
 
-        internal override GaugeType Source
+        internal override GaugeType PanelType
         { get { return GaugeType.GraphGauge; } }
 
-        internal override StyleDefinition PanelType
+        internal override StyleDefinition Data
         { get { return this.GraphDefinition; } }
 
         internal override EditableView View
@@ -134,7 +134,7 @@ namespace Dashboards
             return ((tsdgv != null) && tsdgv.IsInteractive());
         }
 
-        internal override void Update()
+        internal override void Redraw()
         {
             ChartGauge tsdgv = this.chartGauge;
 
@@ -168,10 +168,10 @@ namespace Dashboards
             ApplyDefault();
         }
 
-        internal override GaugeType Source
+        internal override GaugeType PanelType
         { get { return GaugeType.PushButton; } }
 
-        internal override StyleDefinition PanelType
+        internal override StyleDefinition Data
         { get { return this.CommandButton; } }
 
         internal override EditableView View
@@ -179,7 +179,7 @@ namespace Dashboards
 
         internal override void ApplyState(ContextHolder parent)
         {
-            this.pb = new ActionTile(parent, CommandButton, this.Location, ActionTile.ButtonMode.DataPush);
+            this.pb = new ActionTile(parent, CommandButton, this.Location, ActionTile.DisplayMode.DataPush);
         }
 
         internal override void Stop()
@@ -207,7 +207,7 @@ namespace Dashboards
             return ((tspb != null) && tspb.IsInteractive());
         }
 
-        internal override void Update()
+        internal override void Redraw()
         {
             ActionTile tspb = this.pb;
 

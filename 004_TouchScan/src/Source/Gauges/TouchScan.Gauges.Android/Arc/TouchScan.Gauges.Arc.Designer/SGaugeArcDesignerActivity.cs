@@ -91,7 +91,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 		void RefreshStyle()
 		{
 			if (frameView is not null)
-				frameView.BindStyle(model.Style.Value);
+				frameView.BindStyle(model.Style.Display);
 
 			if (axisView is not null)
 				axisView.Bind(model.Style.Parts);
@@ -113,7 +113,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			RefreshStyle();
 		}
 
-		protected override void WriteState(XmlWriter writer, CultureInfo culture) => model.Style.WriteXml(writer, culture);
+		protected override void WriteState(XmlWriter writer, CultureInfo culture) => model.Style.WriteContent(writer, culture);
 
 		protected override void ReadState(XmlNode xGauge, CultureInfo culture)
 		{
@@ -128,7 +128,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 
 			foreach (var style in styles)
 			{
-				((ThemeSet)style.Value).Value.SecondaryColor = model.Style.Value.SecondaryColor;
+				((ThemeSet)style.Value).Display.SecondaryColor = model.Style.Display.SecondaryColor;
 				styleInfos.Add(new ArcStyleEntry() { Template = style, IsBuiltIn = true });
 			}
 
@@ -142,7 +142,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 
 			foreach (var style in styles)
 			{
-				((ThemeSet)style.Value).Value.SecondaryColor = model.Style.Value.SecondaryColor;
+				((ThemeSet)style.Value).Display.SecondaryColor = model.Style.Display.SecondaryColor;
 				result.Add(new ArcStyleEntry() { Template = style, IsBuiltIn = false });
 			}
 
@@ -167,7 +167,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 						if (frameView is null)
 						{
 							frameView = new ArcFrameView(this, null);
-							frameView.BindStyle(model.Style.Value);
+							frameView.BindStyle(model.Style.Display);
 							frameView.Changed += OnPropertyChanged;
 						}
 

@@ -48,9 +48,9 @@ namespace App.Items
                 Bundle reConfigurationBundle = activity.Intent.GetBundleExtra(ItemStateController.ItemKeyPrimary);
                 if (reConfigurationBundle != null)
                 {
-                    if (ItemStateController.PendingState != null)
+                    if (ItemStateController.Snapshot != null)
                     {
-                        data = ItemStateController.PendingState.GetFreezeFrame();
+                        data = ItemStateController.Snapshot.GetFreezeFrame();
                         reconfiguring = reConfigurationBundle.GetBoolean(ItemStateController.ItemKeySecondary, false) && data != null;
                     }
                     reConfigurationBundle.Dispose();
@@ -162,7 +162,7 @@ namespace App.Items
                 return;
             }
 
-            if (data.GetTroubleCodes() != null && data.GetTroubleCodes().GetCount() == 0)
+            if (data.GetTroubleCodes() != null && data.GetTroubleCodes().GetCodeCount() == 0)
             {
                 Toast.MakeText(Activity, Strings.FreezeFrameDataWithNoCodesWarning, ToastLength.Long).Show();
             }
@@ -170,13 +170,13 @@ namespace App.Items
             List<object> items = new List<object>(data.GetGroups().Count + 3);
             if (data.GetTriggerCode() != null)
             {
-                items.Add(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetKnownKeys().TroubleCode));
+                items.Add(WelmeBex.Resources.ResourceUtilities.GetDescription(ItemKey.GetObdKeys().FreezeFrameTroubleCode));
                 items.Add(data.GetTriggerCode());
             }
             items.Add(Strings.FreezeFrameText);
-            foreach (FreezeFrameGroup group in data.GetGroups())
+            foreach (PidGroup group in data.GetGroups())
             {
-                foreach (FreezeFrameValue value in group)
+                foreach (PidValue value in group)
                 {
                     items.Add(value);
                 }
@@ -188,7 +188,7 @@ namespace App.Items
 
         private void LoadData()
         {
-            if (!AppCore.Clock.IsFeatureSupported(AdapterFeature.FreezeFrame))
+            if (!AppCore.Clock.IsModeSupported(ObdMode.FreezeFrame))
             {
                 TitleView.Text = Strings.FeatureNotSupportedByConnectedAdapterText;
                 return;

@@ -6,6 +6,7 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using App.Helpers;
+using DashboardEntries;
 using Dashboards;
 using ItemModels;
 using WelmeBex.Resources.General;
@@ -163,7 +164,7 @@ namespace WelmeBex.Mobile.Applications
 
             }).ToList();
 
-			AppCore.ItemBinder.SaveVehicleDashboardInformationVisibility(visibilityList);
+			AppCore.ItemBinder.ApplyDashboardOrder(visibilityList);
 		}
 
         private void OnMenuItemAddSelected()
@@ -186,7 +187,7 @@ namespace WelmeBex.Mobile.Applications
                 {
                     try
                     {
-                        AppCore.ItemBinder.AddDashboardInformation(_dbVehicle, out dashboardInformation);
+                        AppCore.ItemBinder.CreateDashboardFromTemplate(_dbVehicle, out dashboardInformation);
                     }
                     catch (Exception)
                     {
@@ -288,7 +289,7 @@ namespace WelmeBex.Mobile.Applications
                 progressDialogue = DialogHelper.ShowProgressDialog(this, title, "", ProgressDialog.ProgressStyle.Spinner);
             }
 
-            ReadOnlyCollection<DashboardPanel> items = AppCore.ItemBinder.AllDashboards;
+            ReadOnlyCollection<DashboardPanel> items = AppCore.ItemBinder.Dashboards;
 
             ThreadHelper.RunInBackground((ReadOnlyCollection<DashboardPanel> dashboards) =>
             {
@@ -296,10 +297,10 @@ namespace WelmeBex.Mobile.Applications
                 {
                     SetDashboardInformationVisibility(_dbVehicle);
 
-                    var selectedDashboard = AppCore.ItemBinder.FindDashboard(dashboards, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
-                    var indexOfActiveVehicleGroupingInSelectedDashboard = selectedDashboard != null ? AppCore.ItemBinder.IndexOf(dashboards, selectedDashboard) : -1;
+                    var selectedDashboard = AppCore.ItemBinder.FindDashboardByFileName(dashboards, AppCore.Preferences.ConnectionPreferences.LastDashboardKey);
+                    var indexOfActiveVehicleGroupingInSelectedDashboard = selectedDashboard != null ? AppCore.ItemBinder.IndexOfDashboard(dashboards, selectedDashboard) : -1;
 
-                    AppCore.ItemBinder.IndexOfActiveVehicleGroupingInSelectedDashboard = indexOfActiveVehicleGroupingInSelectedDashboard;
+                    AppCore.ItemBinder.SelectPage(indexOfActiveVehicleGroupingInSelectedDashboard);
                 }
                 catch (Exception)
                 {

@@ -16,16 +16,16 @@ namespace WelmeBex.Mobile.Applications
 	{
 		private ArrayAdapter _listAdapter;
 		private SelectionContext _dbManager;
-		private IConfiguration _configuration;
+		private IConfigurationPanel _configuration;
 		private bool _disposedValue;
 		private bool _nodeLayout;
-		private List<PidGroup> _pidList;
+		private List<ItemGroup> _pidList;
 		private List<LoggableItemSection> _loggableItems;
-		private List<Pid> _nodeList;
+		private List<ItemSection> _nodeList;
 
 		internal List<LoggableItemSection> Sections { get => _loggableItems; private set => _loggableItems = value; }
 
-		internal void Initialize(SelectionContext databaseManager, IConfiguration configuration, List<LoggableItemSection> loggableItems, bool nodeLayout)
+		internal void Initialize(SelectionContext databaseManager, IConfigurationPanel configuration, List<LoggableItemSection> loggableItems, bool nodeLayout)
 		{
 			_dbManager = databaseManager;
 			_configuration = configuration;
@@ -44,9 +44,9 @@ namespace WelmeBex.Mobile.Applications
 
 				if (Sections != null && Sections.Count > 0)
 				{
-					if (Sections[0] is Pid)
+					if (Sections[0] is ItemSection)
 					{
-						_nodeList = Sections?.Select(l => l as Pid).ToList();
+						_nodeList = Sections?.Select(l => l as ItemSection).ToList();
 
 						int listRowId;
 						if (_nodeLayout)
@@ -58,13 +58,13 @@ namespace WelmeBex.Mobile.Applications
 							listRowId = Resource.Layout.LoggableItemItemSingleSelectionRow;
 						}
 
-						_listAdapter = new NodesListItemSelectionAdapter(activity, listRowId, _nodeList, _dbManager, _configuration, _nodeLayout);
+						_listAdapter = new liisa(activity, listRowId, _nodeList, _dbManager, _configuration, _nodeLayout);
 					}
-					else if (Sections[0] is PidGroup)
+					else if (Sections[0] is ItemGroup)
 					{
-						_pidList = Sections?.Select(l => l as PidGroup).ToList();
+						_pidList = Sections?.Select(l => l as ItemGroup).ToList();
 
-						_listAdapter = new PidGroupListItemSelectionAdapter(activity, Resource.Layout.LoggableItemGroupSelectionRow, _pidList, _configuration, _nodeLayout);
+						_listAdapter = new ligsa(activity, Resource.Layout.LoggableItemGroupSelectionRow, _pidList, _configuration, _nodeLayout);
 					}
 				}
 
@@ -168,7 +168,7 @@ namespace WelmeBex.Mobile.Applications
 			}
 		}
 
-		internal void UpdateSections(List<Pid> nodeList)
+		internal void UpdateSections(List<ItemSection> nodeList)
 		{
 			if (_loggableItems != null)
 			{
@@ -182,7 +182,7 @@ namespace WelmeBex.Mobile.Applications
 				_nodeList.AddRange(nodeList);
 			}
 
-			if (_listAdapter is NodesListItemSelectionAdapter adapter)
+			if (_listAdapter is liisa adapter)
 			{
 				adapter.UpdateList(nodeList);
 				adapter.NotifyDataSetChanged();

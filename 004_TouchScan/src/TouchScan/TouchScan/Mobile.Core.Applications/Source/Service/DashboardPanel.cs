@@ -27,7 +27,7 @@ namespace Dashboards
         {
             if (RemoveItem(dashboardItem))
             {
-                dashboardInformationItem.Data.Text = dashboardItem.Data.Text;
+                dashboardInformationItem.Data.Label = dashboardItem.Data.Label;
                 AddItem(context, dashboardInformationItem);
             }
         }
@@ -90,7 +90,7 @@ namespace Dashboards
             ThreadHelper.RunInBackground(() =>
             {
                 Load();
-                AppCore.ApplicationContext.SetDashboardsForActiveVehicleInformation();
+                AppCore.ApplicationContext.RefreshRequiredPids();
                 SensorListener.Instance.RequestRefresh();
                 ThreadHelper.RunOnUiThreadGuarded(context, () => CreateAllDashboardItemViewInBackground(context));
             });

@@ -189,7 +189,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
         protected override void WriteState(XmlWriter l, CultureInfo m)
         {
             var s = meterStyle.Style;
-            s.WriteXml(l, m);
+            s.WriteContent(l, m);
         }
 
         protected override void ReadState(XmlNode l, CultureInfo m)

@@ -79,7 +79,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
         protected override void WriteState(XmlWriter l, CultureInfo m)
         {
             var s = actionItem.Label;
-            s.WriteXml(l, m);
+            s.WriteContent(l, m);
         }
 
         protected override void OnTemplateRemoved(string l)

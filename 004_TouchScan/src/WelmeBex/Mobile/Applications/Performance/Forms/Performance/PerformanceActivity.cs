@@ -46,8 +46,8 @@ namespace WelmeBex.Mobile.Applications.Performance
         {
             try
             {
-                AppCore.ApplicationContext.RegisterPageList(this);
-                AppCore.ApplicationContext.SubscribeItemValues(ScanStateChanged);
+                AppCore.ApplicationContext.RegisterPageListFragment(this);
+                AppCore.ApplicationContext.AddSensorValueChangedHandler(ScanStateChanged);
                 AppCore.ErrorReporter.Attach(mDialogManager);
                 mPerformanceSlotController.Theme = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
             }
@@ -65,8 +65,8 @@ namespace WelmeBex.Mobile.Applications.Performance
         {
             try
             {
-                AppCore.ApplicationContext.UnsubscribeItemValues(ScanStateChanged);
-                AppCore.ApplicationContext.UnregisterPageList(this);
+                AppCore.ApplicationContext.RemoveSensorValueChangedHandler(ScanStateChanged);
+                AppCore.ApplicationContext.UnregisterPageListFragment(this);
                 AppCore.ErrorReporter.Detach(mDialogManager);
             }
             catch (System.Exception ex)
@@ -184,7 +184,7 @@ namespace WelmeBex.Mobile.Applications.Performance
                                         break;
                                     }
                     
-                                    cl.Refresh();
+                                    cl.Redraw();
                                 }
                                 stopwatch1.Stop();
                             });
@@ -205,7 +205,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             }
         }
 
-        private void ScanStateChanged(object sender, ItemValueEventArgs e)
+        private void ScanStateChanged(object sender, SensorValueChangedEventArgs e)
         {
             try
             {
@@ -216,7 +216,7 @@ namespace WelmeBex.Mobile.Applications.Performance
                     {
                         var matchingItems = pControl.Panels.Select(ck => new { item = ck, pidLoggableItem = ck.Source as KeyedItem }).Where(ck => ck.pidLoggableItem != null).Where(ck => ck.pidLoggableItem.GetKey() == e.GetItem().GetKey()).Select(ck => ck.item);
 
-                        double newValue = ((NumericItem)e.GetItem()).GetValue();
+                        double newValue = e.GetItem().GetValue();
                         lock (pControl.SyncRoot)
                         {
                             foreach (PanelBase item in matchingItems)

@@ -48,10 +48,10 @@ namespace WelmeBex.Mobile.Applications.Settings
 
 				IAPListViewActivity.ViewModel = null;
 
-				AppCore.PurchaseService.OfflineDataLoadCompleted += OnOfflineDataLoadCompleted;
-				AppCore.PurchaseService.InternetConnectionRequired += OnInternetConnectionRequired;
+				AppCore.PurchaseService.PurchasesUpdated += OnOfflineDataLoadCompleted;
+				AppCore.PurchaseService.Initialized += OnInternetConnectionRequired;
 
-				AppCore.PurchaseService.LoadOfflineData(null);
+				AppCore.PurchaseService.Load(null);
 
 				ListView.Post(RestoreListPosition);
 
@@ -69,8 +69,8 @@ namespace WelmeBex.Mobile.Applications.Settings
 			{
 				base.OnStop();
 
-				AppCore.PurchaseService.OfflineDataLoadCompleted -= OnOfflineDataLoadCompleted;
-				AppCore.PurchaseService.InternetConnectionRequired -= OnInternetConnectionRequired;
+				AppCore.PurchaseService.PurchasesUpdated -= OnOfflineDataLoadCompleted;
+				AppCore.PurchaseService.Initialized -= OnInternetConnectionRequired;
 
 				// Save item at top of screen
 				LastFirstVisibleItemPosition = ListView.FirstVisiblePosition;
@@ -83,7 +83,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
 		void ShowLoadingMessage()
 		{
-			if (!AppCore.PurchaseService.IsOfflineDataLoaded)
+			if (!AppCore.PurchaseService.IsLoaded)
 			{
 				var alertDialogBuilder = new AlertDialog.Builder(this);
 
@@ -136,7 +136,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 						{
 							try
 							{
-								var productCategoryViewModels = AppCore.PurchaseService.BuildCategoryViewModels(productCategories);
+								var productCategoryViewModels = AppCore.PurchaseService.BuildDownloadGroups(productCategories);
 								ThreadHelper.PostToUiThreadGuarded(() =>
 								{
 									try

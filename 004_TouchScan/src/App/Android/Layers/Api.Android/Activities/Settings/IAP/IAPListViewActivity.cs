@@ -44,14 +44,14 @@ namespace WelmeBex.Mobile.Applications.Settings
 				InitializeList();
 
 				// Bind to events
-				AppCore.PurchaseService.DownloadItemProgressChanged += OnDownloadItemProgressChanged;
-				AppCore.PurchaseService.DownloadItemDataReceived += OnDownloadItemDataReceived;
-				AppCore.PurchaseService.DownloadItemDownloaded += OnDownloadItemDownloaded;
+				AppCore.PurchaseService.ProgressChanged += OnDownloadItemProgressChanged;
+				AppCore.PurchaseService.DownloadFailed += OnDownloadItemDataReceived;
+				AppCore.PurchaseService.DownloadUpdated += OnDownloadItemDownloaded;
 
-				AppCore.PurchaseService.OfflineDataUpdated += OnOfflineDataUpdated;
-				AppCore.PurchaseService.PurchasesNeedConsumption += OnPurchaseNeedsConsumption;
-				AppCore.PurchaseService.InternetConnectionRequired += OnInternetConnectionRequired;
-				AppCore.PurchaseService.BeginDownloadRequested += OnBeginDownload;
+				AppCore.PurchaseService.ProductsRefreshed += OnOfflineDataUpdated;
+				AppCore.PurchaseService.MessageSent += OnPurchaseNeedsConsumption;
+				AppCore.PurchaseService.Initialized += OnInternetConnectionRequired;
+				AppCore.PurchaseService.PendingPurchasesChanged += OnBeginDownload;
 
 				// Restore item position at top of screen
 				ListView.Post(RestoreListPosition);
@@ -62,7 +62,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 					DialogHelper.ShowOkDialog(this, viewModel.Path, string.Empty, null);
 				}
 
-				if (!AppCore.Clock.GetSettings().IsAutoDownloadEnabled() && !_offlineDownloadPromptShowing && viewModel != null && viewModel.GroupsById.Values.Any(x => NeedsDownload(x)))
+				if (!AppCore.Clock.GetCurrent().IsAutoDownloadEnabled() && !_offlineDownloadPromptShowing && viewModel != null && viewModel.GroupsById.Values.Any(x => NeedsDownload(x)))
 				{
 					_offlineDownloadPromptShowing = true;
 
@@ -88,11 +88,11 @@ namespace WelmeBex.Mobile.Applications.Settings
 				var downloadables = viewModel.GroupsById.Values.Where(x => NeedsDownload(x)).ToList();
 
 				if (downloadables.Any(x => x.Product.IsSubscription))
-					AppCore.PurchaseService.StartDownload(downloadables[0].Product.ProductIdentifier);
+					AppCore.PurchaseService.StartProductDownload(downloadables[0].Product.ProductIdentifier);
 				else
 				{
 					foreach (var item in downloadables)
-						AppCore.PurchaseService.StartDownload(item.Product.ProductIdentifier);
+						AppCore.PurchaseService.StartProductDownload(item.Product.ProductIdentifier);
 				}
 			}
 		}
@@ -104,14 +104,14 @@ namespace WelmeBex.Mobile.Applications.Settings
 				base.OnStop();
 
 				// Unbind from events
-				AppCore.PurchaseService.DownloadItemProgressChanged -= OnDownloadItemProgressChanged;
-				AppCore.PurchaseService.DownloadItemDataReceived -= OnDownloadItemDataReceived;
-				AppCore.PurchaseService.DownloadItemDownloaded -= OnDownloadItemDownloaded;
+				AppCore.PurchaseService.ProgressChanged -= OnDownloadItemProgressChanged;
+				AppCore.PurchaseService.DownloadFailed -= OnDownloadItemDataReceived;
+				AppCore.PurchaseService.DownloadUpdated -= OnDownloadItemDownloaded;
 
-				AppCore.PurchaseService.OfflineDataUpdated -= OnOfflineDataUpdated;
-				AppCore.PurchaseService.PurchasesNeedConsumption -= OnPurchaseNeedsConsumption;
-				AppCore.PurchaseService.InternetConnectionRequired -= OnInternetConnectionRequired;
-				AppCore.PurchaseService.BeginDownloadRequested -= OnBeginDownload;
+				AppCore.PurchaseService.ProductsRefreshed -= OnOfflineDataUpdated;
+				AppCore.PurchaseService.MessageSent -= OnPurchaseNeedsConsumption;
+				AppCore.PurchaseService.Initialized -= OnInternetConnectionRequired;
+				AppCore.PurchaseService.PendingPurchasesChanged -= OnBeginDownload;
 
 				// Save item at top of screen
 				LastFirstVisibleItemPosition = ListView.FirstVisiblePosition;
@@ -135,7 +135,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 						if (e.Which == (int)DialogButtonType.Positive)
 						{
 							// Cancel all downloads
-							AppCore.PurchaseService.CancelDownloads(viewModel.Groups);
+							AppCore.PurchaseService.StopDownloads(viewModel.Groups);
 
 							ProductCatalog.ScheduleRefresh();
 
@@ -241,7 +241,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 				{
 					var purchasesNeedingConsumptionFailedToVerifyProductIds = args.Identifiers.Select(x =>
 					{
-						var product = AppCore.PurchaseService.FindProduct(x);
+						var product = AppCore.PurchaseService.FindProductItem(x);
 						return product == null ? x : product.DisplayName;
 					}).ToList();
 					var message = string.Empty;
@@ -265,7 +265,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 		{
 			try
 			{
-				AppCore.PurchaseService.BeginDownload(this, args.Identifiers);
+				AppCore.PurchaseService.ShowPendingPurchaseMessage(this, args.Identifiers);
 			}
 			catch (Exception exception)
 			{

@@ -13,7 +13,12 @@ namespace App.Helpers
 
     internal partial class VehicleDataCache : Sensors.VehicleScanManager
     {
-        internal VehicleDataCache(ApplicationModel.AppInfo fs, ItemModels.IMessageService msa, Monitoring.Sensors ct, ItemModels.IErrorReporter esa, ConfigurationModel.VehicleFolderStore lcm, Networking.SharedConnection shared, string gscPath) : base(fs, msa, ct, shared, esa)
+        private readonly ConfigurationModel.VehicleFolderStore mAnalysisFolderProvider;
+        private readonly string mCGSPath;
+        private ProgressDialog mScanDialog;
+        private ProgressDialog mVINDialog;
+
+        internal VehicleDataCache(ApplicationModel.AppInfo fs, ItemModels.IMessageService msa, Monitoring.Sensors ct, ItemModels.IErrorReporter esa, ConfigurationModel.VehicleFolderStore lcm, Networking.DiagnosticClient shared, string gscPath) : base(fs, msa, ct, shared, esa)
         {
             mAnalysisFolderProvider = lcm;
             if (!string.IsNullOrEmpty(gscPath))
@@ -37,7 +42,7 @@ namespace App.Helpers
         {
             get
             {
-                return GetVehicleDirectory(GetCurrentVehicle());
+                return GetVehicleDirectory(GetActiveVehicle());
             }
         }
         
@@ -85,9 +90,9 @@ namespace App.Helpers
                     System.IO.Directory.Delete(expPath, true);
                 }
             });
-            if (GetCurrentVehicle() == vehicle)
+            if (GetActiveVehicle() == vehicle)
             {
-                SetCurrentVehicle(null, false);
+                SetActiveVehicle(null, false);
             }
         }
 
@@ -218,7 +223,7 @@ namespace App.Helpers
                         {
                             mScanDialog.SetTitle(string.Format(StringTable.ReadTextBlock070(), progress.GetPercent()));
                         }
-                        mScanDialog.SetProgress(progress.GetProgressValue());
+                        mScanDialog.SetProgress(progress.GetPercent());
                     }
                 });
             }
@@ -236,7 +241,7 @@ namespace App.Helpers
                     {
                         ThreadHelper.PostToUiThreadGuarded(() =>
                         {
-                            var v = AppCore.ConnectionService.GetCurrentVehicle();
+                            var v = AppCore.ConnectionService.GetActiveVehicle();
                             string title = string.Empty;
                             if (v != null)
                             {
@@ -272,7 +277,7 @@ namespace App.Helpers
         {
             try
             {
-                if (NetworkState.GetCurrent().IsConnected())
+                if (AppCore.Clock.GetConnection().IsConnected())
                 {
                     ThreadHelper.PostToUiThreadGuarded(() =>
                     {
@@ -286,7 +291,7 @@ namespace App.Helpers
             }
         }
 
-        protected override void OnScanFailed(Sensors.KeyedItem payload)
+        protected override void OnScanFailed(Sensors.ScanFailedEventArgs payload)
         {
             ThreadHelper.PostToUiThreadGuarded(() =>
             {
