@@ -312,17 +312,17 @@ namespace CommunicationsPreferences
                     // Launch the loggable item selective activity
                     // Extras to pass into the item selection activity intent
                     var logItemSelectionBundle = new Android.OS.Bundle();
-                    logItemSelectionBundle.PutInt(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PassedSelectionModeIdTag, 2);
-                    logItemSelectionBundle.PutBoolean(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PassedChangesAutoSavedTag, false);
+                    logItemSelectionBundle.PutInt(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PARAM_REQUEST_TYPE, 2);
+                    logItemSelectionBundle.PutBoolean(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PARAM_DASHBOARD_IS_BEING_CONFIGURED, false);
                     logItemSelectionBundle.PutBoolean(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PassedSeparateByCategoryTag, true);
                     // Init intent
                     var logItemSelectionIntent = new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity));
                     // Store item selection bundle
-                    logItemSelectionIntent.PutExtra(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PassedExtrasTag, logItemSelectionBundle);
+                    logItemSelectionIntent.PutExtra(WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.INTENT_PARAM, logItemSelectionBundle);
                     // Store settings reference
-                    WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.BroadcastActivity = AppCore.EventSource;
+                    WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.GraphConfigurationObject = AppCore.EventSource;
                     // Store passed saver
-                    WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.PassedConfigurationSaver = this;
+                    WelmeBex.Mobile.Applications.LoggableItemSelectionActivity.LoggingConfigurationObject = this;
 
                     StartActivity(logItemSelectionIntent);
                 }

@@ -274,7 +274,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 locationTextView = dialogContent.FindViewById<TextView>(2131231104);
                 locationIcon = dialogContent.FindViewById<ImageView>(2131231102);
                 locationTextView.Text = dashboardItem.Source.GetDisplayName();
-                ConfigureColors(ItemHelper.IsConfigured(selectedItem));
+                ConfigureColors(LoggableItemHelper.HasData(selectedItem));
                 Spinner multiplierSpinner = dialogContent.FindViewById<Spinner>(2131231110);
                 EnumArrayAdapter<ChartScaleKind> multiplierAdapter = null;
                 Spinner graphTypeSpinner = dialogContent.FindViewById<Spinner>(2131231100);
@@ -478,10 +478,10 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                 {
                     Intent intent = new Intent(activity, typeof(LoggableItemSelectionActivity));
                     Bundle extras = new Bundle();
-                    extras.PutInt(LoggableItemSelectionActivity.SELECTION_TYPE_EXTRA, 2);
-                    extras.PutBoolean(LoggableItemSelectionActivity.SHOW_ADD_MANAGE_BUTTONS_EXTRA, true);
-                    intent.PutExtra(LoggableItemSelectionActivity.EXTRAS_EXTRA, extras);
-                    LoggableItemSelectionActivity.Instance = this;
+                    extras.PutInt(LoggableItemSelectionActivity.PARAM_REQUEST_TYPE, 2);
+                    extras.PutBoolean(LoggableItemSelectionActivity.PARAM_DASHBOARD_IS_BEING_CONFIGURED, true);
+                    intent.PutExtra(LoggableItemSelectionActivity.INTENT_PARAM, extras);
+                    LoggableItemSelectionActivity.GraphConfigurationObject = this;
                     activity.StartActivity(intent);
                 }
                 catch(Exception ex)
@@ -557,7 +557,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             pager.LayoutParameters = lps;
 
             panelLayout.AddView(pager, lps);
-            if(ActivityMenuHandler.ShouldShowMenuButton(this))
+            if(ActivityMenuHandler.IsMenuButtonNeeded(this))
             {
                 menuButton = new ImageButton(this);
                 menuButton.SetImageDrawable(ResourcesCompat.GetDrawable(Resources, 2131165344, null));
@@ -919,7 +919,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
 
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
             builder.SetTitle(Strings.SelectItemText);
-            TemplateAdapter adapter = new TemplateAdapter(this, 2131427402, items);
+            TemplateActivity.TemplateAdapter adapter = new TemplateActivity.TemplateAdapter(this, 2131427402, items);
             builder.SetAdapter(adapter, (sender, e) => ApplyTemplate((AlertDialog)sender, e.Which, dashboardItem, builtInTemplates, userTemplates));
             AlertDialog dialog = builder.Show();
             dialog.SetCanceledOnTouchOutside(false);

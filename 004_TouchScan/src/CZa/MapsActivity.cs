@@ -264,7 +264,7 @@ namespace Dashboards
                 var str = loggableItem.GetUnitText(AppCore.Clock.GetCurrent().GetUnitSystem());
                 var text = string.IsNullOrEmpty(str) ? loggableItem.GetName() : String.Format(StringTable.DecodeText180(), loggableItem.GetName(), str);
                 var range = ViewportHelper.ComputeViewport(loggableItem);
-                DrawInfo(text, (float)range.GetMinimum(), (float)range.GetMaximum());
+                DrawInfo(text, (float)range.Minimum, (float)range.Maximum);
             }
             else
             {

@@ -4,6 +4,7 @@ using System.Text;
 using System.Xml;
 using System.Globalization;
 using App.Localization;
+using ColorConverters;
 
 namespace App.Fragments
 {
@@ -67,7 +68,7 @@ namespace App.Fragments
 		private bool showLegend;
 		private bool showLabels;
 		private bool animated;
-		private GPSHighwayType labelOffset;
+		private YAxisPosition labelOffset;
 
         internal ChartSettings(Coordinate origin)
         {
@@ -76,7 +77,7 @@ namespace App.Fragments
 			this.ShowLegend = true;
 			this.ShowLabels = false;
 			this.Animated = false;
-			this.LabelOffset = GPSHighwayType.Offset;
+			this.LabelOffset = YAxisPosition.Offset;
         }
 
 		internal ChartSettings()
@@ -145,7 +146,7 @@ namespace App.Fragments
 			}
 		}
 
-		internal GPSHighwayType LabelOffset
+		internal YAxisPosition LabelOffset
 		{
 			get
 			{
@@ -242,7 +243,7 @@ namespace App.Fragments
 				ShowLegend = bool.Parse(node[(string)StringTable.DecodeText004()].InnerText),
 				ShowLabels = bool.Parse(node[(string)StringTable.DecodeText005()].InnerText),
                 Animated = bool.Parse(node[(string)StringTable.DecodeText006()].InnerText),
-                LabelOffset = (GPSHighwayType)Enum.Parse(typeof(GPSHighwayType), node[(string)StringTable.DecodeText007()].InnerText)
+                LabelOffset = (YAxisPosition)Enum.Parse(typeof(YAxisPosition), node[(string)StringTable.DecodeText007()].InnerText)
             };
 
 			return chartSettings;

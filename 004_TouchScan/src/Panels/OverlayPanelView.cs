@@ -24,29 +24,32 @@ namespace Panels
 
         TextView timeText;
         TextView speedText;
+        Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow> featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+        PerformanceFeatureRows currentStage;
+        DeltaSpeedManager speedTracker;
 
         public OverlayPanelView(Context context)
             : base(context)
         {
-            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+            featureRows ??= new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
         }
 
         public OverlayPanelView(Context context, IAttributeSet attrs)
             : base(context, attrs)
         {
-            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+            featureRows ??= new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
         }
 
         public OverlayPanelView(Context context, IAttributeSet attrs, int defStyle)
             : base(context, attrs, defStyle)
         {
-            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+            featureRows ??= new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
         }
 
         protected OverlayPanelView(IntPtr l, JniHandleOwnership m)
             : base(l, m)
         {
-            featureRows = new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
+            featureRows ??= new Dictionary<PerformanceFeatureRows, PerformanceFeatureGridRow>();
         }
 
         internal override void InitializeViews()
@@ -323,7 +326,7 @@ namespace Panels
         {
             Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
-            DataLoggingManager.SaveResults(new PerformanceRunResult(
+            PerformanceResultStore.SaveResults(new PerformanceRunResult(
                 e.SpeedSamples,
                 e.LocationSamples,
                 vehicle.GetId(),
@@ -355,7 +358,7 @@ namespace Panels
         {
             Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
-            if (vehicle != null && DataLoggingManager.HasResults(vehicle.GetId()))
+            if (vehicle != null && PerformanceResultStore.HasResults(vehicle.GetId()))
             {
                 ThreadHelper.PostToUiThreadGuarded(
                     () => EnableResultsButton());

@@ -249,6 +249,13 @@ namespace Android.Content.Res
                 return files.TryGetValue(type + "/" + name.ToLowerInvariant(), out string file) ? file : null;
         }
 
+        /// <summary>The file of resource type/name ("raw", "help"), or null.</summary>
+        internal static string FindFileByName(string type, string name)
+        {
+            lock (ids)
+                return files.TryGetValue(type + "/" + name.ToLowerInvariant(), out string file) ? file : null;
+        }
+
         internal static string Value(string type, int id)
         {
             string name = Name(type, id);

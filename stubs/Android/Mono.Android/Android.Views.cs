@@ -1068,4 +1068,14 @@ namespace Android.Views
             (outMetrics.WidthPixels, outMetrics.HeightPixels, outMetrics.Density, outMetrics.ScaledDensity) = (metrics.WidthPixels, metrics.HeightPixels, metrics.Density, metrics.ScaledDensity);
         }
     }
+
+    /// <summary>The phone's UI constants: the stand-in phone has no hardware menu key.</summary>
+    public class ViewConfiguration : Java.Lang.Object
+    {
+        private static readonly ViewConfiguration phone = new ViewConfiguration();
+
+        public static ViewConfiguration Get(Context context) => phone;
+
+        public bool HasPermanentMenuKey => false;
+    }
 }

@@ -130,7 +130,7 @@ namespace Summaries
         }
 
         /// <summary>
-        /// Product codes of the vehicles that show the dashboard file
+        /// Product codes of the vehicles that show the dashboard file (vehicles of no known product left out)
         /// </summary>
         internal IList<string> GetProductCodes()
         {
@@ -155,7 +155,7 @@ namespace Summaries
             var copy = (VehicleSummary)MemberwiseClone();
             copy.filePath = path;
             copy.linkedVehicleIds = entriesOfFile.Select(entry => entry.VehicleProfileId).ToList();
-            copy.productCodes = entriesOfFile.Select(entry => entry.productCode).Distinct().ToList();
+            copy.productCodes = entriesOfFile.Select(entry => entry.productCode).Where(code => code != null).Distinct().ToList();
             return copy;
         }
 

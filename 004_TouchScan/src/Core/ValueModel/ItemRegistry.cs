@@ -69,17 +69,22 @@ namespace ValueModel
             ItemKey key = Lookup(name);
             if (key == null)
             {
-                lock (completionRoot)
-                {
-                    if (!complete)
-                    {
-                        complete = true;
-                        RegisterAll();
-                    }
-                }
+                EnsureComplete();
                 key = Lookup(name);
             }
             return key;
+        }
+
+        private static void EnsureComplete()
+        {
+            lock (completionRoot)
+            {
+                if (!complete)
+                {
+                    complete = true;
+                    RegisterAll();
+                }
+            }
         }
 
         /// <summary>
@@ -113,10 +118,11 @@ namespace ValueModel
         }
 
         /// <summary>
-        /// All registered keys
+        /// All keys: every item the application knows is registered first
         /// </summary>
         internal static ItemKey[] GetAll()
         {
+            EnsureComplete();
             lock (syncRoot)
             {
                 return keys.Values.ToArray();

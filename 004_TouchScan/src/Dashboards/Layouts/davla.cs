@@ -21,7 +21,7 @@ namespace Dashboards
 		#region Fields
 
 		private readonly Activity _activity;
-		private readonly DashboardListView _dashboardsListView;
+		private readonly IDashboardReloader _dashboardsListView;
 
 		#endregion
 
@@ -54,7 +54,7 @@ namespace Dashboards
 
 		#region davla(): Constructor
 
-		public davla(Activity activity, int resourceId, IList<VehicleSummary> dashboardsInformation, Sensors.Vehicle activeVehicle, DashboardListView dashboardListView)
+		public davla(Activity activity, int resourceId, IList<VehicleSummary> dashboardsInformation, Sensors.Vehicle activeVehicle, IDashboardReloader dashboardListView)
 			: base(activity, resourceId, dashboardsInformation)
 		{
 			_activity = activity;

@@ -118,7 +118,7 @@ namespace WelmeBex.Mobile.Applications
             this.dashboardViewPager.RegisterOnPageChangeCallback(pageChanged);
 
             this.settingsButton = this.FindViewById<ImageButton>(Resource.Id.Main_MenuButton);
-            if (ActivityMenuHandler.CanAccessSettings(this))
+            if (ActivityMenuHandler.IsMenuButtonNeeded(this))
             {
                 this.settingsButton.Click += this.oButtonSettings_Click;
             }

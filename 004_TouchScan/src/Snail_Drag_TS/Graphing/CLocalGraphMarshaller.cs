@@ -315,7 +315,7 @@ namespace Panels {
             }
         }
         
-        protected override void HandleStatusUpdated(object l, global::ApplicationModel.StatusUpdatedEventArgs m) {
+        protected override void HandleStatusUpdated(object l, global::ApplicationModel.ThemeChangedEventArgs m) {
             try {
                 base.HandleStatusUpdated(l, m);
                 this.UpdateTitle();

@@ -69,7 +69,7 @@ namespace App.Fragments
 			{
 				get
 				{
-					if (Count > 0)
+					if (PointCount > 0)
 					{
 						return dataPoints.Peek().X;
 					}
@@ -157,7 +157,7 @@ namespace App.Fragments
 				{
 					DataPoint firstPoint = dataPoints.Peek();
 
-					if ((time - firstPoint.X) <= TimeWindowMilliseconds)
+					if ((time - firstPoint.X) <= TimeWindowLength)
 					{
 						break;
 					}
@@ -437,7 +437,7 @@ namespace App.Fragments
 						new LiveGraphCollection(newGraphConfiguration, AppCore.Clock.GetCurrent().GetUnitSystem());
 					dataSource.StateChanged += new EventHandler(OnDataSourceStateChanged);
 
-					IndexedPlotModel[] graphPlotModels = new IndexedPlotModel[settings.Origin.Rows * settings.Origin.Columns];
+					IndexedPlotModel[] graphPlotModels = new IndexedPlotModel[settings.Origin.X * settings.Origin.Y];
 
 					for (int x = 0; x < graphPlotModels.Length; x++)
 					{
@@ -780,7 +780,7 @@ namespace App.Fragments
 				{
 					foreach (GraphItem graphItem in graphCollection)
 					{
-						graphItem.Item.Reset();
+						graphItem.Item.ApplyUserSettings();
 					}
 				}
 			}

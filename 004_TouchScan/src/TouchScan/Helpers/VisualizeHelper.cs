@@ -34,9 +34,9 @@ namespace ColorScales
 		internal static readonly string LoadExtrasKey = "eqc";
 
 		Activity activity;
-		c mapsActivity;
+		IMapMenuHost mapsActivity;
 
-		public MapMenuHandler (Activity context, c mapsActivity)
+		public MapMenuHandler (Activity context, IMapMenuHost mapsActivity)
 		{
 			activity = context;
 			this.mapsActivity = mapsActivity;

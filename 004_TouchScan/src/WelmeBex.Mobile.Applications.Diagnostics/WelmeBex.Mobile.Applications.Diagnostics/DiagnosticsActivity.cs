@@ -11,21 +11,21 @@ namespace WelmeBex.Mobile.Applications.Diagnostics
 {
     [Activity(Label = "Diagnostics", Theme = "@style/Theme.AppCompat", ConfigurationChanges = ConfigChanges.Orientation
         | ConfigChanges.ScreenSize)]
-    public class DiagnosticsActivity : TabbedActivityBase
+    public class DiagnosticsActivity : TabbedActivity
     {
         private static readonly string TroubleCodesFragmentTag = StringTable.DecodeText57();
         private static readonly string FreezeFrameFragmentTag = StringTable.DecodeText58();
         private static readonly string PIDResultsFragmentTag = StringTable.DecodeText59();
         private static readonly string ReportFragmentTag = StringTable.DecodeText60();
 
-        internal override int LayoutResourceId => 2131689549;
+        internal override int LayoutResourceId => Resource.Layout.Diagnostics;
 
         protected override void OnCreate(Bundle bundle)
         {
             try
             {
                 base.OnCreate(bundle);
-                ViewPager.OffscreenPageLimit = 3;
+                Pager.OffscreenPageLimit = 3;
             }
             catch (Exception ex)
             {
@@ -41,12 +41,12 @@ namespace WelmeBex.Mobile.Applications.Diagnostics
             WelmeBex.Resources.General.Strings.ReportText,
         };
 
-        protected override TabDescriptor[] GetTabData() => new[]
+        protected override NavigationTab[] CreateTabs() => new[]
         {
-            new TabDescriptor(() => new TroubleCodesFragment(), TroubleCodesFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionTitle),
-            new TabDescriptor(() => new FreezeFrameFragment(), FreezeFrameFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionState),
-            new TabDescriptor(() => new ConfigurationListFragment(), PIDResultsFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionError),
-            new TabDescriptor(() => new DiagnosticReportFragment(), ReportFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionRetry),
+            new NavigationTab(() => new TroubleCodesFragment(), TroubleCodesFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionTitle),
+            new NavigationTab(() => new FreezeFrameFragment(), FreezeFrameFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionState),
+            new NavigationTab(() => new ConfigurationListFragment(), PIDResultsFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionError),
+            new NavigationTab(() => new DiagnosticReportFragment(), ReportFragmentTag, TroubleCodeReporter.ReportLabels.ConnectionLabels.ConnectionRetry),
         };
     }
 }

@@ -20,6 +20,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
       private SGaugeDesignerFrameView frameEditor;
       private LinearLayout contentLayout;
       private SliderRow valueSlider;
+      private GaugeView gauge;
       protected override void OnCreate(Bundle bundle)
       {
          base.OnCreate(bundle);

@@ -25,6 +25,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
       private BorderSettingsView needleEditor;
       private GaugeEditorPanel rangeEditor;
       private Spinner editorSelector;
+      private DashboardGauge2 gauge;
       protected override void OnCreate(Bundle bundle)
       {
          SliderBinding l = new SliderBinding();

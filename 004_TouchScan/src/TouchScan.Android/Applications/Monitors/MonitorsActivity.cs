@@ -15,7 +15,7 @@ namespace WelmeBex.Mobile.Applications.Monitors {
         Theme = "@style/Theme.AppCompat",
         ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize
     )]
-    public class MonitorsActivity : DynamicLocalizedDynamicInMenuPagerActivity {
+    public class MonitorsActivity : TabbedActivity {
         #region Local Overrides
         internal override int LayoutResourceId { get { return Resource.Layout.Monitors; } }
 		#endregion
@@ -32,14 +32,14 @@ namespace WelmeBex.Mobile.Applications.Monitors {
             try {
                 base.OnCreate(bundle);
 
-                mActivityPager.OffscreenPageLimit = 3;
+                Pager.OffscreenPageLimit = 3;
             }
             catch (Exception ex) {
                 AppCore.ErrorReporter.LogException(ex);
             }
         }
 
-		override protected string[] GetTitles() {
+		override protected string[] GetTabTitles() {
 			return new string[] { Strings.MonitorTestsText, Strings.O2SensorsText, Strings.Mode06Text, Strings.Mode09Text };
 		}
 

@@ -33,6 +33,8 @@ namespace WelmeBex.Mobile.Applications.Performance {
 		private DialogManager dialogManager;
 		private TextView vehicleNameTextView;
 		private string accelerationMetricsAbbreviation = string.Empty;
+		private Dictionary<PerformanceSpeedFeatureTypes, PerformanceFeatureGridRow> fileSpeedResultsGridRows;
+		private Dictionary<PerformanceFeatureTypes, PerformanceFeatureGridRow> fileQuarterMileResultsGridRows;
 		#endregion
 
 		#region Constructor
@@ -351,7 +353,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 				EncapsulatedPerformanceResult message = PerformanceResultStore.Load(activeVehicle.GetId());
 
 				if (message != null) {
-					HtmlReport report = ReportBuilder.CreateQuarterMileReport(message, AppCore.ProductName, AssemblyInfo.FromAssembly(Assembly.GetExecutingAssembly()));
+					HtmlReport report = ReportBuilder.CreateQuarterMileReport(message, AppCore.ProductName, AssemblyInfo.GetVersionText(Assembly.GetExecutingAssembly()));
 					string directory = null;
 					Java.IO.File dir = GetExternalFilesDir(null);
 					if (dir != null) {
@@ -360,7 +362,7 @@ namespace WelmeBex.Mobile.Applications.Performance {
 					else {
 						directory = AppCore.DocumentsDirectory;
 					}
-					string htmlFilenameFullPath = Path.Combine(directory, String.Format(Strings.QuarterMileResultsHtmlFilenameFormatString, DateTimeFormatHelper.getCsvDateTimeString(message.GetTestDate().ToLocalTime())));
+					string htmlFilenameFullPath = Path.Combine(directory, String.Format(Strings.QuarterMileResultsHtmlFilenameFormatString, FileNameFormatter.FormatTimestamp(message.GetTestDate().ToLocalTime())));
 
 					using (var stream = new FileStream(htmlFilenameFullPath, FileMode.Create)) {
 						using (var streamWriter = new StreamWriter(stream)) {

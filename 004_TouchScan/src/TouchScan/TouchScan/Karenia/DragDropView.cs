@@ -9,7 +9,6 @@ using App.Localization;
 
 namespace App.Fragments
 {
-    [Android.Runtime.Register("trf")]
     internal partial class GaugeFragment : ListFragment, View.IOnClickListener
     {
         internal class ModelValueSource : StatRowBase

@@ -10,8 +10,7 @@ using App.Localization;
 
 namespace App.Fragments
 {
-    [Android.Runtime.Register("mlf")]
-    internal class ItemListFragment : ListFragment
+    internal partial class ItemListFragment : ListFragment
     {
         private class ItemAdapter : ArrayAdapter<ConfigurationModel.ReportMessage>
         {

@@ -9,7 +9,6 @@ using AndroidX.Preference;
 using App.Helpers;
 using App.Localization;
 using WelmeBex.Resources;
-using TouchScan;
 using General = WelmeBex.Resources.General;
 
 namespace WelmeBex.Mobile.Applications.Settings

@@ -10,7 +10,6 @@ using App.Helpers;
 using App.Localization;
 using WelmeBex.Mobile.Applications.Settings;
 using WelmeBex.Resources;
-using TouchScan;
 using Resource = WelmeBex.Mobile.Applications.Resource;
 using General = WelmeBex.Resources.General;
 

@@ -194,7 +194,7 @@ namespace CommunicationsPreferences
 								if (transferMode == TransferMode.LocalFile)
 								{
 									exportFilePath = BackupManager.CreateBackup (AppCore.DocumentsDirectory, null, exportOption);
-									var newFileName = ItemModels.Utils.BuildSettingsExportFileName (exportFilePath, DateTime.Now);
+									var newFileName = ItemModels.FileNameFormatter.BuildSettingsExportFileName (exportFilePath, DateTime.Now);
 									exportFilePath = DropboxProvider.Tag.ResolveValue (exportFilePath, RefreshableItem.ResourceKind.Quaternary, null, newFileName);
 									exportFilePath = (string) StringTable.ReadTextBlock038 () + exportFilePath;
 								}

@@ -60,9 +60,9 @@ namespace WelmeBex.Mobile.Applications.Logs
       return new string[] { Strings.GraphsText, Strings.TripStatsText, Strings.TripsText, Strings.FilesText, Strings.MessagesText };
     }
 
-    protected override TabDefinition[] GetTabFactories()
+    protected override NavigationTab[] CreateTabs()
     {
-      return new TabDefinition[] { new TabDefinition(CreateGraphFragment, graphsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusTitle), new TabDefinition(() => new TripStatsFragment(), tripStatsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusOk), new TabDefinition(() => new GaugeFragment(), tripsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusWarning), new TabDefinition(() => new LogFilesFragment(), filesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusError), new TabDefinition(() => new ItemListFragment(), messagesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusUnknown) };
+      return new NavigationTab[] { new NavigationTab(CreateGraphFragment, graphsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusTitle), new NavigationTab(() => new TripStatsFragment(), tripStatsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusOk), new NavigationTab(() => new GaugeFragment(), tripsTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusWarning), new NavigationTab(() => new LogFilesFragment(), filesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusError), new NavigationTab(() => new ItemListFragment(), messagesTag, TroubleCodeReporter.ReportLabels.StatusLabels.StatusUnknown) };
     }
 
     private void OnGraphingWarningConfirmed(object o, DialogClickEventArgs args)

@@ -101,14 +101,14 @@ namespace App.Fragments
             _pidIcon = FindViewById<ImageView>(Resource.Id.GraphItemView_ItemSelectorImageView);
         }
 
-        internal void BindItem(ColorConverters.GraphItemSettings data, bool showCheckBox, int position)
+        internal void BindItem(ColorConverters.GraphItem data, bool showCheckBox, int position)
         {
             FindViewById<TextView>(Resource.Id.GraphItemView_Name).Text = string.Format(Strings.GraphItemFormatString, position + 1);
 
             if (showCheckBox)
             {
                 _checkBox.Visibility = ViewStates.Visible;
-                _checkBox.Checked = data != null && data.IsSelected();                
+                _checkBox.Checked = data != null && data.IsVisible;                
             }
             else
             {
@@ -116,12 +116,12 @@ namespace App.Fragments
                 _checkBox.Checked = true;                
             }
 
-            _logPIDCheckBox.Checked = data != null && data.IsLogged();
+            _logPIDCheckBox.Checked = data != null && data.IsSmoothingEnabled;
 
             _colorRow.SetCaption(Strings.ColorText);
-            if (data != null) { _colorRow.Color = data.GetLineColor(); }
+            if (data != null) { _colorRow.Color = data.LineColor; }
 
-            SelectedItem = data != null ? data.GetItem() : null;
+            SelectedItem = data != null ? data.Item : null;
         }
 
         private void SetTextColor(bool hasData)

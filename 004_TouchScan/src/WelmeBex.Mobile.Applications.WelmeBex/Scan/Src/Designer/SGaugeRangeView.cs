@@ -7,7 +7,6 @@ using Android.Widget;
 
 using App.Gauges;
 using App.Helpers;
-using WelmeBex.Mobile.Applications.WelmeBexScan;
 using WelmeBex.Resources.General;
 
 namespace WelmeBex.Mobile.Applications.Gauges.Designer

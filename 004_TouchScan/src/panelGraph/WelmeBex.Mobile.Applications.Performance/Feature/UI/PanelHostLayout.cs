@@ -101,7 +101,7 @@ namespace Panels
             set {
                 foreach (PanelBase panel in Panels) {
                     if (panel.View != null) {
-                        panel.View.Theme = value;
+                        panel.View.SnapPrecision = value;
                     }
                 }
             }
@@ -145,28 +145,28 @@ namespace Panels
 
         private void InitializeMainGauge() {
             var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark));
-            definition.Style.Scale.Labels.Visible = false;
-            definition.Style.Scale.Labels.Visible = false;
-            definition.Style.Scale.Rim.Color = System.Drawing.Color.Transparent;
-            ((LabelStyle)definition.Style.ValueLabel).Enabled = false;
-            ((ShadowEffect)definition.Style.Needle).PrimaryColor = System.Drawing.Color.Transparent;
-            ((ShadowEffect)definition.Style.Needle).SecondaryColor = System.Drawing.Color.Transparent;
-            ((ShadowEffect)definition.Style.Needle).Enabled = false;
-            definition.Style.Needle.TertiaryWidth = 0f;
-            definition.Style.Needle.SenaryColor = System.Drawing.Color.Transparent;
-            definition.Style.Needle.SeptenaryColor = System.Drawing.Color.Transparent;
-            definition.Style.Needle.OctonaryColor = System.Drawing.Color.Transparent;
-            definition.Style.Needle.QuinaryWidth = 0f;
-            definition.Style.Needle.ValueVisible = true;
-            ((GlowEffect)definition.Style.Needle).QuaternaryColor = System.Drawing.Color.White;
-            definition.Style.Needle.Width = 0.15f;
-            definition.Style.Needle.Length = 0.37f;
-            ((GlowEffect)definition.Style.Needle).PrimaryColor = System.Drawing.Color.White;
-            ((GlowEffect)definition.Style.Needle).SecondaryColor = 0.04f;
-            ((GlowEffect)definition.Style.Needle).PrimaryWidth = 0.52f;
-            definition.Style.Needle.CapVisible = false;
-            definition.Style.Visible = true;
-            definition.Style.Ranges.Enabled = false;
+            definition.Style.Borders.Border.Visible = false;
+            definition.Style.Borders.Border.Visible = false;
+            definition.Style.Borders.Background.Fill = System.Drawing.Color.Transparent;
+            ((LabelStyle)definition.Style.Face).Enabled = false;
+            ((ShadowEffect)definition.Style.Gradient).PrimaryColor = System.Drawing.Color.Transparent;
+            ((ShadowEffect)definition.Style.Gradient).SecondaryColor = System.Drawing.Color.Transparent;
+            ((ShadowEffect)definition.Style.Gradient).Enabled = false;
+            definition.Style.Gradient.TertiaryWidth = 0f;
+            definition.Style.Gradient.SenaryColor = System.Drawing.Color.Transparent;
+            definition.Style.Gradient.SeptenaryColor = System.Drawing.Color.Transparent;
+            definition.Style.Gradient.OctonaryColor = System.Drawing.Color.Transparent;
+            definition.Style.Gradient.QuinaryWidth = 0f;
+            definition.Style.Gradient.ValueVisible = true;
+            ((GlowEffect)definition.Style.Gradient).QuaternaryColor = System.Drawing.Color.White;
+            definition.Style.Gradient.SecondaryWidth = 0.15f;
+            definition.Style.Gradient.Enabled = 0.37f;
+            ((GlowEffect)definition.Style.Gradient).PrimaryColor = System.Drawing.Color.White;
+            ((GlowEffect)definition.Style.Gradient).SecondaryColor = 0.04f;
+            ((GlowEffect)definition.Style.Gradient).PrimaryWidth = 0.52f;
+            definition.Style.Gradient.PrimaryWidth = false;
+            definition.Style.Enabled = true;
+            definition.Style.Label.IsEnabled = false;
             ((StyleDefinition)definition).TextModeValue = ChartDirection.Zero;
             definition.Caption = 0d;
             definition.TextModeValue = 255d;
@@ -182,59 +182,59 @@ namespace Panels
 
         private void InitializeRpmGauge() {
             var definition = new RangeStyleDefinition(new ButtonSpec(ChartType.Dark));
-            definition.Style.Scale.Labels.Visible = true;
-            definition.Style.Scale.MajorTicks.Length = 3.136f;
-            definition.Style.Scale.MajorTicks.Width = 1.72f;
-            definition.Style.Scale.MajorTicks.Color = System.Drawing.Color.White;
-            definition.Style.Scale.MinorTicks.Length = 7.339f;
-            definition.Style.Scale.MinorTicks.Width = 6.559f;
-            definition.Style.Scale.MinorTicks.Color = System.Drawing.Color.White;
-            definition.Style.Scale.Labels.Visible = true;
-            definition.Style.Scale.Labels.Color = System.Drawing.Color.White;
-            definition.Style.Scale.Labels.Bold = false;
-            definition.Style.Scale.Labels.FontSize = 0.058f;
-            definition.Style.Scale.Labels.Offset = -0.032f;
-            definition.Style.Scale.Rim.Color = System.Drawing.Color.Transparent;
-            definition.Style.Scale.Rim.Width = 1f;
-            definition.Style.Scale.Rim.Offset = 0f;
+            definition.Style.Borders.Border.Visible = true;
+            definition.Style.Borders.Header.Blur = 3.136f;
+            definition.Style.Borders.Header.Opacity = 1.72f;
+            definition.Style.Borders.Header.Tint = System.Drawing.Color.White;
+            definition.Style.Borders.Body.Blur = 7.339f;
+            definition.Style.Borders.Body.Opacity = 6.559f;
+            definition.Style.Borders.Body.Tint = System.Drawing.Color.White;
+            definition.Style.Borders.Border.Visible = true;
+            definition.Style.Borders.Border.BorderColor = System.Drawing.Color.White;
+            definition.Style.Borders.Border.Rounded = false;
+            definition.Style.Borders.Border.BorderWidth = 0.058f;
+            definition.Style.Borders.Border.Radius = -0.032f;
+            definition.Style.Borders.Background.Fill = System.Drawing.Color.Transparent;
+            definition.Style.Borders.Background.Scale = 1f;
+            definition.Style.Borders.Background.Alpha = 0f;
 
-            ((LabelStyle)definition.Style.ValueLabel).Enabled = true;
-            ((LabelStyle)definition.Style.ValueLabel).Width = 0.35f;
-            ((LabelStyle)definition.Style.ValueLabel).Height = 0.9f;
-            ((LabelStyle)definition.Style.ValueLabel).Padding = 0.03f;
-            definition.Style.ValueLabel.TextColor = System.Drawing.Color.FromArgb(227, 50, 4);
-            definition.Style.ValueLabel.FontSize = 0f;
-            definition.Style.ValueLabel.BackColor = System.Drawing.Color.FromArgb(255, 0, 0);
-            definition.Style.ValueLabel.OutlineWidth = 0f;
-            definition.Style.ValueLabel.OutlineColor = System.Drawing.Color.Transparent;
-            definition.Style.ValueLabel.GlowColor = System.Drawing.Color.Transparent;
+            ((LabelStyle)definition.Style.Face).Enabled = true;
+            ((LabelStyle)definition.Style.Face).Width = 0.35f;
+            ((LabelStyle)definition.Style.Face).Height = 0.9f;
+            ((LabelStyle)definition.Style.Face).Padding = 0.03f;
+            definition.Style.Face.TextColor = System.Drawing.Color.FromArgb(227, 50, 4);
+            definition.Style.Face.FontSize = 0f;
+            definition.Style.Face.BackColor = System.Drawing.Color.FromArgb(255, 0, 0);
+            definition.Style.Face.Enabled = 0f;
+            definition.Style.Face.Height = System.Drawing.Color.Transparent;
+            definition.Style.Face.Padding = System.Drawing.Color.Transparent;
 
-            ((ShadowEffect)definition.Style.Needle).PrimaryColor = System.Drawing.Color.FromArgb(0, 0, 0);
-            ((ShadowEffect)definition.Style.Needle).SecondaryColor = System.Drawing.Color.FromArgb(68, 0, 0, 0);
-            ((ShadowEffect)definition.Style.Needle).PrimaryWidth = 0.5f;
-            ((ShadowEffect)definition.Style.Needle).TertiaryColor = System.Drawing.Color.FromArgb(0, 0, 0, 0);
-            ((ShadowEffect)definition.Style.Needle).QuaternaryColor = System.Drawing.Color.FromArgb(130, 195, 255);
-            ((ShadowEffect)definition.Style.Needle).SecondaryWidth = 0.4719f;
-            ((ShadowEffect)definition.Style.Needle).Enabled = false;
-            definition.Style.Needle.TertiaryWidth = 0.065f;
-            definition.Style.Needle.QuaternaryWidth = 0.317f;
-            definition.Style.Needle.SeptenaryColor = System.Drawing.Color.FromArgb(85, 85, 85);
-            definition.Style.Needle.SenaryColor = System.Drawing.Color.FromArgb(19, 19, 19);
-            definition.Style.Needle.OctonaryColor = System.Drawing.Color.White;
-            definition.Style.Needle.QuinaryWidth = 0.06f;
-            definition.Style.Needle.SenaryWidth = 0.28f;
-            ((GlowEffect)definition.Style.Needle).QuaternaryColor = System.Drawing.Color.White;
-            definition.Style.Needle.Width = 0.05f;
-            definition.Style.Needle.Length = 0.7f;
-            definition.Style.Needle.ValueVisible = true;
-            ((GlowEffect)definition.Style.Needle).PrimaryColor = System.Drawing.Color.White;
-            ((GlowEffect)definition.Style.Needle).SecondaryColor = 0.031f;
-            ((GlowEffect)definition.Style.Needle).PrimaryWidth = 0.785f;
-            ((GlowEffect)definition.Style.Needle).TertiaryColor = 0.6f;
-            definition.Style.Needle.StartAngle = -180f;
-            definition.Style.Needle.SweepAngle = 90f;
-            definition.Style.Needle.CapVisible = false;
-            definition.Style.Visible = true;
+            ((ShadowEffect)definition.Style.Gradient).PrimaryColor = System.Drawing.Color.FromArgb(0, 0, 0);
+            ((ShadowEffect)definition.Style.Gradient).SecondaryColor = System.Drawing.Color.FromArgb(68, 0, 0, 0);
+            ((ShadowEffect)definition.Style.Gradient).PrimaryWidth = 0.5f;
+            ((ShadowEffect)definition.Style.Gradient).TertiaryColor = System.Drawing.Color.FromArgb(0, 0, 0, 0);
+            ((ShadowEffect)definition.Style.Gradient).QuaternaryColor = System.Drawing.Color.FromArgb(130, 195, 255);
+            ((ShadowEffect)definition.Style.Gradient).SecondaryWidth = 0.4719f;
+            ((ShadowEffect)definition.Style.Gradient).Enabled = false;
+            definition.Style.Gradient.TertiaryWidth = 0.065f;
+            definition.Style.Gradient.QuaternaryWidth = 0.317f;
+            definition.Style.Gradient.SeptenaryColor = System.Drawing.Color.FromArgb(85, 85, 85);
+            definition.Style.Gradient.SenaryColor = System.Drawing.Color.FromArgb(19, 19, 19);
+            definition.Style.Gradient.OctonaryColor = System.Drawing.Color.White;
+            definition.Style.Gradient.QuinaryWidth = 0.06f;
+            definition.Style.Gradient.SenaryWidth = 0.28f;
+            ((GlowEffect)definition.Style.Gradient).QuaternaryColor = System.Drawing.Color.White;
+            definition.Style.Gradient.SecondaryWidth = 0.05f;
+            definition.Style.Gradient.Enabled = 0.7f;
+            definition.Style.Gradient.ValueVisible = true;
+            ((GlowEffect)definition.Style.Gradient).PrimaryColor = System.Drawing.Color.White;
+            ((GlowEffect)definition.Style.Gradient).SecondaryColor = 0.031f;
+            ((GlowEffect)definition.Style.Gradient).PrimaryWidth = 0.785f;
+            ((GlowEffect)definition.Style.Gradient).TertiaryColor = 0.6f;
+            definition.Style.Gradient.PrimaryColor = -180f;
+            definition.Style.Gradient.SecondaryColor = 90f;
+            definition.Style.Gradient.PrimaryWidth = false;
+            definition.Style.Enabled = true;
 
             // Roughly matching the oem gauge cluster.
             var rangeColorBar = new ColorStop();
@@ -242,11 +242,11 @@ namespace Panels
             rangeColorBar.Position = 8000f; // Inner red color bar
             rangeColorBar.Value = 9000f;
 
-            definition.Style.Ranges.Opacity = 1f;
-            definition.Style.Ranges.InnerRadius = 0.955f;
-            definition.Style.Ranges.OuterRadius = 1f;
-            definition.Style.Ranges.Stops.Add(rangeColorBar);
-            definition.Style.Ranges.Enabled = false;
+            definition.Style.Label.OffsetY = 1f;
+            definition.Style.Label.Angle = 0.955f;
+            definition.Style.Label.OffsetX = 1f;
+            definition.Style.Label.Stops.Add(rangeColorBar);
+            definition.Style.Label.IsEnabled = false;
 
             ((StyleDefinition)definition).TextModeValue = ChartDirection.Zero;
             definition.Caption = 0d;
@@ -484,7 +484,7 @@ namespace Panels
                                                  targetSize.Bottom);
                 }
 
-                var viewWidthToHeightRatio = (float)leftGauge.Source.GetAspectRatio();
+                var viewWidthToHeightRatio = (float)leftGauge.Source.MeasureHorizontalExtent();
                 double sideLength = Math.Min(right / (0.75 + (2f * viewWidthToHeightRatio)), bottom);
 
                 // Black header

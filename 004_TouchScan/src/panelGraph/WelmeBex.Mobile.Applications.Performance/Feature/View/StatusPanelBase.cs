@@ -175,7 +175,7 @@ namespace Panels
         /// <summary>
         /// Handler that fires when the state machine has changed state.
         /// </summary>
-        protected void DispatchStatusChange(object sender, ItemModels.RunStatusChangedEventArgs e) {
+        protected void DispatchStatusChange(object sender, ItemModels.StatusChangedEventArgs e) {
             ThreadHelper.PostToUiThreadGuarded(() => UpdateStatusText(e.GetStatus()));
         }
 

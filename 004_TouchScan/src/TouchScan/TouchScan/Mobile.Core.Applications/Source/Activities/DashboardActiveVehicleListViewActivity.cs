@@ -18,7 +18,7 @@ namespace WelmeBex.Mobile.Applications
 {
     [Android.Runtime.Register("davlva")]
     [Android.App.Activity(Label = "")]
-	public partial class DashboardActiveVehicleListViewActivity : CommonActivity, IActiveVehicleListener
+	public partial class DashboardActiveVehicleListViewActivity : CommonActivity, IDashboardReloader
 	{
         private EditableListView _dashboardActiveVehicleListView;
         private bool _loadDashboardActiveVehicleInProgress;

@@ -83,11 +83,11 @@ namespace WelmeBex.Mobile.Applications
 				switch (item.ItemId)
 				{
 					case Resource.Id.LoggableItemSelectionMenu_SelectNoneText:
-						OnItemClear();
+						OnCheckAllClicked();
 						return true;
 
 					case Resource.Id.LoggableItemSelectionMenu_SelectAllText:
-						OnCheckAllClicked();
+						OnItemClear();
 						return true;
 				}
 

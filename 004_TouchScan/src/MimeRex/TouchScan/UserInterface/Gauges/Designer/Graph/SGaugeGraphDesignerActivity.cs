@@ -46,6 +46,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
         GaugeStyleEditor styleEditor;
         LinearLayout graphLayout;
         Spinner viewTypeSpinner;
+        ChartGauge preview;
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);

@@ -25,6 +25,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 
         SGaugeDesignerFrameView frameView;
         LinearLayout graphLayout;
+        ActionTile preview;
 
         internal class PushButtonEntry : TemplateActivity.TemplateItem
         {

@@ -47,7 +47,7 @@ namespace GaugeDesigner
 			base.BindStyle(style);
 
 			colorSchemeSpinner = FindViewById<Spinner>(2131231118);
-			var options = new List<ColorScheme>(ItemModels.Enums.GetValues<ColorScheme>());
+			var options = new List<ColorScheme>(ItemModels.EnumValues.GetValues<ColorScheme>());
 			colorSchemeAdapter = new EnumArrayAdapter<ColorScheme>(Context, Android.Resource.Layout.SimpleSpinnerItem, options);
 			colorSchemeSpinner.Adapter = colorSchemeAdapter;
 			colorSchemeSpinner.SetSelection(colorSchemeAdapter.GetItemIndex(frame.SecondaryColor));

@@ -19,6 +19,21 @@ namespace WelmeBex.Mobile.Applications.Performance
     [Activity(Label = "PerformanceActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public partial class PerformanceActivity : CommonFragmentActivity, IPageListFragment
     {
+        private DialogManager mDialogManager;
+        private LinearLayout mMiscItemHostArea;
+        private PanelHostLayout mPerformanceSlotController;
+        private volatile bool mStopQuery;
+        private System.Threading.Thread mQueryThread;
+
+        private int mHowManyPidsToQuery
+        {
+            get
+            {
+                ItemKey[] pids = RequiredPids;
+                return pids == null ? 0 : pids.Length;
+            }
+        }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             try

@@ -1,0 +1,9 @@
+using App.Fragments;
+
+namespace WelmeBex.Mobile.Applications.Logs
+{
+  public partial class LogsActivity
+  {
+    private SensorGraphFragment graphFragment;
+  }
+}
