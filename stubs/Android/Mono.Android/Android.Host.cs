@@ -143,6 +143,11 @@ namespace Android.Host
             Looper.MainLooper.Thread = Thread.CurrentThread;
             SynchronizationContext.SetSynchronizationContext(Android.App.Application.SynchronizationContext);
             Directory.CreateDirectory(Phone.dataDirectory = System.IO.Path.GetFullPath(dataDirectory));
+            // As on Android, the app's personal and application-data folders are in its private storage.
+            string files = System.IO.Path.Combine(Phone.dataDirectory, "files");
+            Environment.SetEnvironmentVariable("HOME", files);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(files, ".config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(files, ".local", "share"));
             SharedPreferencesImpl.ForgetAll();
             AppAssembly = app;
             AppResources.Register(app, resourceDirectory);

@@ -197,7 +197,7 @@ namespace AddOnDownloads
         {
             public override String ToString()
             {
-                return Encoding.UTF8.GetString( textBytes, Offset, Count );
+                return Encoding.UTF8.GetString( textBytes, Offset, Count ).TrimEnd( '\0' );
             }
 
             readonly Byte[] textBytes = new Byte[ 19 ];
