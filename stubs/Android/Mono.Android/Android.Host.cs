@@ -91,8 +91,8 @@ namespace Android.Host
         public static IReadOnlyList<Activity> Activities => stack.ToList();
         public static Activity CurrentActivity => stack.LastOrDefault();
 
-        /// <summary>The dialogs showing, the top one last.</summary>
-        public static IReadOnlyList<Dialog> Dialogs => dialogs.ToList();
+        /// <summary>The dialogs showing over the current activity (a dialog is in its activity's window), the top one last.</summary>
+        public static IReadOnlyList<Dialog> Dialogs => dialogs.Where(d => !(d.Context is Activity owner) || owner == CurrentActivity).ToList();
 
         /// <summary>The menu showing (options or popup), or null.</summary>
         public static IMenu OpenMenu => openMenu;
@@ -143,8 +143,10 @@ namespace Android.Host
             Looper.MainLooper.Thread = Thread.CurrentThread;
             SynchronizationContext.SetSynchronizationContext(Android.App.Application.SynchronizationContext);
             Directory.CreateDirectory(Phone.dataDirectory = System.IO.Path.GetFullPath(dataDirectory));
-            // As on Android, the app's personal and application-data folders are in its private storage.
+            // As on Android, the app's personal and application-data folders are in its private storage (and exist).
             string files = System.IO.Path.Combine(Phone.dataDirectory, "files");
+            foreach (string folder in new[] { "Documents", ".config", System.IO.Path.Combine(".local", "share") })
+                Directory.CreateDirectory(System.IO.Path.Combine(files, folder));
             Environment.SetEnvironmentVariable("HOME", files);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(files, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(files, ".local", "share"));
@@ -431,8 +433,8 @@ namespace Android.Host
         {
             if (openMenu != null)
                 CloseMenu();
-            else if (dialogs.Count > 0)
-                dialogs[dialogs.Count - 1].OnBackPressed();
+            else if (Dialogs.Count > 0)
+                Dialogs[Dialogs.Count - 1].OnBackPressed();
             else
                 CurrentActivity?.OnBackPressed();
         }
@@ -452,7 +454,7 @@ namespace Android.Host
             return null;
         }
 
-        private static IEnumerable<View> Roots() => (CurrentActivity == null ? Enumerable.Empty<View>() : new[] { CurrentActivity.Window.DecorView }).Concat(dialogs.Select(d => d.Window.DecorView)).ToList();
+        private static IEnumerable<View> Roots() => (CurrentActivity == null ? Enumerable.Empty<View>() : new[] { CurrentActivity.Window.DecorView }).Concat(Dialogs.Select(d => d.Window.DecorView)).ToList();
 
         private static IEnumerable<View> Walk(View view) =>
             view.Visibility != ViewStates.Visible ? Enumerable.Empty<View>() : new[] { view }.Concat((view as ViewGroup)?.Children.ToList().SelectMany(Walk) ?? Enumerable.Empty<View>());
@@ -464,10 +466,11 @@ namespace Android.Host
             {
                 if (!v.Enabled)
                     return false;
-                if (v.Parent is AdapterView list && !(list is AbsSpinner))
-                    return list.PerformItemClick(v, list.PositionOf(v), list.GetItemIdAtPosition(list.PositionOf(v)));
+                // A view that takes clicks gets the tap, a list row of its own included; else the list's item click.
                 if (v.HasClickHandler || v is CompoundButton || (v.Clickable && !TakesTouches(v)))
                     return v.PerformClick();
+                if (v.Parent is AdapterView list && !(list is AbsSpinner))
+                    return list.PerformItemClick(v, list.PositionOf(v), list.GetItemIdAtPosition(list.PositionOf(v)));
                 if (TakesTouches(v))
                 {
                     long now = SystemClock.UptimeMillis();
@@ -523,7 +526,7 @@ namespace Android.Host
                 decor.Measure(Exactly(ScreenWidth), Exactly(ScreenHeight));
                 decor.Layout(0, 0, ScreenWidth, ScreenHeight);
             }
-            foreach (View dialog in dialogs.Select(d => d.Window.DecorView).ToList())
+            foreach (View dialog in Dialogs.Select(d => d.Window.DecorView).ToList())
             {
                 dialog.Measure(Exactly(ScreenWidth * 9 / 10), View.MeasureSpec.MakeMeasureSpec(ScreenHeight * 9 / 10, MeasureSpecMode.AtMost));
                 dialog.Layout(0, 0, dialog.MeasuredWidth, dialog.MeasuredHeight);
@@ -554,7 +557,7 @@ namespace Android.Host
             }
             else
                 text.AppendLine(Exited ? "(the app has exited)" : "(no activity)");
-            foreach (Dialog dialog in dialogs.ToList())
+            foreach (Dialog dialog in Dialogs)
             {
                 text.AppendLine(string.IsNullOrEmpty(dialog.ShownTitle) ? "Dialog" : "Dialog \"" + dialog.ShownTitle + "\"");
                 foreach (View child in dialog.Window.ContentFrame.Children)
