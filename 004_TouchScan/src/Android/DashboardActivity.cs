@@ -557,7 +557,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             pager.LayoutParameters = lps;
 
             panelLayout.AddView(pager, lps);
-            if(ActivityMenuHandler.IsMenuButtonNeeded(this))
+            if(ActivityMenuHandler.CanAccessSettings(this))
             {
                 menuButton = new ImageButton(this);
                 menuButton.SetImageDrawable(ResourcesCompat.GetDrawable(Resources, 2131165344, null));

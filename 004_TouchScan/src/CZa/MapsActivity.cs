@@ -70,7 +70,7 @@ namespace Dashboards
             ColorBar = FindViewById<ColorBarView>(Resource.Id.MapsV2_ColorBarView);
             ColorBar.Visibility = ViewStates.Gone;
             LocationButton = FindViewById<ImageButton>(Resource.Id.MapsV2_MenuButton);
-            if (ActivityMenuHandler.IsMenuButtonNeeded(this))
+            if (ActivityMenuHandler.CanAccessSettings(this))
             {
                 LocationButton.Click += LocationButton_Click;
             }

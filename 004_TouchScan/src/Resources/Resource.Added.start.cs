@@ -7,12 +7,6 @@ namespace WelmeBex.Mobile.Applications {
 	
 	public partial class Resource {
 		
-		public partial class Id {
-			
-			// 0x7f080500: EditTextWithHelp (Layout.EditTextWithHelp): TextView, title of the entry
-			public const int EditTextWithHelp_Title = 2131232000;
-		}
-		
 		public partial class String {
 			
 			// 0x7f0f0500: MainDashboardPagerAdapter: caption of the launcher button of PerformanceActivity

@@ -25,9 +25,9 @@ namespace WelmeBex.Mobile.Applications
         }
 
         /// <summary>
-        /// Whether the activity shows its own menu button: the phone has no menu key that opens the options menu.
+        /// Whether the activity shows its own button to the options menu (settings, exit): the phone has no menu key that opens it.
         /// </summary>
-        internal static Boolean IsMenuButtonNeeded(Activity activity)
+        internal static Boolean CanAccessSettings(Activity activity)
         {
             return !ViewConfiguration.Get(activity).HasPermanentMenuKey;
         }

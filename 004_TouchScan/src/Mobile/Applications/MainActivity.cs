@@ -118,7 +118,7 @@ namespace WelmeBex.Mobile.Applications
             this.dashboardViewPager.RegisterOnPageChangeCallback(pageChanged);
 
             this.settingsButton = this.FindViewById<ImageButton>(Resource.Id.Main_MenuButton);
-            if (ActivityMenuHandler.IsMenuButtonNeeded(this))
+            if (ActivityMenuHandler.CanAccessSettings(this))
             {
                 this.settingsButton.Click += this.oButtonSettings_Click;
             }

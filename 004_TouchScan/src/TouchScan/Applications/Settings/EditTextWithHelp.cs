@@ -10,12 +10,10 @@ using App.Helpers;
 namespace WelmeBex.Mobile.Applications.Settings
 {
     /// <summary>
-    /// A text entry with its title and a help button that shows what the entry means.
+    /// A text entry and a help button that explains it (the help shows under the entry's title).
     /// </summary>
     public class EditTextWithHelp : LinearLayout
     {
-        private TextView titleView;
-
         protected EditTextWithHelp(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             Initialize();
@@ -33,11 +31,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
         internal EditText EditTextControl { get; private set; }
 
-        internal string TitleText
-        {
-            get { return titleView.Text; }
-            set { titleView.Text = value; }
-        }
+        internal string TitleText { get; set; }
 
         internal string HelpText { get; set; }
 
@@ -45,7 +39,6 @@ namespace WelmeBex.Mobile.Applications.Settings
         {
             ((LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.EditTextWithHelp, this);
 
-            titleView = FindViewById<TextView>(Resource.Id.EditTextWithHelp_Title);
             EditTextControl = FindViewById<EditText>(Resource.Id.EditTextWithHelp_Entry);
             FindViewById<ImageView>(Resource.Id.EditTextWithHelp_HelpImage).Click += new EventHandler(OnHelpClick);
         }

@@ -271,7 +271,7 @@ namespace App.Items
                             {
                                 PriceGroupItem row = new PriceGroupItem(e.GetItem().GetKey()) { Rate = e.GetItem(), Range = statistics };
                                 adapter.UpdateItem(row);
-                                if (!AppCore.Clock.GetConnection().IsConnected() && _refreshLimiter.TryAcquire())
+                                if (!AppCore.Clock.GetConnection().IsConnected() || _refreshLimiter.TryAcquire())
                                 {
                                     RefreshAdapter();
                                 }

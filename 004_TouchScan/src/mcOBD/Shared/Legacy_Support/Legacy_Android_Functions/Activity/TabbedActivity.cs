@@ -47,7 +47,7 @@ namespace Dashboards
             }
 
             Pager.AddOnPageChangeListener(this);
-            Pager.Adapter = new TabPagerAdapter(SupportFragmentManager, tabs);
+            Pager.Adapter = new TabPagerAdapter(this);
             OnPageSelected(Pager.CurrentItem);
         }
 
@@ -60,7 +60,7 @@ namespace Dashboards
         }
 
         /// <summary>
-        /// Marks the tab of the page shown and reports it.
+        /// Marks the tab of the page shown, gives it the options menu and reports it.
         /// </summary>
         public void OnPageSelected(int position)
         {
@@ -70,6 +70,7 @@ namespace Dashboards
                 {
                     tabStrip.GetChildAt(i).Selected = i == position;
                 }
+                ShowMenuOfPage(position);
                 TroubleCodeReporter.StartSync(tabs[position].Label);
             }
             catch (Exception ex)
@@ -79,17 +80,34 @@ namespace Dashboards
         }
 
         /// <summary>
+        /// Only the fragment of the page shown adds to the options menu (the tabs' fragments leave that to their host).
+        /// </summary>
+        private void ShowMenuOfPage(int position)
+        {
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                Fragment fragment = SupportFragmentManager.FindFragmentByTag(tabs[i].Tag);
+                if (fragment != null)
+                {
+                    fragment.HasOptionsMenu = i == position;
+                }
+            }
+        }
+
+        /// <summary>
         /// The tabs' fragments as the pager's pages, each added to the pager under its tag.
         /// </summary>
         private class TabPagerAdapter : PagerAdapter
         {
+            private readonly TabbedActivity activity;
             private readonly FragmentManager fragmentManager;
             private readonly NavigationTab[] tabs;
 
-            internal TabPagerAdapter(FragmentManager fragmentManager, NavigationTab[] tabs)
+            internal TabPagerAdapter(TabbedActivity activity)
             {
-                this.fragmentManager = fragmentManager;
-                this.tabs = tabs;
+                this.activity = activity;
+                fragmentManager = activity.SupportFragmentManager;
+                tabs = activity.tabs;
             }
 
             public override int Count => tabs.Length;
@@ -108,6 +126,7 @@ namespace Dashboards
                     fragment = tab.Create();
                     fragmentManager.BeginTransaction().Add(container.Id, fragment, tab.Tag).Commit();
                     fragmentManager.ExecutePendingTransactions();
+                    activity.ShowMenuOfPage(activity.Pager.CurrentItem);
                 }
                 return fragment;
             }
