@@ -18,9 +18,13 @@ namespace Dashboards
             get { return fileName; }
         }
 
+        /// <summary>
+        /// Reads a dashboard file
+        /// </summary>
+        /// <param name="path">Full path of the file, or the name of a file of the dashboard folder</param>
         internal void LoadFromFile(string path)
         {
-            content = File.ReadAllBytes(path);
+            content = File.ReadAllBytes(Services.DashboardService.GetTemplatePath(path));
             fileName = Path.GetFileName(path);
         }
 
