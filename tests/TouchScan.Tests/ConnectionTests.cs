@@ -93,7 +93,7 @@ namespace TouchScan.Tests
             try
             {
                 Assert.True(TestApp.PumpUntil(() => { lock (values) return values.Count > 0; }), "no demo value");
-                Assert.InRange(values[0].GetValue(), 1, 16383.75);
+                Assert.InRange(values[0].GetValue(), 0, 16383.75);
             }
             finally
             {

@@ -33,7 +33,7 @@ namespace TouchScan.Tests
 
             Assert.NotNull(found);
             Assert.Equal(new[] { truck.GetId(), "Work truck", "2013", "Ford", "F-150" }, new[] { found.GetId(), found.GetName(), found.GetYear(), found.GetMake(), found.GetModel() });
-            Assert.Null(DashboardRepository.GetVehicle(new VehicleId("1G1JC5444R7252368", null, null, null)));
+            Assert.Null(DashboardRepository.GetVehicle(new VehicleId("JTDKN3DU0A0123456", null, null, null)));
         }
 
         [Fact]
