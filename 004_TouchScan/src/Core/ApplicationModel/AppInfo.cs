@@ -140,8 +140,6 @@ namespace ApplicationModel
             }
             switch (mode)
             {
-                case ObdMode.OxygenSensorTests:
-                    return !connection.IsCanProtocol();
                 case ObdMode.GenericObd2:
                     return connection.GetEnhancedNetwork() == null;
                 case ObdMode.RawCommandPassthrough:

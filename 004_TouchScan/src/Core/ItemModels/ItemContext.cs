@@ -142,7 +142,8 @@ namespace ItemModels
                 pages.Add(page);
             }
             page.RequiredPIDsChanged += OnRequiredPidsChanged;
-            RefreshRequiredPids();
+            // The page shows at once the values the app already has, as a page coming back does.
+            ResumeUpdates();
         }
 
         internal void UnregisterPageListFragment(IPageListFragment page)
