@@ -24,7 +24,7 @@ namespace TouchScan.Tests
             public event EventHandler RequiredPIDsChanged { add { } remove { } }
         }
 
-        /// <summary>Connects as MainActivity does once licensed: the connector, with the connection settings of the preferences.</summary>
+        /// <summary>Starts connecting as MainActivity does once licensed; returns the connection changes it will see.</summary>
         private static List<ConnectionChangedEventArgs> Connect(ConnectionMode mode, int port = 0)
         {
             var changes = new List<ConnectionChangedEventArgs>();
@@ -34,12 +34,6 @@ namespace TouchScan.Tests
             AppCore.Clock.GetConnection().AddConnectionChangedHandler((sender, e) => { lock (changes) changes.Add(e); });
             AppCore.Vehicles.OnActivityStarted(null, new SensorState(null));
             return changes;
-        }
-
-        private static void Disconnect()
-        {
-            AppCore.Vehicles.PauseConnectionAsync().Wait(10000);
-            TestApp.PumpUntil(() => !AppCore.Clock.GetConnection().IsConnected());
         }
 
         [Fact]
@@ -72,7 +66,7 @@ namespace TouchScan.Tests
                     AppCore.ApplicationContext.UnregisterPageListFragment(page);
                     AppCore.ApplicationContext.RemoveSensorValueChangedHandler(received);
                     AppCore.ApplicationContext.SetUnits(ConfigDocument.Primary());
-                    Disconnect();
+                    TestApp.Disconnect();
                 }
                 Assert.False(AppCore.Clock.GetConnection().IsConnected());
                 lock (changes)
@@ -99,7 +93,7 @@ namespace TouchScan.Tests
             {
                 AppCore.ApplicationContext.UnregisterPageListFragment(page);
                 AppCore.ApplicationContext.RemoveSensorValueChangedHandler(received);
-                Disconnect();
+                TestApp.Disconnect();
             }
         }
 

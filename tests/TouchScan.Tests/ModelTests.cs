@@ -49,18 +49,14 @@ namespace TouchScan.Tests
             using (var adapter = new Elm327Server(VehicleFile.Parse("protocol 6\nmodule 7E8 ECM\npid 0C 1A F8\nmode22 11 5C 7A\n")))
             {
                 adapter.Start();
-                AppCore.Preferences.GeneralPreferences.Mode = ConnectionMode.Wifi;
-                AppCore.Preferences.GeneralPreferences.Choice = AdapterType.Custom;
-                AppCore.Preferences.GeneralPreferences.Endpoint = new NetworkEndpoint(IPAddress.Loopback, adapter.Port);
-                AppCore.Vehicles.OnActivityStarted(null, new SensorState(null));
-                Assert.True(TestApp.PumpUntil(() => AppCore.Clock.GetConnection().IsConnected()), "not connected");
+                TestApp.Connect(adapter);
                 try
                 {
                     Assert.Equal(82, AppCore.Clock.GetPidReader().ExecutePidQuery(pid).Single().GetValue());
                 }
                 finally
                 {
-                    AppCore.Vehicles.PauseConnectionAsync().Wait(10000);
+                    TestApp.Disconnect();
                 }
             }
 

@@ -1,8 +1,15 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Threading;
+using Android.App;
+using Android.Content;
 using Android.Host;
 using Android.OS;
+using App.Devices;
+using App.Helpers;
+using ApplicationModel;
+using Elm327Stub;
 using WelmeBex.Mobile.Applications;
 using Xunit;
 
@@ -35,6 +42,34 @@ namespace TouchScan.Tests
                 Looper.MainLooper.Thread = Thread.CurrentThread;
                 Phone.PumpFor(200);
             }
+        }
+
+        /// <summary>
+        /// Connects as the main screen does once licensed: the vehicle connector, over Wi-Fi to a "Custom" adapter at the
+        /// stand-in's address (or in demo mode when <paramref name="adapter"/> is null); waits until connected.
+        /// </summary>
+        internal static void Connect(Elm327Server adapter)
+        {
+            AppCore.Preferences.GeneralPreferences.Mode = adapter == null ? ConnectionMode.Demo : ConnectionMode.Wifi;
+            AppCore.Preferences.GeneralPreferences.Choice = AdapterType.Custom;
+            AppCore.Preferences.GeneralPreferences.Endpoint = new NetworkEndpoint(IPAddress.Loopback, adapter?.Port ?? 0);
+            AppCore.Vehicles.OnActivityStarted(Phone.CurrentActivity, new SensorState(null));
+            Assert.True(PumpUntil(() => AppCore.Clock.GetConnection().IsConnected()), "not connected");
+        }
+
+        internal static void Disconnect()
+        {
+            AppCore.Vehicles.PauseConnectionAsync().Wait(10000);
+            PumpUntil(() => !AppCore.Clock.GetConnection().IsConnected());
+        }
+
+        /// <summary>Opens a screen as `am start` does and returns it once shown.</summary>
+        internal static T Show<T>(Intent intent = null) where T : Activity
+        {
+            intent ??= new Intent();
+            Phone.StartActivity(intent.SetComponent(new ComponentName(Application.Context, typeof(T))));
+            Assert.True(PumpUntil(() => Phone.CurrentActivity is T), typeof(T).Name + " is not shown");
+            return (T)Phone.CurrentActivity;
         }
 
         /// <summary>Runs the UI thread until the condition holds (or the time is up); returns the condition.</summary>
