@@ -2,8 +2,8 @@
 // IInAppBilling calls the app makes, InAppBillingProduct, InAppBillingPurchase, PurchaseState,
 // ItemType and InAppBillingPurchaseException with PurchaseError.
 //
-// The stand-in phone's store: it connects, has no product catalogue (it lists no products) and
-// has nothing bought: GetPurchasesAsync lists no purchases and PurchaseAsync ends the
+// The stand-in phone's store: it connects, lists the in-app products the app asks about (the
+// developer's listings: the id as name, one price for all) and has nothing bought: GetPurchasesAsync lists no purchases and PurchaseAsync ends the
 // way the plugin reports a purchase the user did not complete, an InAppBillingPurchaseException
 // with PurchaseError.UserCancelled. Only a test's own call marks a product bought
 // (CrossInAppBilling.MarkBought, internal; this assembly shows its internals to TouchScan.Tests
@@ -145,9 +145,10 @@ namespace Plugin.InAppBilling
             }
         }
 
-        /// <summary>The stand-in store has no product catalogue: it lists no products.</summary>
+        /// <summary>The store's listing of each in-app product asked about: its id as name, and one price for all.</summary>
         public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds) =>
-            Call<IEnumerable<InAppBillingProduct>>(() => new List<InAppBillingProduct>());
+            Call<IEnumerable<InAppBillingProduct>>(() => itemType != ItemType.InAppPurchase ? new List<InAppBillingProduct>()
+                : productIds.Select(id => new InAppBillingProduct { ProductId = id, Name = id, Description = string.Empty, LocalizedPrice = "$4.99" }).ToList());
 
         public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType) =>
             Call<IEnumerable<InAppBillingPurchase>>(() => itemType == ItemType.InAppPurchase ? bought.Values.ToList() : new List<InAppBillingPurchase>());

@@ -293,6 +293,7 @@ namespace Android.Widget
 
         public override void OnChanged()
         {
+            (owner as AbsListView)?.MarkDataChanged();
             owner.UpdateEmptyStatus();
             (owner as AbsSpinner)?.Refresh();
         }
@@ -304,6 +305,9 @@ namespace Android.Widget
         private IListAdapter adapter;
         private AdapterObserver observer;
         private readonly Dictionary<int, List<View>> scrap = new Dictionary<int, List<View>>();
+        private readonly Dictionary<int, View> shown = new Dictionary<int, View>();
+        private readonly Dictionary<View, int> rowTypes = new Dictionary<View, int>();
+        private bool dataChanged = true;
         private readonly HashSet<int> checkedPositions = new HashSet<int>();
 
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -320,6 +324,9 @@ namespace Android.Widget
                 FirstVisiblePosition = 0;
                 checkedPositions.Clear();
                 scrap.Clear();
+                shown.Clear();
+                rowTypes.Clear();
+                dataChanged = true;
                 RemoveAllViews();
                 adapter?.RegisterDataSetObserver(observer ??= new AdapterObserver(this));
                 UpdateEmptyStatus();
@@ -342,6 +349,7 @@ namespace Android.Widget
 
         public override void SetSelection(int position)
         {
+            dataChanged = true;
             FirstVisiblePosition = adapter == null ? 0 : Math.Max(0, Math.Min(position, adapter.Count - 1));
             SelectedItemPosition = position;
         }
@@ -361,32 +369,55 @@ namespace Android.Widget
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) =>
             SetMeasuredDimension(GetDefaultSize(0, widthMeasureSpec), View.MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? (int)(48 * Host.Phone.Density * Math.Min(Count, 10)) : View.MeasureSpec.GetSize(heightMeasureSpec));
 
-        /// <summary>Fills the list's height with rows from FirstVisiblePosition, handing its old rows back to the adapter as convertView.</summary>
+        /// <summary>
+        /// Fills the list's height with rows from FirstVisiblePosition. As Android's recycler does, a row shown at the same
+        /// position is kept as it is while the data did not change; otherwise the adapter makes it, handed the view that
+        /// showed that position (or another old row of its type) as convertView.
+        /// </summary>
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
-            var old = Children.ToList();
-            for (int i = 0; i < old.Count; i++)
-            {
-                int type = adapter != null && FirstVisiblePosition + i < adapter.Count ? adapter.GetItemViewType(FirstVisiblePosition + i) : 0;
-                (scrap.TryGetValue(type, out var list) ? list : scrap[type] = new List<View>()).Add(old[i]);
-            }
+            var previous = new Dictionary<int, View>(shown);
+            shown.Clear();
             RemoveAllViews();
             int widthSpec = View.MeasureSpec.MakeMeasureSpec(Math.Max(0, r - l - PaddingLeft - PaddingRight), MeasureSpecMode.Exactly);
             for (int position = FirstVisiblePosition, y = PaddingTop; adapter != null && position < adapter.Count && (y < b - t || position == FirstVisiblePosition); position++)
             {
-                View convert = scrap.TryGetValue(adapter.GetItemViewType(position), out var list) && list.Count > 0 ? list[list.Count - 1] : null;
-                list?.Remove(convert);
-                View row = adapter.GetView(position, convert, this);
+                int type = adapter.GetItemViewType(position);
+                previous.Remove(position, out View row);
+                if (dataChanged || row == null)
+                {
+                    View convert = row != null && rowTypes.TryGetValue(row, out int rowType) && rowType == type ? row
+                        : scrap.TryGetValue(type, out var list) && list.Count > 0 ? list[list.Count - 1] : null;
+                    if (convert != row && row != null)
+                        Recycle(row);
+                    if (scrap.TryGetValue(type, out list))
+                        list.Remove(convert);
+                    row = adapter.GetView(position, convert, this);
+                    rowTypes[row] = type;
+                }
                 if (row is ICheckable checkable && ChoiceMode != ChoiceMode.None)
                     checkable.Checked = IsItemChecked(position);
                 row.Parent?.RemoveView(row);
                 AddView(row, row.LayoutParameters ?? new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
+                shown[position] = row;
                 int rowHeight = row.LayoutParameters.Height;
                 row.Measure(widthSpec, View.MeasureSpec.MakeMeasureSpec(Math.Max(0, rowHeight), rowHeight > 0 ? MeasureSpecMode.Exactly : MeasureSpecMode.Unspecified));
                 row.Layout(PaddingLeft, y, PaddingLeft + row.MeasuredWidth, y + row.MeasuredHeight);
                 y += row.MeasuredHeight + DividerHeight;
             }
+            foreach (View row in previous.Values)
+                Recycle(row);
+            dataChanged = false;
         }
+
+        private void Recycle(View row)
+        {
+            int type = rowTypes.TryGetValue(row, out int rowType) ? rowType : 0;
+            (scrap.TryGetValue(type, out var list) ? list : scrap[type] = new List<View>()).Add(row);
+        }
+
+        /// <summary>The adapter's data changed (or the list scrolled): the rows are made again at the next layout.</summary>
+        internal void MarkDataChanged() => dataChanged = true;
     }
 
     public class ListView : AbsListView
@@ -458,9 +489,12 @@ namespace Android.Widget
 
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
+            // Exactly the width it is given; else as wide as its selected row (at most the width it may take).
             View row = GetChildAt(0);
-            row?.Measure(ViewGroup.GetChildMeasureSpec(widthMeasureSpec, PaddingLeft + PaddingRight, ViewGroup.LayoutParams.MatchParent), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
-            SetMeasuredDimension(GetDefaultSize(0, widthMeasureSpec), ResolveSize(Math.Max((int)(48 * Host.Phone.Density), (row?.MeasuredHeight ?? 0) + PaddingTop + PaddingBottom), heightMeasureSpec));
+            bool exact = View.MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Exactly;
+            row?.Measure(ViewGroup.GetChildMeasureSpec(widthMeasureSpec, PaddingLeft + PaddingRight, exact ? ViewGroup.LayoutParams.MatchParent : ViewGroup.LayoutParams.WrapContent), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+            int width = exact ? View.MeasureSpec.GetSize(widthMeasureSpec) : ResolveSize((row?.MeasuredWidth ?? 0) + PaddingLeft + PaddingRight, widthMeasureSpec);
+            SetMeasuredDimension(width, ResolveSize(Math.Max((int)(48 * Host.Phone.Density), (row?.MeasuredHeight ?? 0) + PaddingTop + PaddingBottom), heightMeasureSpec));
         }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b) => GetChildAt(0)?.Layout(PaddingLeft, PaddingTop, r - l - PaddingRight, PaddingTop + GetChildAt(0).MeasuredHeight);
