@@ -2,7 +2,8 @@
 // class, then its MainLauncher activity) and, after each command read from standard input, prints the
 // screen as text. Commands:
 //   tap <id-or-text> | type <id> <text> | pick <id> <row> | menu [item] | dialog <button> | back
-//   start <activity> [key=value ...] | location <lat> <lon> [speed] | screen | wait <ms> | quit
+//   start <activity> [key=value ...] | location <lat> <lon> [speed] | choose <path> | screen | wait <ms> | quit
+//   (choose: the file, or folder for a new document, the user picks in the app's next document picker)
 // Option: --data <dir>, the phone's storage (default: a new temporary folder).
 using System;
 using System.Globalization;
@@ -72,6 +73,9 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
             case "location":
                 Phone.SetLocation(Number(words[1]), Number(words[2]), words.Length > 3 ? (float)Number(words[3]) : 0);
                 break;
+            case "choose":
+                Phone.ChooseDocument(rest);
+                break;
             case "wait":
                 Phone.PumpFor(int.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
@@ -80,7 +84,7 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
             case "quit":
                 return 0;
             default:
-                Console.WriteLine("? tap, type, pick, menu, dialog, back, start, location, screen, wait, quit");
+                Console.WriteLine("? tap, type, pick, menu, dialog, back, start, location, choose, screen, wait, quit");
                 continue;
         }
     }

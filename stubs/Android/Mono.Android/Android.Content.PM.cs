@@ -70,8 +70,10 @@ namespace Android.Content.PM
 
         public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags) => new ApplicationInfo { PackageName = Known(packageName).PackageName };
 
+        /// <summary>The phone's packages: the app, and Google Maps (the stand-in has its map).</summary>
         private static (string PackageName, System.Reflection.Assembly AppAssembly) Known(string packageName) =>
-            packageName == Host.Phone.PackageName ? (packageName, Host.Phone.AppAssembly) : throw new NameNotFoundException(packageName);
+            packageName == Host.Phone.PackageName ? (packageName, Host.Phone.AppAssembly)
+            : packageName == "com.google.android.apps.maps" ? (packageName, null) : throw new NameNotFoundException(packageName);
 
         public class NameNotFoundException : Android.Util.AndroidException
         {

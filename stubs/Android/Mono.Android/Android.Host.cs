@@ -15,7 +15,7 @@
 //       ForegroundNotification, Exited   the phone's state.
 //   FindView(idOrText), Tap(view), LongPress(view), TypeText(view, text), Pick(view, row), Back(),
 //       OpenOptionsMenu(), ChooseMenuItem(item), CloseMenu(), StartActivity(intent),
-//       SendBroadcast(intent)   what a user (or `am start`/`am broadcast`) does.
+//       SendBroadcast(intent), ChooseDocument(path)   what a user (or `am start`/`am broadcast`) does.
 //   SetLocation(lat, lon, speed), SetSensor(type, values), PlugUsbDevice(...), WifiSsid,
 //       DeniedPermissions, ScreenWidth/ScreenHeight/Density, LogToConsole   what the phone's
 //       hardware reports (Bluetooth: BluetoothAdapter.AddBondedDevice; FTDI: D2xxManager.AddDevice).
@@ -254,16 +254,74 @@ namespace Android.Host
             {
                 lock (sentIntents) sentIntents.Add(intent);
                 if (caller != null && requestCode >= 0)
-                    Post(() => caller.PerformActivityResult(requestCode, Result.Canceled, null));
+                {
+                    Intent picked = PickDocument(intent);
+                    Post(() => caller.PerformActivityResult(requestCode, picked == null ? Result.Canceled : Result.Ok, picked));
+                }
                 return;
             }
             if (type == null || !typeof(Activity).IsAssignableFrom(type) || type.IsAbstract)
                 throw new ActivityNotFoundException("Unable to find explicit activity class " + intent.Component.FlattenToString() + "; have you declared this activity in your AndroidManifest.xml?");
-            Post(() => Launch(type, intent, caller, requestCode));
+            lock (starts)
+            {
+                starts.Add((type, intent, caller, requestCode));
+                if (starts.Count == 1)
+                    Post(LaunchStarted);
+            }
+        }
+
+        private static readonly Queue<string> chosenDocuments = new Queue<string>();
+
+        /// <summary>
+        /// The file the user picks in the next document picker the app opens (open, create or get content): a file, or for a
+        /// new document a folder to create it in under the name the app proposes. Nothing chosen: the user backs out of it.
+        /// </summary>
+        public static void ChooseDocument(string path)
+        {
+            lock (chosenDocuments) chosenDocuments.Enqueue(System.IO.Path.GetFullPath(path));
+        }
+
+        private static Intent PickDocument(Intent intent)
+        {
+            if (intent.Action != "android.intent.action.OPEN_DOCUMENT" && intent.Action != "android.intent.action.CREATE_DOCUMENT" && intent.Action != "android.intent.action.GET_CONTENT")
+                return null;
+            string path;
+            lock (chosenDocuments)
+                if (!chosenDocuments.TryDequeue(out path))
+                    return null;
+            if (intent.Action == "android.intent.action.CREATE_DOCUMENT" && Directory.Exists(path))
+                path = System.IO.Path.Combine(path, intent.GetStringExtra("android.intent.extra.TITLE") ?? "document");
+            return new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(path)));
+        }
+
+        private static readonly List<(System.Type type, Intent intent, Activity caller, int requestCode)> starts = new List<(System.Type, Intent, Activity, int)>();
+
+        /// <summary>
+        /// Activities started in one turn of the UI thread all go on the stack; as Android does (Context.startActivities),
+        /// only the top one is launched now, each one under it when it comes to the top.
+        /// </summary>
+        private static void LaunchStarted()
+        {
+            List<(System.Type type, Intent intent, Activity caller, int requestCode)> started;
+            lock (starts)
+            {
+                started = starts.ToList();
+                starts.Clear();
+            }
+            Activity running = CurrentActivity;
+            foreach (var (type, intent, caller, requestCode) in started.Take(started.Count - 1))
+            {
+                var waiting = (Activity)Create(type);
+                waiting.Attach(PhoneContext.Instance);
+                (waiting.Intent, waiting.Caller, waiting.RequestCode) = (intent, caller, requestCode);
+                stack.Add(waiting);
+            }
+            var last = started.Last();
+            Launch(last.type, last.intent, last.caller, last.requestCode, running);
         }
 
         /// <summary>The previous activity pauses, the new one is created, started and resumed, then the previous one stops (SingleTop/SingleTask/ClearTop as Android).</summary>
-        private static void Launch(System.Type type, Intent intent, Activity caller, int requestCode)
+        private static void Launch(System.Type type, Intent intent, Activity caller, int requestCode, Activity running)
         {
             LaunchMode mode = type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode ?? LaunchMode.Multiple;
             bool singleTop = (intent.Flags & ActivityFlags.SingleTop) != 0 || mode == LaunchMode.SingleTop || mode == LaunchMode.SingleTask;
@@ -288,7 +346,7 @@ namespace Android.Host
             if ((intent.Flags & (ActivityFlags.ClearTask | ActivityFlags.NewTask)) == (ActivityFlags.ClearTask | ActivityFlags.NewTask))
                 foreach (Activity old in stack.AsEnumerable().Reverse().ToList())
                     Close(old, false);
-            Activity previous = CurrentActivity;
+            Activity previous = running != null && stack.Contains(running) ? running : CurrentActivity;
             if (previous?.State == ActivityState.Resumed)
                 previous.PerformPause();
             var activity = (Activity)Create(type);
@@ -313,6 +371,11 @@ namespace Android.Host
         {
             if (!stack.Contains(activity))
                 return;
+            if (activity.State == ActivityState.New)
+            {
+                stack.Remove(activity);
+                return;
+            }
             Activity next = bringBack && activity == CurrentActivity ? stack.ElementAtOrDefault(stack.Count - 2) : null;
             if (activity.State == ActivityState.Resumed)
                 activity.PerformPause();
@@ -320,6 +383,11 @@ namespace Android.Host
             dialogs.RemoveAll(d => d.Context == activity);
             if (next?.State == ActivityState.Stopped)
                 next.PerformStart(true);
+            else if (next?.State == ActivityState.New)
+            {
+                next.PerformCreate(null);
+                next.PerformStart(false);
+            }
             if (activity.Caller != null && activity.RequestCode >= 0 && stack.Contains(activity.Caller))
                 activity.Caller.PerformActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
             if (next != null && next.State != ActivityState.Resumed)
