@@ -692,7 +692,8 @@ namespace Android.Host
             }
             if (!view.Enabled)
                 line.Append(" (disabled)");
-            if (!stock && view.GetType().GetMethod("OnDraw", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Canvas) }, null)?.DeclaringType.Assembly != typeof(View).Assembly
+            // What the app's own views draw, and the plots (OxyPlot's view draws the app's plot model).
+            if ((view is OxyPlot.Xamarin.Android.PlotView || !stock && view.GetType().GetMethod("OnDraw", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Canvas) }, null)?.DeclaringType.Assembly != typeof(View).Assembly)
                 && DrawnText(view) is var drawn && drawn.Count > 0)
                 line.Append(" draws \"").Append(string.Join("\" \"", drawn)).Append('"');
             return line.ToString();
