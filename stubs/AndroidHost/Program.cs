@@ -1,7 +1,8 @@
 // Stand-in for the Android phone: loads the app (TouchScan), starts it as Android does (its [Application]
 // class, then its MainLauncher activity) and, after each command read from standard input, prints the
 // screen as text. Commands:
-//   tap <id-or-text> | type <id> <text> | pick <id> <row> | menu [item] | dialog <button> | back
+//   tap <id-or-text> | longpress <id-or-text> | type <id> <text> | pick <id> <row> | menu [item] | dialog <button> | back
+//   (a view is found by its id name, else its text, else a text it draws, else its class name)
 //   start <activity> [key=value ...] | location <lat> <lon> [speed] | choose <path> | screen | wait <ms> | quit
 //   (choose: the file, or folder for a new document, the user picks in the app's next document picker)
 // Option: --data <dir>, the phone's storage (default: a new temporary folder).
@@ -39,6 +40,9 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
         {
             case "tap":
                 Phone.Tap(Find(rest));
+                break;
+            case "longpress":
+                Phone.LongPress(Find(rest));
                 break;
             case "type":
                 Phone.TypeText(Find(words[1]), string.Join(' ', words.Skip(2)));
@@ -84,7 +88,7 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
             case "quit":
                 return 0;
             default:
-                Console.WriteLine("? tap, type, pick, menu, dialog, back, start, location, choose, screen, wait, quit");
+                Console.WriteLine("? tap, longpress, type, pick, menu, dialog, back, start, location, choose, screen, wait, quit");
                 continue;
         }
     }

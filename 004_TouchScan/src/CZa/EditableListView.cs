@@ -32,6 +32,11 @@ namespace WelmeBex.Mobile.Applications
 
         public override bool OnInterceptTouchEvent(MotionEvent ev)
         {
+            if (mobilePosition != NoPosition)
+            {
+                return true;
+            }
+
             try
             {
                 if (ev.Action == MotionEventActions.Down && Adapter is Dashboards.IReorderableAdapter adapter)

@@ -507,15 +507,21 @@ namespace Android.Host
                 CurrentActivity?.OnBackPressed();
         }
 
-        /// <summary>A shown view by id name ("connectButton", "android:id/button1"), else by its text; the top dialog first.</summary>
+        /// <summary>
+        /// A shown view by id name ("connectButton", "android:id/button1"), else by its text, else by a text it draws (a
+        /// gauge), else by its class name ("EditText": the first one); the top dialog first.
+        /// </summary>
         public static View FindView(string idOrText)
         {
+            Layout();
             foreach (View root in Roots().Reverse())
             {
                 var shown = Walk(root).ToList();
                 View found = shown.FirstOrDefault(v => v.Id > 0 && (string.Equals(ResourceName(v.Id), idOrText, StringComparison.OrdinalIgnoreCase) || ResourceName(v.Id).EndsWith("/" + idOrText, StringComparison.OrdinalIgnoreCase)))
                     ?? shown.FirstOrDefault(v => string.Equals((v as TextView)?.Text.Trim(), idOrText, StringComparison.OrdinalIgnoreCase))
-                    ?? shown.FirstOrDefault(v => (v as TextView)?.Text.IndexOf(idOrText, StringComparison.OrdinalIgnoreCase) >= 0);
+                    ?? shown.FirstOrDefault(v => (v as TextView)?.Text.IndexOf(idOrText, StringComparison.OrdinalIgnoreCase) >= 0)
+                    ?? shown.FirstOrDefault(v => v.GetType().Assembly != typeof(View).Assembly && DrawnText(v).Any(t => t.IndexOf(idOrText, StringComparison.OrdinalIgnoreCase) >= 0))
+                    ?? shown.FirstOrDefault(v => string.Equals(v.GetType().Name, idOrText, StringComparison.OrdinalIgnoreCase));
                 if (found != null)
                     return found;
             }

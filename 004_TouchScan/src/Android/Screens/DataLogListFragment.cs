@@ -270,7 +270,7 @@ namespace App.Fragments
 								string openInViewerText = StringTable.ReadTextBlock055 ();
 
 								new SingleChoiceDialog (row.Trip == null
-									|| row.Trip.HasNoLocationData () ? new string[] { openInMapsText, openInViewerText } : new string[] { openInViewerText },
+									|| !row.Trip.HasNoLocationData () ? new string[] { openInMapsText, openInViewerText } : new string[] { openInViewerText },
 									null, WelmeBex.Resources.General.Strings.SelectAnOptionText, (choice) =>
 									{
 										try

@@ -42,7 +42,8 @@ namespace ApplicationModel
             VehicleIdentity identity = new VehicleIdentity(modules.Select(module => module.Vin).FirstOrDefault(vin => !string.IsNullOrEmpty(vin)));
             foreach (VehicleInformation module in modules)
             {
-                string name = NameOf(module);
+                // Shown as "(ECU id)": the ECU name the module tells, else its header
+                string name = !string.IsNullOrEmpty(module.EcuName) ? module.EcuName : module.Address?.ToString();
                 identity.GetCalibrationIds().AddRange(module.CalibrationIds.Select(id => new CalibrationRecord(name, id)));
                 identity.GetCalibrationVerificationNumbers().AddRange(module.VerificationNumbers.Select(number => new CalibrationRecord(name, number)));
             }

@@ -34,6 +34,7 @@ namespace ConfigurationModel
         private const string LogFilePattern = "*.csv";
         private const string LogFileNameFormat = "yyyy-MM-dd HH-mm-ss";
         private const int TripSaveInterval = 50;
+        private const string PositionFormat = "F6";
 
         private readonly object syncRoot = new object();
         private readonly string setupFolder;
@@ -99,7 +100,7 @@ namespace ConfigurationModel
 
             LoadSetup();
             clock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
-            context.AddSensorValueChangedHandler(OnSensorValueChanged);
+            context.AddMessageHandler(OnValueReceived);
             context.ReaderCycleCompleted += OnReaderCycleCompleted;
             context.RegisterPageListFragment(this);
         }
@@ -647,9 +648,9 @@ namespace ConfigurationModel
             }
         }
 
-        private void OnSensorValueChanged(object sender, SensorValueChangedEventArgs e)
+        private void OnValueReceived(object sender, MessageEventArgs e)
         {
-            PidValue value = e.GetItem();
+            PidValue value = e.GetMessage();
             if (value == null || value.GetKey() == null)
             {
                 return;
@@ -721,7 +722,8 @@ namespace ConfigurationModel
                     {
                         UnitConversion unit = GetUnit(item, units);
                         double shown = unit == null || unit.Convert == null ? value : unit.Convert(value);
-                        line.Append(shown.ToString(numberFormat, CultureInfo.InvariantCulture));
+                        // a position keeps the decimals that place it within a metre or so
+                        line.Append(shown.ToString(keyed.GetKey() is LocationItem ? PositionFormat : numberFormat, CultureInfo.InvariantCulture));
                         values.Add(new KeyValuePair<LoggableItem, double>(item, shown));
                     }
                 }

@@ -166,6 +166,7 @@ namespace ItemModels
         internal void RefreshRequiredPids()
         {
             bool changed;
+            List<PidValue> known;
             lock (syncRoot)
             {
                 if (closed)
@@ -221,6 +222,8 @@ namespace ItemModels
 
                 ItemKey[] newItems = items.ToArray();
                 changed = newItems.Length != activeItems.Length || newItems.Except(activeItems).Any();
+                // An item a page starts requiring shows at once the value the app already has of it.
+                known = newItems.Except(activeItems).Where(lastValues.ContainsKey).Select(key => lastValues[key]).ToList();
                 activeItems = newItems;
                 derivedItems = derived.ToArray();
                 calculatedItems = calculated;
@@ -230,6 +233,10 @@ namespace ItemModels
             if (changed)
             {
                 Raise(ItemsChanged, EventArgs.Empty);
+            }
+            foreach (PidValue value in known)
+            {
+                Raise(sensorValueChanged, new SensorValueChangedEventArgs(value));
             }
         }
 
@@ -250,11 +257,17 @@ namespace ItemModels
         /// </summary>
         internal void ResumeUpdates()
         {
+            ItemKey[] before;
+            lock (syncRoot)
+            {
+                before = activeItems;
+            }
+            // The items that were not required before get their last values from RefreshRequiredPids.
             RefreshRequiredPids();
             List<PidValue> current;
             lock (syncRoot)
             {
-                current = activeItems.Where(lastValues.ContainsKey).Select(key => lastValues[key]).ToList();
+                current = activeItems.Where(key => before.Contains(key) && lastValues.ContainsKey(key)).Select(key => lastValues[key]).ToList();
             }
             foreach (PidValue value in current)
             {
@@ -503,6 +516,18 @@ namespace ItemModels
             try
             {
                 RefreshRequiredPids();
+
+                // The page whose items changed (a gauge given another item) shows at once the values the app already has of them
+                ItemKey[] keys = (sender as IPageListFragment)?.RequiredPids;
+                List<PidValue> known;
+                lock (syncRoot)
+                {
+                    known = keys == null ? new List<PidValue>() : keys.Where(key => key != null && lastValues.ContainsKey(key)).Distinct().Select(key => lastValues[key]).ToList();
+                }
+                foreach (PidValue value in known)
+                {
+                    Raise(sensorValueChanged, new SensorValueChangedEventArgs(value));
+                }
             }
             catch (Exception ex)
             {

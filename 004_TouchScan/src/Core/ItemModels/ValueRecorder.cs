@@ -22,7 +22,7 @@ namespace ItemModels
         internal ValueRecorder(AppInfo clock, ItemContext context)
         {
             this.context = context;
-            context.AddSensorValueChangedHandler(OnSensorValueChanged);
+            context.AddMessageHandler(OnValueReceived);
             clock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
         }
 
@@ -75,9 +75,9 @@ namespace ItemModels
             }
         }
 
-        private void OnSensorValueChanged(object sender, SensorValueChangedEventArgs e)
+        private void OnValueReceived(object sender, MessageEventArgs e)
         {
-            PidValue value = e.GetItem();
+            PidValue value = e.GetMessage();
             if (value == null || value.GetKey() == null || double.IsNaN(value.GetValue()) || double.IsInfinity(value.GetValue()))
             {
                 return;

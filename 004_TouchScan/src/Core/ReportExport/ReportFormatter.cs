@@ -134,6 +134,10 @@ namespace ReportExport
                     rows.Add(Row(sensor.GetSensor().GetDisplayText() + ": " + record.GetO2SensorDataDescription(), record.GetValue() + " (" + record.GetMSValue() + ") " + record.GetStatus()));
                 }
             }
+            if (rows.Count == 0)
+            {
+                rows.Add(Row(Strings.OxygenSensorsMode05Text, Strings.OxygenSensorDataNotAvailableText));
+            }
             AddTable(page, Strings.OxygenSensorsMode05Text, rows);
         }
 
@@ -166,11 +170,11 @@ namespace ReportExport
             }
             foreach (CalibrationRecord record in identity.GetCalibrationIds())
             {
-                rows.Add(Row(Strings.CalibrationIDText + " (" + record.GetModuleId() + ")", record.GetValue()));
+                rows.Add(Row(string.Format(StringTable.DecodeText053(), Strings.CalibrationIDText, record.GetModuleId()), record.GetValue()));
             }
             foreach (CalibrationRecord record in identity.GetCalibrationVerificationNumbers())
             {
-                rows.Add(Row(Strings.CalibrationVerificationNumberText + " (" + record.GetModuleId() + ")", record.GetValue()));
+                rows.Add(Row(string.Format(StringTable.DecodeText053(), Strings.CalibrationVerificationNumberText, record.GetModuleId()), record.GetValue()));
             }
             foreach (TrackingCounter counter in information.GetTrackingCounters())
             {
@@ -225,7 +229,7 @@ namespace ReportExport
         private static string VehicleName(string vehicleId)
         {
             Sensors.Vehicle vehicle = string.IsNullOrEmpty(vehicleId) ? null : Sensors.DashboardRepository.GetVehicle(vehicleId);
-            return vehicle != null ? vehicle.GetName() : string.Empty;
+            return vehicle != null ? vehicle.GetDisplayName() : string.Empty;
         }
     }
 }

@@ -51,10 +51,16 @@ namespace Smoothing
             if (double.IsNaN(estimate) || double.IsInfinity(estimate))
                 Reset(target);
 
+            double previous = estimate;
             double predicted = estimate + rate;
             double residual = target - predicted;
             estimate = predicted + alpha * residual;
             rate += beta * residual;
+
+            // A needle or number never swings past the value it follows
+            if ((previous <= target && estimate >= target) || (previous >= target && estimate <= target))
+                Reset(target);
+
             return estimate;
         }
     }

@@ -52,7 +52,8 @@ namespace Trips
                 connection = vehicles;
             }
             appClock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
-            itemContext.AddSensorValueChangedHandler(OnSensorValueChanged);
+            vehicles.AddStartedHandler(OnVehicleIdentified);
+            itemContext.AddMessageHandler(OnValueReceived);
             location.LocationChanged += OnLocationChanged;
             itemContext.RegisterPageListFragment(reader);
             if (appClock.GetConnection().IsConnected())
@@ -115,7 +116,11 @@ namespace Trips
             {
                 if (e.IsConnected())
                 {
-                    StartOrContinue();
+                    // a new connection waits for its vehicle to be identified; one made again by itself goes on at once
+                    if (e.IsReconnect())
+                    {
+                        StartOrContinue();
+                    }
                 }
                 else
                 {
@@ -137,6 +142,18 @@ namespace Trips
                         Sensors.DashboardRepository.SaveTripMeters(vehicle.GetTripMeterManager());
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                RaiseFault(ex);
+            }
+        }
+
+        private static void OnVehicleIdentified(object sender, EventArgs e)
+        {
+            try
+            {
+                StartOrContinue();
             }
             catch (Exception ex)
             {
@@ -200,11 +217,11 @@ namespace Trips
             }
         }
 
-        private static void OnSensorValueChanged(object sender, SensorValueChangedEventArgs e)
+        private static void OnValueReceived(object sender, MessageEventArgs e)
         {
             try
             {
-                PidValue value = e.GetItem();
+                PidValue value = e.GetMessage();
                 if (value == null)
                 {
                     return;

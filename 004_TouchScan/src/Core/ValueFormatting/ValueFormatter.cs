@@ -9,7 +9,7 @@ namespace ValueFormatting
 {
     /// <summary>
     /// Writes a live value for the user: in the unit the unit system chose for its item, rounded to the item's decimals;
-    /// the value of a status PID as the state it stands for
+    /// the value of a status PID as the state it stands for; a user-defined PID's value in its own units and number format
     /// </summary>
     internal static class ValueFormatter
     {
@@ -25,13 +25,26 @@ namespace ValueFormatting
             ItemIndex units = UnitCatalog.Lookup(key.UnitId());
             UnitConversion unit = units == null ? null : units.Current;
             double shown = unit == null ? value.GetValue() : unit.Convert(value.GetValue());
+            string symbol = unit == null ? null : unit.Symbol;
             CultureInfo culture = AppCore.ApplicationContext == null ? CultureInfo.CurrentCulture : AppCore.ApplicationContext.GetCulture();
             string number = Math.Round(shown, key.Decimals()).ToString(culture);
-            if (!withUnit || unit == null || string.IsNullOrEmpty(unit.Symbol))
+            UserPid userPid = key as UserPid;
+            ConfigDocument document = AppCore.Preferences == null ? null : AppCore.Preferences.LoggingPreferences.Document;
+            if (userPid != null && document != null)
+            {
+                // A user-defined PID has units of its own: in an imperial unit system its scaling gives the imperial value
+                if (UserPid.IsImperial(document))
+                {
+                    shown = shown * userPid.Scaling.Slope + userPid.Scaling.Intercept;
+                }
+                symbol = userPid.GetUnitText(document);
+                number = string.IsNullOrEmpty(userPid.FormatSpecification) ? Math.Round(shown, key.Decimals()).ToString(culture) : shown.ToString(userPid.FormatSpecification, culture);
+            }
+            if (!withUnit || string.IsNullOrEmpty(symbol))
             {
                 return number;
             }
-            return string.Format(culture, StringTable.DecodeText046(), number, unit.Symbol);
+            return string.Format(culture, StringTable.DecodeText046(), number, symbol);
         }
     }
 }

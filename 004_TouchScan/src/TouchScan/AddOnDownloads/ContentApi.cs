@@ -9,7 +9,7 @@ using App.Localization;
 
 namespace AddOnDownloads
 {
-    static class ContentApi
+    static partial class ContentApi
     {
         private static readonly string manifestUrlFormat;
         private static readonly string authHeaderName;
@@ -39,7 +39,7 @@ namespace AddOnDownloads
             if (featureIdentifiers != null && featureIdentifiers.Count > 0)
             {
                 string joinedIdentifiers = string.Join(StringTable.DecodeText1552(), featureIdentifiers.Select((arg, i) => string.Format(StringTable.ReadTextBlock099(), i, arg)));
-                var request = (HttpWebRequest)WebRequest.Create(string.Format(manifestUrlFormat, joinedIdentifiers));
+                var request = (HttpWebRequest)WebRequest.Create(OnContentServer(new Uri(string.Format(manifestUrlFormat, joinedIdentifiers))));
                 request.Method = StringTable.DecodeText1562();
                 request.Timeout = 20000;
 
@@ -95,7 +95,7 @@ namespace AddOnDownloads
                 webClient.Headers.Set(authHeaderName, headerValue);
             }
 
-            webClient.DownloadFileAsync(downloadUri, targetFile);
+            webClient.DownloadFileAsync(OnContentServer(downloadUri), targetFile);
 
             return webClient.CancelAsync;
         }
@@ -121,7 +121,7 @@ namespace AddOnDownloads
         {
             try
             {
-                var request = (HttpWebRequest)WebRequest.Create(purchasesUrl);
+                var request = (HttpWebRequest)WebRequest.Create(OnContentServer(new Uri(purchasesUrl)));
                 request.ContentType = StringTable.DecodeText037();
                 request.Method = StringTable.DecodeText038();
                 request.Timeout = 30000;

@@ -56,7 +56,7 @@ namespace AddOnDownloads
 
 		internal bool IsPurchased
 		{
-			get { return ReceiptId != null; }
+			get { return IsOwned && ReceiptId != null; }
 		}
 
 		internal bool IsOwned

@@ -362,9 +362,9 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// Reads PIDs from a CSV file whose first line names the columns: Name, ShortName, ModeAndPID,
-        /// Equation, Min Value, Max Value, Units and Header (the columns of the files other scan tools
-        /// share). Lines that do not make a PID are skipped.
+        /// Reads PIDs from a CSV file whose first line names the columns: Name, ShortName, ModeAndPID
+        /// (hexadecimal, "0x" allowed before it), Equation, Min Value, Max Value, Units and Header (the
+        /// columns of the files other scan tools share). Lines that do not make a PID are skipped.
         /// </summary>
         /// <param name="stream">File</param>
         /// <param name="languageCode">Culture the numbers are written in</param>
@@ -402,7 +402,12 @@ namespace ApplicationModel
                     double min, max;
                     string readable = cell(cells, "NAME");
                     string shortName = cell(cells, "SHORTNAME");
-                    if (!PidCommand.TryParse(cell(cells, "MODEANDPID"), out command)
+                    string request = cell(cells, "MODEANDPID");
+                    if (request.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                    {
+                        request = request.Substring(2);
+                    }
+                    if (!PidCommand.TryParse(request, out command)
                         || !double.TryParse(cell(cells, "MIN VALUE"), NumberStyles.Float, culture, out min)
                         || !double.TryParse(cell(cells, "MAX VALUE"), NumberStyles.Float, culture, out max)
                         || readable.Length == 0)

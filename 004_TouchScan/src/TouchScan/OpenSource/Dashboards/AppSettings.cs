@@ -98,6 +98,8 @@ internal class AppSettings : PreferenceStore {
 
     private static readonly string PrecisionKey;
 
+    private static readonly string ContentServerAddressKey = "content_server_address";
+
     internal ApplicationModel.MonitorType ActiveProfile {
         get {
             string text = base.GetString(AppSettings.ActiveProfileKey, string.Empty);
@@ -623,6 +625,19 @@ internal class AppSettings : PreferenceStore {
         }
         set {
             PutInt(AppSettings.PrecisionKey, value);
+        }
+    }
+
+    /// <summary>
+    /// The add-on content server the content requests go to (scheme, host and port, e.g. http://127.0.0.1:5080); empty:
+    /// the server the requests name.
+    /// </summary>
+    internal string ContentServerAddress {
+        get {
+            return base.GetString(AppSettings.ContentServerAddressKey, string.Empty);
+        }
+        set {
+            PutString(AppSettings.ContentServerAddressKey, value);
         }
     }
 

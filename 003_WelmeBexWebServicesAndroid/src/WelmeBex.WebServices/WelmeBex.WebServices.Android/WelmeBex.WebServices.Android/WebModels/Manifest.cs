@@ -4,7 +4,8 @@ using System.Text.Json.Serialization;
 namespace WebModels
 {
     /// <summary>
-    /// The content server's answer to a manifest request: one entry for each add-on asked about.
+    /// The content server's answer to a manifest request: one entry for each add-on asked about that it holds, with the
+    /// version of the add-on's content.
     /// </summary>
     public class Manifest
     {
@@ -25,7 +26,7 @@ namespace WebModels
         private string productId;
 
         [JsonInclude]
-        [JsonPropertyName("price")]
+        [JsonPropertyName("version")]
         private string price;
 
         public string GetProductId()

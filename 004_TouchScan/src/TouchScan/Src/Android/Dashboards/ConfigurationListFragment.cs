@@ -156,6 +156,7 @@ namespace App.Items
                             if (!IsDetached && Activity != null)
                             {
                                 Configure();
+                                AppCore.ApplicationContext.ResumeUpdates();
                             }
                         });
                     }

@@ -113,7 +113,7 @@ namespace App.Helpers
 								continue;
 							}
 							
-							var dataValue = float.Parse(fileDataValues[dataIndex].Trim(), System.Globalization.CultureInfo.InvariantCulture);
+							float.TryParse(fileDataValues[dataIndex].Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var dataValue);
 
 							if (IsXColumn(tableData.Name))
 							{
@@ -180,12 +180,12 @@ namespace App.Helpers
 
 		static bool IsXColumn(string header)
 		{
-			return header.StartsWith(X_PREFIX, StringComparison.OrdinalIgnoreCase) || header.StartsWith(((ApplicationModel.ItemKey)ValueModel.ItemRegistry.Find(ApplicationModel.ItemKey.GetPositionGroup()).GetLongitude()).GetName(), StringComparison.OrdinalIgnoreCase);
+			return header.StartsWith(X_PREFIX, StringComparison.OrdinalIgnoreCase) || header.StartsWith(((ApplicationModel.ItemKey)ValueModel.ItemRegistry.Find(ApplicationModel.ItemKey.GetPositionGroup()).GetLatitude()).GetName(), StringComparison.OrdinalIgnoreCase);
 		}
 
 		static bool IsYColumn(string header)
 		{
-			return header.StartsWith(Y_PREFIX, StringComparison.OrdinalIgnoreCase) || header.StartsWith(((ApplicationModel.ItemKey)ValueModel.ItemRegistry.Find(ApplicationModel.ItemKey.GetPositionGroup()).GetLatitude()).GetName(), StringComparison.OrdinalIgnoreCase);
+			return header.StartsWith(Y_PREFIX, StringComparison.OrdinalIgnoreCase) || header.StartsWith(((ApplicationModel.ItemKey)ValueModel.ItemRegistry.Find(ApplicationModel.ItemKey.GetPositionGroup()).GetLongitude()).GetName(), StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

@@ -63,6 +63,7 @@ namespace WelmeBex.Mobile.Applications.Performance
             {
                 AppCore.ApplicationContext.RegisterPageListFragment(this);
                 AppCore.ApplicationContext.AddSensorValueChangedHandler(ScanStateChanged);
+                AppCore.ApplicationContext.ResumeUpdates();
                 AppCore.ErrorReporter.Attach(mDialogManager);
                 mPerformanceSlotController.Theme = AppCore.Preferences.ConnectionPreferences.DashboardGaugeSmoothing;
             }
