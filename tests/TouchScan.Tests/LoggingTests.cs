@@ -164,8 +164,7 @@ namespace TouchScan.Tests
             {
                 screen = TestApp.Show<PerformanceActivity>();
                 Phone.Tap(screen.FindViewById(Resource.Id.QuarterMileMainView_DeltaSpeedButton));
-                Assert.True(TestApp.PumpUntil(() => screen.FindViewById(Resource.Id.DeltaSpeedMainView_LastValueLabel) != null && Received(speeds, 0)), "0-60 not shown");
-                Phone.PumpFor(300);
+                Assert.True(TestApp.PumpUntil(() => screen.FindViewById<TextView>(Resource.Id.DeltaSpeedMainView_StatusTextView)?.Text == WelmeBex.Resources.General.Strings.AccelerateToBeginText), "0-60 not ready");
 
                 Answer(adapter, "0D 32");                    // 50 km/h for a second, then 100 km/h
                 Assert.True(TestApp.PumpUntil(() => Received(speeds, 50)), "no new speed read");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ApplicationModel;
 using App.Helpers;
 using ItemModels;
@@ -54,6 +55,7 @@ namespace Trips
             appClock.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
             vehicles.AddStartedHandler(OnVehicleIdentified);
             itemContext.AddMessageHandler(OnValueReceived);
+            itemContext.ItemsChanged += OnItemsChanged;
             location.LocationChanged += OnLocationChanged;
             itemContext.RegisterPageListFragment(reader);
             if (appClock.GetConnection().IsConnected())
@@ -294,8 +296,20 @@ namespace Trips
             }
         }
 
+        private static void OnItemsChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                PublishTrip();
+            }
+            catch (Exception ex)
+            {
+                RaiseFault(ex);
+            }
+        }
+
         /// <summary>
-        /// Publishes the distance, fuel and time of the current trip as the values of the trip items
+        /// Publishes the distance, fuel and time of the current trip as the values of the trip items a page shows or logs
         /// </summary>
         private static void PublishTrip()
         {
@@ -316,7 +330,8 @@ namespace Trips
                     new PidValue(ConfigurationModel.TripTime, now, (trip.EndTime - trip.StartTime).TotalMinutes),
                 };
             }
-            target.Publish(values);
+            IList<ItemKey> required = target.GetActiveItems();
+            target.Publish(values.Where(value => required.Contains(value.GetKey())).ToArray());
         }
 
         private static void RaiseFault(Exception ex)
