@@ -77,35 +77,6 @@ namespace TouchScan.Tests
             Phone.PumpFor(100);
         }
 
-        private static void ChooseMenuItem(int id)
-        {
-            IMenu menu = Phone.OpenOptionsMenu();
-            Phone.ChooseMenuItem(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(item => item.ItemId == id));
-            Phone.PumpFor(100);
-        }
-
-        /// <summary>Starts the app again in the stand-in phone's program on the same storage, fed commands; returns what it printed.</summary>
-        private static string RunPhone(string dataDirectory, params string[] commands)
-        {
-            string configuration = Path.GetFileName(Path.GetDirectoryName(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)));
-            string host = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/AndroidHost/bin", configuration, "net10.0/AndroidHost.dll"));
-            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-            foreach (string argument in new[] { host, "--data", dataDirectory })
-                start.ArgumentList.Add(argument);
-            using (Process phone = Process.Start(start))
-            {
-                var errors = phone.StandardError.ReadToEndAsync();
-                foreach (string command in commands.Append("quit"))
-                    phone.StandardInput.WriteLine(command);
-                string output = phone.StandardOutput.ReadToEnd();
-                Assert.True(phone.WaitForExit(60000), "the phone did not quit");
-                errors.Wait();
-                return output;
-            }
-        }
-
-        private static string LastScreen(string output) => output.Substring(output.LastIndexOf("\nActivity ", StringComparison.Ordinal) + 1);
-
         private static T Shown<T>() where T : Android.App.Activity
         {
             Assert.True(TestApp.PumpUntil(() => Phone.CurrentActivity is T), typeof(T).Name + " is not shown");
@@ -128,7 +99,7 @@ namespace TouchScan.Tests
             Shown<LoggableItemSelectionActivity>();
             Phone.TypeText(Phone.FindView("LoggableItemSelectionWithSearch_EditText"), "Coolant");
             Tap("Engine Coolant Temp");
-            ChooseMenuItem(Resource.Id.LoggableItemSelectionMenu_DoneText);
+            TestApp.ChooseMenuItem(Resource.Id.LoggableItemSelectionMenu_DoneText);
             Shown<DashboardActivity>();
             Tap(WelmeBex.Resources.General.Strings.OKText);
 
@@ -148,9 +119,9 @@ namespace TouchScan.Tests
                 OnDashboard("1DASHTST0C0000003", screen =>
                 {
                     Assert.True(TestApp.PumpUntil(() => AppCore.ItemBinder.Dashboards?.Count == 3), "no default dashboards");
-                    ChooseMenuItem(Resource.Id.PerVehicleDashboardMenu_ManageDashboards);
+                    TestApp.ChooseMenuItem(Resource.Id.PerVehicleDashboardMenu_ManageDashboards);
                     Shown<DashboardActiveVehicleListViewActivity>();
-                    ChooseMenuItem(Resource.Id.ActiveVehicleDashboardMenuMenu_AddEmptyDashboard);
+                    TestApp.ChooseMenuItem(Resource.Id.ActiveVehicleDashboardMenuMenu_AddEmptyDashboard);
                     Phone.Back();
                     Shown<DashboardActivity>();
                     Assert.True(TestApp.PumpUntil(() => AppCore.ItemBinder.Dashboards?.Count == 4), "not added");
@@ -161,9 +132,9 @@ namespace TouchScan.Tests
                 OnDashboard("1DASHTST0C0000004", screen =>
                 {
                     Assert.True(TestApp.PumpUntil(() => AppCore.ItemBinder.Dashboards?.Count == 3), "no default dashboards");
-                    ChooseMenuItem(Resource.Id.PerVehicleDashboardMenu_ManageDashboards);
+                    TestApp.ChooseMenuItem(Resource.Id.PerVehicleDashboardMenu_ManageDashboards);
                     Shown<DashboardActiveVehicleListViewActivity>();
-                    ChooseMenuItem(Resource.Id.ActiveVehicleDashboardMenuMenu_CopyAndLinkDashboards);
+                    TestApp.ChooseMenuItem(Resource.Id.ActiveVehicleDashboardMenuMenu_CopyAndLinkDashboards);
                     var selector = Shown<DashboardSelectorListViewActivity>();
                     Assert.True(TestApp.PumpUntil(() => selector.ListAdapter != null), "no dashboards listed");
                     ListView list = selector.ListView;
@@ -179,7 +150,7 @@ namespace TouchScan.Tests
                 });
 
                 // The app started again on the same phone: the vehicle's dashboards, the linked one last.
-                string screen = LastScreen(RunPhone(TestApp.DataDirectory, "start WelmeBex.Mobile.Applications.DashboardActiveVehicleListViewActivity", "wait 1500"));
+                string screen = TestApp.LastScreen(TestApp.RunPhone(TestApp.DataDirectory, "start WelmeBex.Mobile.Applications.DashboardActiveVehicleListViewActivity", "wait 1500"));
                 Assert.Contains("#DashboardSelectorHeader_VehicleNameText \"1DASHTST0C0000004\"", screen);
                 Assert.Equal(4, screen.Split("#EditableActiveVehicleRow_CopyOrUnlinkButton").Length - 1);
                 Assert.EndsWith("#EditableActiveVehicleRow_CopyOrUnlinkButton image dashboard_cloud_icon", screen.Substring(0, screen.LastIndexOf("\n    ImageButton #EditableActiveVehicleRow_DeleteButton")).TrimEnd());
@@ -204,13 +175,13 @@ namespace TouchScan.Tests
                 Phone.TypeText(innerColor, "ff0000ff");
 
                 string name = "Blue " + Guid.NewGuid().ToString("N").Substring(0, 6);
-                ChooseMenuItem(Resource.Id.GaugeDesignerMenu_SaveTemplate);
+                TestApp.ChooseMenuItem(Resource.Id.GaugeDesignerMenu_SaveTemplate);
                 Phone.TypeText(Views(Phone.Dialogs.Last().Window.DecorView).OfType<EditText>().Single(), name); // the name field has no id
                 Tap(WelmeBex.Resources.General.Strings.OKText);
 
                 // Changed again, then the saved template loaded: its colour comes back.
                 Phone.TypeText(innerColor, "ff00ff00");
-                ChooseMenuItem(Resource.Id.GaugeDesignerMenu_LoadTemplate);
+                TestApp.ChooseMenuItem(Resource.Id.GaugeDesignerMenu_LoadTemplate);
                 ListView templates = Views(Phone.Dialogs.Last().Window.DecorView).OfType<ListView>().Single();
                 templates.SetSelection(templates.Adapter.Count - 1); // scrolled down to the user's templates
                 Tap(name);

@@ -66,12 +66,6 @@ namespace TouchScan.Tests
         private static void ShowTab(FragmentActivity screen, int tab) =>
             Phone.Tap(screen.FindViewById<LinearLayout>(Resource.Id.NavigationFragment_TabLayout).GetChildAt(tab));
 
-        private static void ChooseMenuItem(int id)
-        {
-            IMenu menu = Phone.OpenOptionsMenu();
-            Phone.ChooseMenuItem(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(item => item.ItemId == id));
-        }
-
         private static bool DialogShows(string text) => Phone.Dialogs.Count > 0 && Phone.FindView(text) != null;
 
         [Fact]
@@ -134,7 +128,7 @@ namespace TouchScan.Tests
                 Assert.Equal(codesFound, codesRow(report));
                 ShowTab(screen, 3);
                 Phone.TakeToasts();
-                ChooseMenuItem(Resource.Id.DiagnosticReportMenu_StoreItem);
+                TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_StoreItem);
                 Assert.True(TestApp.PumpUntil(() => Phone.Toasts.Contains(Strings.StoreDataSuccessText)), "report not stored");
             });
 
@@ -143,9 +137,9 @@ namespace TouchScan.Tests
             {
                 var report = Page<DiagnosticReportFragment>(screen);
                 ShowTab(screen, 3);
-                ChooseMenuItem(Resource.Id.DiagnosticReportMenu_RefreshItem);
+                TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_RefreshItem);
                 Assert.True(TestApp.PumpUntil(() => codesRow(report) == Strings.NoTroubleCodesText), "new report not generated");
-                ChooseMenuItem(Resource.Id.DiagnosticReportMenu_LoadItem);
+                TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_LoadItem);
                 Assert.True(TestApp.PumpUntil(() => DialogShows(Strings.SelectDiagnosticReportCaptionText)), "no stored reports offered");
                 Phone.Pick(Phone.Dialogs.Last().Window.DecorView.FindViewById<ListView>(Android.Resource.Id.List), 0);
 

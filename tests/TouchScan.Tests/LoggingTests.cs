@@ -70,12 +70,6 @@ namespace TouchScan.Tests
                 return speeds.Any(s => s.GetValue() == speed);
         }
 
-        private static void ChooseMenuItem(int id)
-        {
-            IMenu menu = Phone.OpenOptionsMenu();
-            Phone.ChooseMenuItem(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(item => item.ItemId == id));
-        }
-
         [Fact]
         public void LogOfTwoItemsHoldsTheirValuesInItsFile()
         {
@@ -200,7 +194,7 @@ namespace TouchScan.Tests
                 Assert.True(TestApp.PumpUntil(() => graphs.View.FindViewById<ViewGroup>(Resource.Id.GraphController_Layout).ChildCount > 0), "graph not loaded");
 
                 // The first item of the graph: Engine RPM, every reading, no smoothing.
-                ChooseMenuItem(Resource.Id.GraphingControllerMenu_Configuration);
+                TestApp.ChooseMenuItem(Resource.Id.GraphingControllerMenu_Configuration);
                 View dialog = Phone.Dialogs.Last().Window.DecorView;
                 Phone.Tap(dialog.FindViewById(Resource.Id.GraphItemView_ItemSelectorTextView));
                 Assert.True(TestApp.PumpUntil(() => Phone.CurrentActivity is LoggableItemSelectionActivity), "no item picker");
@@ -209,12 +203,12 @@ namespace TouchScan.Tests
                 Func<TextView> rpmRow = () => { Phone.Layout(); return picker.FindViewById<TextView>(Resource.Id.LoggableItemItemSelection_NameText); };
                 Assert.True(TestApp.PumpUntil(() => rpmRow()?.Text == "Engine RPM"), "Engine RPM not found");
                 Phone.Tap(rpmRow());
-                ChooseMenuItem(Resource.Id.LoggableItemSelectionMenu_DoneText);
+                TestApp.ChooseMenuItem(Resource.Id.LoggableItemSelectionMenu_DoneText);
                 Assert.True(TestApp.PumpUntil(() => Phone.CurrentActivity == screen), "picker not closed");
                 ((CheckBox)dialog.FindViewById(Resource.Id.checkBoxLogPID)).Checked = false;
                 Phone.Pick(dialog.FindViewById(Resource.Id.GraphSettingsEditor_SamplingSelector), 0);
                 Phone.Tap(Phone.FindView(WelmeBex.Resources.General.Strings.OKText));
-                ChooseMenuItem(Resource.Id.GraphingControllerMenu_Start);
+                TestApp.ChooseMenuItem(Resource.Id.GraphingControllerMenu_Start);
 
                 var plot = (OxyPlot.Xamarin.Android.PlotView)graphs.View.FindViewById<ViewGroup>(Resource.Id.GraphController_Layout).GetChildAt(0);
                 Func<double?> latest = () =>
@@ -228,7 +222,7 @@ namespace TouchScan.Tests
             }
             finally
             {
-                ChooseMenuItem(Resource.Id.GraphingControllerMenu_Stop);
+                TestApp.ChooseMenuItem(Resource.Id.GraphingControllerMenu_Stop);
                 screen.Finish();
             }
         });

@@ -41,26 +41,6 @@ namespace TouchScan.Tests
             Phone.PumpFor(100);
         }
 
-        /// <summary>Runs the stand-in phone's program on a data folder with these commands; returns the screen printed last.</summary>
-        private static string RunPhone(string dataDirectory, params string[] commands)
-        {
-            string configuration = Path.GetFileName(Path.GetDirectoryName(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)));
-            string host = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/AndroidHost/bin", configuration, "net10.0/AndroidHost.dll"));
-            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-            foreach (string argument in new[] { host, "--data", dataDirectory })
-                start.ArgumentList.Add(argument);
-            using (Process phone = Process.Start(start))
-            {
-                var errors = phone.StandardError.ReadToEndAsync();
-                foreach (string command in commands.Append("quit"))
-                    phone.StandardInput.WriteLine(command);
-                string output = phone.StandardOutput.ReadToEnd();
-                Assert.True(phone.WaitForExit(60000), "the phone did not quit");
-                errors.Wait();
-                return output.Substring(output.LastIndexOf("\nActivity ", StringComparison.Ordinal) + 1);
-            }
-        }
-
         [Fact]
         public void AdapterAddressAndPortSetOnTheConnectionScreenAreKeptAndUsedToConnect()
         {
@@ -169,13 +149,13 @@ namespace TouchScan.Tests
             try
             {
                 // A phone where the adapter address was changed exports its settings to a file the user picks.
-                RunPhone(Path.Combine(folder, "phone"), settings, "tap Connection", "tap Connection type", "tap Wi-Fi", "tap Adapter type", "tap Custom",
-                    "tap Adapter address", "type Edit 10.20.30.40", "dialog OK", "back", "choose " + folder, "menu Export settings", "dialog OK", "wait 1000");
+                TestApp.LastScreen(TestApp.RunPhone(Path.Combine(folder, "phone"), settings, "tap Connection", "tap Connection type", "tap Wi-Fi", "tap Adapter type", "tap Custom",
+                    "tap Adapter address", "type Edit 10.20.30.40", "dialog OK", "back", "choose " + folder, "menu Export settings", "dialog OK", "wait 1000"));
                 string backup = Directory.GetFiles(folder, "*.zip").Single();
 
                 // A phone with a fresh data folder imports that file.
-                string screen = RunPhone(Path.Combine(folder, "fresh-phone"), "choose " + backup, settings, "menu Import settings", "dialog OK", "dialog OK",
-                    "wait 1000", "dialog OK", "tap Connection");
+                string screen = TestApp.LastScreen(TestApp.RunPhone(Path.Combine(folder, "fresh-phone"), "choose " + backup, settings, "menu Import settings", "dialog OK", "dialog OK",
+                    "wait 1000", "dialog OK", "tap Connection"));
 
                 Assert.Contains("#Summary \"10.20.30.40\"", screen);
             }

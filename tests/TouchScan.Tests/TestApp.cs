@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Host;
 using Android.OS;
+using Android.Views;
 using App.Devices;
 using App.Helpers;
 using ApplicationModel;
@@ -71,6 +73,37 @@ namespace TouchScan.Tests
             Assert.True(PumpUntil(() => Phone.CurrentActivity is T), typeof(T).Name + " is not shown");
             return (T)Phone.CurrentActivity;
         }
+
+        /// <summary>Chooses the item of the current screen's options menu with this id.</summary>
+        internal static void ChooseMenuItem(int id)
+        {
+            IMenu menu = Phone.OpenOptionsMenu();
+            Phone.ChooseMenuItem(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(item => item.ItemId == id));
+            Phone.PumpFor(100);
+        }
+
+        /// <summary>Starts the app as a user does, in the stand-in phone's program on this storage, fed these commands; returns what it printed.</summary>
+        internal static string RunPhone(string dataDirectory, params string[] commands)
+        {
+            string configuration = Path.GetFileName(Path.GetDirectoryName(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)));
+            string host = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/AndroidHost/bin", configuration, "net10.0/AndroidHost.dll"));
+            var start = new System.Diagnostics.ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+            foreach (string argument in new[] { host, "--data", dataDirectory })
+                start.ArgumentList.Add(argument);
+            using (System.Diagnostics.Process phone = System.Diagnostics.Process.Start(start))
+            {
+                var errors = phone.StandardError.ReadToEndAsync();
+                foreach (string command in commands.Append("quit"))
+                    phone.StandardInput.WriteLine(command);
+                string output = phone.StandardOutput.ReadToEnd();
+                Assert.True(phone.WaitForExit(60000), "the phone did not quit");
+                errors.Wait();
+                return output;
+            }
+        }
+
+        /// <summary>The screen printed last (each screen begins with its activity's line).</summary>
+        internal static string LastScreen(string output) => output.Substring(output.LastIndexOf("\nActivity ", StringComparison.Ordinal) + 1);
 
         /// <summary>Runs the UI thread until the condition holds (or the time is up); returns the condition.</summary>
         internal static bool PumpUntil(Func<bool> condition, int milliseconds = 15000)
