@@ -672,65 +672,17 @@ namespace ItemModels
         /// <summary>
         /// Calls each handler of an event; an exception of a handler goes to the error handlers, not to the reader
         /// </summary>
-        private void Raise<T>(EventHandler<T> handlers, T args)
-        {
-            if (handlers == null)
-            {
-                return;
-            }
-            foreach (EventHandler<T> handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception ex)
-                {
-                    RaiseError(ex);
-                }
-            }
-        }
+        private void Raise<T>(EventHandler<T> handlers, T args) => SafeEvents.Raise(handlers, handler => ((EventHandler<T>)handler)(this, args), RaiseError);
 
-        private void Raise(EventHandler handlers, EventArgs args)
-        {
-            if (handlers == null)
-            {
-                return;
-            }
-            foreach (EventHandler handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception ex)
-                {
-                    RaiseError(ex);
-                }
-            }
-        }
+        private void Raise(EventHandler handlers, EventArgs args) => SafeEvents.Raise(handlers, handler => ((EventHandler)handler)(this, args), RaiseError);
 
         /// <summary>
         /// Hands an exception to the error handlers; what they throw in turn is dropped
         /// </summary>
         private void RaiseError(Exception ex)
         {
-            EventHandler<ErrorEventArgs> handlers = error;
-            if (handlers == null)
-            {
-                return;
-            }
             ErrorEventArgs args = new ErrorEventArgs(ex);
-            foreach (EventHandler<ErrorEventArgs> handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception)
-                {
-                }
-            }
+            SafeEvents.Raise(error, handler => ((EventHandler<ErrorEventArgs>)handler)(this, args), dropped => { });
         }
     }
 }

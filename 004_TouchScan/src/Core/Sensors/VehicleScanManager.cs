@@ -656,42 +656,8 @@ namespace Sensors
         /// <summary>
         /// Calls each handler; an exception of a handler is handled as an error of the manager
         /// </summary>
-        private void Raise<T>(EventHandler<T> handlers, T args)
-        {
-            if (handlers == null)
-            {
-                return;
-            }
-            foreach (EventHandler<T> handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception ex)
-                {
-                    HandleError(ex);
-                }
-            }
-        }
+        private void Raise<T>(EventHandler<T> handlers, T args) => SafeEvents.Raise(handlers, handler => ((EventHandler<T>)handler)(this, args), HandleError);
 
-        private void Raise(EventHandler handlers, EventArgs args)
-        {
-            if (handlers == null)
-            {
-                return;
-            }
-            foreach (EventHandler handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception ex)
-                {
-                    HandleError(ex);
-                }
-            }
-        }
+        private void Raise(EventHandler handlers, EventArgs args) => SafeEvents.Raise(handlers, handler => ((EventHandler)handler)(this, args), HandleError);
     }
 }
