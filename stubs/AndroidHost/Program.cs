@@ -30,6 +30,7 @@ Console.WriteLine(Phone.Describe());
 
 for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
 {
+    Phone.Pump(); // what the shown screen's layout posted (a spinner's selection report) runs before the next input, as on Android
     string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0)
         continue;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using App.Devices;
+using Android.Host;
 using App.Helpers;
 using ApplicationModel;
 using Elm327Stub;
@@ -71,6 +72,38 @@ namespace TouchScan.Tests
                 Assert.False(AppCore.Clock.GetConnection().IsConnected());
                 lock (changes)
                     Assert.False(changes.Last().IsConnected());
+            }
+        }
+
+        [Fact]
+        public void LiveValuesAreReadFromTheModuleTheUserChose()
+        {
+            TestApp.Start();
+            using (var adapter = new Elm327Server(VehicleFile.Parse("protocol 6\nmodule 7E8 ECM\npid 0C 1A F8\nmodule 7E9 ECM2\npid 0C 1B 58\n"))) // 1726 and 1750 rpm
+            {
+                adapter.Start();
+                Connect(ConnectionMode.Wifi, adapter.Port);
+                Android.Views.View choice = null;
+                Assert.True(TestApp.PumpUntil(() => { Phone.Layout(); return (choice = Phone.FindView("ECU 7E9")) != null; }), "no module choice:\n" + Phone.Describe());
+                Phone.Tap(choice);
+                Assert.True(TestApp.PumpUntil(() => AppCore.Clock.GetConnection().IsConnected()), "not connected");
+
+                PidValue rpm = null;
+                EventHandler<SensorValueChangedEventArgs> received = (sender, e) => { if (e.GetItem().GetKey() == ItemKey.GetObdKeys().EngineRpm) rpm = e.GetItem(); };
+                var page = new LivePage(ItemKey.GetObdKeys().EngineRpm);
+                AppCore.ApplicationContext.AddSensorValueChangedHandler(received);
+                AppCore.ApplicationContext.RegisterPageListFragment(page);
+                try
+                {
+                    Assert.True(TestApp.PumpUntil(() => rpm != null), "no live value");
+                    Assert.Equal(1750, rpm.GetValue());
+                }
+                finally
+                {
+                    AppCore.ApplicationContext.UnregisterPageListFragment(page);
+                    AppCore.ApplicationContext.RemoveSensorValueChangedHandler(received);
+                    TestApp.Disconnect();
+                }
             }
         }
 

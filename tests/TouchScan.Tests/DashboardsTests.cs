@@ -11,6 +11,7 @@ using Elm327Stub;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Dashboard;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
+using WelmeBex.Mobile.Applications.Settings;
 using Xunit;
 
 namespace TouchScan.Tests
@@ -18,7 +19,7 @@ namespace TouchScan.Tests
     /// <summary>The live dashboards, their gauges, the PID picker and the gauge designers, on the stand-in phone.</summary>
     public class DashboardsTests
     {
-        private const string Engine = "protocol 6\nmodule 7E8 ECM\npid 05 7B\npid 0C 1A F8\npid 0D 14\n"; // 83 C, 1726 rpm, 20 km/h
+        private const string Engine = "protocol 6\nmodule 7E8 ECM\npid 05 7B\npid 0C 1A F8\npid 0D 33\n"; // 83 C, 1726 rpm, 51 km/h
 
         /// <summary>Connects to the vehicle <paramref name="vin"/>, opens the dashboard and runs <paramref name="test"/> on it.</summary>
         private static void OnDashboard(string vin, Action<DashboardActivity> test)
@@ -87,6 +88,44 @@ namespace TouchScan.Tests
         {
             Assert.NotNull(Gauge(screen, "rpm", "1726"));
         });
+
+        [Fact]
+        public void DashboardShowsTheKnownValuesOfTheVehicleInTheChosenUnits()
+        {
+            // Opened before connecting: its gauges are made again for the vehicle, and show the values known and unchanged since.
+            TestApp.Start();
+            using (var adapter = new Elm327Server(VehicleFile.Parse(Engine + "vin 1DASHTST0C0000005\n")))
+            {
+                adapter.Start();
+                var screen = TestApp.Show<DashboardActivity>();
+                try
+                {
+                    Assert.NotNull(Gauge(screen, "rpm", "0"));
+                    TestApp.Connect(adapter);
+                    Assert.NotNull(Gauge(screen, "rpm", "1726"));
+                    Assert.NotNull(Gauge(screen, "km/h", "51"));
+                }
+                finally
+                {
+                    screen.Finish();
+                    TestApp.Disconnect();
+                }
+            }
+
+            TestApp.Show<UnitsConfigurationActivity>();
+            TestApp.ChooseMenuItem(Resource.Id.UnitConfigurationMenu_SetToEnglish);
+            Phone.Back();
+            try
+            {
+                OnDashboard("1DASHTST0C0000005", screen => Assert.NotNull(Gauge(screen, "mph", "32")));
+            }
+            finally
+            {
+                TestApp.Show<UnitsConfigurationActivity>();
+                TestApp.ChooseMenuItem(Resource.Id.UnitConfigurationMenu_SetToMetric);
+                Phone.Back();
+            }
+        }
 
         [Fact]
         public void GaugeGivenAnotherItemThroughThePickerShowsItsValue() => OnDashboard("1DASHTST0C0000002", screen =>

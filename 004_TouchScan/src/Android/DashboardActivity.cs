@@ -1630,7 +1630,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
                     IEnumerable<PanelBase> items = page.DashboardItems
                             .Where(item => item.Source is KeyedItem)
                             .Where(item => object.ReferenceEquals(((KeyedItem)item.Source).GetKey(), e.GetItem().GetKey()));
-                    float newMultiplier = (float)e.GetItem().GetValue();
+                    float newMultiplier = (float)((ScaledItem)e.GetItem()).GetMultiplier();
                     lock(page.DashboardItemsSyncLock)
                     {
                         foreach(PanelBase dashboardItem in items)

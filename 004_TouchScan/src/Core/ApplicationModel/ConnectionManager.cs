@@ -360,7 +360,7 @@ namespace ApplicationModel
 
         /// <summary>
         /// The module read first is the engine's: the one that gives the engine speed (PID 0C); when several do, the user picks
-        /// one (nobody asked, the library's choice, the lowest address, stays)
+        /// one (nobody asked, the library's choice, the lowest address, stays). The live values are read from it.
         /// </summary>
         private void SelectPrimaryModule()
         {
@@ -368,18 +368,29 @@ namespace ApplicationModel
             if (engines.Count == 1)
             {
                 primaryModule = engines[0];
-                return;
             }
-            if (engines.Count < 2)
+            else if (engines.Count >= 2)
             {
-                return;
+                List<string> names = engines.Select(m => hub.ModuleNames.TryGetValue(m, out string name) ? name : m.ToString()).ToList();
+                EcuSelectionEventArgs args = new EcuSelectionEventArgs(names, 0);
+                if (owner.GetMonitor().RequestEcuSelection(args))
+                {
+                    primaryModule = engines[args.GetSelectedIndex()];
+                }
             }
-            List<string> names = engines.Select(m => hub.ModuleNames.TryGetValue(m, out string name) ? name : m.ToString()).ToList();
-            EcuSelectionEventArgs args = new EcuSelectionEventArgs(names, 0);
-            if (owner.GetMonitor().RequestEcuSelection(args))
+            foreach (Subscription subscription in hub.Subscriptions.Items)
             {
-                primaryModule = engines[args.GetSelectedIndex()];
+                subscription.Module = GetModuleFor(subscription.Target);
             }
+        }
+
+        /// <summary>
+        /// The module a parameter is read from: the primary module when it gives the parameter, else null (the first that answers)
+        /// </summary>
+        internal DeviceAddress GetModuleFor(Parameter parameter)
+        {
+            DeviceAddress module = primaryModule;
+            return module != null && hub.Subscriptions.IsSupported(parameter, module) ? module : null;
         }
 
         private void OnDisconnected()

@@ -111,7 +111,7 @@ namespace ApplicationModel
         /// </summary>
         internal static IEnumerable<PidValue> ToValues(IEnumerable<ReadingBase> readings)
         {
-            return readings == null ? new PidValue[0] : readings.Select(reading => new PidValue(ObdPidKey.For(reading.Parameter), reading.Timestamp, reading.Value));
+            return readings == null ? new PidValue[0] : readings.Select(reading => new PidValue(ObdPidKey.For(reading.Parameter), reading));
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace ApplicationModel
     /// A value of an item at a time: a reading of an OBD-II parameter, an axis of a phone sensor, a calculated value.
     /// The value is in the metric unit of the item; the unit system converts it for display
     /// </summary>
-    internal class PidValue
+    internal class PidValue : ScaledItem
     {
         private readonly ItemKey key;
         private readonly DateTime time;
@@ -55,11 +55,28 @@ namespace ApplicationModel
         }
 
         /// <summary>
+        /// The value in the unit the user chose for its item
+        /// </summary>
+        public double GetMultiplier()
+        {
+            string symbol;
+            return ValueFormatting.ValueFormatter.ScaleValue(this, out symbol);
+        }
+
+        /// <summary>
         /// The value as the user sees it, with its unit
         /// </summary>
         public override string ToString()
         {
             return ValueFormatting.ValueFormatter.FormatValue(this, true);
         }
+    }
+
+    /// <summary>
+    /// A live value seen in the unit the user chose for its item (what a gauge shows)
+    /// </summary>
+    internal interface ScaledItem
+    {
+        double GetMultiplier();
     }
 }

@@ -25,6 +25,7 @@ namespace ItemModels
         private readonly List<IPageListFragment> pages = new List<IPageListFragment>();
         private readonly Dictionary<Parameter, ItemKey> subscriptions = new Dictionary<Parameter, ItemKey>();
         private readonly Dictionary<ItemKey, PidValue> lastValues = new Dictionary<ItemKey, PidValue>();
+        private readonly Dictionary<ItemKey, DateTime> handedOut = new Dictionary<ItemKey, DateTime>();
         private Dictionary<MeasuredItem, ItemKey> calculatedItems = new Dictionary<MeasuredItem, ItemKey>();
         private ItemKey[] userPids = new ItemKey[0];
         private ItemKey[] activeItems = new ItemKey[0];
@@ -215,7 +216,7 @@ namespace ItemModels
                 {
                     if (!subscriptions.ContainsKey(entry.Key))
                     {
-                        hub.Subscribe(entry.Key);
+                        hub.Subscribe(entry.Key, clock.GetConnection().GetModuleFor(entry.Key));
                         subscriptions.Add(entry.Key, entry.Value);
                     }
                 }
@@ -472,12 +473,20 @@ namespace ItemModels
             }
         }
 
+        /// <summary>
+        /// Keeps the last value of an item; a value that differs from the last is handed out as changed, and so, once a second,
+        /// is one that does not (a page whose gauges were made since shows it)
+        /// </summary>
         private void Remember(PidValue value, List<PidValue> changed)
         {
             PidValue last;
-            if (reportEveryValue || !lastValues.TryGetValue(value.GetKey(), out last) || last.GetValue() != value.GetValue())
+            DateTime handed;
+            DateTime now = DateTime.UtcNow;
+            if (reportEveryValue || !lastValues.TryGetValue(value.GetKey(), out last) || last.GetValue() != value.GetValue()
+                || !handedOut.TryGetValue(value.GetKey(), out handed) || now - handed >= TimeSpan.FromSeconds(1))
             {
                 changed.Add(value);
+                handedOut[value.GetKey()] = now;
             }
             lastValues[value.GetKey()] = value;
         }

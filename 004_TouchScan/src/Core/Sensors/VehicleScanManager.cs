@@ -626,7 +626,7 @@ namespace Sensors
                     {
                         if (reading.Parameter != null)
                         {
-                            values.Add(new PidValue(ObdPidKey.For(reading.Parameter), reading.Timestamp, reading.Value));
+                            values.Add(new PidValue(ObdPidKey.For(reading.Parameter), reading));
                         }
                     }
                 }

@@ -22,12 +22,30 @@ namespace ValueFormatting
             {
                 return value.GetText();
             }
-            ItemIndex units = UnitCatalog.Lookup(key.UnitId());
+            string symbol;
+            double shown = ScaleValue(value, out symbol);
+            CultureInfo culture = AppCore.ApplicationContext == null ? CultureInfo.CurrentCulture : AppCore.ApplicationContext.GetCulture();
+            UserPid userPid = key as UserPid;
+            string number = userPid == null || string.IsNullOrEmpty(userPid.FormatSpecification) ? Math.Round(shown, key.Decimals()).ToString(culture) : shown.ToString(userPid.FormatSpecification, culture);
+            if (!withUnit || string.IsNullOrEmpty(symbol))
+            {
+                return number;
+            }
+            return string.Format(culture, StringTable.DecodeText046(), number, symbol);
+        }
+
+        /// <summary>
+        /// The value in the unit the unit system chose for its item (a user-defined PID in its own units), with that unit's
+        /// symbol; an item without a unit has no symbol
+        /// </summary>
+        /// <param name="value">The value, in the metric unit of its item</param>
+        internal static double ScaleValue(PidValue value, out string symbol)
+        {
+            ItemKey key = value.GetKey();
+            ItemIndex units = key.UnitId() == ParameterKind.None ? null : UnitCatalog.Lookup(key.UnitId());
             UnitConversion unit = units == null ? null : units.Current;
             double shown = unit == null ? value.GetValue() : unit.Convert(value.GetValue());
-            string symbol = unit == null ? null : unit.Symbol;
-            CultureInfo culture = AppCore.ApplicationContext == null ? CultureInfo.CurrentCulture : AppCore.ApplicationContext.GetCulture();
-            string number = Math.Round(shown, key.Decimals()).ToString(culture);
+            symbol = unit == null ? null : unit.Symbol;
             UserPid userPid = key as UserPid;
             ConfigDocument document = AppCore.Preferences == null ? null : AppCore.Preferences.LoggingPreferences.Document;
             if (userPid != null && document != null)
@@ -38,13 +56,8 @@ namespace ValueFormatting
                     shown = shown * userPid.Scaling.Slope + userPid.Scaling.Intercept;
                 }
                 symbol = userPid.GetUnitText(document);
-                number = string.IsNullOrEmpty(userPid.FormatSpecification) ? Math.Round(shown, key.Decimals()).ToString(culture) : shown.ToString(userPid.FormatSpecification, culture);
             }
-            if (!withUnit || string.IsNullOrEmpty(symbol))
-            {
-                return number;
-            }
-            return string.Format(culture, StringTable.DecodeText046(), number, symbol);
+            return shown;
         }
     }
 }
