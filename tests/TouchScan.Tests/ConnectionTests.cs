@@ -82,6 +82,7 @@ namespace TouchScan.Tests
             using (var adapter = new Elm327Server(VehicleFile.Parse("protocol 6\nmodule 7E8 ECM\npid 0C 1A F8\nmodule 7E9 ECM2\npid 0C 1B 58\n"))) // 1726 and 1750 rpm
             {
                 adapter.Start();
+                TestApp.ShowMainScreen();
                 Connect(ConnectionMode.Wifi, adapter.Port);
                 Android.Views.View choice = null;
                 Assert.True(TestApp.PumpUntil(() => { Phone.Layout(); return (choice = Phone.FindView("ECU 7E9")) != null; }), "no module choice:\n" + Phone.Describe());

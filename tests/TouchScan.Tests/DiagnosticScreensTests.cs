@@ -86,6 +86,18 @@ namespace TouchScan.Tests
         });
 
         [Fact]
+        public void FreezeFramesOfTwoModulesAreEachShownUnderTheirOwnCode() => OnScreen<DiagnosticsActivity>(
+            "protocol 6\nmodule 7E8 ECM\n" + Standing + "dtc stored P0301\nfreeze 02 P0301\nfreeze 05 7B\nvin 1DIAGTST0C0000006\n" +
+            "module 7E9 TCM\ndtc stored P0700\nfreeze 02 P0700\nfreeze 05 6E\nfreeze 0D 50\n", screen =>
+        {
+            ShowTab(screen, 1);
+            var frame = Page<FreezeFrameFragment>(screen);
+            Func<string[]> shown = () => Rows(frame).Select(row => Text(row, Resource.Id.DTCRow_CodeText) ?? Text(row, Resource.Id.PIDResponseRow_PIDValueText)).Where(text => text != null).ToArray();
+            Assert.True(TestApp.PumpUntil(() => shown().Length == 5), "freeze frames not read");
+            Assert.Equal(new[] { "P0301", "83 C", "P0700", "70 C", "80 km/h" }, shown());
+        });
+
+        [Fact]
         public void ReadinessShowsTheIncompleteMonitor() => OnScreen<MonitorsActivity>(
             "protocol 6\nmodule 7E8 ECM\npid 01 00 07 65 04\n" + Standing + "vin 1DIAGTST0C0000002\n", screen =>
         {
@@ -166,7 +178,6 @@ namespace TouchScan.Tests
             vehicle.SetModel("Tester");
             DashboardRepository.SaveVehicle(vehicle);
             AppCore.ConnectionService.SetActiveVehicle(vehicle, false);
-            Assert.True(new VehicleData.VehicleMakeDatabase(AppCore.ExportsDirectory).SupportsVehicle(2015, "Diagtest", "Tester", null, null));
 
             // Connecting offers no network scan or enhanced network: it goes on generic OBD-II.
             OnScreen<EnhancedNetworkViewerActivity>("protocol 6\nmodule 7E8 ECM\npid 01 00 07 65 04\n" + Standing + "vin 1DIAGTST0C0000005\n", screen =>

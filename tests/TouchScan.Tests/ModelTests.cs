@@ -37,6 +37,33 @@ namespace TouchScan.Tests
         }
 
         [Fact]
+        public void VehicleBuildPickedAtConnectionIsStoredWithItsYearAndOption()
+        {
+            const string vin = "1G1ZB5EB0AF000001"; // a 2010 Chevrolet: the catalogue has several builds of it
+            TestApp.Start();
+            using (var adapter = new Elm327Server(VehicleFile.Parse("protocol 6\nmodule 7E8 ECM\npid 0C 00 00\npid 0D 00\nvin " + vin + "\n")))
+            {
+                adapter.Start();
+                TestApp.ShowMainScreen();
+                TestApp.Connect(adapter);
+                try
+                {
+                    Android.Views.View malibu = null;
+                    Assert.True(TestApp.PumpUntil(() => (malibu = Android.Host.Phone.FindView("Malibu")) != null), "no build offered:\n" + Android.Host.Phone.Describe());
+                    Android.Host.Phone.Tap(malibu);
+                    Android.Host.Phone.Tap(Android.Host.Phone.FindView(WelmeBex.Resources.General.Strings.OKText));
+                    Assert.True(TestApp.PumpUntil(() => DashboardRepository.GetVehicles().Any(v => v.GetVin() == vin && v.GetModel() == "Malibu")), "the build was not stored");
+                    Vehicle stored = DashboardRepository.GetVehicles().Single(v => v.GetVin() == vin);
+                    Assert.Equal(new[] { "2010", "Chevrolet", "Malibu", "2.4L L4" }, new[] { stored.GetYear(), stored.GetMake(), stored.GetModel(), stored.GetOption() });
+                }
+                finally
+                {
+                    TestApp.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
         public void UserPidReadsItsValueAndSurvivesABackup()
         {
             TestApp.Start();

@@ -59,6 +59,16 @@ namespace TouchScan.Tests
             Assert.True(PumpUntil(() => AppCore.Clock.GetConnection().IsConnected()), "not connected");
         }
 
+        /// <summary>Closes the screens other tests left open: the main screen connects and shows the choices connecting asks for.</summary>
+        internal static void ShowMainScreen()
+        {
+            while (!(Phone.CurrentActivity is MainActivity))
+            {
+                Phone.CurrentActivity.Finish();
+                Phone.PumpFor(50);
+            }
+        }
+
         internal static void Disconnect()
         {
             AppCore.Vehicles.PauseConnectionAsync().Wait(10000);

@@ -50,17 +50,19 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// The values of the frame of every module, one group a PID, the code that stored the frame left out
+        /// The values of the frame of every module, one group a PID: first the frame of the module whose code stored it (that
+        /// code left out, as <see cref="GetTriggerCode"/> gives it), then each other module's frame led by its own code
         /// </summary>
         internal List<PidGroup> GetGroups()
         {
             List<PidGroup> groups = new List<PidGroup>();
-            foreach (TroubleCodeReport report in reports)
+            TroubleCodeReport trigger = GetTriggerReport();
+            foreach (TroubleCodeReport report in reports.OrderBy(report => report != trigger))
             {
-                foreach (ReadingGroup readings in report.Groups)
+                foreach (ReadingGroup readings in report.Groups.OrderBy(readings => readings.FirstOrDefault()?.Parameter.Number != TriggerCodePid))
                 {
                     ReadingBase first = readings.FirstOrDefault();
-                    if (first == null || first.Parameter.Number == TriggerCodePid)
+                    if (first == null || (first.Parameter.Number == TriggerCodePid && report == trigger))
                     {
                         continue;
                     }
@@ -75,8 +77,16 @@ namespace ApplicationModel
         /// </summary>
         internal TroubleCode GetTriggerCode()
         {
-            TroubleCodeReport report = reports.FirstOrDefault(item => item.CodeGroup != null && !item.Code.Equals(TroubleCode.NoCode));
+            TroubleCodeReport report = GetTriggerReport();
             return report != null ? report.Code : null;
+        }
+
+        /// <summary>
+        /// The frame of the first module that tells the code that stored it
+        /// </summary>
+        private TroubleCodeReport GetTriggerReport()
+        {
+            return reports.FirstOrDefault(item => item.CodeGroup != null && !item.Code.Equals(TroubleCode.NoCode));
         }
 
         /// <summary>

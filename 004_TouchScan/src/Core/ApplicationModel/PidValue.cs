@@ -22,13 +22,15 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// The value of a reading of the OBD library, with the text the library gives it (the state a status PID stands for)
+        /// The value of a reading of the OBD library, with the text the library gives it (the state a status PID stands for,
+        /// the code a code PID holds)
         /// </summary>
         internal PidValue(ItemKey key, ReadingBase reading)
             : this(key, reading.Timestamp, reading.Value)
         {
             FormattedReading formatted = reading as FormattedReading;
-            text = formatted == null ? null : formatted.DisplayText;
+            NamedReading named = reading as NamedReading;
+            text = formatted != null ? formatted.DisplayText : named != null && named.Code != null ? named.Code.Code : null;
         }
 
         internal ItemKey GetKey()

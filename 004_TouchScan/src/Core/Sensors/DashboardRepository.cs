@@ -417,7 +417,6 @@ namespace Sensors
             public string Model { get; set; }
             public string Option { get; set; }
             public bool BuildPromptShown { get; set; }
-            public string Engine { get; set; }
             public int EngineType { get; set; }
             public int FuelType { get; set; }
             public int Aspiration { get; set; }
@@ -449,7 +448,6 @@ namespace Sensors
                     Model = vehicle.GetModel(),
                     Option = vehicle.GetOption(),
                     BuildPromptShown = vehicle.GetBuildInfo().IsBuildPromptShown(),
-                    Engine = vehicle.GetEngine(),
                     EngineType = (int)vehicle.GetEngineType(),
                     FuelType = (int)vehicle.GetFuelType(),
                     Aspiration = (int)vehicle.GetAspiration(),
@@ -483,7 +481,6 @@ namespace Sensors
                 vehicle.SetModel(Model);
                 vehicle.SetOption(Option);
                 vehicle.GetBuildInfo().SetBuildPromptShown(BuildPromptShown);
-                vehicle.SetEngine(Engine);
                 vehicle.SetEngineType((EngineType)EngineType);
                 vehicle.SetFuelType((FuelType)FuelType);
                 vehicle.SetAspiration((AspirationType)Aspiration);

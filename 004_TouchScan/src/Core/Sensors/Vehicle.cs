@@ -28,7 +28,6 @@ namespace Sensors
         private readonly TripData.TripMeterManager tripMeters = new TripData.TripMeterManager();
         private string name;
         private string vin;
-        private string engine;
         private EngineType engineType;
         private AspirationType aspiration;
         private string transmissionType;
@@ -183,16 +182,16 @@ namespace Sensors
         }
 
         /// <summary>
-        /// The engine code of the build ("2.0L L4 DOHC", "K20C1")
+        /// The engine of the build: its option, as the vehicle catalogue names it ("2.4L L4")
         /// </summary>
         internal string GetEngine()
         {
-            return engine;
+            return GetOption();
         }
 
         internal void SetEngine(string value)
         {
-            engine = value;
+            SetOption(value);
         }
 
         internal EngineType GetEngineType()

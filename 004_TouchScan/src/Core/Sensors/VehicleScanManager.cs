@@ -195,6 +195,10 @@ namespace Sensors
                 {
                     ApplyBuild(vehicle, builds[0]);
                 }
+                else if (builds.Count > 1)
+                {
+                    vehicle.SetYear(builds[0].GetModelYear()); // the VIN's model year, whichever build the user picks
+                }
             }
             if (!string.IsNullOrEmpty(name))
             {

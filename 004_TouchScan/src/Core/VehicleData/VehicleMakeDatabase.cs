@@ -46,12 +46,12 @@ namespace VehicleData
         }
 
         /// <summary>
-        /// True when add-on content covers the vehicle: its make, model year and model (the content covers every engine
-        /// of a model); with <paramref name="contentVersion"/>, only content of that version or newer counts
+        /// True when an add-on product of the catalogue covers the vehicle's make and model year (a product covers every
+        /// model and engine of them, whatever content is installed or its version)
         /// </summary>
         internal bool SupportsVehicle(int year, string make, string model, string engine, Version contentVersion)
         {
-            return Find(year, make, model).Any(entry => contentVersion == null || entry.Version >= contentVersion);
+            return !string.IsNullOrEmpty(make) && AddOnDownloads.ProductCatalog.FindModelsByYearAndMake(year, make) != null;
         }
 
         /// <summary>
