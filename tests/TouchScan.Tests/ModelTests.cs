@@ -90,7 +90,7 @@ namespace TouchScan.Tests
             string archive = BackupManager.CreateBackup(TestApp.DataDirectory, null, BackupManager.BackupScope.UserPids);
             UserPidStore.Clear();
             Assert.DoesNotContain(UserPidManager.GetAll(), p => p.Name == "Engine Oil Temperature");
-            BackupManager.Restore(archive, new BackupOptions { Scope = BackupManager.BackupScope.UserPids, IncludeUnmatched = true }, action => action());
+            BackupManager.Restore(archive, new BackupOptions { Scope = BackupManager.BackupScope.UserPids }, action => action()); // "Overwrite existing" off
 
             UserPid restored = UserPidManager.GetAll().Single(p => p.Name == "Engine Oil Temperature");
             Assert.Equal(new[] { "22115C", "A-40", "C;F" }, new[] { restored.Command.Text, restored.Decode.MetricEquation, restored.UnitSpecification });

@@ -140,6 +140,23 @@ namespace TouchScan.Tests
         }
 
         [Fact]
+        public void UserPidsRemovedAllAreGoneAfterARestart()
+        {
+            TestApp.Start();
+            UserPidManager.AddOrUpdate(new UserPid("OILT", "Oil temp", "Engine Oil Temperature", "7E0", UserPidManager.GetDefaultCategory(),
+                new PidDecodeInformation("A-40", string.Empty), new PidScalingData(1.8, 32), -40, 215, "C;F", string.Empty,
+                "Engine", new PidCommand("22115C"), string.Empty, UserPid.NewId(), FormattedMultiValuedPidDisplayStrategy.FirstValue), true);
+            TestApp.Show<UserDefinedPidsActivity>();
+            Tap("OK");
+            Menu("Remove all");
+            Tap(WelmeBex.Resources.General.Strings.YesText);
+            Phone.Back();
+
+            UserPidManager.Reload(); // the next start reads them from the store
+            Assert.Empty(UserPidManager.GetAll());
+        }
+
+        [Fact]
         public void SettingsBackupImportedOnAFreshPhoneRestoresAChangedSetting()
         {
             string folder = Path.Combine(Path.GetTempPath(), "touchscan-backup-" + Guid.NewGuid().ToString("N"));

@@ -55,7 +55,7 @@ namespace Android.Content.PM
         public string PackageName { get; set; }
     }
 
-    /// <summary>Knows one installed package, the app's own; its version is the app assembly's.</summary>
+    /// <summary>Knows one installed package, the app's own; its version is its manifest's (AndroidManifest.xml beside its resources, as in an APK).</summary>
     public class PackageManager : Java.Lang.Object
     {
         internal static readonly PackageManager Phone = new PackageManager();
@@ -64,8 +64,11 @@ namespace Android.Content.PM
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            Version version = Known(packageName).AppAssembly?.GetName().Version ?? new Version(1, 0, 0);
-            return new PackageInfo { PackageName = packageName, VersionName = version.Major + "." + version.Minor + "." + Math.Max(0, version.Build) };
+            string manifest = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Res.AppResources.Directory).TrimEnd('/', '\\')), "AndroidManifest.xml");
+            string versionName = Known(packageName).AppAssembly != null && System.IO.File.Exists(manifest)
+                ? (string)System.Xml.Linq.XDocument.Load(manifest).Root.Attribute(System.Xml.Linq.XName.Get("versionName", "http://schemas.android.com/apk/res/android"))
+                : null;
+            return new PackageInfo { PackageName = packageName, VersionName = versionName };
         }
 
         public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags) => new ApplicationInfo { PackageName = Known(packageName).PackageName };

@@ -217,9 +217,10 @@ namespace Android.Views
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
+        /// <summary>A view has one click listener, as on Android: the one set replaces the handlers the Click event added.</summary>
         public virtual void SetOnClickListener(IOnClickListener l)
         {
-            clickListener = l;
+            (clickListener, click) = (l, null);
             Clickable |= l != null;
         }
 

@@ -157,7 +157,7 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// Removes a PID; <see cref="Persist"/> writes the change
+        /// Removes a PID and writes the change to the store
         /// </summary>
         internal static void Remove(UserPid pid)
         {
@@ -170,6 +170,7 @@ namespace ApplicationModel
                     ItemRegistry.Unregister(existing);
                 }
             }
+            Persist();
         }
 
         /// <summary>

@@ -61,27 +61,27 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// Takes the PIDs of a PID file (of a backup): the PIDs already there (same name and maker)
-        /// take its definitions, the others are added when asked for
+        /// Takes the PIDs of a PID file (of a backup): the PIDs that are not there are added; those already there (same
+        /// name and maker) take its definitions when asked for
         /// </summary>
         /// <param name="path">PID file</param>
-        /// <param name="includeUnmatched">Adds the PIDs of the file that are not there</param>
+        /// <param name="overwriteExisting">Replaces the definitions of the PIDs already there</param>
         /// <returns>True when a PID was taken</returns>
-        internal static bool ImportFile(string path, bool includeUnmatched)
+        internal static bool ImportFile(string path, bool overwriteExisting)
         {
             bool imported = false;
             foreach (UserPid pid in ReadFile(path))
             {
                 UserPid existing = UserPidManager.GetAll().FirstOrDefault(item => item.Id == pid.Id
                     || (item.Name == pid.Name && item.ManufacturerName == pid.ManufacturerName));
-                if (existing != null)
-                {
-                    existing.CopyFrom(pid);
-                    imported = true;
-                }
-                else if (includeUnmatched)
+                if (existing == null)
                 {
                     UserPidManager.AddOrUpdate(pid, false);
+                    imported = true;
+                }
+                else if (overwriteExisting)
+                {
+                    existing.CopyFrom(pid);
                     imported = true;
                 }
             }
