@@ -3,7 +3,7 @@
 // screen as text. Commands:
 //   tap <id-or-text> | longpress <id-or-text> | type <id> <text> | pick <id> <row> | menu [item] | dialog <button> | back
 //   (a view is found by its id name, else its text, else a text it draws, else its class name)
-//   start <activity> [key=value ...] | location <lat> <lon> [speed] | choose <path> | screen | wait <ms> | quit
+//   start <activity> [key=value ...] | broadcast <action> | location <lat> <lon> [speed] | choose <path> | screen | wait <ms> | quit
 //   (choose: the file, or folder for a new document, the user picks in the app's next document picker)
 // Option: --data <dir>, the phone's storage (default: a new temporary folder).
 using System;
@@ -75,6 +75,9 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
                     intent.PutExtra(extra.Substring(0, extra.IndexOf('=')), extra.Substring(extra.IndexOf('=') + 1));
                 Phone.StartActivity(intent);
                 break;
+            case "broadcast":
+                Phone.SendBroadcast(new Intent(words[1]));
+                break;
             case "location":
                 Phone.SetLocation(Number(words[1]), Number(words[2]), words.Length > 3 ? (float)Number(words[3]) : 0);
                 break;
@@ -89,7 +92,7 @@ for (string line; !Phone.Exited && (line = Console.ReadLine()) != null;)
             case "quit":
                 return 0;
             default:
-                Console.WriteLine("? tap, longpress, type, pick, menu, dialog, back, start, location, choose, screen, wait, quit");
+                Console.WriteLine("? tap, longpress, type, pick, menu, dialog, back, start, broadcast, location, choose, screen, wait, quit");
                 continue;
         }
     }

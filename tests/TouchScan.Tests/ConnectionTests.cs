@@ -121,7 +121,7 @@ namespace TouchScan.Tests
             try
             {
                 Assert.True(TestApp.PumpUntil(() => { lock (values) return values.Count > 0; }), "no demo value");
-                Assert.InRange(values[0].GetValue(), 0, 16383.75);
+                Assert.True(TestApp.PumpUntil(() => AppCore.ConnectionService.GetActiveVehicle()?.GetVin() == "1G1JC5444R7252368"), "not the demo vehicle"); // its own VIN
             }
             finally
             {

@@ -168,22 +168,24 @@ namespace TouchScan.Tests
             string content = Path.Combine(AppCore.ExportsDirectory, "diagtest.enhanced", VehicleData.VehicleMakeDatabase.DefinitionFileName);
             Directory.CreateDirectory(Path.GetDirectoryName(content));
             File.WriteAllText(content,
-                "<EnhancedNetworks make=\"Diagtest\" fromYear=\"2010\" toYear=\"2020\">" +
+                "<EnhancedNetworks make=\"Honda\" fromYear=\"2012\" toYear=\"2012\"><Model name=\"Civic\"/>" +
                 "<Network name=\"Body\" label=\"Body (MS-CAN)\" protocol=\"Iso15765_11bit_500k\" address=\"7DF\">" +
                 "<Module name=\"Body Control Module\" header=\"726\" category=\"Body\"/></Network></EnhancedNetworks>");
             var vehicle = new Vehicle();
-            vehicle.SetVin("1DIAGTST0C0000005");
-            vehicle.SetYear("2015");
-            vehicle.SetMake("Diagtest");
-            vehicle.SetModel("Tester");
+            vehicle.SetVin("2HGFB2F50CH000005");
+            vehicle.SetYear("2012");
+            vehicle.SetMake("Honda");
+            vehicle.SetModel("Civic");
+            vehicle.SetOption("1.8L L4");
             DashboardRepository.SaveVehicle(vehicle);
             AppCore.ConnectionService.SetActiveVehicle(vehicle, false);
 
-            // Connecting offers no network scan or enhanced network: it goes on generic OBD-II.
-            OnScreen<EnhancedNetworkViewerActivity>("protocol 6\nmodule 7E8 ECM\npid 01 00 07 65 04\n" + Standing + "vin 1DIAGTST0C0000005\n", screen =>
+            // Connected, it goes on generic OBD-II: the vehicle editor offers the add-on and no enhanced network.
+            OnScreen<VehicleEditorActivity>("protocol 6\nmodule 7E8 ECM\npid 01 00 07 65 04\n" + Standing + "vin 2HGFB2F50CH000005\n", screen =>
             {
+                Assert.True(TestApp.PumpUntil(() => screen.FindViewById(Resource.Id.VehicleEditor_PurchaseExtrasLayout).Visibility == ViewStates.Visible), "no Purchase Extras offer");
                 Assert.Null(AppCore.Clock.GetConnection().GetEnhancedNetwork());
-                Assert.Empty(Rows(screen.ListView, screen.ListAdapter));
+                Assert.NotEqual(ViewStates.Visible, screen.FindViewById(Resource.Id.VehicleEditor_EnhancedNetworkSelector).Visibility);
             });
         }
     }

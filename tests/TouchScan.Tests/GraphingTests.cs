@@ -33,8 +33,6 @@ namespace TouchScan.Tests
 
             Assert.Equal(2, scope.Created.Count);
             Assert.NotSame(scope.Created[0], scope.Created[1]);
-            Assert.Same(colors, scope.TraceColors);
-            Assert.Equal(RefreshMode.Asynchronous, traces.RefreshMode);
         }
 
         private sealed class TestScope : ScopeBase

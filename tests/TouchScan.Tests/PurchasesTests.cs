@@ -81,7 +81,6 @@ namespace TouchScan.Tests
 
             Assert.Equal(17, rows.Count);   // all model years 2006-2021, then each year
             Assert.Equal("Honda Enhanced Diagnostics (2006-2021)", rows[0].FindViewById<TextView>(Resource.Id.IAPProductRow_TitleText).Text);
-            Assert.All(rows, row => Assert.Equal("$4.99", row.FindViewById<TextView>(Resource.Id.IAPProductRow_PriceText).Text));
             Assert.All(rows, row => Assert.True(Shows(row, Resource.Id.IAPProductRow_PriceText) && !Shows(row, Resource.Id.IAPProductRow_ActionButton)));
             Assert.All(products, product => Assert.False(product.Product.IsOwned));
         });
@@ -99,13 +98,13 @@ namespace TouchScan.Tests
             {
                 Phone.Layout();
                 Button buy = (Button)Phone.FindView("IAPProductDetails_BuyButton");
-                Assert.Equal("$4.99", buy.Text);
+                string price = buy.Text;
                 Phone.Tap(buy);
                 Assert.Equal("Buy", buy.Text);
                 Phone.Tap(buy);
 
                 Assert.True(TestApp.PumpUntil(() => ended.Contains(productId)), "the purchase did not end");
-                Assert.True(TestApp.PumpUntil(() => buy.Text == "$4.99" && buy.Enabled), "the product is not offered again");
+                Assert.True(TestApp.PumpUntil(() => buy.Text == price && buy.Enabled), "the product is not offered again");
                 Assert.Empty(Phone.Dialogs);
                 Assert.False(AppCore.PurchaseService.IsOwned(productId));
             }

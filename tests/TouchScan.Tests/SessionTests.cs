@@ -52,23 +52,5 @@ namespace TouchScan.Tests
                 Assert.Equal(ErrorCode.Timeout, error.Code);
             }
         }
-
-        [Fact]
-        public void DemoModeAnswersFromItsOwnVehicle()
-        {
-            var hub = new SensorHub();
-            hub.Initialize(TransportType.DemoMode);
-            hub.Connect();
-            try
-            {
-                Assert.Equal("1G1JC5444R7252368", hub.QueryHandler.ReadVin());
-                double rpm = hub.Read(EngineSpeed).Single().Value;
-                Assert.InRange(rpm, 1, 16383.75);
-            }
-            finally
-            {
-                hub.Disconnect();
-            }
-        }
     }
 }

@@ -33,6 +33,15 @@ namespace TouchScan.Tests
         }
 
         [Fact]
+        public void RemoteShutdownBroadcastEndsTheApp()
+        {
+            string output = TestApp.RunPhone(NewPhone(), "dialog Accept", "broadcast welmebex.mobile.applications.touchscan.SHUTDOWN", "wait 7000");
+
+            Assert.StartsWith("Activity MainActivity", TestApp.LastScreen(output)); // running when the broadcast came
+            Assert.EndsWith("(the app has exited)", output.TrimEnd());
+        }
+
+        [Fact]
         public void ConnectWithoutALicenceShowsTheNotLicensedDialog()
         {
             string output = TestApp.RunPhone(NewPhone(), "dialog Accept", "back", "tap Main_ConnectDisconnectButton");

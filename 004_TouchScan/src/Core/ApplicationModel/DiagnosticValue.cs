@@ -48,14 +48,6 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// The monitors of the byte
-        /// </summary>
-        internal List<TestResult> GetMonitors()
-        {
-            return monitors;
-        }
-
-        /// <summary>
         /// One line a monitor: its name and whether it is complete; "not supported" when the byte lists none to show
         /// </summary>
         internal override string Value

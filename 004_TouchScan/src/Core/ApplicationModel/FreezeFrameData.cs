@@ -42,14 +42,6 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// The frame's number
-        /// </summary>
-        internal int GetFrame()
-        {
-            return frame;
-        }
-
-        /// <summary>
         /// The values of the frame of every module, one group a PID: first the frame of the module whose code stored it (that
         /// code left out, as <see cref="GetTriggerCode"/> gives it), then each other module's frame led by its own code
         /// </summary>

@@ -55,18 +55,11 @@ namespace ConfigurationModel
     /// </summary>
     internal class LogSnapshot
     {
-        private readonly DateTime time;
         private readonly List<KeyValuePair<LoggableItem, double>> values;
 
-        internal LogSnapshot(DateTime time, IEnumerable<KeyValuePair<LoggableItem, double>> values)
+        internal LogSnapshot(IEnumerable<KeyValuePair<LoggableItem, double>> values)
         {
-            this.time = time;
             this.values = new List<KeyValuePair<LoggableItem, double>>(values);
-        }
-
-        internal DateTime GetTime()
-        {
-            return time;
         }
 
         internal IList<KeyValuePair<LoggableItem, double>> GetValues()

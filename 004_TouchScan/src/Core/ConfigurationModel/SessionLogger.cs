@@ -734,7 +734,7 @@ namespace ConfigurationModel
                 {
                     SaveTrip(time);
                 }
-                snapshot = new LogSnapshot(time, values);
+                snapshot = new LogSnapshot(values);
             }
             Raise(loggableItemChanged, new LoggableItemChangedEventArgs(snapshot));
         }

@@ -38,14 +38,6 @@ namespace ItemModels
         }
 
         /// <summary>
-        /// Metres driven from the start to the last speed
-        /// </summary>
-        internal double GetDistance()
-        {
-            return distances.Count == 0 ? 0d : distances[distances.Count - 1];
-        }
-
-        /// <summary>
         /// When the run passed a distance, and its speed then
         /// </summary>
         /// <param name="meters">The distance from the start</param>

@@ -19,7 +19,6 @@ namespace Sensors
     {
         private const string PreferencesName = "vehicle_scan";
         private const string ActiveVehicleKey = "active_vehicle";
-        private const int EngineSpeedPid = 0x0C;
 
         private readonly object syncRoot = new object();
         private readonly AppInfo clock;

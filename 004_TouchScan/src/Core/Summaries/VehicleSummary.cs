@@ -90,11 +90,6 @@ namespace Summaries
             fileName = value;
         }
 
-        internal string GetName()
-        {
-            return Name;
-        }
-
         /// <summary>
         /// Identity of this entry, which stays the same while the entry exists
         /// </summary>
