@@ -32,17 +32,7 @@ namespace AndroidX.AppCompat.App
 
         protected override void OnCreate(Bundle savedInstanceState) => Alert.Install();
 
-        public Button GetButton(int whichButton) => Alert.GetButton(whichButton);
-
         public ListView ListView => Alert.List;
-
-        public void SetTitle(string title) => Alert.SetTitle(title);
-
-        public void SetMessage(string message) => Alert.SetMessage(message);
-
-        public void SetView(View view) => Alert.SetView(view);
-
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Alert.SetButton(whichButton, text, handler, null);
 
         public class Builder : Java.Lang.Object
         {
@@ -63,19 +53,12 @@ namespace AndroidX.AppCompat.App
             private string Text(int resId) => p.Context.Resources.GetString(resId);
 
             public Builder SetTitle(string title) => Set(() => p.Title = title);
-            public Builder SetTitle(int titleId) => SetTitle(Text(titleId));
             public Builder SetMessage(string message) => Set(() => p.Message = message);
-            public Builder SetMessage(int messageId) => SetMessage(Text(messageId));
-            public Builder SetIcon(int iconId) => this;
             public Builder SetView(View view) => Set(() => p.View = view);
-            public Builder SetView(int layoutResId) => Set(() => p.View = LayoutInflater.From(p.Context).Inflate(layoutResId, null));
-            public Builder SetCancelable(bool cancelable) => Set(() => p.Cancelable = cancelable);
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, text, handler);
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, Text(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, text, handler);
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, Text(textId), handler);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, text, handler);
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, Text(textId), handler);
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Plain, items, null, -1, handler);
             public Builder SetAdapter(IListAdapter adapter, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Plain, null, adapter, -1, handler);
             public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Single, items, null, checkedItem, handler);

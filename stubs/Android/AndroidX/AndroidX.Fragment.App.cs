@@ -10,8 +10,7 @@
 // goes or the fragment is removed or replaced. A transaction put on the back stack is undone by
 // the back key (its removed fragments only lose their views meanwhile). A fragment with
 // HasOptionsMenu adds to its activity's options menu (OnCreateOptionsMenu/OnPrepareOptionsMenu)
-// and hears the items the activity does not handle; StartActivityForResult from a fragment
-// brings the result to that fragment's OnActivityResult. A "<fragment android:name=...>" element
+// and hears the items the activity does not handle. A "<fragment android:name=...>" element
 // in a layout makes its fragment in place. A DialogFragment shows the dialog of OnCreateDialog
 // while it is started and is removed when that dialog closes. ListFragment shows its ListAdapter
 // in android:id/list of its view (by default a list over an android:id/empty text) and hears
@@ -93,8 +92,6 @@ namespace AndroidX.Fragment.App
 
         public void SetTargetFragment(Fragment fragment, int requestCode) => TargetFragment = fragment;
 
-        public string GetString(int resId) => Resources.GetString(resId);
-
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
 
         public Context RequireContext() => RequireActivity();
@@ -102,8 +99,6 @@ namespace AndroidX.Fragment.App
         // ---- other activities ----
 
         public void StartActivity(Intent intent) => RequireActivity().StartActivity(intent);
-
-        public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityFromFragment(this, intent, requestCode);
 
         public virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
 
@@ -256,12 +251,6 @@ namespace AndroidX.Fragment.App
                 EnsureList();
                 return list.SelectedItemPosition;
             }
-        }
-
-        public void SetSelection(int position)
-        {
-            EnsureList();
-            list.SetSelection(position);
         }
 
         public virtual void OnListItemClick(ListView l, View v, int position, long id) { }
@@ -652,7 +641,6 @@ namespace AndroidX.Fragment.App
     /// <summary>An activity with fragments (see the top of this file) and activity-result launchers.</summary>
     public partial class FragmentActivity : Android.App.Activity
     {
-        private const int FragmentRequestBase = 0x10000;
         private FragmentManager fragments;
         private readonly List<Fragment> requestFragments = new List<Fragment>();
         private readonly Dictionary<int, (AndroidX.Activity.Result.Contract.ActivityResultContract contract, IActivityResultCallback callback)> launches
@@ -677,20 +665,6 @@ namespace AndroidX.Fragment.App
             int code = nextLaunchCode++;
             launches[code] = (contract, callback);
             StartActivityForResult(contract.CreateIntent(this, input), code);
-        }
-
-        /// <summary>Starts an activity for a fragment: the request code carries the fragment so that its result goes there.</summary>
-        internal void StartActivityFromFragment(Fragment fragment, Intent intent, int requestCode)
-        {
-            if (requestCode == -1)
-            {
-                StartActivity(intent);
-                return;
-            }
-            if ((requestCode & ~0xffff) != 0)
-                throw new Java.Lang.IllegalArgumentException("Can only use lower 16 bits for requestCode");
-            requestFragments.Add(fragment);
-            StartActivityForResult(intent, (requestFragments.Count * FragmentRequestBase) + requestCode);
         }
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)

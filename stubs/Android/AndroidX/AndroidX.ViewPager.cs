@@ -36,8 +36,6 @@ namespace AndroidX.ViewPager.Widget
 
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) => throw new Java.Lang.RuntimeException("Required method destroyItem was not overridden");
 
-        public virtual void NotifyDataSetChanged() => observers.ToList().ForEach(o => o());
-
         internal void Observe(Action observer) => observers.Add(observer);
 
         internal void Forget(Action observer) => observers.Remove(observer);
@@ -221,8 +219,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
 
-            public void NotifyDataSetChanged() => observers.ToList().ForEach(o => o());
-
             internal void Observe(Action observer) => observers.Add(observer);
 
             internal void Forget(Action observer) => observers.Remove(observer);
@@ -323,8 +319,6 @@ namespace AndroidX.ViewPager2.Widget
         public abstract class OnPageChangeCallback : Java.Lang.Object
         {
             protected OnPageChangeCallback() { }
-
-            public virtual void OnPageScrollStateChanged(int state) { }
 
             public virtual void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels) { }
 

@@ -1,6 +1,6 @@
 // Stand-in for the FTDI D2xx Android driver's device manager (com.ftdi.j2xx.D2xxManager). The
-// USB bus is a list the host (or a test) fills with AddDevice: each FTDI device answers at a TCP
-// endpoint on this machine (the stand-in adapter); opening it connects to that endpoint.
+// USB bus has no FTDI device on it: a scan finds none (an FTDI device would answer at a TCP
+// endpoint on this machine, the stand-in adapter; opening it connects to that endpoint).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -67,22 +67,6 @@ namespace Com.Ftdi.J2xx
                 return null;
             }
             return new FT_Device(client.GetStream());
-        }
-
-        /// <summary>Stand-in only: plugs an FTDI device into the USB bus.</summary>
-        public static void AddDevice(string description, string serialNumber, EndPoint endpoint)
-        {
-            lock (instance.devices)
-            {
-                instance.devices.RemoveAll(e => e.Node.SerialNumber == serialNumber);
-                instance.devices.Add(new Entry(new FtDeviceInfoListNode(description, serialNumber), endpoint));
-            }
-        }
-
-        /// <summary>Stand-in only: unplugs an FTDI device.</summary>
-        public static void RemoveDevice(string serialNumber)
-        {
-            lock (instance.devices) instance.devices.RemoveAll(e => e.Node.SerialNumber == serialNumber);
         }
 
         public class FtDeviceInfoListNode

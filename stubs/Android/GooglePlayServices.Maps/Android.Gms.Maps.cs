@@ -177,14 +177,6 @@ namespace Android.Gms.Maps
 
         public void SetOnInfoWindowClickListener(IOnInfoWindowClickListener listener) => infoWindowClickListener = listener;
 
-        internal void Remove(Marker marker)
-        {
-            markers.Remove(marker);
-            if (InfoWindowMarker == marker)
-                (InfoWindowMarker, InfoWindow) = (null, null);
-            Rows?.Refresh();
-        }
-
         internal void Remove(Polyline polyline)
         {
             polylines.Remove(polyline);
@@ -221,8 +213,6 @@ namespace Android.Gms.Maps
 
         public interface ICancelableCallback : IJavaObject
         {
-            void OnCancel();
-
             void OnFinish();
         }
     }
@@ -443,8 +433,6 @@ namespace Android.Gms.Maps.Model
         public void SetInfoWindowAnchor(float anchorU, float anchorV) => InfoWindowAnchor = (anchorU, anchorV);
 
         public void ShowInfoWindow() => map.ShowInfoWindow(this);
-
-        public void Remove() => map.Remove(this);
     }
 
     public sealed class PolylineOptions : Java.Lang.Object

@@ -89,9 +89,6 @@ namespace Plugin.InAppBilling
 
         /// <summary>Test-only: the store has <paramref name="productId"/> bought by this phone's account from now on.</summary>
         internal static void MarkBought(string productId) => store.MarkBought(productId);
-
-        /// <summary>Test-only: the store forgets what tests marked bought.</summary>
-        internal static void ForgetPurchases() => store.ForgetPurchases();
     }
 
     /// <summary>The stand-in phone's store (see the top of this file).</summary>
@@ -111,11 +108,6 @@ namespace Plugin.InAppBilling
                         PurchaseToken = "token." + productId,
                         State = PurchaseState.Purchased,
                     };
-        }
-
-        internal void ForgetPurchases()
-        {
-            lock (bought) bought.Clear();
         }
 
         public Task<bool> ConnectAsync(bool enablePendingPurchases = true)

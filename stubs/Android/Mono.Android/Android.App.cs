@@ -62,8 +62,6 @@ namespace Android.App
 
         public void SetTitle(int titleId) => Title = Resources.GetString(titleId);
 
-        public virtual void SetTheme(int resid) { }
-
         // ---- what the phone keeps of a running activity ----
 
         internal ActivityState State { get; set; }
@@ -97,10 +95,6 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
-
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
-
-        public virtual void OnLowMemory() { }
 
         public virtual void OnBackPressed() => Finish();
 
@@ -185,8 +179,6 @@ namespace Android.App
             else
                 Looper.MainLooper.Post(action, 0, null);
         }
-
-        public virtual ISharedPreferences GetPreferences(FileCreationMode mode) => GetSharedPreferences(GetType().Name, mode);
 
         // ---- other activities ----
 
@@ -274,8 +266,6 @@ namespace Android.App
         }
 
         public int SelectedItemPosition => ListView.SelectedItemPosition;
-
-        public void SetSelection(int position) => ListView.SetSelection(position);
 
         protected virtual void OnListItemClick(ListView l, View v, int position, long id) { }
 
@@ -545,11 +535,7 @@ namespace Android.App
 
         public virtual void SetCanceledOnTouchOutside(bool cancel) { }
 
-        public virtual void SetContentView(int layoutResID) => Window.SetContentView(layoutResID);
-
         public virtual void SetContentView(View view) => Window.SetContentView(view);
-
-        public T FindViewById<T>(int id) where T : View => Window.FindViewById<T>(id);
 
         public void SetOnShowListener(IDialogInterfaceOnShowListener listener) => showListener = listener;
     }
@@ -576,8 +562,6 @@ namespace Android.App
 
         public void SetView(View view) => Alert.SetView(view);
 
-        public void SetIcon(int resId) { }
-
         public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Alert.SetButton(whichButton, text, handler, null);
 
         /// <summary>The old form: the positive button.</summary>
@@ -599,29 +583,19 @@ namespace Android.App
                 return this;
             }
 
-            private string Text(int resId) => p.Context.Resources.GetString(resId);
-
             public Builder SetTitle(string title) => Set(() => p.Title = title);
-            public Builder SetTitle(int titleId) => SetTitle(Text(titleId));
             public Builder SetMessage(string message) => Set(() => p.Message = message);
-            public Builder SetMessage(int messageId) => SetMessage(Text(messageId));
-            public Builder SetIcon(int iconId) => this;
             public Builder SetView(View view) => Set(() => p.View = view);
-            public Builder SetView(int layoutResId) => Set(() => p.View = LayoutInflater.From(p.Context).Inflate(layoutResId, null));
             public Builder SetCancelable(bool cancelable) => Set(() => p.Cancelable = cancelable);
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, text, handler, null);
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, Text(textId), handler, null);
             public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) => Button(DialogButtonType.Positive, text, null, listener);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, text, handler, null);
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, Text(textId), handler, null);
             public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) => Button(DialogButtonType.Negative, text, null, listener);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, text, handler, null);
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, Text(textId), handler, null);
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Plain, items, null, -1, handler);
             public Builder SetAdapter(IListAdapter adapter, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Plain, null, adapter, -1, handler);
             public Builder SetAdapter(IListAdapter adapter, IDialogInterfaceOnClickListener listener) => Items(AlertChoice.Plain, null, adapter, -1, (s, e) => listener?.OnClick((IDialogInterface)s, e.Which));
             public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Single, items, null, checkedItem, handler);
-            public Builder SetSingleChoiceItems(IListAdapter adapter, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Items(AlertChoice.Single, null, adapter, checkedItem, handler);
 
             public Builder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler) =>
                 Items(AlertChoice.Multiple, items, null, -1, null).Set(() => (p.CheckedItems, p.MultiHandler) = (checkedItems ?? new bool[items.Length], handler));

@@ -48,44 +48,6 @@ namespace Android.Bluetooth
             }
         }
 
-        public bool Enable()
-        {
-            lock (devices) enabled = true;
-            return true;
-        }
-
-        public bool Disable()
-        {
-            lock (devices) enabled = false;
-            return true;
-        }
-
-        public bool StartDiscovery() => IsEnabled;
-
-        public bool CancelDiscovery() => true;
-
-        public static bool CheckBluetoothAddress(string address)
-        {
-            if (address == null || address.Length != 17)
-                return false;
-            for (int i = 0; i < 17; i++)
-            {
-                char c = address[i];
-                if (i % 3 == 2 ? c != ':' : !Uri.IsHexDigit(c) || char.IsLower(c))
-                    return false;
-            }
-            return true;
-        }
-
-        /// <summary>The device with this address; like Android, a device object is returned even when none is known.</summary>
-        public BluetoothDevice GetRemoteDevice(string address)
-        {
-            if (!CheckBluetoothAddress(address))
-                throw new ArgumentException(address + " is not a valid Bluetooth address");
-            lock (devices)
-                return devices.Find(d => d.Address == address) ?? new BluetoothDevice(null, address, null, Bond.None);
-        }
-
         /// <summary>Stand-in only: a paired device the phone can reach, answering at <paramref name="endpoint"/>.</summary>
         public BluetoothDevice AddBondedDevice(string name, string address, EndPoint endpoint)
         {
@@ -96,12 +58,6 @@ namespace Android.Bluetooth
                 devices.Add(device);
             }
             return device;
-        }
-
-        /// <summary>Stand-in only: forgets a paired device.</summary>
-        public bool RemoveBondedDevice(string address)
-        {
-            lock (devices) return devices.RemoveAll(d => d.Address == address) > 0;
         }
     }
 
@@ -124,11 +80,6 @@ namespace Android.Bluetooth
         internal EndPoint Endpoint { get; }
 
         public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid)
-        {
-            return new BluetoothSocket(this);
-        }
-
-        public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid)
         {
             return new BluetoothSocket(this);
         }

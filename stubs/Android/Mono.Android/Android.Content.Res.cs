@@ -61,8 +61,6 @@ namespace Android.Content.Res
 
         public string GetString(int id) => AppResources.Value("string", id) ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
 
-        public string[] GetStringArray(int id) => AppResources.Array(id) ?? throw new NotFoundException("String array resource ID #0x" + id.ToString("x"));
-
         public Color GetColor(int id) => GetColor(id, null);
 
         public Color GetColor(int id, Theme theme) => AppResources.ParseColor(AppResources.Value("color", id)) ?? throw new NotFoundException("Color resource ID #0x" + id.ToString("x"));
@@ -80,8 +78,6 @@ namespace Android.Content.Res
                 : root == "animation-list" ? new AnimationDrawable { ResourceName = name }
                 : new BitmapDrawable(this, Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888)) { ResourceName = name };
         }
-
-        public string GetResourceName(int id) => Host.Phone.PackageName + ":" + AppResources.Describe(id);
 
         public sealed class Theme : Java.Lang.Object
         {

@@ -65,8 +65,6 @@ namespace Android.Content
         public virtual Permission CheckSelfPermission(string permission) => Phone.CheckPermission(permission);
 
         public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => this;
-
-        public string GetString(int resId) => Resources.GetString(resId);
     }
 
     /// <summary>A context that passes on to a base context; here every context reaches the same phone.</summary>
@@ -204,8 +202,6 @@ namespace Android.Content
             return this;
         }
 
-        public Intent AddFlags(ActivityFlags flags) => SetFlags(Flags | flags);
-
         public Intent AddCategory(string category)
         {
             if (!categories.Contains(category))
@@ -216,12 +212,6 @@ namespace Android.Content
         public Intent SetComponent(ComponentName component)
         {
             Component = component;
-            return this;
-        }
-
-        public Intent SetPackage(string packageName)
-        {
-            Package = packageName;
             return this;
         }
 
@@ -237,11 +227,7 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, long value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
-        public Intent PutExtra(string name, float value) => Put(name, value);
-        public Intent PutExtra(string name, byte[] value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
         public Intent PutExtra(string name, Bundle value) => Put(name, value);
         public Intent PutExtra(string name, Intent value) => Put(name, value);

@@ -59,6 +59,5 @@ namespace Android.Graphics.Drawables.Shapes
     /// <summary>A shape a ShapeDrawable draws; the app names this namespace and uses nothing of it.</summary>
     public abstract class Shape : Java.Lang.Object
     {
-        public abstract void Draw(Canvas canvas, Paint paint);
     }
 }

@@ -94,8 +94,6 @@ namespace Android.Graphics
 
         public float X { get; set; }
         public float Y { get; set; }
-
-        public void Set(float x, float y) => (X, Y) = (x, y);
     }
 
     public sealed class Rect : Java.Lang.Object
@@ -108,12 +106,6 @@ namespace Android.Graphics
         public int Top { get; set; }
         public int Right { get; set; }
         public int Bottom { get; set; }
-
-        public int Width() => Right - Left;
-        public int Height() => Bottom - Top;
-        public int CenterX() => (Left + Right) / 2;
-        public int CenterY() => (Top + Bottom) / 2;
-        public bool Contains(int x, int y) => x >= Left && x < Right && y >= Top && y < Bottom;
     }
 
     public class RectF : Java.Lang.Object
@@ -137,12 +129,8 @@ namespace Android.Graphics
         public float CenterX() => (Left + Right) / 2;
         public float CenterY() => (Top + Bottom) / 2;
         public void Set(float left, float top, float right, float bottom) => (Left, Top, Right, Bottom) = (left, top, right, bottom);
-        public void Set(RectF src) => Set(src.Left, src.Top, src.Right, src.Bottom);
-        public bool Contains(float x, float y) => x >= Left && x < Right && y >= Top && y < Bottom;
         public void Offset(float dx, float dy) => Set(Left + dx, Top + dy, Right + dx, Bottom + dy);
         public void Inset(float dx, float dy) => Set(Left + dx, Top + dy, Right - dx, Bottom - dy);
-        public void Union(float x, float y) => Set(Math.Min(Left, x), Math.Min(Top, y), Math.Max(Right, x), Math.Max(Bottom, y));
-        public void Union(RectF r) => Set(Math.Min(Left, r.Left), Math.Min(Top, r.Top), Math.Max(Right, r.Right), Math.Max(Bottom, r.Bottom));
 
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RectF({0}, {1}, {2}, {3})", Left, Top, Right, Bottom);
     }
@@ -226,8 +214,6 @@ namespace Android.Graphics
 
         public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
         public static Typeface DefaultBold { get; } = new Typeface("sans-serif", TypefaceStyle.Bold);
-
-        public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface(family?.Family ?? "sans-serif", style);
 
         public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName ?? "sans-serif", style);
 
@@ -320,8 +306,6 @@ namespace Android.Graphics
 
         public Xfermode SetXfermode(Xfermode xfermode) => xfermode;
 
-        public void SetShadowLayer(float radius, float dx, float dy, Color shadowColor) { }
-
         /// <summary>The width of the text: 0.55 of the text size per character, times TextScaleX.</summary>
         public float MeasureText(string text) => (text?.Length ?? 0) * TextSize * 0.55f * TextScaleX;
 
@@ -353,7 +337,6 @@ namespace Android.Graphics
         {
             public static readonly Join Miter = new Join();
             public static readonly Join Round = new Join();
-            public static readonly Join Bevel = new Join();
 
             private Join() { }
         }
@@ -427,15 +410,9 @@ namespace Android.Graphics
 
         public void Translate(float x, float y) => (dx, dy) = (dx + x, dy + y);
 
-        public void Rotate(float degrees) { }
-
         public void Rotate(float degrees, float px, float py) { }
 
-        public void Scale(float sx, float sy) { }
-
         public bool ClipRect(RectF rect) => true;
-
-        public bool ClipRect(float left, float top, float right, float bottom) => true;
 
         public bool ClipPath(Path path) => true;
 
@@ -465,8 +442,6 @@ namespace Android.Graphics
 
         public void DrawRect(Rect r, Paint paint) => Record("rect", r.Left, r.Top, null, paint);
 
-        public void DrawRect(float left, float top, float right, float bottom, Paint paint) => Record("rect", left, top, null, paint);
-
         public void DrawRoundRect(RectF rect, float rx, float ry, Paint paint) => Record("rect", rect.Left, rect.Top, null, paint);
 
         public void DrawOval(RectF oval, Paint paint) => Record("oval", oval.Left, oval.Top, null, paint);
@@ -475,8 +450,6 @@ namespace Android.Graphics
 
         public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) =>
             operations.AddRange(bitmap.Drawn.ToArray().Select(op => new Operation(op.Kind, op.X + left + dx, op.Y + top + dy, op.Text, op.Color)));
-
-        public void DrawBitmap(Bitmap bitmap, Rect src, RectF dst, Paint paint) => DrawBitmap(bitmap, dst.Left, dst.Top, paint);
 
         /// <summary>One drawing call: its kind ("text", "path", "line", "circle", "rect" ...), place, text and colour.</summary>
         internal sealed class Operation

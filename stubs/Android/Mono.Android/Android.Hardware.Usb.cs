@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Hardware.Usb namespace: the USB host manager, listing the
-// devices the host plugs in (Android.Host.Phone.PlugUsbDevice). The app's serial link to an FTDI
+// phone's USB devices (it has none plugged in). The app's serial link to an FTDI
 // adapter goes through the FTDI driver stand-in (stubs/Android/FTDI), not through these.
 using System.Collections.Generic;
 
@@ -15,16 +15,6 @@ namespace Android.Hardware.Usb
         public IDictionary<string, UsbDevice> DeviceList
         {
             get { lock (devices) return new Dictionary<string, UsbDevice>(devices); }
-        }
-
-        internal void Plug(UsbDevice device)
-        {
-            lock (devices) devices[device.DeviceName] = device;
-        }
-
-        internal void Unplug(string deviceName)
-        {
-            lock (devices) devices.Remove(deviceName);
         }
     }
 

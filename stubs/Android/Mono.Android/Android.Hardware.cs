@@ -1,9 +1,8 @@
-// Stand-in for Mono.Android's Android.Hardware namespace: the sensor manager. The phone has the
-// sensors the host gives readings for (Android.Host.Phone.SetSensor); readings reach the
-// registered listeners on the UI thread. The rotation-matrix helpers compute as Android's do.
+// Stand-in for Mono.Android's Android.Hardware namespace: the sensor manager. The phone has no
+// sensors (GetDefaultSensor gives null), so registered listeners hear no readings. The
+// rotation-matrix helpers compute as Android's do.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.OS;
 
 namespace Android.Hardware
@@ -98,25 +97,6 @@ namespace Android.Hardware
         {
             lock (listeners)
                 listeners.RemoveAll(l => l.listener == listener && l.sensor == sensor);
-        }
-
-        /// <summary>Stand-in only: the phone's sensor of that type reads these values.</summary>
-        internal void Report(SensorType type, float[] values)
-        {
-            List<ISensorEventListener> targets;
-            Sensor sensor;
-            lock (listeners)
-            {
-                if (!sensors.TryGetValue(type, out sensor))
-                    sensors[type] = sensor = new Sensor(type);
-                targets = listeners.Where(l => l.sensor == sensor).Select(l => l.listener).ToList();
-            }
-            var e = new SensorEvent(sensor, values.ToList());
-            Looper.MainLooper.Post(() =>
-            {
-                foreach (ISensorEventListener listener in targets)
-                    listener.OnSensorChanged(e);
-            }, 0, null);
         }
 
         public static void GetRotationMatrixFromVector(float[] R, float[] rotationVector)

@@ -16,9 +16,9 @@
 //   FindView(idOrText), Tap(view), LongPress(view), TypeText(view, text), Pick(view, row), Back(),
 //       OpenOptionsMenu(), ChooseMenuItem(item), CloseMenu(), StartActivity(intent),
 //       SendBroadcast(intent), ChooseDocument(path)   what a user (or `am start`/`am broadcast`) does.
-//   SetLocation(lat, lon, speed), SetSensor(type, values), PlugUsbDevice(...), WifiSsid,
+//   SetLocation(lat, lon, speed), WifiSsid,
 //       DeniedPermissions, ScreenWidth/ScreenHeight/Density, LogToConsole   what the phone's
-//       hardware reports (Bluetooth: BluetoothAdapter.AddBondedDevice; FTDI: D2xxManager.AddDevice).
+//       hardware reports (Bluetooth: BluetoothAdapter.AddBondedDevice).
 //   ResourceName(id), DrawnText(view)   helpers for reading the screen.
 using System;
 using System.Collections.Generic;
@@ -467,12 +467,6 @@ namespace Android.Host
 
         internal static void ShowMenu(MenuBuilder menu, Func<IMenuItem, bool> choose, Action close) => (openMenu, chooseItem) = (menu, choose);
 
-        internal static void HideMenu(MenuBuilder menu)
-        {
-            if (openMenu == menu)
-                CloseMenu();
-        }
-
         /// <summary>Opens the current activity's options menu (null when it has none to show).</summary>
         public static IMenu OpenOptionsMenu()
         {
@@ -788,12 +782,5 @@ namespace Android.Host
         /// <summary>The phone is at this position now: location listeners hear of it.</summary>
         public static void SetLocation(double latitude, double longitude, float speed = 0, double altitude = 0, float bearing = 0) =>
             LocationManager.Phone.Report(new Location("gps") { Latitude = latitude, Longitude = longitude, Speed = speed, Altitude = altitude, Bearing = bearing, Accuracy = 5 });
-
-        /// <summary>The phone's sensor of that type reads these values (the sensor exists from then on).</summary>
-        public static void SetSensor(SensorType type, params float[] values) => SensorManager.Phone.Report(type, values);
-
-        public static void PlugUsbDevice(string deviceName, int productId, string productName = null) => UsbManager.Phone.Plug(new UsbDevice(deviceName, productId, productName));
-
-        public static void UnplugUsbDevice(string deviceName) => UsbManager.Phone.Unplug(deviceName);
     }
 }

@@ -24,10 +24,6 @@ namespace Android.OS
 
         public bool IsEmpty => values.Count == 0;
 
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-
-        public void Remove(string key) => values.Remove(key);
-
         public void PutAll(Bundle bundle)
         {
             foreach (var pair in bundle.values)
@@ -38,9 +34,7 @@ namespace Android.OS
 
         public void PutString(string key, string value) => values[key] = value;
         public string GetString(string key) => Get<string>(key, null);
-        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
         public void PutInt(string key, int value) => values[key] = value;
-        public int GetInt(string key) => Get(key, 0);
         public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
         public void PutBoolean(string key, bool value) => values[key] = value;
         public bool GetBoolean(string key) => Get(key, false);
@@ -127,12 +121,6 @@ namespace Android.OS
             }
         }
 
-        internal void Remove(Func<Action, object, bool> match)
-        {
-            lock (queue)
-                queue.RemoveAll(e => match(e.action, e.token));
-        }
-
         /// <summary>Takes the next message that is due, or null when none is.</summary>
         internal Action TakeDue()
         {
@@ -165,8 +153,6 @@ namespace Android.OS
         public Handler() : this(Looper.MainLooper) { }
 
         public Handler(Looper looper) => this.looper = looper ?? throw new ArgumentNullException(nameof(looper));
-
-        public bool Post(Action action) => PostDelayed(action, 0);
 
         public bool PostDelayed(Action action, long delayMillis)
         {
@@ -210,8 +196,6 @@ namespace Android.OS
             internal WakeLock() { }
 
             public bool IsHeld => count > 0;
-
-            public void Acquire() => count++;
 
             /// <summary>Held until released or for <paramref name="timeout"/> ms, whichever comes first.</summary>
             public void Acquire(long timeout)

@@ -8,7 +8,7 @@
 // any case; plain names from Android.Widget/Android.Views/Android.Webkit), android:id gives the id,
 // the parent's GenerateLayoutParams reads the layout_ attributes, <include> and <merge> work.
 // A layout the app does not ship yet inflates to an empty vertical LinearLayout marked as a
-// placeholder: FindViewById<T> on it (or on an activity or dialog showing it) makes the T asked
+// placeholder: FindViewById<T> on it (or on an activity or window showing it) makes the T asked
 // for, with that id, adds it and returns that same view later, so screens that only look their
 // views up run. Menus inflate the same way from menu/<name>.xml; a missing menu file gives a
 // placeholder menu whose FindItem makes the item asked for.
@@ -184,8 +184,6 @@ namespace Android.Views
         public float Y => top + TranslationY;
         public int ScrollX { get; private set; }
         public int ScrollY { get; private set; }
-
-        public virtual void ScrollTo(int x, int y) => (ScrollX, ScrollY) = (x, y);
 
         public void GetDrawingRect(Android.Graphics.Rect outRect) => (outRect.Left, outRect.Top, outRect.Right, outRect.Bottom) = (ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
 
@@ -454,13 +452,6 @@ namespace Android.Views
 
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
 
-        public virtual void AddView(View child, int width, int height)
-        {
-            LayoutParams lp = GenerateDefaultLayoutParams();
-            (lp.Width, lp.Height) = (width, height);
-            AddView(child, -1, lp);
-        }
-
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
 
         public virtual void AddView(View child, int index, LayoutParams @params)
@@ -646,8 +637,6 @@ namespace Android.Views
         public float GetX() => x;
 
         public float GetY() => y;
-
-        public void Recycle() { }
 
         internal MotionEvent Offset(float dx, float dy) => new MotionEvent(DownTime, EventTime, Action, x + dx, y + dy);
     }

@@ -84,13 +84,6 @@ namespace Android.Widget
         public virtual void NotifyDataSetChanged() => observers.ToList().ForEach(o => o.OnChanged());
     }
 
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-
-        public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(this[position]);
-    }
-
     /// <summary>Rows from a list of items: by default a TextView (the resource, or its textViewResourceId child) showing item.ToString().</summary>
     public class ArrayAdapter : BaseAdapter
     {
@@ -117,12 +110,6 @@ namespace Android.Widget
         public override View GetDropDownView(int position, View convertView, ViewGroup parent) => MakeRow(position, convertView, parent, dropDownResource);
 
         public virtual void SetDropDownViewResource(int resource) => dropDownResource = resource;
-
-        public virtual void Clear()
-        {
-            Objects.Clear();
-            NotifyDataSetChanged();
-        }
 
         private View MakeRow(int position, View convertView, ViewGroup parent, int layout)
         {
@@ -153,23 +140,9 @@ namespace Android.Widget
             NotifyDataSetChanged();
         }
 
-        public void Insert(T @object, int index)
-        {
-            Objects.Insert(index, @object);
-            NotifyDataSetChanged();
-        }
-
         public void Remove(T @object)
         {
             Objects.Remove(@object);
-            NotifyDataSetChanged();
-        }
-
-        public void Sort(IComparer<T> comparator)
-        {
-            var sorted = Objects.Cast<T>().OrderBy(x => x, comparator).Cast<object>().ToList();
-            Objects.Clear();
-            Objects.AddRange(sorted);
             NotifyDataSetChanged();
         }
     }
@@ -247,8 +220,6 @@ namespace Android.Widget
             OnItemSelectedListener?.OnItemSelected(this, view, position, GetItemIdAtPosition(position));
             ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, GetItemIdAtPosition(position)));
         }
-
-        internal void SetMeasured(int width, int height) => SetMeasuredDimension(width, height);
 
         public interface IOnItemSelectedListener : Android.Runtime.IJavaObject
         {
@@ -458,8 +429,6 @@ namespace Android.Widget
             SelectedItemPosition = adapter == null || position < 0 || position >= adapter.Count ? -1 : position;
             Refresh();
         }
-
-        public void SetSelection(int position, bool animate) => SetSelection(position);
 
         /// <summary>Shows the selected row and raises ItemSelected (after the current work, like Android's layout pass) when the selection differs from the one last reported.</summary>
         internal void Refresh()

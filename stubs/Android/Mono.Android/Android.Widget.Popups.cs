@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Toast and PopupMenu (Android.Widget): a shown toast is recorded on
 // the phone (Android.Host.Phone.Toasts); a shown popup menu is the phone's open menu until an item
-// is chosen (Android.Host.Phone.ChooseMenuItem) or it is dismissed.
+// is chosen (Android.Host.Phone.ChooseMenuItem) or it is closed (Android.Host.Phone.CloseMenu).
 using Android.Content;
 using Android.Host;
 using Android.Views;
@@ -23,13 +23,7 @@ namespace Android.Widget
 
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context) { text = text, Duration = duration };
 
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context.Resources.GetString(resId), duration);
-
-        public void SetText(string s) => text = s;
-
         public virtual void Show() => Phone.ShowToast(text ?? "");
-
-        public virtual void Cancel() { }
     }
 
     public class PopupMenu : Java.Lang.Object
@@ -47,13 +41,9 @@ namespace Android.Widget
 
         public MenuInflater MenuInflater { get; }
 
-        public void Inflate(int menuRes) => MenuInflater.Inflate(menuRes, menu);
-
         public void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => this.listener = listener;
 
         public void Show() => Phone.ShowMenu(menu, item => listener?.OnMenuItemClick(item) ?? false, null);
-
-        public void Dismiss() => Phone.HideMenu(menu);
 
         public interface IOnMenuItemClickListener : Android.Runtime.IJavaObject
         {

@@ -67,8 +67,6 @@ namespace Android.Widget
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(this)));
         }
 
-        public void SetText(int resid) => SetText(Resources.GetString(resid), BufferType.Normal);
-
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
@@ -93,18 +91,10 @@ namespace Android.Widget
         public string Error { get; set; }
         public PaintFlags PaintFlags { get; set; }
 
-        public void SetTypeface(Typeface tf) => Typeface = tf;
-
-        public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
-
         public void SetShadowLayer(float radius, float dx, float dy, Color color) { }
-
-        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) => compoundDrawables = new[] { left, top, right, bottom };
 
         public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) =>
             compoundDrawables = new[] { left == null ? 0 : 1, top == null ? 0 : 1, right == null ? 0 : 1, bottom == null ? 0 : 1 };
-
-        public void SetWidth(int pixels) => MinimumWidth = pixels;
 
         private string[] Lines() => (text.Length > 0 ? text : Hint ?? "").Split('\n');
 
@@ -163,8 +153,6 @@ namespace Android.Widget
         protected EditText(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int SelectionStart { get; private set; }
-
-        public void SetSelection(int index) => SelectionStart = Math.Min(index, Text.Length);
     }
 
     public class Button : TextView
@@ -543,8 +531,6 @@ namespace Android.Widget
             }
 
             public void AddRule(LayoutRules verb) => rules[verb] = -1;
-
-            public void AddRule(LayoutRules verb, int subject) => rules[verb] = subject;
 
             internal int Rule(LayoutRules verb) => rules.TryGetValue(verb, out int subject) ? subject : 0;
         }

@@ -18,30 +18,6 @@ namespace Java.IO
         public bool IsDirectory => Directory.Exists(Path);
         public bool IsFile => System.IO.File.Exists(Path);
 
-        public bool Exists() => IsFile || IsDirectory;
-
-        public long Length() => IsFile ? new FileInfo(Path).Length : 0;
-
-        public string[] List() => IsDirectory ? System.Array.ConvertAll(Directory.GetFileSystemEntries(Path), System.IO.Path.GetFileName) : null;
-
-        public bool Delete()
-        {
-            try
-            {
-                if (IsFile)
-                    System.IO.File.Delete(Path);
-                else if (IsDirectory)
-                    Directory.Delete(Path);
-                else
-                    return false;
-                return true;
-            }
-            catch (System.IO.IOException)
-            {
-                return false;
-            }
-        }
-
         public override string ToString() => Path;
         public override bool Equals(object obj) => obj is File other && other.AbsolutePath == AbsolutePath;
         public override int GetHashCode() => AbsolutePath.GetHashCode();

@@ -17,11 +17,6 @@ namespace Java.Util
             return new UUID(Guid.Parse(name));
         }
 
-        public static UUID RandomUUID()
-        {
-            return new UUID(Guid.NewGuid());
-        }
-
         public override bool Equals(object obj) => obj is UUID other && other.value == value;
 
         public override int GetHashCode() => value.GetHashCode();

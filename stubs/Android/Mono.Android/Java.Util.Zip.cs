@@ -39,8 +39,6 @@ namespace Java.Util.Zip
 
         public Stream GetInputStream(ZipEntry entry) => (entry.Archived ?? archive.GetEntry(entry.Name))?.Open();
 
-        public void Close() => archive.Dispose();
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)
