@@ -40,16 +40,16 @@ namespace TouchScan.Tests
         public void CodesOfEveryModuleAreReadFormattedAndCleared() => WithHub(hub =>
         {
             DeviceStatus protocol = hub.Protocol.Value;
-            var stored = CodeLookup.DecodeCodes(hub.ScanHandler.ReadStoredCodes(), protocol, null);
-            var pending = CodeLookup.DecodeCodes(hub.ScanHandler.ReadPendingCodes(), protocol, null);
+            var stored = CodeLookup.DecodeCodes(hub.Query(CodeLookup.CodeRequest(TroubleCodeStatus.Stored)), protocol, null);
+            var pending = CodeLookup.DecodeCodes(hub.Query(CodeLookup.CodeRequest(TroubleCodeStatus.Pending)), protocol, null);
 
             Assert.Equal(new[] { "P0301 7E8", "U0100 7E9" }, stored.Select(c => c.Code + " " + c.Address).OrderBy(c => c));
             Assert.All(stored, c => Assert.Equal(TroubleCodeStatus.Stored, c.Status));
             Assert.Equal(TroubleCodeType.Network, stored.Single(c => c.Code == "U0100").Type);
             Assert.Equal("P0420", pending.Single().Code);
 
-            Assert.Equal(2, CodeLookup.DecodeCleared(hub.ClearHandler.Clear()).Count);
-            Assert.Empty(CodeLookup.DecodeCodes(hub.ScanHandler.ReadStoredCodes(), protocol, null));
+            Assert.Equal(2, hub.ClearHandler.Clear().Count);
+            Assert.Empty(CodeLookup.DecodeCodes(hub.Query(CodeLookup.CodeRequest(TroubleCodeStatus.Stored)), protocol, null));
         });
 
         [Fact]
@@ -67,7 +67,7 @@ namespace TouchScan.Tests
         [Fact]
         public void MonitorResultAboveItsLimitFails() => WithHub(hub =>
         {
-            ReadingSequence results = ReadingSequence.Decode(hub.MonitorHandler.ReadTestResults(0x01), hub.Protocol.Value);
+            ReadingSequence results = ReadingSequence.Decode(hub.Query(ReadingSequence.Request(0x01)), hub.Protocol.Value);
 
             Assert.Equal(2, results.Count);
             var failed = (BandReading)results.Failed.Single();

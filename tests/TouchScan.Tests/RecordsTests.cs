@@ -4,7 +4,8 @@ using System.Linq;
 using System.Net;
 using Android.Bluetooth;
 using App.Devices;
-using App.Lookup;
+using App.Helpers;
+using ItemModels;
 using Obd.Documents;
 using Xunit;
 
@@ -15,26 +16,20 @@ namespace TouchScan.Tests
         [Fact]
         public void RecordDatabaseGivesBackWhatWasWritten()
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            try
+            // The app writes and reads its records with sqlite-net, not through 002's record databases: here its item statistics.
+            TestApp.Start();
+            ItemHistory.OpenDatabase(AppCore.LogsDirectory);                       // as the app's start does
+            string vehicle = Guid.NewGuid().ToString("N");
+            ItemHistory.Save(vehicle, new[]
             {
-                using (var lookup = new KeyedLookup(path))
-                {
-                    lookup.CreateTables();
-                    lookup.InsertAll(new[]
-                    {
-                        new Calibration.Element { Id = 5, Name = "Coolant", Details = "3-4 degC" },
-                        new Calibration.Element { Id = 6, Name = "Oil", Details = "5-6 degC" },
-                    });
+                new ItemStatisticsRecord { ItemName = "Coolant", Max = 95 },
+                new ItemStatisticsRecord { ItemName = "Oil", Max = 110 },
+                new ItemStatisticsRecord { ItemName = "Coolant", Max = 96 },
+            });
 
-                    Assert.Equal(new[] { "Coolant" }, lookup.GetElements(new[] { 5, 5 }).Select(e => e.Name));
-                    Assert.Null(lookup.GetElement(7));
-                }
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            Assert.Equal(new[] { "Coolant 96", "Oil 110" }, ItemHistory.Load(vehicle).Select(r => r.ItemName + " " + r.Max).OrderBy(r => r));
+            Assert.Empty(ItemHistory.Load(Guid.NewGuid().ToString("N")));
+            ItemHistory.Delete(vehicle);
         }
 
         [Fact]
@@ -62,7 +57,7 @@ namespace TouchScan.Tests
                 new SignedDocument { Model = "Camaro", Title = "Chevrolet", Region = "US", ProtocolIds = new[] { 2010 }, Footer = "", Signature = Convert.ToBase64String(new byte[256]) }.Save(path);
 
                 Assert.Equal("Camaro", SignedDocument.Load(path).Model);
-                Assert.Null(SignedDocument.LoadVerified(path));
+                Assert.ThrowsAny<Exception>(() => SignedDocument.Load(path).VerifySignature2());   // no public key to check it with
             }
             finally
             {
