@@ -29,14 +29,9 @@ namespace App.Devices
 
         public DeviceState2 DeviceState => deviceState;
 
-        public event EventHandler<MappingEventArgs> MappingChanged { add { mappingChanged += value; } remove { mappingChanged -= value; } }
-
         public event EventHandler Connected { add { connected += value; } remove { connected -= value; } }
 
         public event EventHandler Disconnected { add { disconnected += value; } remove { disconnected -= value; } }
-
-        /// <summary>Raised when the connection state changes: First is the new state, Second the old.</summary>
-        public event EventHandler<StatusChangedEventArgs> StatusChanged { add { statusChanged += value; } remove { statusChanged -= value; } }
 
         internal void SetBusy(bool value)
         {
@@ -65,18 +60,6 @@ namespace App.Devices
             HashSet<DeviceAddress> before = new HashSet<DeviceAddress>(Modules);
             entries = modules.Select(m => new AddressEntry(m, !before.Contains(m))).ToArray();
             mappingChanged?.Invoke(Hub, new MappingEventArgs(supported, names, null));
-        }
-
-        /// <summary>Queues a request for the poller to send after its round; urgent ones go first.</summary>
-        internal void Enqueue(o.Request request, bool urgent)
-        {
-            lock (queue)
-            {
-                if (urgent)
-                    queue.Insert(queue.TakeWhile(q => q.Urgent).Count(), new QueuedRequest(true, request));
-                else
-                    queue.Add(new QueuedRequest(false, request));
-            }
         }
 
         /// <summary>The number of requests waiting.</summary>
@@ -111,8 +94,6 @@ namespace App.Devices
 
         private partial class QueuedRequest
         {
-            internal bool Urgent => flag;
-
             internal o.Request Request => request;
         }
     }
@@ -164,15 +145,6 @@ namespace App.Devices
 
         public event EventHandler<StateChangedEventArgs> StateChanged { add { stateChanged += value; } remove { stateChanged -= value; } }
 
-        /// <summary>Raised when the MIL goes on or off.</summary>
-        public event EventHandler<FlagChangedEventArgs> FlagChanged { add { flagChanged += value; } remove { flagChanged -= value; } }
-
-        /// <summary>Raised when the codes were cleared (mode 04).</summary>
-        public event EventHandler<FlagChangedEventArgs> FlagCleared { add { flagCleared += value; } remove { flagCleared -= value; } }
-
-        /// <summary>Raised when the adapter was reset.</summary>
-        public event EventHandler Reset { add { reset += value; } remove { reset -= value; } }
-
         internal void Update(DeviceStatus? protocol, int modules, bool automatic)
         {
             status = protocol;
@@ -203,11 +175,6 @@ namespace App.Devices
             mil = false;
             flagCleared?.Invoke(Hub, new FlagChangedEventArgs(false, previous));
         }
-
-        internal void OnReset()
-        {
-            reset?.Invoke(Hub, EventArgs.Empty);
-        }
     }
 
     /// <summary>Hands each module's raw answer on to whoever decodes it (trouble codes, tests, vehicle information).</summary>
@@ -216,9 +183,6 @@ namespace App.Devices
         public ReadingStatus Status => status;
 
         public ReadingStatus LastStatus => lastStatus;
-
-        /// <summary>Raised with each module's answer to every request the hub sends.</summary>
-        public event EventHandler<ResultEventArgs> ResultReady { add { resultReady += value; } remove { resultReady -= value; } }
 
         internal void Publish(IEnumerable<ResponseData> answers)
         {
@@ -269,17 +233,6 @@ namespace App.Devices
                 rounds?.Remove(existing.Target);
                 changed = true;
                 return true;
-            }
-        }
-
-        public void Clear()
-        {
-            lock (items)
-            {
-                items.Clear();
-                order.Clear();
-                rounds?.Clear();
-                changed = true;
             }
         }
 

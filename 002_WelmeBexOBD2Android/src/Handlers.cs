@@ -163,24 +163,6 @@ namespace App.Devices
         internal MonitorHandler(SensorHub hub) : base(hub)
         {
         }
-
-        /// <summary>The results of monitor <paramref name="mid"/> (06 xx); MID 00, 20, ... answer the supported monitors.</summary>
-        public List<ResponseData> ReadTestResults(byte mid, DeviceAddress module = null)
-        {
-            return Send(module, 0x06, mid);
-        }
-
-        /// <summary>The results of oxygen sensor test <paramref name="tid"/> for sensor <paramref name="sensor"/> (05 tid sensor; non-CAN vehicles).</summary>
-        public List<ResponseData> ReadOxygenSensorTest(byte tid, byte sensor, DeviceAddress module = null)
-        {
-            return Send(module, 0x05, tid, sensor);
-        }
-
-        /// <summary>Runs on-board test <paramref name="tid"/> (08 tid data...), e.g. the EVAP leak test.</summary>
-        public List<ResponseData> RunTest(byte tid, byte[] data = null, DeviceAddress module = null)
-        {
-            return Send(module, 0x08, new[] { tid }.Concat(data ?? new byte[0]).ToArray());
-        }
     }
 
     /// <summary>Trouble codes (modes 03, 07, 0A) and freeze frames (mode 02): raw answers per module.</summary>
@@ -188,26 +170,6 @@ namespace App.Devices
     {
         internal ScanHandler(SensorHub hub) : base(hub)
         {
-        }
-
-        /// <summary>The stored codes (03); each answer is the count (CAN) and the codes, two bytes each.</summary>
-        public List<ResponseData> ReadStoredCodes(DeviceAddress module = null) { return ReadCodes(0x03, module); }
-
-        /// <summary>The pending codes (07).</summary>
-        public List<ResponseData> ReadPendingCodes(DeviceAddress module = null) { return ReadCodes(0x07, module); }
-
-        /// <summary>The permanent codes (0A).</summary>
-        public List<ResponseData> ReadPermanentCodes(DeviceAddress module = null) { return ReadCodes(0x0A, module); }
-
-        internal List<ResponseData> ReadCodes(byte mode, DeviceAddress module)
-        {
-            return Send(module, mode);
-        }
-
-        /// <summary>PID <paramref name="pid"/> of freeze frame <paramref name="frame"/> (02 pid frame).</summary>
-        public List<ResponseData> ReadFreezeFrame(byte pid, byte frame = 0, DeviceAddress module = null)
-        {
-            return Send(module, 0x02, pid, frame);
         }
     }
 
@@ -252,13 +214,6 @@ namespace App.Devices
     {
         internal ResetHandler(SensorHub hub) : base(hub)
         {
-        }
-
-        public void Reset()
-        {
-            Hub.Disconnect();
-            Hub.Connect();
-            Hub.Cellular.OnReset();
         }
     }
 }

@@ -200,35 +200,10 @@ namespace App.Devices
         internal Message2 Message => message;
     }
 
-    internal partial class TimeoutScope
-    {
-        /// <summary>Sets the session's timeouts until the scope ends.</summary>
-        internal void Set(int read, int write)
-        {
-            changed = true;
-            hub.Session.SetTimeouts(read, write);
-        }
-    }
-
     /// <summary>The adapter's input voltage (the vehicle battery at the OBD connector), times a calibration factor.</summary>
     public partial class ScaledChannel
     {
         public double Multiplier { get => multiplier; set => multiplier = value; }
-
-        /// <summary>Reads the voltage now; null when the adapter cannot tell (or in demo mode).</summary>
-        public double? ReadVoltage()
-        {
-            DeviceSession session = Hub.Session;
-            if (session == null || !session.IsOpen)
-                return null;
-            using (new BusyScope(Hub))
-            {
-                if (!session.CheckHealth())
-                    return null;
-                double? volts = session.Adapter.Voltage;
-                return volts.HasValue ? volts.Value * multiplier : (double?)null;
-            }
-        }
     }
 
     public partial class RateTimer

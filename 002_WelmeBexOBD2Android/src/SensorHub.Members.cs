@@ -79,9 +79,6 @@ namespace App.Devices
         /// <summary>Raised after each round of subscription reads (the arguments are <see cref="UpdatedEventArgs"/>).</summary>
         public event EventHandler Updated { add { updated += value; } remove { updated -= value; } }
 
-        /// <summary>Raised when a subscribed parameter's value changes: Name is the parameter, Value the shown text, Reading the reading.</summary>
-        public event EventHandler<NameValueEventArgs> ValueChanged { add { valueChanged += value; } remove { valueChanged -= value; } }
-
         /// <summary>True while the adapter is connected and the vehicle's protocol known.</summary>
         public bool IsConnected => sessionOpen && session != null && session.IsOpen && Network.IsConnected;
 
@@ -219,15 +216,6 @@ namespace App.Devices
             if (current == null)
                 throw new NotConnectedException();
             return Execute(current.CreateRequest(request, module));
-        }
-
-        /// <summary>Sends a command as typed (AT, ST or hex) and returns the adapter's answer lines.</summary>
-        public string SendCommand(string command)
-        {
-            if (session == null || !session.IsOpen)
-                throw new NotConnectedException();
-            using (new BusyScope(this))
-                return session.SendCommand(command);
         }
 
         internal List<ResponseData> Execute(o.Request request)

@@ -208,28 +208,6 @@ namespace App.Devices
 			}
 		}
 
-		/// <summary>Waits until everything queued is written, at most <paramref name="timeoutMs"/>; false on timeout.</summary>
-		internal bool WaitEmpty(int timeoutMs)
-		{
-			DateTime until = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-			lock (pending)
-			{
-				TimeSpan left;
-				while (pending.Count > 0 && !disposed && (left = until - DateTime.UtcNow) > TimeSpan.Zero)
-					Monitor.Wait(pending, left);
-				return pending.Count == 0;
-			}
-		}
-
-		internal void Clear()
-		{
-			lock (pending)
-			{
-				pending.Clear();
-				Monitor.PulseAll(pending);
-			}
-		}
-
 		public void Dispose()
 		{
 			lock (pending)

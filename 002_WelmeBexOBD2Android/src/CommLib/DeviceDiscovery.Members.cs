@@ -47,16 +47,6 @@ namespace App.Devices
 			return found;
 		}
 
-		/// <summary>Every adapter the phone can reach: the paired Bluetooth devices (when Bluetooth is on) and the USB ones.</summary>
-		public IList<BluetoothDeviceInfo> GetDevices()
-		{
-			List<BluetoothDeviceInfo> found = new List<BluetoothDeviceInfo>();
-			if (IsEnabled)
-				found.AddRange(GetPairedDevices());
-			found.AddRange(GetUsbDevices());
-			return found;
-		}
-
 		/// <summary>
 		/// Connects to a paired Bluetooth device and asks it who it is (ATI); returns the answer ("ELM327 v1.5"),
 		/// or null when the device cannot be reached or does not answer as an adapter.

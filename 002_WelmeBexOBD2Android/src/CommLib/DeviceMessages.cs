@@ -78,11 +78,6 @@ namespace App.Devices
 			return candidate;
 		}
 
-		internal bool Contains(string name)
-		{
-			return names.Contains(name);
-		}
-
 		internal void Clear()
 		{
 			names.Clear();

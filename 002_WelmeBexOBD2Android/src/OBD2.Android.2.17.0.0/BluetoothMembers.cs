@@ -55,25 +55,6 @@ namespace App.Devices
             return json.ToJsonString();
         }
 
-        /// <summary>A device back from <see cref="Serialize"/>'s text; null when the text is not one.</summary>
-        public static BluetoothDeviceInfo Deserialize(string text)
-        {
-            try
-            {
-                JsonObject json = JsonNode.Parse(text) as JsonObject;
-                if (json == null)
-                    return null;
-                BluetoothDeviceInfo info = new BluetoothDeviceInfo((string)json[DeviceTexts.Text20] ?? string.Empty, (string)json[DeviceTexts.Text21]);
-                JsonNode paired = json[DeviceTexts.Text22];
-                info.IsPaired = paired != null && (bool)paired;
-                return info;
-            }
-            catch (System.Text.Json.JsonException)
-            {
-                return null;
-            }
-        }
-
         public override string ToString()
         {
             return new DeviceKey(this.Name, this.address).ToString();

@@ -49,13 +49,6 @@ namespace App.Devices
 			remove { stateChanged -= value; }
 		}
 
-		/// <summary>Raised with each message received: Name is the module, Value the message in hex.</summary>
-		internal event EventHandler<NameValueEventArgs> ValueReceived
-		{
-			add { valueReceived += value; }
-			remove { valueReceived -= value; }
-		}
-
 		/// <summary>The modules that answered when the protocol was detected, in address order.</summary>
 		internal abstract IList<DeviceAddress> Modules { get; }
 

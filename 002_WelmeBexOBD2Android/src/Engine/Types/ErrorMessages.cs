@@ -27,12 +27,8 @@ namespace s
         internal static readonly string UnknownDetails = "The adapter answered \"{0}\".";
         internal static readonly string NoEndpoint = "No adapter address and port are set for Wi-Fi.";
         internal static readonly string NoDevice = "No adapter is selected for this connection.";
-        internal static readonly string DeviceNotFound = "The adapter {0} was not found.";
         internal static readonly string NotAnAdapter = "The device did not answer as an ELM327 adapter.";
-        internal static readonly string InvalidMode = "The mode must be one byte in hex.";
-        internal static readonly string InvalidHeader = "The header must be 3, 6 or 8 hex digits.";
         internal static readonly string InvalidHex = "\"{0}\" is not a list of hex bytes.";
-        internal static readonly string Busy = "The adapter is busy with another request.";
         internal static readonly string UnsupportedTransport = "This connection type is not supported: {0}.";
 
         /// <summary>The connect stages, in the order of <see cref="App.Devices.ProgressStage"/>.</summary>

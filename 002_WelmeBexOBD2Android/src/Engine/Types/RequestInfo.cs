@@ -44,18 +44,6 @@ namespace ab
             }
         }
 
-        /// <summary>A request from the texts a person typed: mode ("22"), command ("F40D") and header ("7E0" or empty).</summary>
-        public static RequestInfo Parse(string mode, string command, string header)
-        {
-            byte[] modeBytes = ParseHex(mode);
-            if (modeBytes.Length != 1)
-                throw new ValidationException(s.ErrorMessages.InvalidMode);
-            string headerText = header == null ? string.Empty : header.Replace(" ", string.Empty);
-            if (headerText.Length != 0 && (headerText.Length != 3 && headerText.Length != 6 && headerText.Length != 8 || !IsHex(headerText)))
-                throw new ValidationException(s.ErrorMessages.InvalidHeader);
-            return new RequestInfo(modeBytes[0], ParseHex(command), headerText);
-        }
-
         /// <summary>Hex digits, spaces allowed, to bytes.</summary>
         internal static byte[] ParseHex(string text)
         {

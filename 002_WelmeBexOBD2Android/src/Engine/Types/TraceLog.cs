@@ -45,11 +45,6 @@ namespace App.Devices
             LineAdded?.Invoke(this, new NameValueEventArgs(direction, text));
         }
 
-        public void Clear()
-        {
-            lock (lines) lines.Clear();
-        }
-
         public override string ToString()
         {
             return string.Join(Environment.NewLine, Lines);

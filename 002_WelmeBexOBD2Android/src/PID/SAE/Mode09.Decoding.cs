@@ -14,12 +14,6 @@ namespace App.Devices
 		/// <summary>The flag byte.</summary>
 		public byte Flags => flags;
 
-		/// <summary>Whether bit <paramref name="bit"/> (0 the lowest) is set.</summary>
-		public bool IsSet(int bit)
-		{
-			return (flags >> bit & 1) != 0;
-		}
-
 		// The byte's bits as shown, highest first, in two groups of four: "0000 0101".
 		private void ApplyFlags(byte value)
 		{

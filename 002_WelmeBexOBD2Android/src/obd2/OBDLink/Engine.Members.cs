@@ -76,15 +76,6 @@ namespace App.Devices
 			return entryGroups.Find(SelectCommand(protocol));
 		}
 
-		/// <summary>The protocol family name the adapter reports for <paramref name="protocol"/> ("CAN", "SAE J1850"...), or empty.</summary>
-		internal static string FamilyName(DeviceStatus protocol)
-		{
-			foreach (StringEntry entry in Lookup(protocol))
-				if (!string.IsNullOrEmpty(entry.ReportedName))
-					return entry.ReportedName;
-			return string.Empty;
-		}
-
 		/// <summary>A line of an answer on <paramref name="protocol"/>, rewritten by the protocol's patterns.</summary>
 		internal static string Clean(DeviceStatus protocol, string line)
 		{

@@ -80,12 +80,5 @@ namespace App.Indexing
     partial class PageIndex
     {
         internal PageDocument Document => document;
-
-        internal string GetText(long key)
-        {
-            if (texts != null && texts.TryGetValue(key, out string text))
-                return text;
-            return hasDefault ? defaultRevision.Text : null;
-        }
     }
 }

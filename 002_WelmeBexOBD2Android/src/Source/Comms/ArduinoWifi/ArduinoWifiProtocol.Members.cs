@@ -1,5 +1,3 @@
-using System;
-
 namespace App.Devices
 {
     // A value that comes from the phone's location module rather than from the vehicle: no request and no decoder,
@@ -11,12 +9,6 @@ namespace App.Devices
         public override string Title => SpellOut(Name);
 
         public override ReadinessMonitor Key => ReadinessMonitor.Monitor15;
-
-        /// <summary>A reading of the value <paramref name="value"/> (metric) reported at <paramref name="timestamp"/>.</summary>
-        public ReadingGroup CreateReading(double value, DateTime timestamp)
-        {
-            return new ReadingGroup(new FormattedReading(this, timestamp, value));
-        }
     }
 
     public partial class ModuleScaleMapping

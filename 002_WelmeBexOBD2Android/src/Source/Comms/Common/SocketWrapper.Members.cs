@@ -21,17 +21,6 @@ namespace App.Devices
         /// <summary>The transport protocol ("tcp").</summary>
         public string Protocol { get => this.a_protocol; set => this.a_protocol = value; }
 
-        /// <summary>An endpoint from "address:port" ("127.0.0.1:35000"); false when the text is not one.</summary>
-        public static bool TryParse(string text, out NetworkEndpoint endpoint)
-        {
-            endpoint = null;
-            IPEndPoint parsed;
-            if (string.IsNullOrWhiteSpace(text) || !IPEndPoint.TryParse(text.Trim(), out parsed) || parsed.Port == 0)
-                return false;
-            endpoint = new NetworkEndpoint(parsed.Address, parsed.Port);
-            return true;
-        }
-
         public override string ToString()
         {
             return this.ipAddress == null ? string.Empty : new IPEndPoint(this.ipAddress, this.port).ToString();

@@ -136,19 +136,6 @@ namespace App.Devices
             [0xFE] = new Scaling(true, 0.25, ParameterKind.VaporPressure),
         };
 
-        /// <summary>True for a unit and scaling id SAE J1979 defines.</summary>
-        internal static bool IsKnown(int unitId)
-        {
-            return scalings.ContainsKey(unitId);
-        }
-
-        /// <summary>The unit kind of a unit and scaling id; None for plain numbers and unknown ids.</summary>
-        internal static ParameterKind KindOf(int unitId)
-        {
-            Scaling scaling;
-            return scalings.TryGetValue(unitId, out scaling) ? scaling.Kind : ParameterKind.None;
-        }
-
         /// <summary>
         /// A test's raw value and limits scaled by unit and scaling id <paramref name="unitId"/>: <paramref name="primary"/>
         /// in the metric unit, <paramref name="secondary"/> in the unit selected for the kind (the same band when that is

@@ -121,12 +121,6 @@ namespace App.Devices
             return numbers;
         }
 
-        /// <summary>The trouble codes of the answers to $03, $07 or $0A of every module, in the order they answered, with the status of the service.</summary>
-        public static List<TroubleCode> DecodeCodes(IEnumerable<ResponseData> answers)
-        {
-            return DecodeCodes(answers, Protocol, null);
-        }
-
         /// <summary>
         /// The trouble codes of the answers to $03, $07 or $0A of every module, in the order they answered.
         /// <paramref name="names"/> gives a module's name (its ECU name from $09 $0A); without it the module's header stands.
@@ -145,17 +139,6 @@ namespace App.Devices
                     codes.Add(TroubleCode.Create(number, codeStatus, answer.Address, ecuName));
             }
             return codes;
-        }
-
-        /// <summary>The modules that confirmed a $04 (clear trouble codes and diagnostic information) request.</summary>
-        public static List<DeviceAddress> DecodeCleared(IEnumerable<ResponseData> answers)
-        {
-            List<DeviceAddress> modules = new List<DeviceAddress>();
-            if (answers != null)
-                foreach (ResponseData answer in answers)
-                    if (answer.Mode == 0x04 && !modules.Contains(answer.Address))
-                        modules.Add(answer.Address);
-            return modules;
         }
 
         /// <summary>The request that clears the trouble codes, freeze frames, test results and readiness of every module.</summary>
@@ -177,16 +160,6 @@ namespace App.Devices
             foreach (KeyValuePair<DeviceAddress, ReadingBase> reading in DecodePid(answers, 0x01))
                 if (reading.Value is MapReading map && !reports.ContainsKey(reading.Key))
                     reports.Add(reading.Key, map.Report);
-            return reports;
-        }
-
-        /// <summary>The monitor status of this drive cycle of each module, from the answers to mode $01 PID $41.</summary>
-        public static Dictionary<DeviceAddress, DiagnosticReport> DecodeDriveCycleStatus(IEnumerable<ResponseData> answers)
-        {
-            Dictionary<DeviceAddress, DiagnosticReport> reports = new Dictionary<DeviceAddress, DiagnosticReport>();
-            foreach (KeyValuePair<DeviceAddress, ReadingBase> reading in DecodePid(answers, 0x41))
-                if (reading.Value is ProfileReading profile && !reports.ContainsKey(reading.Key))
-                    reports.Add(reading.Key, profile.Report);
             return reports;
         }
 

@@ -109,19 +109,6 @@ namespace App.Devices
 
         /// <summary>How long the voltage must hold, in ms.</summary>
         public uint Duration { get => this.duration; set => this.duration = value; }
-
-        /// <summary>True when going from <paramref name="previous"/> to <paramref name="current"/> volts crosses the trigger's level its way.</summary>
-        public bool IsCrossed(float previous, float current)
-        {
-            bool rising = previous < this.voltage && current >= this.voltage;
-            bool falling = previous >= this.voltage && current < this.voltage;
-            switch (this.edge)
-            {
-                case VoltageEdge.Rising: return rising;
-                case VoltageEdge.Falling: return falling;
-                default: return rising || falling;
-            }
-        }
     }
 
     public partial class DeviceIdentity
@@ -163,27 +150,6 @@ namespace App.Devices
     public partial class ScanTable
     {
         public List<ScanEntry> Entries { get => this.entries; private set => this.entries = value; }
-
-        /// <summary>A table of the values <paramref name="values"/>, numbered from 1, the first selected.</summary>
-        public static ScanTable Create(params byte[] values)
-        {
-            ScanTable table = new ScanTable();
-            for (int i = 0; i < values.Length; i++)
-                table.Entries.Add(new ScanEntry(i + 1, values[i], i == 0));
-            return table;
-        }
-
-        /// <summary>Selects the entry numbered <paramref name="number"/> alone; false when there is none.</summary>
-        public bool Select(int number)
-        {
-            bool found = false;
-            foreach (ScanEntry entry in this.Entries)
-            {
-                entry.IsSelected = entry.Number == number;
-                found |= entry.IsSelected;
-            }
-            return found;
-        }
 
         public override string ToString()
         {

@@ -15,12 +15,5 @@ namespace App.Devices
 
         /// <summary>True for a confirmed (stored or permanent) code, false for a pending one.</summary>
         public bool IsActive => isActive;
-
-        /// <summary>The entry of code <paramref name="number"/> listed <paramref name="occurrences"/> times, described as its trouble code is.</summary>
-        internal static FaultEntry Create(ushort number, int occurrences, TroubleCodeStatus status)
-        {
-            TroubleCode troubleCode = TroubleCode.Create(number, status, null, null);
-            return new FaultEntry(number, troubleCode.Description, occurrences, status != TroubleCodeStatus.Pending);
-        }
     }
 }

@@ -63,12 +63,6 @@ namespace App.Devices
             return new ReadingSequence(readings.All(reading => reading.HasResult), readings);
         }
 
-        /// <summary>The test results of the answers of every module, for the session's protocol.</summary>
-        public static ReadingSequence Decode(IEnumerable<ResponseData> answers)
-        {
-            return Decode(answers, CodeLookup.Protocol);
-        }
-
         // An answer to supported-ids requests: id $00, $20, ... and four bitmap bytes, for each id asked (CAN asks up to
         // six at once); the older protocols may put a component id byte before the bitmap.
         private static bool IsBitmap(byte[] data)

@@ -24,12 +24,6 @@ namespace App.Devices
         /// <summary>True when no module reported any code.</summary>
         public bool IsEmpty => Codes.Length == 0;
 
-        /// <summary>The codes of one status.</summary>
-        public IEnumerable<TroubleCode> WithStatus(TroubleCodeStatus status)
-        {
-            return Codes.Where(code => code.Status == status);
-        }
-
         /// <summary>The codes of the stored ($03), pending ($07) and permanent ($0A) reads together, with the freeze frame read with them.</summary>
         public static TroubleCodeSummary Create(IEnumerable<TroubleCode> codes, TroubleCodeReport report)
         {

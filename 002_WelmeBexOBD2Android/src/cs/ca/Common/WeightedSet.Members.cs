@@ -23,16 +23,6 @@ namespace Common
     /// </summary>
     public ReadoutCode Code { get => m_code; set => m_code = value; }
 
-    /// <summary>
-    /// Значение по байтам ответа (старший байт первым); без байтов - базовое значение (uid строки)
-    /// </summary>
-    public WeightedValue Calculate(byte[] data)
-    {
-      if (data == null || data.Length == 0)
-        return new WeightedValue(m_baseValue, null, m_code);
-      return new WeightedValue(m_calculate(data), m_entryGroup?.Find(ToRaw(data))?.Text, m_code);
-    }
-
     private static long ToRaw(byte[] data)
     {
       long raw = 0;
@@ -80,13 +70,9 @@ namespace Common
     {
       private static Entry CreateEntry(ItemRow item) => new Entry(item.first, item.second, item.text);
 
-      internal Entry Find(long raw) => m_entries.FirstOrDefault(entry => entry.Contains(raw));
-
       internal partial class Entry
       {
         public string Text { get => m_text; private set => m_text = value; }
-
-        internal bool Contains(long raw) => raw >= m_first && raw <= m_second;
       }
     }
   }

@@ -25,15 +25,6 @@ namespace App.Devices
 
 		public ModuleResult[] All => new[] { Latitude, Longitude, Altitude, Speed, Bearing, Accuracy };
 
-		/// <summary>The value of kind <paramref name="kind"/>.</summary>
-		public ModuleResult Lookup(ModuleKind kind)
-		{
-			foreach (ModuleResult result in All)
-				if (result.Kind == kind)
-					return result;
-			return null;
-		}
-
 		private static ModuleResult Create(ModuleKind kind, ParameterKind unit)
 		{
 			return new ModuleResult(kind, unit, new Identifier("Gps" + kind));
