@@ -99,13 +99,16 @@ namespace ApplicationModel
         }
 
         /// <summary>
-        /// The chosen unit of the group of a parameter kind; null for a kind the catalog does not list
+        /// The chosen unit of the group of a parameter kind; null for a kind the catalog does not list; a value without a
+        /// unit (kind None) is shown as it is, with no symbol
         /// </summary>
         internal UnitConversion GetUnit(ParameterKind kind)
         {
             ItemIndex group = UnitCatalog.Lookup(kind);
-            return group == null ? null : this[group];
+            return group == null ? null : kind == ParameterKind.None ? NoUnit : this[group];
         }
+
+        private static readonly UnitConversion NoUnit = new UnitConversion { Convert = UnitConversions.Identity, Symbol = string.Empty };
 
         /// <summary>
         /// Chooses a unit for a group
