@@ -64,7 +64,7 @@ namespace Android.Content.PM
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            string manifest = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Res.AppResources.Directory).TrimEnd('/', '\\')), "AndroidManifest.xml");
+            string manifest = System.IO.Path.Combine(Res.AppResources.PackageDirectory, "AndroidManifest.xml");
             string versionName = Known(packageName).AppAssembly != null && System.IO.File.Exists(manifest)
                 ? (string)System.Xml.Linq.XDocument.Load(manifest).Root.Attribute(System.Xml.Linq.XName.Get("versionName", "http://schemas.android.com/apk/res/android"))
                 : null;

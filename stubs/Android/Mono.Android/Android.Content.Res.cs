@@ -38,7 +38,7 @@ namespace Android.Content.Res
         private AssetManager() { }
 
         public Stream Open(string fileName) =>
-            new FileStream(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(AppResources.Directory).TrimEnd('/', '\\')), "Assets", fileName), FileMode.Open, FileAccess.Read);
+            new FileStream(System.IO.Path.Combine(AppResources.PackageDirectory, "Assets", fileName), FileMode.Open, FileAccess.Read);
     }
 
     public class Resources : Java.Lang.Object
@@ -110,6 +110,9 @@ namespace Android.Content.Res
         };
 
         internal static string Directory { get; private set; } = "Resources";
+
+        /// <summary>The folder the Resources folder is in: the app's package, with its Assets and AndroidManifest.xml, as in an APK.</summary>
+        internal static string PackageDirectory => System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Directory).TrimEnd('/', '\\'));
 
         /// <summary>Reads the app's designer ids (by reflection) and indexes its resource folder.</summary>
         internal static void Register(Assembly app, string resourceDirectory)
