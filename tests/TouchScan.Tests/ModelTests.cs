@@ -67,11 +67,15 @@ namespace TouchScan.Tests
         public void UserPidReadsItsValueAndSurvivesABackup()
         {
             TestApp.Start();
-            // Oil temperature of a Ford PCM: 22 11 5C, answered 62 11 5C 7A; A-40 in degrees Celsius.
-            var pid = new UserPid("OILT", "Oil temp", "Engine Oil Temperature", "7E0", UserPidManager.GetDefaultCategory(),
+            // Oil temperature of a Ford PCM: 22 11 5C, answered 62 11 5C 7A; A-40 in degrees Celsius. No description, as the editor leaves it.
+            var pid = new UserPid("OILT", "Oil temp", string.Empty, "7E0", UserPidManager.GetDefaultCategory(),
                 new PidDecodeInformation("A-40", string.Empty), new PidScalingData(1.8, 32), -40, 215, "C;F", string.Empty,
                 "Engine", new PidCommand("22115C"), string.Empty, UserPid.NewId(), FormattedMultiValuedPidDisplayStrategy.FirstValue);
+            var level = new UserPid("FLVL", "Fuel level", string.Empty, "7E0", UserPidManager.GetDefaultCategory(),
+                new PidDecodeInformation("A*100/255", string.Empty), new PidScalingData(1, 0), 0, 100, "%;%", string.Empty,
+                "Engine", new PidCommand("22F42F"), string.Empty, UserPid.NewId(), FormattedMultiValuedPidDisplayStrategy.FirstValue);
             UserPidManager.AddOrUpdate(pid, true);
+            UserPidManager.AddOrUpdate(level, true);
 
             using (var adapter = new Elm327Server(VehicleFile.Parse("protocol 6\nmodule 7E8 ECM\npid 0C 1A F8\nmode22 11 5C 7A\n")))
             {
@@ -89,12 +93,13 @@ namespace TouchScan.Tests
 
             string archive = BackupManager.CreateBackup(TestApp.DataDirectory, null, BackupManager.BackupScope.UserPids);
             UserPidStore.Clear();
-            Assert.DoesNotContain(UserPidManager.GetAll(), p => p.Name == "Engine Oil Temperature");
+            Assert.DoesNotContain(UserPidManager.GetAll(), p => p.ShortText == "OILT");
             BackupManager.Restore(archive, new BackupOptions { Scope = BackupManager.BackupScope.UserPids }, action => action()); // "Overwrite existing" off
 
-            UserPid restored = UserPidManager.GetAll().Single(p => p.Name == "Engine Oil Temperature");
+            UserPid restored = UserPidManager.GetAll().Single(p => p.ShortText == "OILT");
             Assert.Equal(new[] { "22115C", "A-40", "C;F" }, new[] { restored.Command.Text, restored.Decode.MetricEquation, restored.UnitSpecification });
             Assert.Equal(82, restored.ToConfig().Decode(new byte[] { 0x7A }, DateTime.Now).Value);
+            Assert.Equal("22F42F", UserPidManager.GetAll().Single(p => p.ShortText == "FLVL").Command.Text);
         }
 
         [Fact]

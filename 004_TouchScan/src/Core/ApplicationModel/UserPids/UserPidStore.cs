@@ -62,7 +62,7 @@ namespace ApplicationModel
 
         /// <summary>
         /// Takes the PIDs of a PID file (of a backup): the PIDs that are not there are added; those already there (same
-        /// name and maker) take its definitions when asked for
+        /// identifier, or same short name for the same module and maker) take its definitions when asked for
         /// </summary>
         /// <param name="path">PID file</param>
         /// <param name="overwriteExisting">Replaces the definitions of the PIDs already there</param>
@@ -73,7 +73,9 @@ namespace ApplicationModel
             foreach (UserPid pid in ReadFile(path))
             {
                 UserPid existing = UserPidManager.GetAll().FirstOrDefault(item => item.Id == pid.Id
-                    || (item.Name == pid.Name && item.ManufacturerName == pid.ManufacturerName));
+                    || (string.Equals(item.ShortText, pid.ShortText, StringComparison.CurrentCultureIgnoreCase)
+                        && string.Equals(item.ModuleId, pid.ModuleId, StringComparison.OrdinalIgnoreCase)
+                        && item.ManufacturerName == pid.ManufacturerName));
                 if (existing == null)
                 {
                     UserPidManager.AddOrUpdate(pid, false);
