@@ -18,10 +18,14 @@ namespace TouchScan.Tests
             Assert.Contains("#Main_ConnectDisconnectButton \"Connect\"", TestApp.LastScreen(first));
             Assert.DoesNotContain("END USER LICENSE AGREEMENT", TestApp.LastScreen(first));
 
-            // The next start shows the update notes once, and no agreement.
+            // The next start shows the update notes once (the app's version is the one they name), and no agreement.
             string second = TestApp.RunPhone(phone);
             Assert.Contains("Important Updates", second);
             Assert.DoesNotContain("END USER LICENSE AGREEMENT", second);
+
+            string third = TestApp.RunPhone(phone);
+            Assert.StartsWith("Activity MainActivity", TestApp.LastScreen(third));
+            Assert.DoesNotContain("Important Updates", third);
         }
 
         [Fact]
