@@ -149,6 +149,9 @@ namespace App.Devices
 			if (state != ConnectorStatus.Connected)
 				return;
 			SetState(ConnectorStatus.Disconnected);
+			queue?.Dispose();
+			try { input.Dispose(); } catch (IOException) { }
+			try { output.Dispose(); } catch (IOException) { }
 			ConnectionLost?.Invoke(this, EventArgs.Empty);
 		}
 
