@@ -66,7 +66,7 @@ namespace App.Devices
 					return answer.Length == 0 || answer == "?" ? null : answer;
 				}
 			}
-			catch (Exception e) when (e is System.IO.IOException || e is DeviceException)
+			catch (Exception e) when (e is System.IO.IOException || e is Java.IO.IOException || e is DeviceException)
 			{
 				return null;
 			}
