@@ -209,7 +209,8 @@ namespace App.Devices
 			{
 				EnsureConnected();
 				requestIdUpdated = header != null;
-				header = null;
+				// The adapter keeps its last header: an empty one makes the next request send the protocol's own.
+				header = requestIdUpdated ? string.Empty : null;
 				IList<DeviceAddress> before = Modules;
 				Configure(ProtocolEntryTable.SelectCommand(status), true);
 				protocol = null;
