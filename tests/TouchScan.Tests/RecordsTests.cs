@@ -70,9 +70,12 @@ namespace TouchScan.Tests
         {
             BluetoothAdapter.DefaultAdapter.AddBondedDevice("OBDLink MX", "00:04:3E:00:00:01", new IPEndPoint(IPAddress.Loopback, 35001));
 
-            var devices = new DeviceDiscovery(new PhoneContext()).GetPairedDevices();
+            var discovery = new DeviceDiscovery(new PhoneContext());
+            var devices = discovery.GetPairedDevices();
 
             Assert.Contains(devices, d => d.Name == "OBDLink MX");
+            // Switched off, an adapter is not reached and the probe finds none there.
+            Assert.Null(discovery.Probe(devices.First(d => d.Name == "OBDLink MX")));
         }
 
         private sealed class PhoneContext : Android.Content.Context

@@ -102,7 +102,7 @@ namespace App.Devices
                     this.Socket.Connect();
                     break;
                 }
-                catch (IOException e)
+                catch (Java.IO.IOException e)
                 {
                     this.Socket.Close();
                     this.Socket = null;
@@ -213,7 +213,7 @@ namespace App.Devices
             {
                 this.socket.Connect();
             }
-            catch (IOException e)
+            catch (Java.IO.IOException e)
             {
                 this.socket.Close();
                 this.socket = null;

@@ -105,11 +105,11 @@ namespace Android.Bluetooth
 
         public Stream OutputStream => stream;
 
-        /// <summary>Connects to the device; like Android, fails with an IOException when the device cannot be reached.</summary>
+        /// <summary>Connects to the device; like Android, fails with a Java IOException when the device cannot be reached.</summary>
         public void Connect()
         {
             if (RemoteDevice.Endpoint == null || !BluetoothAdapter.DefaultAdapter.IsEnabled)
-                throw new IOException("read failed, socket might closed or timeout, read ret: -1");
+                throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
             TcpClient tcp = new TcpClient { NoDelay = true };
             try
             {
@@ -118,10 +118,10 @@ namespace Android.Bluetooth
                 else
                     tcp.Connect((IPEndPoint)RemoteDevice.Endpoint);
             }
-            catch (SocketException e)
+            catch (SocketException)
             {
                 tcp.Dispose();
-                throw new IOException("read failed, socket might closed or timeout, read ret: -1", e);
+                throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
             }
             client = tcp;
             stream = tcp.GetStream();
