@@ -48,11 +48,11 @@ namespace App.Devices
         {
             if (!string.IsNullOrEmpty(this.Identifier))
             {
-                return this.Identifier.GetHashCode();
+                return 0;
             }
             if (this.Descriptor != null && !string.IsNullOrEmpty(this.Descriptor.Key))
             {
-                return this.Descriptor.Key.GetHashCode();
+                return 0;
             }
             return base.GetHashCode();
         }
