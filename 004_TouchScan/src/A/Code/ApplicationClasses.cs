@@ -152,7 +152,7 @@ namespace App.Helpers
         internal string BuildAuthorizeUrl()
         {
             oauthState = Guid.NewGuid().ToString(StringTable.DecodeText213());
-            return OAuthFlow.GetAuthorizeUri(Dropbox.Api.OAuthResponseType.Code, StringTable.DecodeText204(), RedirectUri, oauthState, false, false, null, false, Dropbox.Api.TokenAccessType.Online, null, Dropbox.Api.IncludeGrantedScopes.None).ToString();
+            return OAuthFlow.GetAuthorizeUri(Dropbox.Api.OAuthResponseType.Code, StringTable.DecodeText204(), RedirectUri, oauthState, false, false, null, false, Dropbox.Api.TokenAccessType.Offline, null, Dropbox.Api.IncludeGrantedScopes.None).ToString();
         }
 
         internal RecentEntry CompleteSignIn(Uri r)
