@@ -203,7 +203,7 @@ namespace App.Helpers
         {
             try
             {
-                if (ShouldUpdateLocation)
+                if (AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged || ShouldUpdateLocation)
                 {
                     ThreadHelper.PostToUiThreadGuarded(RefreshTrackingForItems);
                 }
