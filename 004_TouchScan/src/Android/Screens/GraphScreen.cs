@@ -66,7 +66,7 @@ namespace App.Fragments
 			{
 				axis.Reset ();
 			}
-			Invalidate ();
+			InvalidatePlot (false);
 		}
 
 		internal void Refresh ()
