@@ -30,22 +30,30 @@ namespace App.Helpers
             string[] names = selection.GetModuleNames().ToArray();
             using (ManualResetEventSlim answered = new ManualResetEventSlim(false))
             {
+                int finished = 0;
+                AlertDialog dialog = null;
                 ThreadHelper.RunOnUiThreadGuarded(host, () =>
                 {
-                    new AlertDialog.Builder(host)
+                    dialog = new AlertDialog.Builder(host)
                         .SetTitle(WelmeBex.Resources.General.Strings.SelectModuleToReadCaption)
                         .SetCancelable(false)
                         .SetSingleChoiceItems(names, selection.GetSelectedIndex(), (sender, e) =>
                         {
-                            selection.SetSelectedIndex(e.Which);
                             ((AlertDialog)sender).Dismiss();
-                            answered.Set();
+                            if (Interlocked.CompareExchange(ref finished, 1, 0) == 0)
+                            {
+                                selection.SetSelectedIndex(e.Which);
+                                answered.Set();
+                            }
                         })
                         .Show();
                 });
                 if (Android.OS.Looper.MyLooper() != Android.OS.Looper.MainLooper)
                 {
-                    answered.Wait(AnswerTimeoutMs);
+                    if (!answered.Wait(AnswerTimeoutMs) && Interlocked.CompareExchange(ref finished, 1, 0) == 0)
+                    {
+                        ThreadHelper.RunOnUiThreadGuarded(host, () => dialog?.Dismiss());
+                    }
                 }
             }
         }
