@@ -54,6 +54,7 @@ namespace App.Helpers
 
         internal void Save()
         {
+            EnsureLoaded();
             lock (saveLock)
             {
                 using (FileStream fileStream = new FileStream(SettingsFilePath, FileMode.Create))
@@ -86,7 +87,10 @@ namespace App.Helpers
             {
                 lock (loadLock)
                 {
-                    ThreadHelper.RunInBackground(LoadSettings);
+                    if (settings == null)
+                    {
+                        LoadSettings();
+                    }
                 }
             }
         }
