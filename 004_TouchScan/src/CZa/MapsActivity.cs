@@ -133,6 +133,8 @@ namespace Dashboards
                 }
             }
 
+            AppCore.EventSource.RemoveLoggableItemChangedHandler(HandleLoggableItemChange);
+            AppCore.LocationTracker.LocationChanged -= OnLocationChanged;
             AppCore.EventSource.AddLoggableItemChangedHandler(HandleLoggableItemChange);
             AppCore.LocationTracker.LocationChanged += OnLocationChanged;
         }
