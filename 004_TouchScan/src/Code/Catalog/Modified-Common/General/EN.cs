@@ -20,7 +20,7 @@ namespace AddOnDownloads
 		static readonly string nameFormat = (string)StringTable.DecodeText1842();
 
 		internal ModelYearEntryE(int year)
-			: base(FormatName(year), year, new[] { aliasTwo, aliasThree, aliasFour, aliasFive, aliasSix, aliasSeven })
+			: base(FormatName(year), year, new[] { aliasOne, aliasTwo, aliasThree, aliasFour, aliasFive, aliasSix, aliasSeven })
 		{
 		}
 
