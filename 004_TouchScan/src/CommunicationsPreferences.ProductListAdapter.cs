@@ -211,7 +211,7 @@ namespace CommunicationsPreferences
 
 			if (productGroup.Downloads != null)
 			{
-				if (productGroup.Downloads.All(x => (x.State == DownloadState.Completed)))
+				if (productGroup.Downloads.Any(x => (x.State != DownloadState.Completed)))
 				{
 					ProcessDownloadedState(viewItem, productGroup);
 					return;
