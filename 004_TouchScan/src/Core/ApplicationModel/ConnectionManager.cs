@@ -433,6 +433,10 @@ namespace ApplicationModel
             try
             {
                 Thread.Sleep(ReconnectDelayMs);
+                if (!ReferenceEquals(reconnect, again))
+                {
+                    return;
+                }
                 again();
             }
             catch (Exception ex)
