@@ -46,7 +46,7 @@ namespace ApplicationModel
             get
             {
                 byte[] arguments = new byte[Math.Max(0, bytes.Length - 1)];
-                Array.Copy(bytes, 1, arguments, 0, arguments.Length);
+                Array.Copy(bytes, Math.Min(1, bytes.Length), arguments, 0, arguments.Length);
                 return arguments;
             }
         }
