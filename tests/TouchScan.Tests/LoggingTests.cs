@@ -176,6 +176,15 @@ namespace TouchScan.Tests
                     rest = speeds.Last(s => s.GetValue() == 0 && s.GetTime() < slow).GetTime();
                 }
                 Assert.InRange(time, (slow - rest).TotalSeconds - 0.01, (fast - rest).TotalSeconds + 0.01);
+
+                // Completed, the test waits to be armed again, a new connection aside: at rest it is not ready to begin.
+                TestApp.Disconnect();
+                Answer(adapter, "0D 00");
+                lock (speeds) speeds.Clear();
+                TestApp.Connect(adapter);
+                Assert.True(TestApp.PumpUntil(() => Received(speeds, 0)), "no speed read after connecting again");
+                Phone.PumpFor(500);
+                Assert.NotEqual(WelmeBex.Resources.General.Strings.AccelerateToBeginText, screen.FindViewById<TextView>(Resource.Id.DeltaSpeedMainView_StatusTextView)?.Text);
             }
             finally
             {

@@ -121,6 +121,7 @@ namespace ItemModels
         /// </summary>
         protected void CompleteRun()
         {
+            armed = false;
             SetStatus(RunStatus.Completed);
         }
 
