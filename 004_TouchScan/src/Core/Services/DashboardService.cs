@@ -438,9 +438,9 @@ namespace Services
             if (index >= 0 && index < ofVehicle.Count)
             {
                 order = index;
-                for (int i = index; i < ofVehicle.Count; i++)
+                for (int i = 0; i < ofVehicle.Count; i++)
                 {
-                    ofVehicle[i].UpdateDisplayOrder(i + 1);
+                    ofVehicle[i].UpdateDisplayOrder(i < index ? i : i + 1);
                 }
             }
 
