@@ -102,7 +102,10 @@ namespace Trips
                 {
                     return;
                 }
-                EndTrip(DateTime.Now);
+                if (connected)
+                {
+                    EndTrip(DateTime.Now);
+                }
                 trip = null;
                 if (connected)
                 {
