@@ -432,7 +432,8 @@ namespace Dashboards
 			// Update the indexes of all dashboards
 			UpdateDashboardDisplayOrder ();
 
-			ThreadHelper.RunInBackground (() => AppCore.ItemBinder.DeleteDashboard (holder.DashboardInformation.GetFileName ()));
+			string fileName = holder.DashboardInformation.GetFileName ();
+			ThreadHelper.RunInBackground (() => AppCore.ItemBinder.DeleteDashboard (fileName));
 	
 			//Reload data
 			NotifyDataSetChanged ();
