@@ -86,8 +86,8 @@ namespace App.Fragments
 				model = CreateChart();
 				model.Controller.DoubleTapped += OnDoubleTapped;
 				model.Controller.ModelChanged += OnModelChanged;
-				AddChartView(model.Controller);
 			}
+			AddChartView(model.Controller);
 			model.UpdateSeries(CurrentTrips, SelectedMetric);
 		}
 
@@ -307,6 +307,11 @@ namespace App.Fragments
 		{
 			if (this.chartGridView.IndexOfChild(chartView) < 0)
 			{
+				ViewGroup oldParent = chartView.Parent as ViewGroup;
+				if (oldParent != null)
+				{
+					oldParent.RemoveView(chartView);
+				}
 				chartView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 				this.chartGridView.AddView(chartView);
 			}
