@@ -79,7 +79,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
             {
                 try
                 {
-                    using (var cpd = new ColorPickerDialog(Context, colorPanel.Color))
+                    var cpd = new ColorPickerDialog(Context, colorPanel.Color);
                     {
                         cpd.AlphaSliderVisible = true;
                         cpd.DismissEvent += (s, e) =>
@@ -98,6 +98,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                             {
                                 AppCore.ErrorReporter.LogException(e1);
                             }
+                            cpd.Dispose();
                         };
 
                         cpd.Show();
