@@ -158,6 +158,11 @@ namespace App.Fragments
 
 		public override bool OnTouchEvent(MotionEvent e)
 		{
+			if (this.isZoomEnabled || this.isPanEnabled)
+			{
+				return base.OnTouchEvent(e);
+			}
+
 			return true;
 		}
 
