@@ -326,6 +326,13 @@ namespace Panels
         {
             Vehicle vehicle = AppCore.ConnectionService.GetActiveVehicle();
 
+            if (vehicle == null)
+            {
+                ThreadHelper.PostToUiThreadGuarded(
+                    () => SetButtonEnabled(ActionButton, true));
+                return;
+            }
+
             PerformanceResultStore.SaveResults(new PerformanceRunResult(
                 e.SpeedSamples,
                 e.LocationSamples,
