@@ -157,6 +157,27 @@ namespace TouchScan.Tests
         }
 
         [Fact]
+        public void UserPidsImportedFromAFileGoUnderTheManufacturerTyped()
+        {
+            TestApp.Start();
+            string file = Path.Combine(TestApp.DataDirectory, "pids.csv");
+            File.WriteAllText(file, "Name,ShortName,ModeAndPID,Equation,Min Value,Max Value,Units,Header\nTrans Temp Import,TRNI,0x221940,A-40,-40,215,C,7E1\n");
+            TestApp.Show<UserDefinedPidsActivity>();
+            Tap("OK");
+            Phone.ChooseDocument(file);
+            Menu("Import from file");
+            Type("EditText", "Ford");
+            Tap("OK");
+            Tap("Trans Temp Import");
+            Tap("OK");
+            Phone.Back();
+
+            UserPid imported = UserPidManager.GetAll().Single(pid => pid.Name == "Trans Temp Import");
+            UserPidManager.Remove(imported);
+            Assert.Equal("Ford", imported.ManufacturerName);
+        }
+
+        [Fact]
         public void SettingsBackupImportedOnAFreshPhoneRestoresAChangedSetting()
         {
             string folder = Path.Combine(Path.GetTempPath(), "touchscan-backup-" + Guid.NewGuid().ToString("N"));

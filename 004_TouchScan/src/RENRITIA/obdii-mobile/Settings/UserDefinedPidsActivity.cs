@@ -236,7 +236,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                             List<UserPid> pids = null;
                             try
                             {
-                                pids = UserPid.FromCsv( stream, ConfigDocument.GetLanguageCode(), StringTable.ReadTextBlock035() );
+                                pids = UserPid.FromCsv( stream, ConfigDocument.GetLanguageCode(), enteredText );
                             }
                             finally
                             {
