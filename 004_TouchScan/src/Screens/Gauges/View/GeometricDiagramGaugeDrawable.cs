@@ -217,9 +217,11 @@ namespace App.Gauges
                 }
                 else
                 {
-                    baseValue = statistics.Minimum < 0
-                        ? topY
-                        : bottomY;
+                    baseValue = statistics.Minimum < 0 && statistics.Maximum > 0
+                        ? statistics.Normalize(0d, bottomY, topY)
+                        : statistics.Minimum < 0
+                            ? topY
+                            : bottomY;
                 }
 
                 if (double.IsNaN(value))
