@@ -19,7 +19,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             
             Title = Strings.SAEPidsText;
             
-            var gatewayCategories = NeedsExtraData;
+            var gatewayCategories = NeedsExtraData ?? new System.Collections.Generic.List<SupportedSaePid>();
             NeedsExtraData = null;
             AddCategoriesToListView(gatewayCategories);
         }
