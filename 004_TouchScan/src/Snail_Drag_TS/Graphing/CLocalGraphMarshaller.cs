@@ -110,7 +110,9 @@ namespace Panels {
                 if (m.IsSuccessful()) {
                     global::App.Helpers.ThreadHelper.RunInBackground(() => {
                         global::Sensors.Vehicle vehicle = global::App.Helpers.AppCore.ConnectionService.GetActiveVehicle();
-                        global::ItemModels.DeltaSpeedPerformanceData.SaveResult(new global::ItemModels.DeltaSpeedResult((int)this.operationView.GetStartingSpeedMPH(), (int)this.operationView.GetFinishingSpeedMPH(), m.GetTimeSeconds(), vehicle.GetId(), this.StatusText));
+                        if ((vehicle != null)) {
+                            global::ItemModels.DeltaSpeedPerformanceData.SaveResult(new global::ItemModels.DeltaSpeedResult((int)this.operationView.GetStartingSpeedMPH(), (int)this.operationView.GetFinishingSpeedMPH(), m.GetTimeSeconds(), vehicle.GetId(), this.StatusText));
+                        }
                     });
                     global::App.Helpers.ThreadHelper.PostToUiThreadGuarded(() => {
                         this.RefreshStatus();
