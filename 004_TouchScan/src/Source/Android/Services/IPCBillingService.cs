@@ -272,7 +272,7 @@ namespace AddOnDownloads
 		{
 			List<Entitlement> downloads = productViewModel != null ? productViewModel.Downloads : null;
 
-			if (downloads == null || downloads.Count == 0 || downloads.Any(IsDownloadFinished))
+			if (downloads == null || downloads.Count == 0 || downloads.All(IsDownloadFinished))
 			{
 				if (AppCore.Clock.GetConnection().IsConnected())
 				{
@@ -919,7 +919,7 @@ namespace AddOnDownloads
 					{
 						List<Entitlement> downloads = downloadGroup != null ? downloadGroup.Downloads : null;
 
-						if (downloads == null || downloads.Any(IsDownloadFinished))
+						if (downloads == null || downloads.All(IsDownloadFinished))
 						{
 							StoredPurchase purchase = GetPurchase(productIdentifier);
 
@@ -954,7 +954,7 @@ namespace AddOnDownloads
 			DownloadGroup downloadGroup = FindDownloadGroup(productIdentifier);
 			List<Entitlement> downloads = downloadGroup != null ? downloadGroup.Downloads : null;
 
-			if (downloads == null || downloads.Any(IsDownloadFinished))
+			if (downloads == null || downloads.All(IsDownloadFinished))
 			{
 				if (AppCore.Clock.GetConnection().IsConnected())
 				{
