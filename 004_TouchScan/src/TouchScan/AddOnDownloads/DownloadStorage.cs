@@ -102,7 +102,7 @@ namespace AddOnDownloads
             return string.IsNullOrWhiteSpace(localVersion)
                 || string.IsNullOrWhiteSpace(remoteVersion)
                 || new Version(remoteVersion) > new Version(localVersion)
-                || isSubscription && new Version(remoteVersion) > new Version(subscriptionVersion);
+                || isSubscription && (string.IsNullOrWhiteSpace(subscriptionVersion) || new Version(remoteVersion) > new Version(subscriptionVersion));
         }
 
         internal string ReadVersions(string featureIdentifier, bool isSubscription, out string subscriptionVersion)
