@@ -1113,7 +1113,11 @@ namespace WelmeBex.Mobile.Applications.Settings
         {
             if (_activeVehicle != null)
             {
-                ThreadHelper.RunOnActivityUiThread(this, () => UpdateModelView(false));
+                ThreadHelper.RunOnActivityUiThread(this, () =>
+                {
+                    UpdateModelView(true);
+                    ThreadHelper.RunInBackground(CheckVehicleForSupportedPids);
+                });
             }
         }
 
