@@ -151,9 +151,16 @@ namespace TouchScan.Tests
                 ShowTab(screen, 3);
                 TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_RefreshItem);
                 Assert.True(TestApp.PumpUntil(() => codesRow(report) == Strings.NoTroubleCodesText), "new report not generated");
+                // Stored too, it is listed first; once it is deleted from the picker, the first row opens the older report.
+                Phone.TakeToasts();
+                TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_StoreItem);
+                Assert.True(TestApp.PumpUntil(() => Phone.Toasts.Contains(Strings.StoreDataSuccessText)), "new report not stored");
                 TestApp.ChooseMenuItem(Resource.Id.DiagnosticReportMenu_LoadItem);
                 Assert.True(TestApp.PumpUntil(() => DialogShows(Strings.SelectDiagnosticReportCaptionText)), "no stored reports offered");
-                Phone.Pick(Phone.Dialogs.Last().Window.DecorView.FindViewById<ListView>(Android.Resource.Id.List), 0);
+                ListView picker = Phone.Dialogs.Last().Window.DecorView.FindViewById<ListView>(Android.Resource.Id.List);
+                Phone.Tap(Rows(picker, picker.Adapter)[0].FindViewById(Resource.Id.NameValueDeleteRow_DeleteButton));
+                Phone.Tap(Phone.FindView(Strings.YesText));
+                Phone.Pick(picker, 0);
 
                 Assert.True(TestApp.PumpUntil(() => codesRow(report) == codesFound), "stored report not loaded");
             });

@@ -295,6 +295,7 @@ namespace App.Items
 			try
 			{
 				Sensors.DashboardRepository.DeleteReport(((StoredItemEntry)args.NameValueRow).StoredItem);
+				storedReports.Remove(((StoredItemEntry)args.NameValueRow).StoredItem);
 				if (((DeletableNameValueAdapter)sender).IsEmpty)
 				{
 					reportDialog.Dismiss();
