@@ -323,8 +323,8 @@ namespace App.Helpers
                             if (rawAccel != null)
                             {
                                 rawAccel.Negate();
-                                PublishLinearAcceleration(rawAccel);
-                                PublishAccelerometer(FilterReading(rawAccel.X, rawAccel.Y, rawAccel.Z));
+                                PublishAccelerometer(rawAccel);
+                                PublishLinearAcceleration(FilterReading(rawAccel.X, rawAccel.Y, rawAccel.Z));
                             }
                             break;
                         case SensorType.Gyroscope:
