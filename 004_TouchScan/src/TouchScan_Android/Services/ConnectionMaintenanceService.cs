@@ -67,6 +67,8 @@ namespace App.Helpers
         {
             try
             {
+                StopLocationUpdates();
+
                 AppCore.Clock.GetMonitor().RemoveMonitoringStarted(OnForegroundRequested);
 
                 AppCore.Clock.GetMonitor().RemoveMonitoringStopped(OnNotificationStateChanged);
