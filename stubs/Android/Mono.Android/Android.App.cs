@@ -404,6 +404,7 @@ namespace Android.App
         {
             private readonly Notification notification = new Notification();
 
+            public Builder(Context context) { }
             public Builder(Context context, string channelId) { }
 
             public Builder SetContentTitle(string title) { notification.Title = title; return this; }

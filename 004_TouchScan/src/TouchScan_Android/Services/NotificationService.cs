@@ -40,7 +40,9 @@ namespace App.Helpers
             intent.SetFlags(ActivityFlags.SingleTop | ActivityFlags.ClearTop);
             PendingIntent pendingIntent = PendingIntent.GetActivity(context, OngoingNotificationId, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
 
-            notification = new Notification.Builder(context, ChannelId)
+            notification = (Build.VERSION.SdkInt >= BuildVersionCodes.O
+                    ? new Notification.Builder(context, ChannelId)
+                    : new Notification.Builder(context))
                 .SetContentTitle(AppCore.ProductName)
                 .SetContentText(WelmeBex.Resources.General.Strings.ConnectedText)
                 .SetSmallIcon(WelmeBex.Mobile.Applications.Resource.Drawable.ic_connect)
