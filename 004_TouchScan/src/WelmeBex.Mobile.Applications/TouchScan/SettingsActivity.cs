@@ -192,6 +192,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                     if (data != null)
                     {
                         uri = data.Data;
+                        if (_transferHandler == null) _transferHandler = new SettingsTransferHandler(this);
                         if (requestCode == ImportRequestCode)
                         {
                             _transferHandler.ImportFromUri(uri);
