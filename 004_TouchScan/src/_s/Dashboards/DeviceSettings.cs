@@ -113,7 +113,7 @@ namespace Dashboards
 			get
 			{
 				string stored = base.GetString(DeviceSettings.ModeKey, ConnectionMode.Disabled.ToString());
-				return !Enum.IsDefined(typeof(ConnectionMode), stored);
+				return Enum.IsDefined(typeof(ConnectionMode), stored);
 			}
 		}
 
