@@ -116,6 +116,7 @@ namespace App.Gauges
             {
                 cache.Recycle();
                 cache.Dispose();
+                cache = null;
             }
 
             int width = Width;
