@@ -160,10 +160,10 @@ namespace WelmeBex.Mobile.Applications
             var width = Width;
             var height = Height;
 
-            var left = Left; //x value
-            var right = Right; //x value
-            var top = Top; //y value
-            var bottom = Bottom; //y value
+            var left = 0; //x value
+            var right = width; //x value
+            var top = 0; //y value
+            var bottom = height; //y value
 
             var gridIncrementPercent = PanelLayoutLocation.ComputeScale(width, height, snapToGridSetting);
 
