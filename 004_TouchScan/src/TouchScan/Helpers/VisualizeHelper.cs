@@ -255,6 +255,7 @@ namespace ColorScales
 				File.Delete (logFile.GetFullPath ());
 
 				Trips.Trip.Delete (Path.GetFileName (logFile.GetFullPath ()));
+				yc.Remove (logFile);
 
 				if (((BaseAdapter)sender).IsEmpty) {
 					logFileDialog.Dismiss ();
