@@ -1012,15 +1012,15 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             switch(dashboardItem.PanelType)
             {
                 case GaugeType.RadialGauge:
-                    return CreateTemplateItems(ProfileStore.GetPrimaryEntries(), entry => new SGaugeRadialDesignerActivity.StyleItem { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.GetPrimaryEntries(), entry => new SGaugeRadialDesignerActivity.StyleItem { Template = entry, IsRemovable = false });
                 case GaugeType.DigitalGauge:
-                    return CreateTemplateItems(ProfileStore.GetSecondaryEntries(), entry => new SGaugeDigitalDesignerActivity.StyleItem { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.GetSecondaryEntries(), entry => new SGaugeDigitalDesignerActivity.StyleItem { Template = entry, IsRemovable = false });
                 case GaugeType.CompassGauge:
-                    return CreateTemplateItems(ProfileStore.GetQuaternaryEntries(), entry => new SGaugeCompassDesignerActivity.CompassStyleEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.GetQuaternaryEntries(), entry => new SGaugeCompassDesignerActivity.CompassStyleEntry { Template = entry, IsRemovable = false });
                 case GaugeType.GraphGauge:
-                    return CreateTemplateItems(ProfileStore.GetQuinaryEntries(), entry => new SGaugeGraphDesignerActivity.GraphEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.GetQuinaryEntries(), entry => new SGaugeGraphDesignerActivity.GraphEntry { Template = entry, IsRemovable = false });
                 case GaugeType.PushButton:
-                    return CreateTemplateItems(ProfileStore.GetSenaryEntries(), entry => new SGaugePushButtonDesignerActivity.PushButtonEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.GetSenaryEntries(), entry => new SGaugePushButtonDesignerActivity.PushButtonEntry { Template = entry, IsRemovable = false });
                 case GaugeType.ArcGauge:
                     return CreateArcTemplateItems(ProfileStore.GetTertiaryEntries(), (ArcGaugeItem)dashboardItem);
                 default:
@@ -1033,15 +1033,15 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             switch(dashboardItem.PanelType)
             {
                 case GaugeType.RadialGauge:
-                    return CreateTemplateItems(ProfileStore.LoadPrimaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeRadialDesignerActivity.StyleItem { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.LoadPrimaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeRadialDesignerActivity.StyleItem { Template = entry, IsRemovable = false });
                 case GaugeType.DigitalGauge:
-                    return CreateTemplateItems(ProfileStore.LoadSecondaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeDigitalDesignerActivity.StyleItem { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.LoadSecondaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeDigitalDesignerActivity.StyleItem { Template = entry, IsRemovable = false });
                 case GaugeType.CompassGauge:
-                    return CreateTemplateItems(ProfileStore.LoadQuaternaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeCompassDesignerActivity.CompassStyleEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.LoadQuaternaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeCompassDesignerActivity.CompassStyleEntry { Template = entry, IsRemovable = false });
                 case GaugeType.GraphGauge:
-                    return CreateTemplateItems(ProfileStore.LoadQuinaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeGraphDesignerActivity.GraphEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.LoadQuinaryEntries(AppCore.DocumentsDirectory), entry => new SGaugeGraphDesignerActivity.GraphEntry { Template = entry, IsRemovable = false });
                 case GaugeType.PushButton:
-                    return CreateTemplateItems(ProfileStore.LoadSenaryEntries(AppCore.DocumentsDirectory), entry => new SGaugePushButtonDesignerActivity.PushButtonEntry { Template = entry, IsBuiltIn = false });
+                    return CreateTemplateItems(ProfileStore.LoadSenaryEntries(AppCore.DocumentsDirectory), entry => new SGaugePushButtonDesignerActivity.PushButtonEntry { Template = entry, IsRemovable = false });
                 case GaugeType.ArcGauge:
                     return CreateArcTemplateItems(ProfileStore.LoadTertiaryEntries(AppCore.DocumentsDirectory), (ArcGaugeItem)dashboardItem);
                 default:
@@ -1064,7 +1064,7 @@ namespace WelmeBex.Mobile.Applications.Dashboard
             return CreateTemplateItems(entries, entry =>
             {
                 ((ThemeSet)entry.Value).Display.SecondaryColor = dashboardItem.Source.ScaleFactor.Style.Display.SecondaryColor;
-                return new SGaugeArcDesignerActivity.ArcStyleEntry { Template = entry, IsBuiltIn = false };
+                return new SGaugeArcDesignerActivity.ArcStyleEntry { Template = entry, IsRemovable = false };
             });
         }
 

@@ -90,7 +90,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
          List<TemplateActivity.TemplateItem> l = new List<TemplateActivity.TemplateItem>(o.Count);
          foreach (ProfileEntry n in o)
          {
-            l.Add(new SGaugeDigitalDesignerActivity.StyleItem() { Template = n, IsBuiltIn = true });
+            l.Add(new SGaugeDigitalDesignerActivity.StyleItem() { Template = n, IsRemovable = true });
          }
          
          return l;
@@ -102,7 +102,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
          List<TemplateActivity.TemplateItem> l = new List<TemplateActivity.TemplateItem>(o.Count);
          foreach (ProfileEntry n in o)
          {
-            l.Add(new SGaugeDigitalDesignerActivity.StyleItem() { Template = n, IsBuiltIn = false });
+            l.Add(new SGaugeDigitalDesignerActivity.StyleItem() { Template = n, IsRemovable = false });
          }
          
          return l;

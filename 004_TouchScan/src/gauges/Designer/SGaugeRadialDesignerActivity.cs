@@ -135,7 +135,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
          List<TemplateActivity.TemplateItem> l = new List<TemplateActivity.TemplateItem>(o.Count);
          foreach (ProfileEntry n in o)
          {
-            l.Add(new SGaugeRadialDesignerActivity.StyleItem() { Template = n, IsBuiltIn = true });
+            l.Add(new SGaugeRadialDesignerActivity.StyleItem() { Template = n, IsRemovable = true });
          }
          
          return l;
@@ -147,7 +147,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
          List<TemplateActivity.TemplateItem> l = new List<TemplateActivity.TemplateItem>(o.Count);
          foreach (ProfileEntry n in o)
          {
-            l.Add(new SGaugeRadialDesignerActivity.StyleItem() { Template = n, IsBuiltIn = false });
+            l.Add(new SGaugeRadialDesignerActivity.StyleItem() { Template = n, IsRemovable = false });
          }
          
          return l;

@@ -313,7 +313,7 @@ namespace GaugeDesigner
 
       internal ProfileEntry Template { get; set; }
 
-      internal bool IsBuiltIn { get; set; }
+      internal bool IsRemovable { get; set; }
     }
 
     internal class TemplateAdapter : SectionedListAdapter, View.IOnClickListener
@@ -363,7 +363,7 @@ namespace GaugeDesigner
 
           holder.NameTextView.Text = templateItem.Template.Name;
           Button deleteButton = holder.DeleteButton;
-          deleteButton.Visibility = templateItem.IsBuiltIn ? ViewStates.Visible : ViewStates.Gone;
+          deleteButton.Visibility = templateItem.IsRemovable ? ViewStates.Visible : ViewStates.Gone;
           deleteButton.Tag = new JavaObjectWrapper<TemplateItem>(templateItem);
         }
         return view;

@@ -135,7 +135,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			var styleInfos = new List<TemplateActivity.TemplateItem>(styles.Count);
 
 			foreach (var style in styles)
-				styleInfos.Add(new CompassStyleEntry() { Template = style, IsBuiltIn = true });
+				styleInfos.Add(new CompassStyleEntry() { Template = style, IsRemovable = true });
 
 			return styleInfos;
 		}
@@ -146,7 +146,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			var styleInfos = new List<TemplateActivity.TemplateItem>(styles.Count);
 
 			foreach (var style in styles)
-				styleInfos.Add(new CompassStyleEntry() { Template = style, IsBuiltIn = false });
+				styleInfos.Add(new CompassStyleEntry() { Template = style, IsRemovable = false });
 
 			return styleInfos;
 		}

@@ -129,7 +129,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			foreach (var style in styles)
 			{
 				((ThemeSet)style.Value).Display.SecondaryColor = model.Style.Display.SecondaryColor;
-				styleInfos.Add(new ArcStyleEntry() { Template = style, IsBuiltIn = true });
+				styleInfos.Add(new ArcStyleEntry() { Template = style, IsRemovable = true });
 			}
 
 			return styleInfos;
@@ -143,7 +143,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 			foreach (var style in styles)
 			{
 				((ThemeSet)style.Value).Display.SecondaryColor = model.Style.Display.SecondaryColor;
-				result.Add(new ArcStyleEntry() { Template = style, IsBuiltIn = false });
+				result.Add(new ArcStyleEntry() { Template = style, IsRemovable = false });
 			}
 
 			return result;

@@ -210,7 +210,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 result.Add(new GraphEntry
                 {
                     Template = i,
-                    IsBuiltIn = true
+                    IsRemovable = true
                 });
             }
 

@@ -99,7 +99,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 result.Add(new PushButtonEntry
                 {
                     Template = i,
-                    IsBuiltIn = false
+                    IsRemovable = false
                 });
             }
 
@@ -116,7 +116,7 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 result.Add(new PushButtonEntry
                 {
                     Template = i,
-                    IsBuiltIn = true
+                    IsRemovable = true
                 });
             }
 
