@@ -27,7 +27,7 @@ namespace Dashboards
         {
             try
             {
-                _reportService = new ReportService(AppCore.Clock.Current(), databasePath, AppCore.ProductName, AppCore.ActiveDataFolder, AppInfo.GetVersion().ToString());
+                _reportService = new ReportService(AppCore.Clock.Current(), databasePath, AppCore.ProductName, AppCore.FullVersion, AppInfo.GetVersion().ToString());
                 if (!string.IsNullOrEmpty(databasePath))
                 {
                     _reportService.SetSendDiagnostics(AppCore.Preferences.ConnectionPreferences.IsEnabled);

@@ -18,22 +18,22 @@ namespace App.Helpers
         internal static AppSettings2 Preferences;
         internal static TipsManager SettingsService;
         internal static SettingsStore LocalStore;
-        internal static string DataRoot;
-        internal static string DataSuffix;
+        internal static string VersionName;
+        internal static string BuildNumber;
         private static string currentRoot;
         private static string? documentsFolder = null;
 
         /// <summary>
-        /// Gets the data root, followed by the data suffix when one is set.
+        /// Gets the version name, followed by the build number when one is set.
         /// </summary>
-        internal static string ActiveDataFolder
+        internal static string FullVersion
         {
             get
             {
-                if (string.IsNullOrEmpty(DataSuffix))
-                    return DataRoot;
+                if (string.IsNullOrEmpty(BuildNumber))
+                    return VersionName;
 
-                return DataRoot + StringTable.DecodeText233() + DataSuffix;
+                return VersionName + StringTable.DecodeText233() + BuildNumber;
             }
         }
 

@@ -35,7 +35,7 @@ namespace Dashboards
                 builder.AppendLine(StringTable.ReadTextBlock091());
                 if (!string.IsNullOrWhiteSpace(errorMessage))
                     builder.AppendLine(StringTable.ReadTextBlock092() + errorMessage);
-                builder.AppendLine(StringTable.ReadTextBlock093() + AppCore.ActiveDataFolder);
+                builder.AppendLine(StringTable.ReadTextBlock093() + AppCore.FullVersion);
                 builder.AppendLine(StringTable.ReadTextBlock094());
                 builder.AppendLine(StringTable.ReadTextBlock095() + global::Android.OS.Build.VERSION.Release);
                 builder.AppendLine(StringTable.ReadTextBlock096() + global::Android.OS.Build.Model);

@@ -19,9 +19,9 @@ namespace App.Helpers {
 
         private static bool                             TryBuildUpdateMessage(out HtmlReport message) {
             string lastVersionAlerted = AppCore.Preferences.ConnectionPreferences.LastVersionAlerted;
-            var version       = new Version(AppCore.DataRoot);
+            var version       = new Version(AppCore.VersionName);
             var lastAlertedVersionSet = Version.TryParse(lastVersionAlerted, out var lastAlertedVersion);
-            AppCore.Preferences.ConnectionPreferences.LastVersionAlerted = AppCore.DataRoot;
+            AppCore.Preferences.ConnectionPreferences.LastVersionAlerted = AppCore.VersionName;
 
             var versions = Updates.Where(note => IsNew(note, lastAlertedVersionSet, lastAlertedVersion)).OrderByDescending(note => note.Version).GroupBy(note => note.Version).ToList();
             if (versions.Any())
@@ -38,7 +38,7 @@ namespace App.Helpers {
 
         private static bool                             IsNew(UpdateNote note, bool lastAlertedVersionSet, Version lastAlertedVersion) {
             return ((
-                        (!lastAlertedVersionSet && note.Version >= new Version(AppCore.DataRoot))
+                        (!lastAlertedVersionSet && note.Version >= new Version(AppCore.VersionName))
                      || (lastAlertedVersionSet &&  note.Version >  lastAlertedVersion)
                    ) && (
                         note.Condition == null || note.Condition()

@@ -32,14 +32,14 @@ namespace WelmeBex.Mobile.Applications
                 
                 if (AppCore.Clock == null)
                 {
-                    AppCore.DataRoot = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
+                    AppCore.VersionName = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
                     try
                     {
                         var version = AssemblyInfo.GetVersion(System.Reflection.Assembly.GetExecutingAssembly());
-                        AppCore.DataSuffix = version.Build.ToString();
-                        if (string.IsNullOrEmpty(AppCore.DataRoot))
+                        AppCore.BuildNumber = version.Build.ToString();
+                        if (string.IsNullOrEmpty(AppCore.VersionName))
                         {
-                            AppCore.DataRoot = string.Format(StringTable.DecodeText0852(),
+                            AppCore.VersionName = string.Format(StringTable.DecodeText0852(),
                                 version.Major, version.Minor, version.Revision);
                         }
                     }

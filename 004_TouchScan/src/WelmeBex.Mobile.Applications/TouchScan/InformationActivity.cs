@@ -72,7 +72,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 
             items.Add(new NameValueRow(Strings.NameText, WindowHelper.AddDirectionMark(AppCore.ProductName)));
             items.Add(new NameValueRow(Strings.CompanyText, WindowHelper.AddDirectionMark(AssemblyInfo.GetCompany(executingAssembly))));
-            items.Add(new NameValueRow(Strings.VersionText, WindowHelper.AddDirectionMark(AppCore.DataRoot)));
+            items.Add(new NameValueRow(Strings.VersionText, WindowHelper.AddDirectionMark(AppCore.VersionName)));
             items.Add(new NameValueRow(Strings.CopyrightText, WindowHelper.AddDirectionMark(AssemblyInfo.GetCopyright(executingAssembly))));
             items.Add(new NameValueRow(Strings.ArchitectureText, (AppCore.Is64Bit ? StringTable.ReadTextBlock181() : StringTable.ReadTextBlock180())));
             
