@@ -8,6 +8,6 @@ namespace ColorScales
 		/// <summary>
 		/// The log files offered in the file dialog, in the order of its rows
 		/// </summary>
-		IList<LogFile> yc;
+		IList<LogFile> logFiles;
 	}
 }

@@ -166,16 +166,16 @@ namespace ColorScales
 
 			ThreadHelper.RunGuardedOnActivity (this.activity, () => {
 				try {
-					yc = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.GetVehicleDirectory(vehicle), 0, int.MaxValue);
+					logFiles = AppCore.EventSource.GetLogFiles (AppCore.ConnectionService.GetVehicleDirectory(vehicle), 0, int.MaxValue);
 
-					if (yc.Count == 0) {
+					if (logFiles.Count == 0) {
 						ThreadHelper.RunOnUiThread (this.activity, () => {
 							Toast.MakeText (this.activity, Strings.NoLogFilesForActiveVehicleText, ToastLength.Long).Show ();
 						});
 					} else {
-						var items = new List<NameValueRow> (yc.Count);
+						var items = new List<NameValueRow> (logFiles.Count);
 
-						foreach (var file in yc) {
+						foreach (var file in logFiles) {
 							var logStats = Trips.Trip.Load (Path.GetFileName (file.GetFullPath ()));
 
 							string primaryText, secondaryText, tertiaryText;
@@ -255,7 +255,7 @@ namespace ColorScales
 				File.Delete (logFile.GetFullPath ());
 
 				Trips.Trip.Delete (Path.GetFileName (logFile.GetFullPath ()));
-				yc.Remove (logFile);
+				logFiles.Remove (logFile);
 
 				if (((BaseAdapter)sender).IsEmpty) {
 					logFileDialog.Dismiss ();
@@ -273,12 +273,12 @@ namespace ColorScales
 				try {
 					var which = e.Which;
 
-					if (which >= 0 && yc != null && which < yc.Count) {
-						var logFile = yc [which];
+					if (which >= 0 && logFiles != null && which < logFiles.Count) {
+						var logFile = logFiles [which];
 
 						LoadLogFile (logFile.GetFullPath ());
 					} else {
-						yc = null;
+						logFiles = null;
 					}
 				} finally {
 					dialog.Dismiss ();
@@ -303,7 +303,7 @@ namespace ColorScales
 				} catch (System.Exception ex) {
 					AppCore.ErrorReporter.ShowErrorOnActivity (this.activity, ex);
 				} finally {
-					yc = null;
+					logFiles = null;
 					ThreadHelper.RunOnActivityUiThread (this.activity, () => {
 						DialogHelper.DismissDialog (progressDialog);
 
