@@ -31,7 +31,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             var categoryNumber = 1;
             foreach (var category in categories)
             {
-                var categoryHeader = string.Format((string)StringTable.ReadTextBlock123(), categoryNumber);
+                var categoryHeader = string.Format(StringTable.ReadTextBlock123(), categoryNumber);
                 theData.Add(categoryHeader);
 
                 foreach (var subCategory in category.SubCategories())
@@ -42,7 +42,7 @@ namespace WelmeBex.Mobile.Applications.Settings
                         continue;
                     }
                     
-                    var pidRow = new NameValueRow(string.Format((string)StringTable.ReadTextBlock124(), subCategory.OBDIdentifier(), subCategory.GetLabel()), string.Empty);
+                    var pidRow = new NameValueRow(string.Format(StringTable.ReadTextBlock124(), subCategory.OBDIdentifier(), subCategory.GetLabel()), string.Empty);
                     theData.Add(pidRow);
                 }
                 

@@ -18,7 +18,7 @@ namespace Obd.Logging
     {
         private static readonly ObdDatabase.LabelTextA labelA = new ObdDatabase.LabelTextA();
         private static readonly ObdDatabase.LabelTextB labelB = new ObdDatabase.LabelTextB();
-        private static readonly string resourcesLocation = (string)StringTable.DecodeEntry31();
+        private static readonly string resourcesLocation = StringTable.DecodeEntry31();
         private static readonly ObdDatabase.LabelTextC labelC = new ObdDatabase.LabelTextC();
 
         internal ObdDatabase(string filePath) : base(filePath)
@@ -103,9 +103,9 @@ namespace Obd.Logging
 
         public override string ToString() =>
             !string.IsNullOrEmpty(this.Units)
-                ? string.Format((string)StringTable.DecodeEntry30(),
+                ? string.Format(StringTable.DecodeEntry30(),
                     this.Number, this.Code, this.Description, this.Value, this.Units)
-                : string.Format((string)StringTable.RowFormat(),
+                : string.Format(StringTable.RowFormat(),
                     this.Number, this.Code, this.Description, this.Value);
     }
 }
@@ -124,10 +124,10 @@ namespace Obd.Documents
         private int[] protocolIds;
         private string footer;
         private string signature;
-        private static readonly string publicKeyBlob = (string)StringTable.DecodeEntry28();
-        private static readonly string rootElementName = (string)StringTable.DecodeEntry20();
-        private static readonly string valueElementName = (string)StringTable.DecodeEntry21();
-        private static readonly string hashAlgorithmName = (string)StringTable.DecodeEntry29();
+        private static readonly string publicKeyBlob = StringTable.DecodeEntry28();
+        private static readonly string rootElementName = StringTable.DecodeEntry20();
+        private static readonly string valueElementName = StringTable.DecodeEntry21();
+        private static readonly string hashAlgorithmName = StringTable.DecodeEntry29();
 
         [XmlElementName(XmlNames2.XmlNameKey.Key1), ResourceName("a")]
         public string Model { get => this.model; set => this.model = value; }

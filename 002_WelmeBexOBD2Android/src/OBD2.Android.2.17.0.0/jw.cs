@@ -4,16 +4,16 @@ namespace Obd.XmlNames
 {
     public static class XmlNames2
     {
-        internal static readonly string XmlName0 = (string)StringTable.DecodeEntry20();
-        internal static readonly string XmlName1 = (string)StringTable.DecodeEntry21();
-        internal static readonly string XmlName2 = (string)StringTable.DecodeEntry22();
-        internal static readonly string XmlName3 = (string)StringTable.TextAt79796();
-        internal static readonly string XmlName4 = (string)StringTable.DecodeEntry23();
-        internal static readonly string XmlName5 = (string)StringTable.DecodeEntry24();
-        internal static readonly string XmlName6 = (string)StringTable.DecodeEntry25();
-        internal static readonly string XmlName7 = (string)StringTable.ReadText22();
-        internal static readonly string XmlName8 = (string)StringTable.DecodeEntry26();
-        internal static readonly string XmlName9 = (string)StringTable.DecodeEntry27();
+        internal static readonly string XmlName0 = StringTable.DecodeEntry20();
+        internal static readonly string XmlName1 = StringTable.DecodeEntry21();
+        internal static readonly string XmlName2 = StringTable.DecodeEntry22();
+        internal static readonly string XmlName3 = StringTable.TextAt79796();
+        internal static readonly string XmlName4 = StringTable.DecodeEntry23();
+        internal static readonly string XmlName5 = StringTable.DecodeEntry24();
+        internal static readonly string XmlName6 = StringTable.DecodeEntry25();
+        internal static readonly string XmlName7 = StringTable.ReadText22();
+        internal static readonly string XmlName8 = StringTable.DecodeEntry26();
+        internal static readonly string XmlName9 = StringTable.DecodeEntry27();
         internal static readonly System.Collections.Generic.Dictionary<XmlNames2.XmlNameKey, string> XmlNameMap
             = new System.Collections.Generic.Dictionary<XmlNames2.XmlNameKey, string>()
             {

@@ -16,10 +16,10 @@ namespace Devices
 
     internal partial class ProtocolNames
     {
-        private static readonly string Kind0Name = (string)StringTable.DecodeEntry13();
-        private static readonly string Kind1Name = (string)StringTable.ColumnText02();
-        private static readonly string Kind2Name = (string)StringTable.DecodeEntry14();
-        private static readonly string Kind3Name = (string)StringTable.DecodeEntry15();
+        private static readonly string Kind0Name = StringTable.DecodeEntry13();
+        private static readonly string Kind1Name = StringTable.ColumnText02();
+        private static readonly string Kind2Name = StringTable.DecodeEntry14();
+        private static readonly string Kind3Name = StringTable.DecodeEntry15();
 
         internal enum ProtocolKind : int
         {

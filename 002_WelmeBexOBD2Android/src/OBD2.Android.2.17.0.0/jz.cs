@@ -23,54 +23,54 @@ namespace Entities
 {
     internal partial class ColumnNames
     {
-        private static readonly string NameKey00 = (string)StringTable.ColumnText01();
-        private static readonly string NameKey01 = (string)StringTable.ColumnText02();
-        private static readonly string NameKey02 = (string)StringTable.ColumnText03();
-        private static readonly string TableDtcColNotationConfirmed = (string)StringTable.DecodeEntry37();
-        private static readonly string TableDtcColUnits = (string)StringTable.ColumnText04();
-        private static readonly string TableDtcColCarBrand = (string)StringTable.ColumnText05();
-        private static readonly string TableDtcColSystem = (string)StringTable.ColumnText06();
-        private static readonly string TableFreezeFrameColNotationConfirmed = (string)StringTable.DecodeEntry38();
-        private static readonly string TableFreezeFrameColRangeStart = (string)StringTable.DecodeEntry39();
-        private static readonly string TableFreezeFrameColRangeEnd = (string)StringTable.DecodeEntry40();
-        private static readonly string TableFreezeFrameColRangeEtalon = (string)StringTable.DecodeEntry41();
-        private static readonly string TableFreezeFrameColRangeStop = (string)StringTable.DecodeEntry42();
-        private static readonly string TableFreezeFrameColDescriptionNumber = (string)StringTable.DecodeEntry43();
-        private static readonly string TableFreezeFrameColUnits = (string)StringTable.DecodeEntry44();
-        private static readonly string TableFreezeFrameColSystem = (string)StringTable.DecodeEntry45();
-        private static readonly string TableMonitorColDescAcronym = (string)StringTable.ColumnText07();
-        private static readonly string TableMonitorColSupportedNotation = (string)StringTable.ColumnText08();
-        private static readonly string TableMonitorColToRateMoreOrEquals = (string)StringTable.DecodeEntry46();
-        private static readonly string TableMonitorColSystem = (string)StringTable.ColumnText09();
-        private static readonly string TableMonitorColNotCompleteNotation = (string)StringTable.DecodeEntry47();
-        private static readonly string TableMonitorColOk = (string)StringTable.ColumnText10();
-        private static readonly string TableMonitorColToRateLessThan = (string)StringTable.DecodeEntry48();
-        private static readonly string TableMonitorColResultNotation = (string)StringTable.DecodeEntry49();
-        private static readonly string TableMonitorColNoToleranceNotation = (string)StringTable.DecodeEntry50();
-        private static readonly string TableColDescription = (string)StringTable.ReadText23160Len16();
-        private static readonly string TableColIndex = (string)StringTable.ColumnText11();
-        private static readonly string TableColNotation = (string)StringTable.ColumnText12();
-        private static readonly string TableColNotation_inm = (string)StringTable.ColumnText13();
-        private static readonly string TableColShrtNotation = (string)StringTable.ColumnText14();
-        private static readonly string TableColNotSupportedMessage = (string)StringTable.ColumnText15();
-        private static readonly string TableColNotAvailableMessage = (string)StringTable.ColumnText16();
-        private static readonly string TableColFailureNotation = (string)StringTable.ColumnText17();
-        private static readonly string TableColPassNotation = (string)StringTable.ColumnText18();
-        private static readonly string TableColRange = (string)StringTable.ColumnText19();
-        private static readonly string TableColValueNotation = (string)StringTable.DecodeEntry51();
-        private static readonly string TableColFailuresCount = (string)StringTable.ColumnText20();
-        private static readonly string TableColPassCount = (string)StringTable.ColumnText21();
-        private static readonly string TableColRangeHex = (string)StringTable.ColumnText22();
-        private static readonly string TableColSupportedNotation = (string)StringTable.DecodeEntry52();
-        private static readonly string TableDecodedDataColIdentifier = (string)StringTable.ColumnText23();
-        private static readonly string TableDecodedDataColMeasureNotation = (string)StringTable.DecodeEntry53();
-        private static readonly string TableDecodedDataColMinMeasures = (string)StringTable.DecodeEntry54();
-        private static readonly string TableDecodedDataColMaxMeasures = (string)StringTable.DecodeEntry55();
-        private static readonly string TableDecodedDataColDefaultMeasures = (string)StringTable.DecodeEntry56();
-        private static readonly string TableDecodedDataColMinMeasures_inm = (string)StringTable.DecodeEntry57();
-        private static readonly string TableDecodedDataColMaxMeasures_inm = (string)StringTable.DecodeEntry58();
-        private static readonly string TableColUnitsType = (string)StringTable.DecodeEntry59();
-        private static readonly string TableDtcColStatus = (string)StringTable.DecodeEntry60();
+        private static readonly string NameKey00 = StringTable.ColumnText01();
+        private static readonly string NameKey01 = StringTable.ColumnText02();
+        private static readonly string NameKey02 = StringTable.ColumnText03();
+        private static readonly string TableDtcColNotationConfirmed = StringTable.DecodeEntry37();
+        private static readonly string TableDtcColUnits = StringTable.ColumnText04();
+        private static readonly string TableDtcColCarBrand = StringTable.ColumnText05();
+        private static readonly string TableDtcColSystem = StringTable.ColumnText06();
+        private static readonly string TableFreezeFrameColNotationConfirmed = StringTable.DecodeEntry38();
+        private static readonly string TableFreezeFrameColRangeStart = StringTable.DecodeEntry39();
+        private static readonly string TableFreezeFrameColRangeEnd = StringTable.DecodeEntry40();
+        private static readonly string TableFreezeFrameColRangeEtalon = StringTable.DecodeEntry41();
+        private static readonly string TableFreezeFrameColRangeStop = StringTable.DecodeEntry42();
+        private static readonly string TableFreezeFrameColDescriptionNumber = StringTable.DecodeEntry43();
+        private static readonly string TableFreezeFrameColUnits = StringTable.DecodeEntry44();
+        private static readonly string TableFreezeFrameColSystem = StringTable.DecodeEntry45();
+        private static readonly string TableMonitorColDescAcronym = StringTable.ColumnText07();
+        private static readonly string TableMonitorColSupportedNotation = StringTable.ColumnText08();
+        private static readonly string TableMonitorColToRateMoreOrEquals = StringTable.DecodeEntry46();
+        private static readonly string TableMonitorColSystem = StringTable.ColumnText09();
+        private static readonly string TableMonitorColNotCompleteNotation = StringTable.DecodeEntry47();
+        private static readonly string TableMonitorColOk = StringTable.ColumnText10();
+        private static readonly string TableMonitorColToRateLessThan = StringTable.DecodeEntry48();
+        private static readonly string TableMonitorColResultNotation = StringTable.DecodeEntry49();
+        private static readonly string TableMonitorColNoToleranceNotation = StringTable.DecodeEntry50();
+        private static readonly string TableColDescription = StringTable.ReadText23160Len16();
+        private static readonly string TableColIndex = StringTable.ColumnText11();
+        private static readonly string TableColNotation = StringTable.ColumnText12();
+        private static readonly string TableColNotation_inm = StringTable.ColumnText13();
+        private static readonly string TableColShrtNotation = StringTable.ColumnText14();
+        private static readonly string TableColNotSupportedMessage = StringTable.ColumnText15();
+        private static readonly string TableColNotAvailableMessage = StringTable.ColumnText16();
+        private static readonly string TableColFailureNotation = StringTable.ColumnText17();
+        private static readonly string TableColPassNotation = StringTable.ColumnText18();
+        private static readonly string TableColRange = StringTable.ColumnText19();
+        private static readonly string TableColValueNotation = StringTable.DecodeEntry51();
+        private static readonly string TableColFailuresCount = StringTable.ColumnText20();
+        private static readonly string TableColPassCount = StringTable.ColumnText21();
+        private static readonly string TableColRangeHex = StringTable.ColumnText22();
+        private static readonly string TableColSupportedNotation = StringTable.DecodeEntry52();
+        private static readonly string TableDecodedDataColIdentifier = StringTable.ColumnText23();
+        private static readonly string TableDecodedDataColMeasureNotation = StringTable.DecodeEntry53();
+        private static readonly string TableDecodedDataColMinMeasures = StringTable.DecodeEntry54();
+        private static readonly string TableDecodedDataColMaxMeasures = StringTable.DecodeEntry55();
+        private static readonly string TableDecodedDataColDefaultMeasures = StringTable.DecodeEntry56();
+        private static readonly string TableDecodedDataColMinMeasures_inm = StringTable.DecodeEntry57();
+        private static readonly string TableDecodedDataColMaxMeasures_inm = StringTable.DecodeEntry58();
+        private static readonly string TableColUnitsType = StringTable.DecodeEntry59();
+        private static readonly string TableDtcColStatus = StringTable.DecodeEntry60();
 
         internal enum ColumnKey : int
         {
@@ -173,7 +173,7 @@ namespace Entities
         public string NotSupportedMessage { get; set; }
 
         public override string ToString() =>
-            string.Format((string)StringTable.RowFormat(),
+            string.Format(StringTable.RowFormat(),
                 this.Index, this.Description, this.ShrtNotation, this.NotSupportedMessage);
     }
 }

@@ -233,10 +233,10 @@ namespace CommunicationsPreferences
                 logGpsRecordSavePreference.SetEntries(logGpsRecordSaveModeText);
                 logGpsRecordSavePreference.SetValueIndex(currentModeIndex);
 
-                _timeFormatListPreference = (AndroidX.Preference.ListPreference)FindPreference((string)StringTable.ReadTextBlock139());
+                _timeFormatListPreference = (AndroidX.Preference.ListPreference)FindPreference(StringTable.ReadTextBlock139());
                 PopulateListPreference(typeof(LogConfiguration.TimeFormat), _timeFormatListPreference, 0, (int)AppCore.EventSource.GetLogConfiguration().GetTimeFormat());
                 
-                _numberOfDecimalsListPreference = (AndroidX.Preference.ListPreference)FindPreference((string)StringTable.ReadTextBlock140());
+                _numberOfDecimalsListPreference = (AndroidX.Preference.ListPreference)FindPreference(StringTable.ReadTextBlock140());
                 PopulateListPreference(typeof(LogConfiguration.NumberOfDecimals), _numberOfDecimalsListPreference, 0, (int)AppCore.EventSource.GetLogConfiguration().GetNumberOfDecimals());
             }
             catch (Exception ex)
@@ -307,7 +307,7 @@ namespace CommunicationsPreferences
                     // If any of the logging settings have changed, this is flagged      
                     WelmeBex.Mobile.Applications.Settings.SettingsActivity.IsInitialized = true;
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock138())
+                else if (preference.Key == StringTable.ReadTextBlock138())
                 {
                     // Launch the loggable item selective activity
                     // Extras to pass into the item selection activity intent
@@ -400,17 +400,17 @@ namespace CommunicationsPreferences
         {
             try
             {
-                if (preference.Key == (string)StringTable.ReadTextBlock135())
+                if (preference.Key == StringTable.ReadTextBlock135())
                 {
                     // Launch the unit configurations activity
                     StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.UnitsConfigurationActivity)));
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock136())
+                else if (preference.Key == StringTable.ReadTextBlock136())
                 {
                     // Launch the Dropbox activity
                     StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.DropboxActivity)));
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock137())
+                else if (preference.Key == StringTable.ReadTextBlock137())
                 {
                     // Show alert about advanced settings
                     DialogHelper.ShowOkDialog(Activity, Strings.AdvancedSettingsWarningText, Strings.WarningCaption, null);
@@ -441,14 +441,14 @@ namespace CommunicationsPreferences
                 
                 SetDefaultActions();
             
-                PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock131()));
-                PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock132()));
-                PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock133()));
-                PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock134()));                
+                PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock131()));
+                PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock132()));
+                PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock133()));
+                PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock134()));                
                 
                 if (AppCore.Preferences.ConnectionPreferences.PageSize < 3)
                 {
-                    PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock129()));
+                    PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock129()));
                 }
             }
             catch (Exception ex)
@@ -459,7 +459,7 @@ namespace CommunicationsPreferences
         
         private void SetCustomizations()
         {
-            PreferenceScreen.RemovePreference(FindPreference((string)StringTable.ReadTextBlock130()));
+            PreferenceScreen.RemovePreference(FindPreference(StringTable.ReadTextBlock130()));
         }
         
         private void SetDefaultActions()
@@ -470,7 +470,7 @@ namespace CommunicationsPreferences
         {
             try
             {
-                if (preference.Key == (string)StringTable.ReadTextBlock125())
+                if (preference.Key == StringTable.ReadTextBlock125())
                 {
                     if (!Sensors.DashboardRepository.IsDatabaseLoaded())
                     {
@@ -486,21 +486,21 @@ namespace CommunicationsPreferences
                         StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.VehicleEditorActivity)));
                     }
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock126())
+                else if (preference.Key == StringTable.ReadTextBlock126())
                 {
                     // Launch the user defined pids activity
                     StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.UserDefinedPidsActivity)));
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock127())
+                else if (preference.Key == StringTable.ReadTextBlock127())
                 {                    
                     StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.IAPCategoryListViewActivity)));
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock128())
+                else if (preference.Key == StringTable.ReadTextBlock128())
                 {
                     // Launch the help activity
                     StartActivity(new Android.Content.Intent(Activity, typeof(WelmeBex.Mobile.Applications.Settings.HelpActivity)));
                 }
-                else if (preference.Key == (string)StringTable.ReadTextBlock129())
+                else if (preference.Key == StringTable.ReadTextBlock129())
                 {
                     // Open the store listing
                     DialogHelper.OpenStoreListing(Activity);

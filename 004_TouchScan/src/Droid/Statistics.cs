@@ -487,7 +487,7 @@ namespace App.Fragments
 			{
 				if (PlotModel == null || XAxis == null || YAxis == null || Controller == null)
 				{
-					throw new InvalidOperationException((string)StringTable.ReadTextBlock056());
+					throw new InvalidOperationException(StringTable.ReadTextBlock056());
 				}
 
 				string axisTitle;
@@ -564,7 +564,7 @@ namespace App.Fragments
 
 				if (!string.IsNullOrEmpty(unit))
 				{
-					axisTitle = string.Format((string)StringTable.DecodeText180(), metricName, unit);
+					axisTitle = string.Format(StringTable.DecodeText180(), metricName, unit);
 				}
 				else
 				{
@@ -620,15 +620,15 @@ namespace App.Fragments
 					}
 					else if (period == SummaryPeriod.Hour)
 					{
-						yield return entry.GetStartTime().ToString((string)StringTable.ReadTextBlock003());
+						yield return entry.GetStartTime().ToString(StringTable.ReadTextBlock003());
 					}
 					else if (period == SummaryPeriod.Week)
 					{
-						yield return entry.GetStartTime().ToString((string)StringTable.ReadTextBlock004());
+						yield return entry.GetStartTime().ToString(StringTable.ReadTextBlock004());
 					}
 					else if (period == SummaryPeriod.Month)
 					{
-						yield return entry.GetStartTime().ToString((string)StringTable.ReadTextBlock005());
+						yield return entry.GetStartTime().ToString(StringTable.ReadTextBlock005());
 					}
 					else
 					{

@@ -53,7 +53,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 
 	private void CreateItemView(ref View convertView, ref ligsa.ListItemHolder holder)
 	{
-		var layoutInflater = (LayoutInflater)(object)this.Context.GetSystemService((string)StringTable.DecodeText013());
+		var layoutInflater = (LayoutInflater)(object)this.Context.GetSystemService(StringTable.DecodeText013());
 		convertView = layoutInflater.Inflate(ResourceId, (ViewGroup)null);
 		holder = CreateItemHolder(convertView);
 		convertView.Tag = (Java.Lang.Object)holder;
@@ -69,7 +69,7 @@ internal class ligsa : LoggableItemSectionAdapter<ItemGroup>
 		holder.NumberSelectedTextView.SetTextColor(color);
 		holder.NumberSelectedTextView.Text = UseSingleSelector
 			? GetFirstSelectedName(group)
-			: global::System.String.Format((string)StringTable.DecodeText047(), group.SelectedCount);
+			: global::System.String.Format(StringTable.DecodeText047(), group.SelectedCount);
 	}
 
 	private string GetFirstSelectedName(SelectionGroup group)

@@ -25,7 +25,7 @@ internal class CheckboxAdapter : SectionedListAdapter, View.IOnClickListener
 			NameCheckboxRowViewHolder nameCheckboxRowViewHolder;
 			if (view == null || ((object)view.Tag is not NameCheckboxRowViewHolder))
 			{
-				view = ((LayoutInflater)(object)this.Context.GetSystemService((string)StringTable.DecodeText013()))
+				view = ((LayoutInflater)(object)this.Context.GetSystemService(StringTable.DecodeText013()))
 					.Inflate(2131427483, (ViewGroup)null);
 				nameCheckboxRowViewHolder = new NameCheckboxRowViewHolder()
 				{

@@ -96,7 +96,7 @@ public abstract class LoggableItemSectionAdapter<T> : ArrayAdapter<T>
 
 	protected void CreateHeaderView(ref View convertView, ref LoggableItemSectionAdapter<T>.ListHeaderHolder holder)
 	{
-		var layoutInflater = (LayoutInflater)(object)this.Context.GetSystemService((string)StringTable.DecodeText013());
+		var layoutInflater = (LayoutInflater)(object)this.Context.GetSystemService(StringTable.DecodeText013());
 		convertView = layoutInflater.Inflate(2131427421, (ViewGroup)null);
 		holder = CreateHeaderHolder(convertView);
 		convertView.Tag = (Java.Lang.Object)holder;

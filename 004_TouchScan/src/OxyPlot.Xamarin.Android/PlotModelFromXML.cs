@@ -45,17 +45,17 @@ namespace App.Fragments
 
         internal void WriteXml(XmlWriter writer, CultureInfo cultureInfo)
         {
-            writer.WriteStartElement((string)StringTable.DecodeText011());
+            writer.WriteStartElement(StringTable.DecodeText011());
             writer.WriteString(X.ToString(cultureInfo));
             writer.WriteEndElement();
-            writer.WriteStartElement((string)StringTable.DecodeText012());
+            writer.WriteStartElement(StringTable.DecodeText012());
             writer.WriteString(Y.ToString(cultureInfo));
             writer.WriteEndElement();
         }
 
         internal static Coordinate FromXmlNode(XmlNode node, CultureInfo cultureInfo)
         {
-            return new Coordinate(int.Parse(node[(string)StringTable.DecodeText011()].InnerText, cultureInfo), int.Parse(node[(string)StringTable.DecodeText012()].InnerText, cultureInfo));
+            return new Coordinate(int.Parse(node[StringTable.DecodeText011()].InnerText, cultureInfo), int.Parse(node[StringTable.DecodeText012()].InnerText, cultureInfo));
         }
     }
 
@@ -171,13 +171,13 @@ namespace App.Fragments
 				CultureInfo cultureInfo = CultureInfo.InvariantCulture;
 
 				// start main element
-				writer.WriteStartElement((string)StringTable.DecodeText008());
+				writer.WriteStartElement(StringTable.DecodeText008());
 
 				// add culture information
-				writer.WriteAttributeString((string)StringTable.DecodeText009(), cultureInfo.Name);
+				writer.WriteAttributeString(StringTable.DecodeText009(), cultureInfo.Name);
 
 				// add version information
-				writer.WriteAttributeString((string)StringTable.DecodeText010(), VersionNumber);
+				writer.WriteAttributeString(StringTable.DecodeText010(), VersionNumber);
 
 				this.WriteXml(writer, cultureInfo);
 
@@ -191,23 +191,23 @@ namespace App.Fragments
 
 		internal void WriteXml(XmlWriter writer, CultureInfo cultureInfo)
 		{
-			writer.WriteStartElement((string)StringTable.DecodeText003());
+			writer.WriteStartElement(StringTable.DecodeText003());
 			this.Origin.WriteXml(writer, cultureInfo);
 			writer.WriteEndElement();
 
-			writer.WriteStartElement((string)StringTable.DecodeText004());
+			writer.WriteStartElement(StringTable.DecodeText004());
 			writer.WriteString(this.ShowLegend.ToString(cultureInfo));
 			writer.WriteEndElement();
 
-			writer.WriteStartElement((string)StringTable.DecodeText005());
+			writer.WriteStartElement(StringTable.DecodeText005());
 			writer.WriteString(this.ShowLabels.ToString(cultureInfo));
 			writer.WriteEndElement();
 
-			writer.WriteStartElement((string)StringTable.DecodeText006());
+			writer.WriteStartElement(StringTable.DecodeText006());
 			writer.WriteString(this.Animated.ToString(cultureInfo));
 			writer.WriteEndElement();
 
-			writer.WriteStartElement((string)StringTable.DecodeText007());
+			writer.WriteStartElement(StringTable.DecodeText007());
 			writer.WriteString(this.LabelOffset.ToString());
 			writer.WriteEndElement();
 		}
@@ -222,11 +222,11 @@ namespace App.Fragments
 				xmlDoc.XmlResolver = null;
 				xmlDoc.Load(fs);
 
-				XmlNode settingsNode = xmlDoc[(string)StringTable.DecodeText008()];
+				XmlNode settingsNode = xmlDoc[StringTable.DecodeText008()];
 
 				if (settingsNode != null)
 				{
-					CultureInfo cultureInfo = CultureInfo.GetCultureInfo(settingsNode.Attributes[(string)StringTable.DecodeText009()].Value);
+					CultureInfo cultureInfo = CultureInfo.GetCultureInfo(settingsNode.Attributes[StringTable.DecodeText009()].Value);
 
 					chartSettings = FromXmlNode(settingsNode, cultureInfo);
 				}
@@ -238,12 +238,12 @@ namespace App.Fragments
         internal static ChartSettings FromXmlNode(XmlNode node, CultureInfo cultureInfo)
         {
 			ChartSettings chartSettings = new ChartSettings(
-				Coordinate.FromXmlNode(node[(string)StringTable.DecodeText003()], cultureInfo))
+				Coordinate.FromXmlNode(node[StringTable.DecodeText003()], cultureInfo))
 			{
-				ShowLegend = bool.Parse(node[(string)StringTable.DecodeText004()].InnerText),
-				ShowLabels = bool.Parse(node[(string)StringTable.DecodeText005()].InnerText),
-                Animated = bool.Parse(node[(string)StringTable.DecodeText006()].InnerText),
-                LabelOffset = (YAxisPosition)Enum.Parse(typeof(YAxisPosition), node[(string)StringTable.DecodeText007()].InnerText)
+				ShowLegend = bool.Parse(node[StringTable.DecodeText004()].InnerText),
+				ShowLabels = bool.Parse(node[StringTable.DecodeText005()].InnerText),
+                Animated = bool.Parse(node[StringTable.DecodeText006()].InnerText),
+                LabelOffset = (YAxisPosition)Enum.Parse(typeof(YAxisPosition), node[StringTable.DecodeText007()].InnerText)
             };
 
 			return chartSettings;
@@ -251,9 +251,9 @@ namespace App.Fragments
 
 		static ChartSettings()
 		{
-			VersionNumber = (string)StringTable.DecodeText001();
+			VersionNumber = StringTable.DecodeText001();
 
-			DefaultFileName = (string)StringTable.DecodeText002();
+			DefaultFileName = StringTable.DecodeText002();
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 			public View GetInfoContents(Marker marker)
 			{
-				View layout = ((LayoutInflater)context.GetSystemService((string)StringTable.DecodeText013())).Inflate(Resource.Layout.MapsCarLocationInfoWindow, null);
+				View layout = ((LayoutInflater)context.GetSystemService(StringTable.DecodeText013())).Inflate(Resource.Layout.MapsCarLocationInfoWindow, null);
 
 				TextView vehicleName = layout.FindViewById<TextView>(Resource.Id.MapsCarLocationInfoWindow_TitleText);
 				vehicleName.Text = marker.Title;
@@ -130,7 +130,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 						googleMap.AddMarker(startMarkerOptions);
 
-						MarkerOptions endMarkerOptions = new MarkerOptions().SetPosition(new LatLng(endMarkerGPS.X, endMarkerGPS.Y)).SetIcon(BitmapDescriptorFactory.DefaultMarker(BitmapDescriptorFactory.HueRed)).SetTitle((string)StringTable.DecodeText020());
+						MarkerOptions endMarkerOptions = new MarkerOptions().SetPosition(new LatLng(endMarkerGPS.X, endMarkerGPS.Y)).SetIcon(BitmapDescriptorFactory.DefaultMarker(BitmapDescriptorFactory.HueRed)).SetTitle(StringTable.DecodeText020());
 
 						googleMap.AddMarker(endMarkerOptions);
 					}
@@ -144,7 +144,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 			if (csvFile.Points.Count != data.Values.Count)
 			{
-				throw new Exception((string)StringTable.DecodeText019());
+				throw new Exception(StringTable.DecodeText019());
 			}
 
 			bool travelingForwards = false;
@@ -237,7 +237,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 			if (carTripStat != null && carTripStat.DidLoadSuccessfully())
 			{
-				string vehicleName = !string.IsNullOrEmpty(vehicle.GetName()) ? vehicle.GetName() : (string)StringTable.ReadTextBlock057();
+				string vehicleName = !string.IsNullOrEmpty(vehicle.GetName()) ? vehicle.GetName() : StringTable.ReadTextBlock057();
 
 				ThreadHelper.RunOnUiThreadGuarded(this, () =>
 				{
@@ -285,7 +285,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
 				if (currentLocation != null)
 				{
-					ProgressDialog progressDialog = DialogHelper.ShowProgressDialog(this, (string)StringTable.DecodeText018(), Strings.TwoPeriods, ProgressDialog.ProgressStyle.Spinner);
+					ProgressDialog progressDialog = DialogHelper.ShowProgressDialog(this, StringTable.DecodeText018(), Strings.TwoPeriods, ProgressDialog.ProgressStyle.Spinner);
 
 					if (this.CurrentPolyline != null)
 					{

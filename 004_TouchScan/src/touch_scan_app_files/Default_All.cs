@@ -27,7 +27,7 @@ namespace App.Helpers
         {
             Intent intent = new Intent(context, typeof(WebviewActivity));
             intent.PutExtra(WebviewActivity.TitleExtraKey, 2131689529);
-            intent.PutExtra(WebviewActivity.UrlExtraKey, (string)StringTable.DecodeText151());
+            intent.PutExtra(WebviewActivity.UrlExtraKey, StringTable.DecodeText151());
             context.StartActivity(intent);
         }
     }
@@ -62,7 +62,7 @@ namespace App.Helpers
         {
             if (Android.Bluetooth.BluetoothAdapter.DefaultAdapter is Android.Bluetooth.BluetoothAdapter btStack && !btStack.IsEnabled)
             {
-                Intent intentBtEnabled = new Intent((string)StringTable.DecodeText150());
+                Intent intentBtEnabled = new Intent(StringTable.DecodeText150());
                 launcher.Launch(intentBtEnabled);
                 return true;
             }
@@ -184,7 +184,7 @@ namespace App.Helpers
             float scale = 1f;
             try
             {
-                using (Android.Views.IWindowManager window = context.GetSystemService((string)StringTable.DecodeText149()).JavaCast<Android.Views.IWindowManager>())
+                using (Android.Views.IWindowManager window = context.GetSystemService(StringTable.DecodeText149()).JavaCast<Android.Views.IWindowManager>())
                 using (Android.Util.DisplayMetrics displayMetrics = new Android.Util.DisplayMetrics())
                 {
                     window.DefaultDisplay.GetMetrics(displayMetrics);
@@ -215,7 +215,7 @@ namespace App.Helpers
                 && text[0] != RTLHOSTCHAR
                 )
             {
-                return (string)StringTable.DecodeText148() + text;
+                return StringTable.DecodeText148() + text;
             }
             return text;
         }
@@ -263,7 +263,7 @@ namespace App.Helpers
             {
                 pauseForInput = true;
                 AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(context);
-                var inflater = (LayoutInflater)context.GetSystemService((string)StringTable.DecodeText013());
+                var inflater = (LayoutInflater)context.GetSystemService(StringTable.DecodeText013());
                 View view = inflater.Inflate(2131427357, null);
                 TextView eulaTextView = view.FindViewById<TextView>(2131230729);
                 eulaTextView.SetText(ReadAcceptanceText(context), TextView.BufferType.Normal);
@@ -304,7 +304,7 @@ namespace App.Helpers
         static TermsHelper()
         {
             CurrentTermsVersion = 5;
-            eulaFile = (string)StringTable.DecodeText147();
+            eulaFile = StringTable.DecodeText147();
         }
     }
     /// <summary>
@@ -319,7 +319,7 @@ namespace App.Helpers
         /// <param name="fileToSharePath">File path to share</param>
         internal static void ShareFile(Context context, string fileToSharePath)
         {
-            FileSharing.ShareFile(context, fileToSharePath, string.Format((string)StringTable.DecodeText145(), AppCore.ProductName), (string)StringTable.DecodeText146());
+            FileSharing.ShareFile(context, fileToSharePath, string.Format(StringTable.DecodeText145(), AppCore.ProductName), StringTable.DecodeText146());
         }
     }
     /// <summary>
@@ -340,7 +340,7 @@ namespace App.Helpers
             {
                 if (DropboxProvider.Tag.IsEnabled)
                 {
-                    string[] choiceArray = { (string)StringTable.DecodeText143(), (string)StringTable.DecodeText144() };
+                    string[] choiceArray = { StringTable.DecodeText143(), StringTable.DecodeText144() };
                     new AlertDialog.Builder(context)
                         .SetTitle(Strings.SelectAnOptionText)
                         .SetItems(choiceArray, delegate (object sender, DialogClickEventArgs args)
@@ -353,7 +353,7 @@ namespace App.Helpers
                                 }
                                 else if (args.Which == 1)
                                 {
-                                    Toast.MakeText(context, (string)StringTable.ReadTextBlock060(), ToastLength.Long).Show();
+                                    Toast.MakeText(context, StringTable.ReadTextBlock060(), ToastLength.Long).Show();
                                     SharedThreadedSyncFile(fileToSharePath);
                                 }
                             }
@@ -392,34 +392,34 @@ namespace App.Helpers
         /// <param name="mimeType">MIME-type for sent email</param>
         private static void ShareDefaultFile(Context context, string fileToSharePath, string title, string mimeType)
         {
-            Intent shareIntent = new Intent((string)StringTable.DecodeText136());
+            Intent shareIntent = new Intent(StringTable.DecodeText136());
             shareIntent.SetType(mimeType);
-            shareIntent.PutExtra((string)StringTable.DecodeText137(), title);
+            shareIntent.PutExtra(StringTable.DecodeText137(), title);
 
             // Newer Android versions share the file through a content URI
             if (AndroidVersion.IsNougatOrLater)
             {
                 using (var javaIOFile = new Java.IO.File(fileToSharePath))
                 {
-                    string fileProvider = context.ApplicationInfo.PackageName + (string)StringTable.DecodeText138();
+                    string fileProvider = context.ApplicationInfo.PackageName + StringTable.DecodeText138();
 
                     Android.Net.Uri contentUri = AndroidX.Core.Content.FileProvider.GetUriForFile(context, fileProvider, javaIOFile);
-                    shareIntent.PutExtra((string)StringTable.DecodeText139(), contentUri);
+                    shareIntent.PutExtra(StringTable.DecodeText139(), contentUri);
                     shareIntent.SetFlags(ActivityFlags.GrantReadUriPermission);
                 }
             }
             else
             {
-                shareIntent.PutExtra((string)StringTable.DecodeText139(), Android.Net.Uri.Parse((string)StringTable.DecodeText140() + fileToSharePath));
+                shareIntent.PutExtra(StringTable.DecodeText139(), Android.Net.Uri.Parse(StringTable.DecodeText140() + fileToSharePath));
             }
 
             try
             {
-                context.StartActivity(Intent.CreateChooser(shareIntent, (string)StringTable.DecodeText141()));
+                context.StartActivity(Intent.CreateChooser(shareIntent, StringTable.DecodeText141()));
             }
             catch (ActivityNotFoundException)
             {
-                Toast.MakeText(context, (string)StringTable.DecodeText142(), ToastLength.Short).Show();
+                Toast.MakeText(context, StringTable.DecodeText142(), ToastLength.Short).Show();
             }
         }
     }
@@ -435,7 +435,7 @@ namespace App.Helpers
             {
                 try
                 {
-                    Android.App.Application.Context.PackageManager.GetApplicationInfo((string)StringTable.DecodeText135(), default(Android.Content.PM.PackageInfoFlags));
+                    Android.App.Application.Context.PackageManager.GetApplicationInfo(StringTable.DecodeText135(), default(Android.Content.PM.PackageInfoFlags));
                     return true;
                 }
                 catch (Android.Content.PM.PackageManager.NameNotFoundException)
@@ -456,7 +456,7 @@ namespace App.Helpers
             {
                 try 
                 {
-                    Java.Lang.Class.ForName((string)StringTable.DecodeText134());
+                    Java.Lang.Class.ForName(StringTable.DecodeText134());
                     return true;
                 }
                 catch {}

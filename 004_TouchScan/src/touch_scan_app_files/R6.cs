@@ -59,9 +59,9 @@ namespace App.Helpers
                             AppCore.ErrorReporter.ShowErrorOnActivity(_activity, ex);
                             break;
                         case DialogId.ConnectionFailure:
-                            string connectionFailureMessage = ex is ScannerException scannerException ? string.Format((string)StringTable.ReadTextBlock061(), scannerException.Message, Environment.NewLine, scannerException.ToMessage()) : EnumNameResolver.ExceptionCaptionMessage(ex);
+                            string connectionFailureMessage = ex is ScannerException scannerException ? string.Format(StringTable.ReadTextBlock061(), scannerException.Message, Environment.NewLine, scannerException.ToMessage()) : EnumNameResolver.ExceptionCaptionMessage(ex);
                             var alert = new AlertDialog.Builder(_activity);
-                            View view = ((LayoutInflater)_activity.GetSystemService((string)StringTable.DecodeText013())).Inflate(2131427357, null);
+                            View view = ((LayoutInflater)_activity.GetSystemService(StringTable.DecodeText013())).Inflate(2131427357, null);
                             view.FindViewById<TextView>(2131230729).SetText(connectionFailureMessage, TextView.BufferType.Normal);
                             alert.SetView(view);
                             alert.SetTitle(Strings.ConnectionFailureText);
@@ -72,7 +72,7 @@ namespace App.Helpers
                             break;
                         case DialogId.CommunicationError:
                             var alert2 = new AlertDialog.Builder(_activity);
-                            View view2 = ((LayoutInflater)_activity.GetSystemService((string)StringTable.DecodeText013())).Inflate(2131427357, null);
+                            View view2 = ((LayoutInflater)_activity.GetSystemService(StringTable.DecodeText013())).Inflate(2131427357, null);
                             view2.FindViewById<TextView>(2131230729).SetText(EnumNameResolver.ExceptionCaptionMessage(ex), TextView.BufferType.Normal);
                             alert2.SetView(view2);
                             alert2.SetTitle(Strings.CommunicationErrorText);
@@ -82,7 +82,7 @@ namespace App.Helpers
                             _dialogs.Add(dialogId, alertDialog);
 
                             // Flash screen on in case it has turned off
-                            var powerManager = _activity.GetSystemService((string)StringTable.ReadTextBlock062()) as PowerManager;
+                            var powerManager = _activity.GetSystemService(StringTable.ReadTextBlock062()) as PowerManager;
                             if (powerManager != null)
                             {
                                 using (PowerManager.WakeLock wl = powerManager.NewWakeLock(WakeLockFlags.ScreenBright | WakeLockFlags.AcquireCausesWakeup, AppCore.ProductName))

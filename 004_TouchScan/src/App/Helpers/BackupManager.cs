@@ -73,9 +73,9 @@ namespace App.Helpers
 
         static BackupManager()
         {
-            PreferencesFileName = (string)StringTable.DecodeText170();
-            BackupPrefix = (string)StringTable.DecodeText171();
-            BackupFileName = AppCore.ProductName + (string)StringTable.DecodeText172() + AppCore.ProductCode + (string)StringTable.DecodeText173() + BackupPrefix;
+            PreferencesFileName = StringTable.DecodeText170();
+            BackupPrefix = StringTable.DecodeText171();
+            BackupFileName = AppCore.ProductName + StringTable.DecodeText172() + AppCore.ProductCode + StringTable.DecodeText173() + BackupPrefix;
         }
 
         internal static string CreateBackup(string pFolder, Stream pStream, BackupScope pSettingsToBackup)
@@ -86,7 +86,7 @@ namespace App.Helpers
             }
 
             var list = new List<BackupEntry>();
-            var text = Path.Combine(AppCore.DocumentsDirectory, (string)StringTable.DecodeText184());
+            var text = Path.Combine(AppCore.DocumentsDirectory, StringTable.DecodeText184());
             if (!Directory.Exists(text))
             {
                 Directory.CreateDirectory(text);
@@ -94,7 +94,7 @@ namespace App.Helpers
 
             if (pSettingsToBackup.HasFlag(BackupScope.Preferences))
             {
-                var text2 = GetFolderName(BackupScope.Preferences) + (string)StringTable.DecodeText185();
+                var text2 = GetFolderName(BackupScope.Preferences) + StringTable.DecodeText185();
                 var text3 = Path.Combine(text, PreferencesFileName);
                 AppCore.Preferences.SaveSettings(text3);
                 list.Add(new BackupEntry{SourcePath = text3, EntryName = text2 + Path.GetFileName(text3)});
@@ -115,13 +115,13 @@ namespace App.Helpers
             {
                 foreach (var item in AppCore.ItemBinder.ListDashboardFiles())
                 {
-                    list.Add(new BackupEntry{SourcePath = item, EntryName = GetFolderName(BackupScope.Dashboards) + (string)StringTable.DecodeText185() + Path.GetFileName(item)});
+                    list.Add(new BackupEntry{SourcePath = item, EntryName = GetFolderName(BackupScope.Dashboards) + StringTable.DecodeText185() + Path.GetFileName(item)});
                 }
 
                 var currentDashboard = Services.DashboardService.GetCurrent();
                 if (currentDashboard != null)
                 {
-                    list.Add(new BackupEntry{SourcePath = currentDashboard.GetPath(), EntryName = GetFolderName(BackupScope.Dashboards) + (string)StringTable.DecodeText185() + Services.DashboardService.FileName});
+                    list.Add(new BackupEntry{SourcePath = currentDashboard.GetPath(), EntryName = GetFolderName(BackupScope.Dashboards) + StringTable.DecodeText185() + Services.DashboardService.FileName});
                 }
             }
 
@@ -136,7 +136,7 @@ namespace App.Helpers
                 {
                     if (File.Exists(text6))
                     {
-                        list.Add(new BackupEntry{SourcePath = text6, EntryName = GetFolderName(BackupScope.GraphSettings) + (string)StringTable.DecodeText185() + Path.GetFileName(text6)});
+                        list.Add(new BackupEntry{SourcePath = text6, EntryName = GetFolderName(BackupScope.GraphSettings) + StringTable.DecodeText185() + Path.GetFileName(text6)});
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace App.Helpers
                 var text7 = AppCore.EventSource.GetLogSetupPath();
                 if (File.Exists(text7))
                 {
-                    list.Add(new BackupEntry{SourcePath = text7, EntryName = GetFolderName(BackupScope.LogSetup) + (string)StringTable.DecodeText185() + Path.GetFileName(text7)});
+                    list.Add(new BackupEntry{SourcePath = text7, EntryName = GetFolderName(BackupScope.LogSetup) + StringTable.DecodeText185() + Path.GetFileName(text7)});
                 }
             }
 
@@ -156,7 +156,7 @@ namespace App.Helpers
 
                 foreach (var text8 in list2)
                 {
-                    list.Add(new BackupEntry{SourcePath = text8, EntryName = GetFolderName(BackupScope.UserPids) + (string)StringTable.DecodeText185() + Path.GetFileName(text8)});
+                    list.Add(new BackupEntry{SourcePath = text8, EntryName = GetFolderName(BackupScope.UserPids) + StringTable.DecodeText185() + Path.GetFileName(text8)});
                 }
             }
 
@@ -165,7 +165,7 @@ namespace App.Helpers
                 var text9 = Sensors.DashboardRepository.GetFilePath(AppCore.LogsDirectory);
                 if (File.Exists(text9))
                 {
-                    list.Add(new BackupEntry{SourcePath = text9, EntryName = GetFolderName(BackupScope.VehicleEditor) + (string)StringTable.DecodeText185() + Path.GetFileName(text9)});
+                    list.Add(new BackupEntry{SourcePath = text9, EntryName = GetFolderName(BackupScope.VehicleEditor) + StringTable.DecodeText185() + Path.GetFileName(text9)});
                 }
             }
 
@@ -174,7 +174,7 @@ namespace App.Helpers
                 var text10 = TripData.TripStatsStore.GetFilePath(AppCore.LogsDirectory);
                 if (File.Exists(text10))
                 {
-                    list.Add(new BackupEntry{SourcePath = text10, EntryName = GetFolderName(BackupScope.TripStats) + (string)StringTable.DecodeText185() + Path.GetFileName(text10)});
+                    list.Add(new BackupEntry{SourcePath = text10, EntryName = GetFolderName(BackupScope.TripStats) + StringTable.DecodeText185() + Path.GetFileName(text10)});
                 }
             }
 
@@ -192,7 +192,7 @@ namespace App.Helpers
             }
             else
             {
-                text12 = (string)StringTable.DecodeText186();
+                text12 = StringTable.DecodeText186();
             }
 
             WriteArchive(text11, list);
@@ -204,7 +204,7 @@ namespace App.Helpers
         {
             if (pSettingsToImport == null)
             {
-                throw new ArgumentNullException((string)StringTable.DecodeText182());
+                throw new ArgumentNullException(StringTable.DecodeText182());
             }
 
             if (pSettingsToImport.Scope == BackupScope.None)
@@ -225,7 +225,7 @@ namespace App.Helpers
                 where entry.text != null
                 select entry.text).ToList();
 
-            var text = Path.Combine(AppCore.DocumentsDirectory, (string)StringTable.DecodeText183());
+            var text = Path.Combine(AppCore.DocumentsDirectory, StringTable.DecodeText183());
             if (Directory.Exists(text))
             {
                 Directory.Delete(text, true);
@@ -293,7 +293,7 @@ namespace App.Helpers
                 var num2 = AppCore.ItemBinder.ImportDashboards(pFolder, pPrefsToImport.OverwriteExisting, pPrefsToImport.MergeDashboards);
                 if (num2 > 0)
                 {
-                    pReimportResult.Messages.Add(string.Format((string)StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.DashboardsText, num2));
+                    pReimportResult.Messages.Add(string.Format(StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.DashboardsText, num2));
                 }
 
                 break;
@@ -351,7 +351,7 @@ namespace App.Helpers
                     ApplicationModel.UserPidStore.Clear();
                 }
 
-                var array2 = Directory.GetFiles(pFolder, (string)StringTable.DecodeText181() + ApplicationModel.UserPidStore.FileName);
+                var array2 = Directory.GetFiles(pFolder, StringTable.DecodeText181() + ApplicationModel.UserPidStore.FileName);
                 foreach (var pCurrentPIDFilePath in array2)
                 {
                     if (ApplicationModel.UserPidStore.ImportFile(pCurrentPIDFilePath, pPrefsToImport.IncludeUnmatched))
@@ -360,7 +360,7 @@ namespace App.Helpers
                     }
                 }
 
-                pReimportResult.Messages.Add(string.Format((string)StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.UserDefinedPIDsText, num));
+                pReimportResult.Messages.Add(string.Format(StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.UserDefinedPIDsText, num));
                 break;
             }
 
@@ -411,7 +411,7 @@ namespace App.Helpers
                 var num3 = TripData.TripStatsStore.Import(text10);
                 if (num3 > 0)
                 {
-                    pReimportResult.Messages.Add(string.Format((string)StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.TripStatsText, num3));
+                    pReimportResult.Messages.Add(string.Format(StringTable.DecodeText180(), WelmeBex.Resources.General.Strings.TripStatsText, num3));
                 }
 
                 break;
@@ -424,18 +424,18 @@ namespace App.Helpers
             switch (pSettingsType)
             {
             case BackupScope.Dashboards:
-                return (string)StringTable.DecodeText174();
+                return StringTable.DecodeText174();
             case BackupScope.Preferences:
-                return (string)StringTable.DecodeText175();
+                return StringTable.DecodeText175();
             case BackupScope.GraphSettings:
-                return (string)StringTable.DecodeText176();
+                return StringTable.DecodeText176();
             case BackupScope.LogSetup:
-                return (string)StringTable.DecodeText177();
+                return StringTable.DecodeText177();
             case BackupScope.UserPids:
-                return (string)StringTable.DecodeText178();
+                return StringTable.DecodeText178();
             case BackupScope.VehicleEditor:
             case BackupScope.TripStats:
-                return (string)StringTable.DecodeText179();
+                return StringTable.DecodeText179();
             default:
                 return null;
             }

@@ -20,7 +20,7 @@ namespace App.Helpers
         {
             saveLock = new object();
             loadLock = new object();
-            dataFolder = Path.Combine(pDataFolder, (string)StringTable.DecodeText187());
+            dataFolder = Path.Combine(pDataFolder, StringTable.DecodeText187());
         }
 
         internal ApplicationModel.UserSettings CurrentSettings
@@ -48,7 +48,7 @@ namespace App.Helpers
                     Directory.CreateDirectory(dataFolder);
                 }
 
-                return Path.Combine(dataFolder, (string)StringTable.DecodeText196());
+                return Path.Combine(dataFolder, StringTable.DecodeText196());
             }
         }
 
@@ -65,11 +65,11 @@ namespace App.Helpers
                     };
                     xmlTextWriter.WriteStartDocument();
                     CultureInfo invariantCulture = CultureInfo.InvariantCulture;
-                    xmlTextWriter.WriteStartElement((string)StringTable.DecodeText187());
-                    xmlTextWriter.WriteAttributeString((string)StringTable.DecodeText009(), invariantCulture.Name);
-                    xmlTextWriter.WriteAttributeString((string)StringTable.DecodeText010(), FormatVersion.ToString());
+                    xmlTextWriter.WriteStartElement(StringTable.DecodeText187());
+                    xmlTextWriter.WriteAttributeString(StringTable.DecodeText009(), invariantCulture.Name);
+                    xmlTextWriter.WriteAttributeString(StringTable.DecodeText010(), FormatVersion.ToString());
 
-                    xmlTextWriter.WriteStartElement((string)StringTable.DecodeText188());
+                    xmlTextWriter.WriteStartElement(StringTable.DecodeText188());
 
                     settings.WriteTo(xmlTextWriter, invariantCulture);
 
@@ -98,23 +98,23 @@ namespace App.Helpers
         internal IList<Tuple<string, string, string>> BuildSummaryRows()
         {
             var list = new List<Tuple<string, string, string>>();
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText190(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText190(),
                 CurrentSettings.GetRevision().ToString(CultureInfo.InvariantCulture)));
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText191(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText191(),
                 JoinLines(CurrentSettings.GetPrimaryItems())));
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText192(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText192(),
                 JoinLines(CurrentSettings.GetSecondaryItems())));
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText193(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText193(),
                 CurrentSettings.GetFirstTotal().ToString(CultureInfo.InvariantCulture)));
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText194(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText194(),
                 CurrentSettings.GetSecondTotal().ToString(CultureInfo.InvariantCulture)));
-            list.Add(new Tuple<string, string, string>((string)StringTable.DecodeText189(),
-                (string)StringTable.DecodeText195(),
+            list.Add(new Tuple<string, string, string>(StringTable.DecodeText189(),
+                StringTable.DecodeText195(),
                 CurrentSettings.GetThirdTotal().ToString(CultureInfo.InvariantCulture)));
             return list;
         }
@@ -147,12 +147,12 @@ namespace App.Helpers
                         var xmlDocument = new XmlDocument();
                         xmlDocument.XmlResolver = null;
                         xmlDocument.Load(fileStream);
-                        var node = ItemModels.XmlHelper.FindNode((string)StringTable.DecodeText187(), xmlDocument.ChildNodes);
+                        var node = ItemModels.XmlHelper.FindNode(StringTable.DecodeText187(), xmlDocument.ChildNodes);
                         if (node != null)
                         {
-                            var cultureInfo = CultureInfo.GetCultureInfo(node.Attributes[(string)StringTable.DecodeText009()].Value);
+                            var cultureInfo = CultureInfo.GetCultureInfo(node.Attributes[StringTable.DecodeText009()].Value);
 
-                            settings = ApplicationModel.UserSettings.ReadFrom(node[(string)StringTable.DecodeText188()], cultureInfo);
+                            settings = ApplicationModel.UserSettings.ReadFrom(node[StringTable.DecodeText188()], cultureInfo);
                         }
                     }
                 }

@@ -64,7 +64,7 @@ public class NameValueUnitsEditRow : LinearLayout
 
 	private void Initialize()
 	{
-		var view = ((LayoutInflater)(object)Context.GetSystemService((string)StringTable.DecodeText013()))
+		var view = ((LayoutInflater)(object)Context.GetSystemService(StringTable.DecodeText013()))
 			.Inflate(2131427488, (ViewGroup)this);
 		nameTextView = view.FindViewById<TextView>(2131230965);
 		valueEditText = view.FindViewById<EditText>(2131230967);

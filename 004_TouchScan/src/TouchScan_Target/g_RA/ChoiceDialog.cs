@@ -57,7 +57,7 @@ internal class ChoiceDialog
 		}
 		catch (global::System.Exception ex)
 		{
-			AppCore.ErrorReporter.LogExceptionChain(ex, (string)StringTable.DecodeText048());
+			AppCore.ErrorReporter.LogExceptionChain(ex, StringTable.DecodeText048());
 		}
 	}
 }

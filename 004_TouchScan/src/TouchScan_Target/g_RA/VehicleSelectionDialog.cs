@@ -57,7 +57,7 @@ internal class VehicleSelectionDialog
 		var array = dialogDisplay.Activity;
 		var builder = new AlertDialog.Builder(array);
 		builder.SetTitle(Strings.SelectVehicleBuildText);
-		var inflater = ((LayoutInflater)(object)((Context)array).GetSystemService((string)StringTable.DecodeText013()))
+		var inflater = ((LayoutInflater)(object)((Context)array).GetSystemService(StringTable.DecodeText013()))
 			.Inflate(2131427512, (ViewGroup)null);
 		var text = (showRetryVinText
 			? Strings.PossibleVehicleSelectorWithVinRetryCaptionFormatText

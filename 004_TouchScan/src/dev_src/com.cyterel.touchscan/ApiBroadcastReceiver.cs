@@ -14,9 +14,9 @@ namespace WelmeBex.Mobile.Applications
 
 		public override void OnReceive(Context context, Intent intent)
 		{
-			if (intent.Action == (string)StringTable.DecodeText0882())
+			if (intent.Action == StringTable.DecodeText0882())
 			{
-				Log.Info(AppCore.ProductName, (string)StringTable.DecodeText0892());
+				Log.Info(AppCore.ProductName, StringTable.DecodeText0892());
 				ThreadHelper.QueueOnPool(() =>
 				{
 					try

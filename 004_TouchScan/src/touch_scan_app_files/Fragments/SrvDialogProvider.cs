@@ -25,7 +25,7 @@ namespace App.Helpers
         /// <param name="progressStyle">Progress style</param>
         internal ProgressDialog(Context context, ProgressStyle progressStyle) : base(context)
         {
-            var inflater = (LayoutInflater)context.GetSystemService((string)StringTable.DecodeText013());
+            var inflater = (LayoutInflater)context.GetSystemService(StringTable.DecodeText013());
             int viewResource = progressStyle == ProgressStyle.Horizontal ? 2131427532 : 2131427533;
             View view = inflater.Inflate(viewResource, null);
             _progressBar = view.FindViewById<ProgressBar>(2131231020);

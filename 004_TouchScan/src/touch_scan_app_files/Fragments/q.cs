@@ -36,7 +36,7 @@ namespace App.Helpers
         {
             if (onValueSelected == null)
             {
-                throw new ArgumentNullException((string)StringTable.DecodeText152());
+                throw new ArgumentNullException(StringTable.DecodeText152());
             }
 
             _values = ItemModels.EnumValues.GetValues<T>();

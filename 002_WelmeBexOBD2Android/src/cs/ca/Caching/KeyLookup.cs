@@ -12,7 +12,7 @@ namespace Caching
 
     private static readonly EncodedTextC s_textC = new EncodedTextC();
 
-    private static readonly string s_lookupText = (string)StringTable.KeyLookupText();
+    private static readonly string s_lookupText = StringTable.KeyLookupText();
 
     private static readonly EncodedTextB s_textB = new EncodedTextB();
 

@@ -53,9 +53,9 @@ namespace Caching
     public override string ToString()
     {
       if (!string.IsNullOrEmpty(this.Bits))
-        return string.Format((string)StringTable.FourValueFormat(), this.Service, this.Pid, this.Name, this.Bits);
+        return string.Format(StringTable.FourValueFormat(), this.Service, this.Pid, this.Name, this.Bits);
 
-      return string.Format((string)StringTable.ThreeValueFormat(), this.Service, this.Pid, this.Name);
+      return string.Format(StringTable.ThreeValueFormat(), this.Service, this.Pid, this.Name);
 
     }
 

@@ -31,7 +31,7 @@ namespace Common
       
       if (all_triggers.Count == 0)
       {
-        throw new Exception((string)StringTable.DecodeEntry63());
+        throw new Exception(StringTable.DecodeEntry63());
       } 
 
       if (all_triggers.Count == 1)

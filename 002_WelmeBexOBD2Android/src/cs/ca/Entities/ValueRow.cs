@@ -51,7 +51,7 @@ namespace Entities
     /// </summary>
     public override string ToString()
     {
-      return string.Format((string)StringTable.PairFormat(), this.Number, this.Name);
+      return string.Format(StringTable.PairFormat(), this.Number, this.Name);
     }
   }
 }

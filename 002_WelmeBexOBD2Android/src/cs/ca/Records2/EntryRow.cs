@@ -36,7 +36,7 @@ namespace Records2
     /// </summary>
     public override string ToString()
     {
-      return string.Format((string)StringTable.EntryFormat(), this.prefix, this.name);
+      return string.Format(StringTable.EntryFormat(), this.prefix, this.name);
     }
   }
 }

@@ -98,7 +98,7 @@ namespace Records2
         return this.first;
       }
 
-      return string.Format((string)StringTable.PairFormat(), this.first, this.second);
+      return string.Format(StringTable.PairFormat(), this.first, this.second);
     }
   }
 }

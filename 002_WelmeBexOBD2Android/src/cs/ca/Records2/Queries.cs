@@ -6,107 +6,107 @@ namespace Records2
   {
     #region Private fields
 
-    private static readonly string key_00 = (string)StringTable.RecordName00();
+    private static readonly string key_00 = StringTable.RecordName00();
 
-    private static readonly string key_01 = (string)StringTable.RecordName01();
+    private static readonly string key_01 = StringTable.RecordName01();
 
-    private static readonly string key_02 = (string)StringTable.RecordName02();
+    private static readonly string key_02 = StringTable.RecordName02();
 
-    private static readonly string key_03 = (string)StringTable.RecordName03();
+    private static readonly string key_03 = StringTable.RecordName03();
 
-    private static readonly string key_04 = (string)StringTable.RecordName04();
+    private static readonly string key_04 = StringTable.RecordName04();
 
-    private static readonly string key_05 = (string)StringTable.RecordName05();
+    private static readonly string key_05 = StringTable.RecordName05();
 
-    private static readonly string key_06 = (string)StringTable.RecordName06();
+    private static readonly string key_06 = StringTable.RecordName06();
 
-    private static readonly string key_07 = (string)StringTable.RecordName07();
+    private static readonly string key_07 = StringTable.RecordName07();
 
-    private static readonly string key_08 = (string)StringTable.RecordName08();
+    private static readonly string key_08 = StringTable.RecordName08();
 
-    private static readonly string key_09 = (string)StringTable.RecordName09();
+    private static readonly string key_09 = StringTable.RecordName09();
 
-    private static readonly string key_10 = (string)StringTable.RecordName10();
+    private static readonly string key_10 = StringTable.RecordName10();
 
-    private static readonly string key_11 = (string)StringTable.RecordName11();
+    private static readonly string key_11 = StringTable.RecordName11();
 
-    private static readonly string key_12 = (string)StringTable.RecordName12();
+    private static readonly string key_12 = StringTable.RecordName12();
 
-    private static readonly string key_13 = (string)StringTable.RecordName13();
+    private static readonly string key_13 = StringTable.RecordName13();
 
-    private static readonly string key_14 = (string)StringTable.RecordName14();
+    private static readonly string key_14 = StringTable.RecordName14();
 
-    private static readonly string key_15 = (string)StringTable.RecordName15();
+    private static readonly string key_15 = StringTable.RecordName15();
 
-    private static readonly string key_16 = (string)StringTable.RecordName16();
+    private static readonly string key_16 = StringTable.RecordName16();
 
-    private static readonly string key_17 = (string)StringTable.RecordName17();
+    private static readonly string key_17 = StringTable.RecordName17();
 
-    private static readonly string key_18 = (string)StringTable.RecordName18();
+    private static readonly string key_18 = StringTable.RecordName18();
 
-    private static readonly string key_19 = (string)StringTable.RecordName19();
+    private static readonly string key_19 = StringTable.RecordName19();
 
-    private static readonly string key_20 = (string)StringTable.RecordName20();
+    private static readonly string key_20 = StringTable.RecordName20();
 
-    private static readonly string key_21 = (string)StringTable.RecordName21();
+    private static readonly string key_21 = StringTable.RecordName21();
 
-    private static readonly string key_22 = (string)StringTable.RecordName22();
+    private static readonly string key_22 = StringTable.RecordName22();
 
-    private static readonly string key_23 = (string)StringTable.RecordName23();
+    private static readonly string key_23 = StringTable.RecordName23();
 
-    private static readonly string key_24 = (string)StringTable.RecordName24();
+    private static readonly string key_24 = StringTable.RecordName24();
 
-    private static readonly string key_25 = (string)StringTable.RecordName25();
+    private static readonly string key_25 = StringTable.RecordName25();
 
-    private static readonly string key_26 = (string)StringTable.RecordName26();
+    private static readonly string key_26 = StringTable.RecordName26();
 
-    private static readonly string key_27 = (string)StringTable.RecordName27();
+    private static readonly string key_27 = StringTable.RecordName27();
 
-    private static readonly string key_28 = (string)StringTable.RecordName28();
+    private static readonly string key_28 = StringTable.RecordName28();
 
-    private static readonly string key_29 = (string)StringTable.RecordName29();
+    private static readonly string key_29 = StringTable.RecordName29();
 
-    private static readonly string key_30 = (string)StringTable.RecordName30();
+    private static readonly string key_30 = StringTable.RecordName30();
 
-    private static readonly string key_31 = (string)StringTable.RecordName31();
+    private static readonly string key_31 = StringTable.RecordName31();
 
-    private static readonly string key_32 = (string)StringTable.RecordName32();
+    private static readonly string key_32 = StringTable.RecordName32();
 
-    private static readonly string key_33 = (string)StringTable.RecordName33();
+    private static readonly string key_33 = StringTable.RecordName33();
 
-    private static readonly string key_34 = (string)StringTable.RecordName34();
+    private static readonly string key_34 = StringTable.RecordName34();
 
-    private static readonly string key_35 = (string)StringTable.RecordName35();
+    private static readonly string key_35 = StringTable.RecordName35();
 
-    private static readonly string key_36 = (string)StringTable.RecordName36();
+    private static readonly string key_36 = StringTable.RecordName36();
 
-    private static readonly string key_37 = (string)StringTable.RecordName37();
+    private static readonly string key_37 = StringTable.RecordName37();
 
-    private static readonly string key_38 = (string)StringTable.RecordName38();
+    private static readonly string key_38 = StringTable.RecordName38();
 
-    private static readonly string key_39 = (string)StringTable.RecordName39();
+    private static readonly string key_39 = StringTable.RecordName39();
 
-    private static readonly string key_40 = (string)StringTable.RecordName40();
+    private static readonly string key_40 = StringTable.RecordName40();
 
-    private static readonly string key_41 = (string)StringTable.RecordName41();
+    private static readonly string key_41 = StringTable.RecordName41();
 
-    private static readonly string key_42 = (string)StringTable.RecordName42();
+    private static readonly string key_42 = StringTable.RecordName42();
 
-    private static readonly string key_43 = (string)StringTable.RecordName43();
+    private static readonly string key_43 = StringTable.RecordName43();
 
-    private static readonly string key_44 = (string)StringTable.RecordName44();
+    private static readonly string key_44 = StringTable.RecordName44();
 
-    private static readonly string key_45 = (string)StringTable.RecordName45();
+    private static readonly string key_45 = StringTable.RecordName45();
 
-    private static readonly string key_46 = (string)StringTable.RecordName46();
+    private static readonly string key_46 = StringTable.RecordName46();
 
-    private static readonly string key_47 = (string)StringTable.RecordName47();
+    private static readonly string key_47 = StringTable.RecordName47();
 
-    private static readonly string key_48 = (string)StringTable.RecordName48();
+    private static readonly string key_48 = StringTable.RecordName48();
 
-    private static readonly string key_49 = (string)StringTable.RecordName49();
+    private static readonly string key_49 = StringTable.RecordName49();
 
-    private static readonly string key_50 = (string)StringTable.RecordName50();
+    private static readonly string key_50 = StringTable.RecordName50();
     #endregion
 
     internal enum ColumnKind : int

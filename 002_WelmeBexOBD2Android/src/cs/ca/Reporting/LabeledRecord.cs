@@ -57,9 +57,9 @@ namespace Reporting
     public override string ToString()
     {
       if (!string.IsNullOrEmpty(this.Numbers))
-        return string.Format((string)StringTable.DecodeEntry30(), this.Id, this.Name, this.ShortName, this.Details, this.Numbers);
+        return string.Format(StringTable.DecodeEntry30(), this.Id, this.Name, this.ShortName, this.Details, this.Numbers);
 
-      return string.Format((string)StringTable.FourValueFormat(), this.Id, this.Name, this.ShortName, this.Details);
+      return string.Format(StringTable.FourValueFormat(), this.Id, this.Name, this.ShortName, this.Details);
     }
   }
 }

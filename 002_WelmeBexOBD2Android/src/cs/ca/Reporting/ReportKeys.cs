@@ -16,7 +16,7 @@ namespace Reporting
 
     private static readonly EncodedTextA s_textA = new EncodedTextA();
 
-    private static readonly string s_reportText = (string)StringTable.DecodeEntry64();
+    private static readonly string s_reportText = StringTable.DecodeEntry64();
     #endregion
 
     /// <summary>

@@ -5,13 +5,13 @@ namespace B
 {
 	static class DatabaseExtensions
 	{
-		static readonly string scalarFormat = (string)StringTable.DecodeText2362();
-		static readonly string executeFormat = (string)StringTable.DecodeText2372();
-		static readonly string upgradeStatementOne = (string)StringTable.DecodeText2382();
-		static readonly string upgradeStatementTwo = (string)StringTable.DecodeText2392();
-		static readonly string upgradeStatementThree = (string)StringTable.DecodeText2402();
-		static readonly string upgradeStatementFour = (string)StringTable.DecodeText2412();
-		static readonly string cleanupStatement = (string)StringTable.DecodeText2422();
+		static readonly string scalarFormat = StringTable.DecodeText2362();
+		static readonly string executeFormat = StringTable.DecodeText2372();
+		static readonly string upgradeStatementOne = StringTable.DecodeText2382();
+		static readonly string upgradeStatementTwo = StringTable.DecodeText2392();
+		static readonly string upgradeStatementThree = StringTable.DecodeText2402();
+		static readonly string upgradeStatementFour = StringTable.DecodeText2412();
+		static readonly string cleanupStatement = StringTable.DecodeText2422();
 		internal static void ExecuteScalarFormatted(this SQLiteConnection connection, string value)
 		{
 			var sql = string.Format(scalarFormat, value);
@@ -24,17 +24,17 @@ namespace B
 		}
 		internal static void ReplaceAndExecute(this SQLiteConnection connection, string first, string second)
 		{
-			connection.Execute(string.Format((string)StringTable.DecodeText2462(), first, second));
-			connection.ExecuteScalar<object>((string)StringTable.DecodeText2472());
-			connection.Execute((string)StringTable.DecodeText2482());
+			connection.Execute(string.Format(StringTable.DecodeText2462(), first, second));
+			connection.ExecuteScalar<object>(StringTable.DecodeText2472());
+			connection.Execute(StringTable.DecodeText2482());
 		}
 		internal static void ExecuteSetup(this SQLiteConnection connection)
 		{
-			connection.Execute((string)StringTable.DecodeText2452());
+			connection.Execute(StringTable.DecodeText2452());
 		}
 		internal static void ExecuteConcatenated(this SQLiteConnection connection, string value)
 		{
-			connection.Execute((string)StringTable.DecodeText2432() + value + (string)StringTable.DecodeText2442());
+			connection.Execute(StringTable.DecodeText2432() + value + StringTable.DecodeText2442());
 		}
 		internal static void ExecuteSchemaUpgrade(this SQLiteConnection connection)
 		{

@@ -48,7 +48,7 @@ namespace GaugeDesigner
       // Read sent XML
       XmlDocument doc = new XmlDocument();
       doc.XmlResolver = null;
-      using (var stream = bundle == null ? new MemoryStream(Intent.GetBundleExtra((string)StringTable.DecodeText040()).GetByteArray((string)StringTable.ReadTextBlock187()), false) : new MemoryStream(bundle.GetByteArray((string)StringTable.ReadTextBlock187()), false))
+      using (var stream = bundle == null ? new MemoryStream(Intent.GetBundleExtra(StringTable.DecodeText040()).GetByteArray(StringTable.ReadTextBlock187()), false) : new MemoryStream(bundle.GetByteArray(StringTable.ReadTextBlock187()), false))
         {
           doc.Load(stream);
           // assume first child is root node
@@ -86,7 +86,7 @@ namespace GaugeDesigner
           using (XmlTextWriter writer = new XmlTextWriter(stream, Encoding.UTF8))
           {
               writer.Indentation = 0;
-              writer.WriteStartElement((string)StringTable.DecodeText0862());
+              writer.WriteStartElement(StringTable.DecodeText0862());
               WriteState(writer, CultureInfo.InvariantCulture);
               writer.WriteEndElement();
           }
@@ -94,8 +94,8 @@ namespace GaugeDesigner
           // Set the default result
           Intent returnIntent = new Intent();
           Bundle extras = new Bundle();
-          extras.PutByteArray((string)StringTable.ReadTextBlock188(), stream.ToArray());
-          returnIntent.PutExtra((string)StringTable.DecodeText040(), extras);
+          extras.PutByteArray(StringTable.ReadTextBlock188(), stream.ToArray());
+          returnIntent.PutExtra(StringTable.DecodeText040(), extras);
           SetResult(Result.Ok, returnIntent);
       }
     }
@@ -275,7 +275,7 @@ namespace GaugeDesigner
 
     internal static void RestoreFromIntent(Intent intent, SettingsBase editControls)
     {
-        using (var stream = new MemoryStream(intent.GetBundleExtra((string)StringTable.DecodeText040()).GetByteArray((string)StringTable.ReadTextBlock188()), false))
+        using (var stream = new MemoryStream(intent.GetBundleExtra(StringTable.DecodeText040()).GetByteArray(StringTable.ReadTextBlock188()), false))
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -288,7 +288,7 @@ namespace GaugeDesigner
     {
       Bundle extras = new Bundle();
       PutStateInBundle(extras, editControls);
-      intent.PutExtra((string)StringTable.DecodeText040(), extras);
+      intent.PutExtra(StringTable.DecodeText040(), extras);
     }
 
     private static void PutStateInBundle(Bundle extras, StyleDefinition editControls)
@@ -298,11 +298,11 @@ namespace GaugeDesigner
             using (XmlTextWriter writer = new XmlTextWriter(stream, Encoding.UTF8))
             {
                 writer.Indentation = 0;
-                writer.WriteStartElement((string)StringTable.DecodeText0862());
+                writer.WriteStartElement(StringTable.DecodeText0862());
                 editControls.ToXml(writer, CultureInfo.InvariantCulture);
                 writer.WriteEndElement();
             }
-            extras.PutByteArray((string)StringTable.ReadTextBlock187(), stream.ToArray());
+            extras.PutByteArray(StringTable.ReadTextBlock187(), stream.ToArray());
         }
     }
 
@@ -333,7 +333,7 @@ namespace GaugeDesigner
           SGaugeTemplateViewHolder holder;
           if (view == null || !(view.Tag is SGaugeTemplateViewHolder))
           {
-            view = ((LayoutInflater)Context.GetSystemService((string)StringTable.DecodeText013())).Inflate(Resource.Layout.GaugeTemplateRow, null);
+            view = ((LayoutInflater)Context.GetSystemService(StringTable.DecodeText013())).Inflate(Resource.Layout.GaugeTemplateRow, null);
             holder = new SGaugeTemplateViewHolder
             {
               GaugeContainerLayout = view.FindViewById<LinearLayout>(Resource.Id.GaugeTemplateRow_GaugeContainer),

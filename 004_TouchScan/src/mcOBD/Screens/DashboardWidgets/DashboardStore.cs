@@ -139,9 +139,9 @@ namespace Dashboards
 
                     CultureInfo culture = CultureInfo.InvariantCulture;
 
-                    writer.WriteStartElement((string)StringTable.DecodeText1112());
-                    writer.WriteAttributeString((string)StringTable.DecodeText009(), culture.Name);
-                    writer.WriteAttributeString((string)StringTable.DecodeText010(), FileVersion.ToString());
+                    writer.WriteStartElement(StringTable.DecodeText1112());
+                    writer.WriteAttributeString(StringTable.DecodeText009(), culture.Name);
+                    writer.WriteAttributeString(StringTable.DecodeText010(), FileVersion.ToString());
                     WriteItems(writer, culture);
                     writer.WriteEndElement();
                     writer.Close();
@@ -172,11 +172,11 @@ namespace Dashboards
                             document.XmlResolver = null;
                             document.Load(stream);
 
-                            XmlNode root = ItemModels.XmlHelper.FindNode((string)StringTable.DecodeText1112(), document.ChildNodes);
+                            XmlNode root = ItemModels.XmlHelper.FindNode(StringTable.DecodeText1112(), document.ChildNodes);
 
                             if (root != null)
                             {
-                                CultureInfo culture = CultureInfo.GetCultureInfo(root.Attributes[(string)StringTable.DecodeText009()].Value);
+                                CultureInfo culture = CultureInfo.GetCultureInfo(root.Attributes[StringTable.DecodeText009()].Value);
                                 ReadItems(root, culture);
                             }
                         }
@@ -194,13 +194,13 @@ namespace Dashboards
 
         private void WriteItems(XmlWriter writer, CultureInfo culture)
         {
-            writer.WriteStartElement((string)StringTable.DecodeText0752());
+            writer.WriteStartElement(StringTable.DecodeText0752());
 
             lock (DashboardItemsSyncLock)
             {
                 foreach (PanelBase item in DashboardItems)
                 {
-                    writer.WriteStartElement((string)StringTable.DecodeText0762());
+                    writer.WriteStartElement(StringTable.DecodeText0762());
                     item.WriteXml(writer, culture);
                     writer.WriteEndElement();
                 }
@@ -219,7 +219,7 @@ namespace Dashboards
 
             List<PanelBase> items = new List<PanelBase>();
 
-            foreach (XmlNode node in root.SelectNodes((string)StringTable.DecodeText0772()))
+            foreach (XmlNode node in root.SelectNodes(StringTable.DecodeText0772()))
             {
                 try
                 {

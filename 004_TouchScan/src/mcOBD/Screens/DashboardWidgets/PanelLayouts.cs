@@ -144,23 +144,23 @@ namespace WelmeBex.Mobile.Applications
         /// <param name="culture">The culture used to serialize this object.</param>
         internal void WriteXml(XmlWriter writer, CultureInfo culture)
         {
-            writer.WriteStartElement((string)StringTable.DecodeText1032());
+            writer.WriteStartElement(StringTable.DecodeText1032());
             writer.WriteString(WidthPercentage.ToString(culture));
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.DecodeText1042());
+            writer.WriteStartElement(StringTable.DecodeText1042());
             writer.WriteString(HeightPercentage.ToString(culture));
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.DecodeText1052());
+            writer.WriteStartElement(StringTable.DecodeText1052());
             writer.WriteString(LeftPercentage.ToString(culture));
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.DecodeText1062());
+            writer.WriteStartElement(StringTable.DecodeText1062());
             writer.WriteString(TopPercentage.ToString(culture));
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.DecodeText1072());
+            writer.WriteStartElement(StringTable.DecodeText1072());
             writer.WriteString(IsSquare.ToString(culture));
             writer.WriteEndElement();
         }
@@ -175,11 +175,11 @@ namespace WelmeBex.Mobile.Applications
         internal static PanelLayoutLocation FromXml(XmlNode element, CultureInfo culture)
         {
             return new PanelLayoutLocation(
-                float.Parse(element[(string)StringTable.DecodeText1032()].InnerText, culture),
-                float.Parse(element[(string)StringTable.DecodeText1042()].InnerText, culture),
-                float.Parse(element[(string)StringTable.DecodeText1052()].InnerText, culture),
-                float.Parse(element[(string)StringTable.DecodeText1062()].InnerText, culture),
-                bool.Parse(element[(string)StringTable.DecodeText1072()].InnerText)
+                float.Parse(element[StringTable.DecodeText1032()].InnerText, culture),
+                float.Parse(element[StringTable.DecodeText1042()].InnerText, culture),
+                float.Parse(element[StringTable.DecodeText1052()].InnerText, culture),
+                float.Parse(element[StringTable.DecodeText1062()].InnerText, culture),
+                bool.Parse(element[StringTable.DecodeText1072()].InnerText)
             );
         }
         #endregion

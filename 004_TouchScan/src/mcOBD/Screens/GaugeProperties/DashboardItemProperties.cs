@@ -54,7 +54,7 @@ namespace Dashboards
                 Label = gauge;
             }
             else
-                throw new InvalidOperationException((string)StringTable.DecodeText1102());            
+                throw new InvalidOperationException(StringTable.DecodeText1102());            
         }
 
         public override StyleDefinition Clone()
@@ -77,14 +77,14 @@ namespace Dashboards
         /// <param name="cultureInfo">The culture to serialize the properties based on.</param>
         public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
         {
-            writer.WriteStartElement((string)StringTable.DecodeText1082());
+            writer.WriteStartElement(StringTable.DecodeText1082());
             writer.WriteString(((int)Action).ToString(cultureInfo));
             writer.WriteEndElement();
 
 
             if (Label != null)
             {
-                writer.WriteStartElement((string)StringTable.DecodeText1092());
+                writer.WriteStartElement(StringTable.DecodeText1092());
                 Label.WriteContent(writer, cultureInfo);
                 writer.WriteEndElement();
             }
@@ -99,13 +99,13 @@ namespace Dashboards
         public override void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
         {
             int action;
-            if (int.TryParse(xmlNode[(string)StringTable.DecodeText1082()].InnerText, System.Globalization.NumberStyles.Integer, cultureInfo, out action))
+            if (int.TryParse(xmlNode[StringTable.DecodeText1082()].InnerText, System.Globalization.NumberStyles.Integer, cultureInfo, out action))
             {
                 this.Action = (ButtonAction)action;
             }
 
             //Non-required load
-            System.Xml.XmlElement gaugeColorElement = xmlNode[(string)StringTable.DecodeText1092()];
+            System.Xml.XmlElement gaugeColorElement = xmlNode[StringTable.DecodeText1092()];
 
             if (gaugeColorElement != null)
             {

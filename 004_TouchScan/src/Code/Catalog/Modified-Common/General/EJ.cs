@@ -9,8 +9,8 @@ namespace AddOnDownloads
 	/// </summary>
 	internal class ModelYearEntryB : ModelYearRange
 	{
-		static readonly string alias = (string)StringTable.DecodeText1932();
-		static readonly string nameFormat = (string)StringTable.DecodeText1942();
+		static readonly string alias = StringTable.DecodeText1932();
+		static readonly string nameFormat = StringTable.DecodeText1942();
 
 		internal ModelYearEntryB(Int32 year)
 			: base(FormatName(year), year, new[] { alias })

@@ -9,10 +9,10 @@ namespace AddOnDownloads
 	/// </summary>
 	internal class ModelYearEntryD : ModelYearRange
 	{
-		static readonly string aliasOne = (string)StringTable.DecodeText1892();
-		static readonly string aliasTwo = (string)StringTable.DecodeText1902();
-		static readonly string aliasThree = (string)StringTable.DecodeText1912();
-		static readonly string nameFormat = (string)StringTable.DecodeText1922();
+		static readonly string aliasOne = StringTable.DecodeText1892();
+		static readonly string aliasTwo = StringTable.DecodeText1902();
+		static readonly string aliasThree = StringTable.DecodeText1912();
+		static readonly string nameFormat = StringTable.DecodeText1922();
 
 		internal ModelYearEntryD(int year)
 			: base(FormatName(year), year, new[] { aliasOne, aliasTwo, aliasThree })

@@ -9,9 +9,9 @@ namespace AddOnDownloads
 	/// </summary>
 	internal class ModelYearEntryC : ModelYearRange
 	{
-		static readonly string aliasOne = (string)StringTable.DecodeText1862();
-		static readonly string aliasTwo = (string)StringTable.DecodeText1872();
-		static readonly string nameFormat = (string)StringTable.DecodeText1882();
+		static readonly string aliasOne = StringTable.DecodeText1862();
+		static readonly string aliasTwo = StringTable.DecodeText1872();
+		static readonly string nameFormat = StringTable.DecodeText1882();
 
 		internal ModelYearEntryC(Int32 year)
 			: base(FormatName(year), year, new[] { aliasOne, aliasTwo })

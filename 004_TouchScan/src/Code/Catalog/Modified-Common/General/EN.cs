@@ -9,15 +9,15 @@ namespace AddOnDownloads
 	/// </summary>
 	internal class ModelYearEntryE : ModelYearRange
 	{
-		static readonly string aliasOne = (string)StringTable.DecodeText1762();
-		static readonly string aliasTwo = (string)StringTable.DecodeText1772();
-		static readonly string aliasThree = (string)StringTable.DecodeText1782();
-		static readonly string aliasFour = (string)StringTable.DecodeText1792();
-		static readonly string aliasFive = (string)StringTable.DecodeText1802();
-		static readonly string aliasSix = (string)StringTable.DecodeText1812();
-		static readonly string aliasSeven = (string)StringTable.DecodeText1822();
-		internal static readonly string DefaultAlias = (string)StringTable.DecodeText1832();
-		static readonly string nameFormat = (string)StringTable.DecodeText1842();
+		static readonly string aliasOne = StringTable.DecodeText1762();
+		static readonly string aliasTwo = StringTable.DecodeText1772();
+		static readonly string aliasThree = StringTable.DecodeText1782();
+		static readonly string aliasFour = StringTable.DecodeText1792();
+		static readonly string aliasFive = StringTable.DecodeText1802();
+		static readonly string aliasSix = StringTable.DecodeText1812();
+		static readonly string aliasSeven = StringTable.DecodeText1822();
+		internal static readonly string DefaultAlias = StringTable.DecodeText1832();
+		static readonly string nameFormat = StringTable.DecodeText1842();
 
 		internal ModelYearEntryE(int year)
 			: base(FormatName(year), year, new[] { aliasOne, aliasTwo, aliasThree, aliasFour, aliasFive, aliasSix, aliasSeven })

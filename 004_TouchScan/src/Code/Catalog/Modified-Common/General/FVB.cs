@@ -12,20 +12,20 @@ namespace AddOnDownloads
 {
 	class ProductCatalog
 	{
-		static readonly string groupOneName = (string)StringTable.DecodeText1952();
-		static readonly string groupOneLabel = (string)StringTable.DecodeText1992();
-		static readonly string groupTwoName = (string)StringTable.DecodeText1932();
-		static readonly string groupFourName = (string)StringTable.DecodeText1892();
-		static readonly string groupFourLabel = (string)StringTable.DecodeText2002();
-		static readonly string groupThreeName = (string)StringTable.DecodeText1862();
-		static readonly string groupThreeLabel = (string)StringTable.DecodeText2012();
-		static readonly string groupFiveName = (string)StringTable.DecodeText1762();
-		static readonly string groupFiveLabel = (string)StringTable.DecodeText2022();
-		internal static readonly string ResourceKeyOne = (string)StringTable.DecodeText2032();
-		internal static readonly string ResourceKeyTwo = (string)StringTable.DecodeText2042();
-		internal static readonly string ResourceKeyThree = (string)StringTable.DecodeText2052();
-		internal static readonly string ResourceKeyFour = (string)StringTable.DecodeText2062();
-		internal static readonly string ResourceKeyFive = (string)StringTable.DecodeText2072();
+		static readonly string groupOneName = StringTable.DecodeText1952();
+		static readonly string groupOneLabel = StringTable.DecodeText1992();
+		static readonly string groupTwoName = StringTable.DecodeText1932();
+		static readonly string groupFourName = StringTable.DecodeText1892();
+		static readonly string groupFourLabel = StringTable.DecodeText2002();
+		static readonly string groupThreeName = StringTable.DecodeText1862();
+		static readonly string groupThreeLabel = StringTable.DecodeText2012();
+		static readonly string groupFiveName = StringTable.DecodeText1762();
+		static readonly string groupFiveLabel = StringTable.DecodeText2022();
+		internal static readonly string ResourceKeyOne = StringTable.DecodeText2032();
+		internal static readonly string ResourceKeyTwo = StringTable.DecodeText2042();
+		internal static readonly string ResourceKeyThree = StringTable.DecodeText2052();
+		internal static readonly string ResourceKeyFour = StringTable.DecodeText2062();
+		internal static readonly string ResourceKeyFive = StringTable.DecodeText2072();
 		internal static readonly int GroupOneStartYear = 1996;
 		internal static readonly int GroupOneEndYear = 2021;
 		internal static readonly int GroupTwoStartYear = 1996;
@@ -36,7 +36,7 @@ namespace AddOnDownloads
 		internal static readonly int GroupFourEndYear = 2021;
 		internal static readonly int GroupFiveStartYear = 2006;
 		internal static readonly int GroupFiveEndYear = 2021;
-		internal static readonly string CatalogLabel = (string)StringTable.DecodeText1632();
+		internal static readonly string CatalogLabel = StringTable.DecodeText1632();
 		static readonly bool includeOnlineEntry = true;
 		static object lockObject = new object();
 		static List<MakeGroup> Catalogs = new List<MakeGroup> {
@@ -57,30 +57,30 @@ namespace AddOnDownloads
 					var file = cols[cols.Length - 2];
 					var ext = cols[cols.Length - 1];
 
-					if (String.Equals((string)StringTable.DecodeText1852(), ext, StringComparison.OrdinalIgnoreCase)) {
-						if (file == (string)StringTable.DecodeText2082())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2242(), GroupOneStartYear, GroupOneEndYear);
-						else if (file == (string)StringTable.DecodeText2092())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2252(), GroupTwoStartYear, GroupTwoEndYear);
-						else if (file == (string)StringTable.DecodeText2102())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2262(), GroupFourStartYear, GroupFourEndYear);
-						else if (file == (string)StringTable.DecodeText2112())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2272(), GroupThreeStartYear, GroupThreeEndYear);
-						else if (file == (string)StringTable.DecodeText1832())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2282(), GroupFiveStartYear, GroupFiveEndYear);
+					if (String.Equals(StringTable.DecodeText1852(), ext, StringComparison.OrdinalIgnoreCase)) {
+						if (file == StringTable.DecodeText2082())
+							catalogEditionYear = String.Format(StringTable.DecodeText2242(), GroupOneStartYear, GroupOneEndYear);
+						else if (file == StringTable.DecodeText2092())
+							catalogEditionYear = String.Format(StringTable.DecodeText2252(), GroupTwoStartYear, GroupTwoEndYear);
+						else if (file == StringTable.DecodeText2102())
+							catalogEditionYear = String.Format(StringTable.DecodeText2262(), GroupFourStartYear, GroupFourEndYear);
+						else if (file == StringTable.DecodeText2112())
+							catalogEditionYear = String.Format(StringTable.DecodeText2272(), GroupThreeStartYear, GroupThreeEndYear);
+						else if (file == StringTable.DecodeText1832())
+							catalogEditionYear = String.Format(StringTable.DecodeText2282(), GroupFiveStartYear, GroupFiveEndYear);
 					} else {
 						int resultYear = 0;
 						if (Int32.TryParse(ext, NumberStyles.Integer, CultureInfo.InvariantCulture, out resultYear)) {
-							if (file == (string)StringTable.DecodeText2082())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2292(), resultYear);
-							else if (file == (string)StringTable.DecodeText2092())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2302(), resultYear);
-							else if (file == (string)StringTable.DecodeText2102())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2312(), resultYear);
-							else if (file == (string)StringTable.DecodeText2112())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2322(), resultYear);
-							else if (file == (string)StringTable.DecodeText1832())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2332(), resultYear);
+							if (file == StringTable.DecodeText2082())
+								catalogEditionYear = String.Format(StringTable.DecodeText2292(), resultYear);
+							else if (file == StringTable.DecodeText2092())
+								catalogEditionYear = String.Format(StringTable.DecodeText2302(), resultYear);
+							else if (file == StringTable.DecodeText2102())
+								catalogEditionYear = String.Format(StringTable.DecodeText2312(), resultYear);
+							else if (file == StringTable.DecodeText2112())
+								catalogEditionYear = String.Format(StringTable.DecodeText2322(), resultYear);
+							else if (file == StringTable.DecodeText1832())
+								catalogEditionYear = String.Format(StringTable.DecodeText2332(), resultYear);
 						}
 					}
 				}
@@ -98,34 +98,34 @@ namespace AddOnDownloads
 					var file = cols[cols.Length - 2];
 					var ext = cols[cols.Length - 1];
 
-					if (String.Equals((string)StringTable.DecodeText1852(), ext, StringComparison.OrdinalIgnoreCase)) {
-						if (file == (string)StringTable.DecodeText2082())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2122(), GroupOneStartYear, GroupOneEndYear);
-						else if (file == (string)StringTable.DecodeText2092())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2132(), GroupTwoStartYear, GroupTwoEndYear);
-						else if (file == (string)StringTable.DecodeText2102())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2142(), GroupFourStartYear, GroupFourEndYear);
-						else if (file == (string)StringTable.DecodeText2112())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2152(), GroupThreeStartYear, GroupThreeEndYear);
-						else if (file == (string)StringTable.DecodeText1832())
-							catalogEditionYear = String.Format((string)StringTable.DecodeText2162(), GroupFiveStartYear, GroupFiveEndYear);
+					if (String.Equals(StringTable.DecodeText1852(), ext, StringComparison.OrdinalIgnoreCase)) {
+						if (file == StringTable.DecodeText2082())
+							catalogEditionYear = String.Format(StringTable.DecodeText2122(), GroupOneStartYear, GroupOneEndYear);
+						else if (file == StringTable.DecodeText2092())
+							catalogEditionYear = String.Format(StringTable.DecodeText2132(), GroupTwoStartYear, GroupTwoEndYear);
+						else if (file == StringTable.DecodeText2102())
+							catalogEditionYear = String.Format(StringTable.DecodeText2142(), GroupFourStartYear, GroupFourEndYear);
+						else if (file == StringTable.DecodeText2112())
+							catalogEditionYear = String.Format(StringTable.DecodeText2152(), GroupThreeStartYear, GroupThreeEndYear);
+						else if (file == StringTable.DecodeText1832())
+							catalogEditionYear = String.Format(StringTable.DecodeText2162(), GroupFiveStartYear, GroupFiveEndYear);
 					} else {
 						int resultYear = 0;
 						if (Int32.TryParse(ext, NumberStyles.Integer, CultureInfo.InvariantCulture, out resultYear)) {
-							if (file == (string)StringTable.DecodeText2082())
+							if (file == StringTable.DecodeText2082())
 								catalogEditionYear = (resultYear <= 2011)
-									? String.Format((string)StringTable.DecodeText2172(), resultYear)
-									: String.Format((string)StringTable.DecodeText2182(), resultYear);
-							else if (file == (string)StringTable.DecodeText2092())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2192(), resultYear);
-							else if (file == (string)StringTable.DecodeText2102())
+									? String.Format(StringTable.DecodeText2172(), resultYear)
+									: String.Format(StringTable.DecodeText2182(), resultYear);
+							else if (file == StringTable.DecodeText2092())
+								catalogEditionYear = String.Format(StringTable.DecodeText2192(), resultYear);
+							else if (file == StringTable.DecodeText2102())
 								catalogEditionYear = (resultYear <= 2016)
-									? String.Format((string)StringTable.DecodeText2202(), resultYear)
-									: String.Format((string)StringTable.DecodeText2212(), resultYear);
-							else if (file == (string)StringTable.DecodeText2112())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2222(), resultYear);
-							else if (file == (string)StringTable.DecodeText1832())
-								catalogEditionYear = String.Format((string)StringTable.DecodeText2232(), resultYear);
+									? String.Format(StringTable.DecodeText2202(), resultYear)
+									: String.Format(StringTable.DecodeText2212(), resultYear);
+							else if (file == StringTable.DecodeText2112())
+								catalogEditionYear = String.Format(StringTable.DecodeText2222(), resultYear);
+							else if (file == StringTable.DecodeText1832())
+								catalogEditionYear = String.Format(StringTable.DecodeText2232(), resultYear);
 						}
 					}
 				}

@@ -14,12 +14,12 @@ namespace AddOnDownloads
 
 			if (totSizeKb > (1024 * 1024 * 1024)) {
 				totSizeKb /= (1024 * 1024 * 1024);
-				itemm = (string)StringTable.DecodeText1732();
+				itemm = StringTable.DecodeText1732();
 			} else {
 				totSizeKb /= (1024 * 1024);
-				itemm = (string)StringTable.DecodeText1742();
+				itemm = StringTable.DecodeText1742();
 			}
-			return string.Format((string)StringTable.DecodeText1752(), totSizeKb, itemm);
+			return string.Format(StringTable.DecodeText1752(), totSizeKb, itemm);
 		}
 	}
 }

@@ -9,10 +9,10 @@ namespace AddOnDownloads
 	/// </summary>
 	internal class ModelYearEntry : ModelYearRange
 	{
-		static readonly string aliasOne = (string)StringTable.DecodeText1952();
-		static readonly string aliasTwo = (string)StringTable.DecodeText1962();
-		static readonly string aliasThree = (string)StringTable.DecodeText1972();
-		static readonly string nameFormat = (string)StringTable.DecodeText1982();
+		static readonly string aliasOne = StringTable.DecodeText1952();
+		static readonly string aliasTwo = StringTable.DecodeText1962();
+		static readonly string aliasThree = StringTable.DecodeText1972();
+		static readonly string nameFormat = StringTable.DecodeText1982();
 
 		internal ModelYearEntry(int year)
 			: base(FormatName(year), year, new[] { aliasOne, aliasTwo, aliasThree })

@@ -1128,7 +1128,7 @@ namespace App.Gauges
 
                         if (this.configuration.Label != ChartScaleKind.Unity)
                         {
-                            unitsText = String.Format((string)StringTable.DecodeText52(), unitsText, (int)this.configuration.Label);
+                            unitsText = String.Format(StringTable.DecodeText52(), unitsText, (int)this.configuration.Label);
                         }
 
                         if (this.configuration.Style.Display.SecondaryColor == ColorScheme.Right)
@@ -1637,7 +1637,7 @@ namespace App.Gauges
 
             public override string ToString()
             {
-                return string.Format((string)StringTable.ReadTextBlock047(), CenterX, CenterY, Radius);
+                return string.Format(StringTable.ReadTextBlock047(), CenterX, CenterY, Radius);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 				{
 					AlertDialog.Builder builder = new AlertDialog.Builder (Context);
 
-					Android.Views.View view = Context.GetSystemService ((string) StringTable.DecodeText013 ()).JavaCast<Android.Views.LayoutInflater> ().Inflate (Resource.Layout.AlertDialogView, null);
+					Android.Views.View view = Context.GetSystemService (StringTable.DecodeText013 ()).JavaCast<Android.Views.LayoutInflater> ().Inflate (Resource.Layout.AlertDialogView, null);
 					TextView logText = view.FindViewById<TextView> (Resource.Id.AlertDialogView_Text);
 
 					string text = m_messageReader ();
@@ -102,7 +102,7 @@ namespace WelmeBex.Mobile.Applications.Settings
 			var fragment = new ListPreferenceDialogFragmentWithPositiveHelp ();
 			var bundle = new Bundle (1);
 
-			bundle.PutString ((string) StringTable.ReadTextBlock173 (), key);
+			bundle.PutString (StringTable.ReadTextBlock173 (), key);
 
 			fragment.Arguments = bundle;
 

@@ -34,26 +34,26 @@ namespace CommunicationsPreferences
 		{
 			try
 			{
-				if (preference.Key == (string) StringTable.ReadTextBlock167 ())
+				if (preference.Key == StringTable.ReadTextBlock167 ())
 				{
 					StartActivity (new Intent (Activity, typeof (InformationActivity)));
 				}
-				else if (preference.Key == (string) StringTable.ReadTextBlock168 ())
+				else if (preference.Key == StringTable.ReadTextBlock168 ())
 				{
 					ShowAcceptanceText ();
 				}
-				else if (preference.Key == (string) StringTable.ReadTextBlock169 ())
+				else if (preference.Key == StringTable.ReadTextBlock169 ())
 				{
 					Intent webviewActivityIntent = new Intent (Activity, typeof (WebviewActivity));
 					webviewActivityIntent.PutExtra (WebviewActivity.TitleExtraKey, Resource.String.LicenseAgreementText);
-					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, (string) StringTable.ReadTextBlock170 ());
+					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, StringTable.ReadTextBlock170 ());
 					StartActivity (webviewActivityIntent);
 				}
-				else if (preference.Key == (string) StringTable.ReadTextBlock171 ())
+				else if (preference.Key == StringTable.ReadTextBlock171 ())
 				{
 					Intent webviewActivityIntent = new Intent (Activity, typeof (WebviewActivity));
 					webviewActivityIntent.PutExtra (WebviewActivity.TitleExtraKey, Resource.String.AcknowledgementsText);
-					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, (string) StringTable.ReadTextBlock172 ());
+					webviewActivityIntent.PutExtra (WebviewActivity.UrlExtraKey, StringTable.ReadTextBlock172 ());
 					webviewActivityIntent.PutExtra (WebviewActivity.WideViewExtraKey, true);
 					StartActivity (webviewActivityIntent);
 				}
@@ -70,7 +70,7 @@ namespace CommunicationsPreferences
 		{
 			var builder = new AndroidX.AppCompat.App.AlertDialog.Builder (Activity);
 
-			Android.Views.View view = Activity.GetSystemService ((string) StringTable.DecodeText013 ()).JavaCast<Android.Views.LayoutInflater> ().Inflate (Resource.Layout.AlertDialogView, null);
+			Android.Views.View view = Activity.GetSystemService (StringTable.DecodeText013 ()).JavaCast<Android.Views.LayoutInflater> ().Inflate (Resource.Layout.AlertDialogView, null);
 
 			TextView textView = view.FindViewById<TextView> (Resource.Id.AlertDialogView_Text);
 			textView.SetText(TermsHelper.ReadAcceptanceText (Activity), TextView.BufferType.Normal);

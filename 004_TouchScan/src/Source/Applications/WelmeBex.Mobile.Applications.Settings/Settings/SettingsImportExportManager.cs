@@ -59,7 +59,7 @@ namespace CommunicationsPreferences
 			{
 				string[] items =
 				{
-					General.Strings.FileSystemCaption, (string) StringTable.DecodeText144 ()
+					General.Strings.FileSystemCaption, StringTable.DecodeText144 ()
 				};
 
 				new AlertDialog.Builder (settingsActivity).SetTitle (General.Strings.SelectAnOptionText)
@@ -112,11 +112,11 @@ namespace CommunicationsPreferences
 
 		internal void LaunchFilePicker ()
 		{
-			Intent intent = new Intent ((string) StringTable.ReadTextBlock103 ());
-			intent.AddCategory ((string) StringTable.ReadTextBlock104 ());
-			intent.SetType ((string) StringTable.ReadTextBlock179 ());
+			Intent intent = new Intent (StringTable.ReadTextBlock103 ());
+			intent.AddCategory (StringTable.ReadTextBlock104 ());
+			intent.SetType (StringTable.ReadTextBlock179 ());
 			var startingDirectory = AppCore.DataRootPath;
-			intent.PutExtra ((string) StringTable.ReadTextBlock109 (), startingDirectory);
+			intent.PutExtra (StringTable.ReadTextBlock109 (), startingDirectory);
 
 			settingsActivity.StartActivityForResult (intent, 1);
 		}
@@ -133,7 +133,7 @@ namespace CommunicationsPreferences
 			{
 				string[] items =
 				{
-					General.Strings.FileSystemCaption, (string) StringTable.DecodeText144 ()
+					General.Strings.FileSystemCaption, StringTable.DecodeText144 ()
 				};
 
 				new AlertDialog.Builder (settingsActivity).SetTitle (General.Strings.SelectAnOptionText)
@@ -196,7 +196,7 @@ namespace CommunicationsPreferences
 									exportFilePath = BackupManager.CreateBackup (AppCore.DocumentsDirectory, null, exportOption);
 									var newFileName = ItemModels.FileNameFormatter.BuildSettingsExportFileName (exportFilePath, DateTime.Now);
 									exportFilePath = DropboxProvider.Tag.ResolveValue (exportFilePath, RefreshableItem.ResourceKind.Quaternary, null, newFileName);
-									exportFilePath = (string) StringTable.ReadTextBlock038 () + exportFilePath;
+									exportFilePath = StringTable.ReadTextBlock038 () + exportFilePath;
 								}
 							}
 							finally
@@ -216,12 +216,12 @@ namespace CommunicationsPreferences
 				}
 				else
 				{
-					Intent intent = new Intent ((string) StringTable.ReadTextBlock174 ());
-					intent.AddCategory ((string) StringTable.ReadTextBlock104 ());
-					intent.SetType ((string) StringTable.ReadTextBlock175 () + BackupManager.BackupPrefix);
-					intent.PutExtra ((string) StringTable.ReadTextBlock176 (), BackupManager.BackupFileName);
+					Intent intent = new Intent (StringTable.ReadTextBlock174 ());
+					intent.AddCategory (StringTable.ReadTextBlock104 ());
+					intent.SetType (StringTable.ReadTextBlock175 () + BackupManager.BackupPrefix);
+					intent.PutExtra (StringTable.ReadTextBlock176 (), BackupManager.BackupFileName);
 					var startingDirectory = AppCore.DataRootPath;
-					intent.PutExtra ((string) StringTable.ReadTextBlock109 (), startingDirectory);
+					intent.PutExtra (StringTable.ReadTextBlock109 (), startingDirectory);
 
 					settingsActivity.StartActivityForResult (intent, 2);
 				}
@@ -293,13 +293,13 @@ namespace CommunicationsPreferences
 
 		private void ShowSettingsImportFileSelectionDialog ()
 		{
-			ProgressDialog progressDialog = DialogHelper.ShowProgressDialog (settingsActivity, (string) StringTable.ReadTextBlock178 (), "", ProgressDialog.ProgressStyle.Spinner);
+			ProgressDialog progressDialog = DialogHelper.ShowProgressDialog (settingsActivity, StringTable.ReadTextBlock178 (), "", ProgressDialog.ProgressStyle.Spinner);
 
 			ThreadHelper.RunGuardedOnActivity (settingsActivity, new Action (() =>
 			{
 				try
 				{
-					var settingsFilesPattern = (string) StringTable.DecodeText233 () + BackupManager.BackupPrefix;
+					var settingsFilesPattern = StringTable.DecodeText233 () + BackupManager.BackupPrefix;
 
 					List<Record> availableSettingsFiles = DropboxProvider.Tag.LoadItems (RefreshableItem.ResourceKind.Tertiary, null, settingsFilesPattern);
 					availableSettingsFiles.AddRange (DropboxProvider.Tag.LoadItems (RefreshableItem.ResourceKind.Quaternary, null, settingsFilesPattern));
@@ -311,7 +311,7 @@ namespace CommunicationsPreferences
 								DialogHelper.DismissDialog (progressDialog);
 								progressDialog = null;
 
-								DialogHelper.ShowOkDialog (settingsActivity, string.Format ((string) StringTable.ReadTextBlock041 (), AppCore.ProductName), General.Strings.ImportFailedText, null);
+								DialogHelper.ShowOkDialog (settingsActivity, string.Format (StringTable.ReadTextBlock041 (), AppCore.ProductName), General.Strings.ImportFailedText, null);
 							}));
 
 						return;
@@ -326,7 +326,7 @@ namespace CommunicationsPreferences
 							progressDialog = null;
 						}
 
-						AlertDialog.Builder builder = new AlertDialog.Builder (settingsActivity).SetTitle ((string) StringTable.ReadTextBlock040 ());
+						AlertDialog.Builder builder = new AlertDialog.Builder (settingsActivity).SetTitle (StringTable.ReadTextBlock040 ());
 
 						string[] displayValues = availableSettingsFiles.Select (settingsFile => settingsFile.Description).ToArray ();
 						importSettings = new SettingsSource { FilePath = availableSettingsFiles[0].Description, Mode = TransferMode.LocalFile };
@@ -502,7 +502,7 @@ namespace CommunicationsPreferences
 		{
 			if (importSettings == null || (importSettings.Mode == TransferMode.SystemPicker && !File.Exists (importSettings.FilePath)))
 			{
-				DialogHelper.ShowOkDialog (settingsActivity, (string) StringTable.ReadTextBlock177 (), General.Strings.ImportFailedText, null);
+				DialogHelper.ShowOkDialog (settingsActivity, StringTable.ReadTextBlock177 (), General.Strings.ImportFailedText, null);
 				return;
 			}
 
@@ -533,7 +533,7 @@ namespace CommunicationsPreferences
 
 				ThreadHelper.RunOnActivityUiThread (settingsActivity, new Action (() =>
 				{
-					DialogHelper.ShowOkDialog (settingsActivity, (string) StringTable.ReadTextBlock039 () + Environment.NewLine + Environment.NewLine + importLog.ToString (), General.Strings.ImportSucceededText, null);
+					DialogHelper.ShowOkDialog (settingsActivity, StringTable.ReadTextBlock039 () + Environment.NewLine + Environment.NewLine + importLog.ToString (), General.Strings.ImportSucceededText, null);
 					settingsActivity.ShowSettingsFragment ();
 				}));
 			}));

@@ -241,7 +241,7 @@ namespace CommunicationsPreferences
                 else if (preference.Key == Application.DatalogCommunicationEnabledKey				||
                          preference.Key == Application.SmartPidMonitoringEnabledPreferenceKey		||
 				         preference.Key == communicationLogMaxSizeEditTextPreference.Key			||
-						 preference.Key == (string)StringTable.ReadTextBlock165())
+						 preference.Key == StringTable.ReadTextBlock165())
                 {
                     preferenceChanged = true;
                 }

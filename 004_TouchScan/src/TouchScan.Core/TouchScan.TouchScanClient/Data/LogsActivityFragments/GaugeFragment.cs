@@ -219,13 +219,13 @@ namespace App.Fragments
         switch (kind)
         {
         case SummaryKind.Distance:
-          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertDistance(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.DistanceUnitLabel(bb));
+          return string.Format(StringTable.DecodeText046(), Conversions.Sensors.ConvertDistance(dbl, bb).ToString(StringTable.ReadTextBlock054()), Conversions.Sensors.DistanceUnitLabel(bb));
         case SummaryKind.Fuel:
-          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertVolume(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.GetVolumeUnit(bb));
+          return string.Format(StringTable.DecodeText046(), Conversions.Sensors.ConvertVolume(dbl, bb).ToString(StringTable.ReadTextBlock054()), Conversions.Sensors.GetVolumeUnit(bb));
         case SummaryKind.FuelEconomy:
-          return string.Format((string)StringTable.DecodeText046(), Conversions.Sensors.ConvertFuelEconomy(dbl, bb).ToString((string)StringTable.ReadTextBlock054()), Conversions.Sensors.GetFuelEconomyUnit(bb));
+          return string.Format(StringTable.DecodeText046(), Conversions.Sensors.ConvertFuelEconomy(dbl, bb).ToString(StringTable.ReadTextBlock054()), Conversions.Sensors.GetFuelEconomyUnit(bb));
         default:
-          throw new ArgumentException((string)StringTable.ReadTextBlock053());
+          throw new ArgumentException(StringTable.ReadTextBlock053());
         }
       }
 
@@ -240,7 +240,7 @@ namespace App.Fragments
         case SummaryKind.FuelEconomy:
           return Strings.FuelEconomyText;
         default:
-          throw new ArgumentException((string)StringTable.ReadTextBlock053());
+          throw new ArgumentException(StringTable.ReadTextBlock053());
         }
       }
     }
@@ -262,7 +262,7 @@ namespace App.Fragments
 
       public View GetView(View view)
       {
-        view = ((LayoutInflater)context.GetSystemService((string)StringTable.DecodeText013())).Inflate(Resource.Layout.TripMeterHeader, null);
+        view = ((LayoutInflater)context.GetSystemService(StringTable.DecodeText013())).Inflate(Resource.Layout.TripMeterHeader, null);
 
         view.FindViewById<TextView>(Resource.Id.TripMeterHeader_NameLabel).Text = string.Format(Strings.TripNumberFormatString, position + 1);
 
@@ -290,7 +290,7 @@ namespace App.Fragments
 
       public View GetView(View view)
       {
-        view = ((LayoutInflater)context.GetSystemService((string)StringTable.DecodeText013())).Inflate(Resource.Layout.TripMeterHeader, null);
+        view = ((LayoutInflater)context.GetSystemService(StringTable.DecodeText013())).Inflate(Resource.Layout.TripMeterHeader, null);
 
         view.FindViewById<TextView>(Resource.Id.TripMeterHeader_NameLabel).Text = Strings.TotalText;
 

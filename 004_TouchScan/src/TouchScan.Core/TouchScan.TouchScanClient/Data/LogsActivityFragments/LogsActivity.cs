@@ -17,11 +17,11 @@ namespace WelmeBex.Mobile.Applications.Logs
   [Activity(Label = "Logs", Theme = "@style/Theme.AppCompat", ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
   public partial class LogsActivity : TabbedActivity
   {
-    private static readonly string graphsTag = (string)StringTable.DecodeText64();
-    private static readonly string tripStatsTag = (string)StringTable.DecodeText65();
-    private static readonly string tripsTag = (string)StringTable.DecodeText66();
-    private static readonly string filesTag = (string)StringTable.DecodeText67();
-    private static readonly string messagesTag = (string)StringTable.DecodeText68();
+    private static readonly string graphsTag = StringTable.DecodeText64();
+    private static readonly string tripStatsTag = StringTable.DecodeText65();
+    private static readonly string tripsTag = StringTable.DecodeText66();
+    private static readonly string filesTag = StringTable.DecodeText67();
+    private static readonly string messagesTag = StringTable.DecodeText68();
 
     internal override int LayoutResourceId
     {

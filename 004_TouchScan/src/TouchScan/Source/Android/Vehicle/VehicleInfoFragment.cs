@@ -126,7 +126,7 @@ namespace App.Diagnostics
                     {
                         foreach (CalibrationRecord calID in vehicleInfoObject.GetCalibrationIds())
                         {
-                            string description = string.Format((string)StringTable.DecodeText053(), Strings.CalibrationIDText, calID.GetModuleId());
+                            string description = string.Format(StringTable.DecodeText053(), Strings.CalibrationIDText, calID.GetModuleId());
                             list.Add(new NameValueRow(description, WindowHelper.AddDirectionMark(calID.GetValue())));
                         }
                     }
@@ -134,7 +134,7 @@ namespace App.Diagnostics
                     {
                         foreach (CalibrationRecord calVerification in vehicleInfoObject.GetCalibrationVerificationNumbers())
                         {
-                            string description = string.Format((string)StringTable.DecodeText053(), Strings.CalibrationVerificationNumberText, calVerification.GetModuleId());
+                            string description = string.Format(StringTable.DecodeText053(), Strings.CalibrationVerificationNumberText, calVerification.GetModuleId());
                             list.Add(new NameValueRow(description, WindowHelper.AddDirectionMark(calVerification.GetValue())));
                         }
                     }

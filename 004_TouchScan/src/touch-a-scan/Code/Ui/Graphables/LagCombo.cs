@@ -66,16 +66,16 @@ namespace App.Gauges
 		internal override void WriteXml(XmlWriter writer, CultureInfo culture)
 		{
 			base.WriteXml(writer, culture);
-			writer.WriteStartElement((string)StringTable.DecodeText07());
+			writer.WriteStartElement(StringTable.DecodeText07());
 			writer.WriteString(Enabled.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.DecodeText08());
+			writer.WriteStartElement(StringTable.DecodeText08());
 			writer.WriteString(Width.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.DecodeText09());
+			writer.WriteStartElement(StringTable.DecodeText09());
 			writer.WriteString(ColorText2.Convert(Height, culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.DecodeText10());
+			writer.WriteStartElement(StringTable.DecodeText10());
 			writer.WriteString(ColorText2.Convert(Padding, culture));
 			writer.WriteEndElement();
 		}
@@ -83,10 +83,10 @@ namespace App.Gauges
 		internal override void ReadXml(XmlNode node, CultureInfo culture)
 		{
 			base.ReadXml(node, culture);
-			Enabled = float.Parse(node[(string)StringTable.DecodeText07()].InnerText, culture);
-			Width = float.Parse(node[(string)StringTable.DecodeText08()].InnerText, culture);
-			Height = ColorText2.Convert(node[(string)StringTable.DecodeText09()].InnerText, culture);
-			Padding = ColorText2.Convert(node[(string)StringTable.DecodeText10()].InnerText, culture);
+			Enabled = float.Parse(node[StringTable.DecodeText07()].InnerText, culture);
+			Width = float.Parse(node[StringTable.DecodeText08()].InnerText, culture);
+			Height = ColorText2.Convert(node[StringTable.DecodeText09()].InnerText, culture);
+			Padding = ColorText2.Convert(node[StringTable.DecodeText10()].InnerText, culture);
 		}
 	}
 }

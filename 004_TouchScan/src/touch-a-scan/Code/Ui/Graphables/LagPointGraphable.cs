@@ -128,28 +128,28 @@ namespace App.Gauges
 		internal override void WriteSettings(XmlWriter writer, CultureInfo culture)
 		{
 			base.WriteSettings(writer, culture);
-			writer.WriteStartElement((string)StringTable.ReadTextBlock242());
+			writer.WriteStartElement(StringTable.ReadTextBlock242());
 			writer.WriteString(ColorText2.Convert(QuaternaryColor, culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock243());
+			writer.WriteStartElement(StringTable.ReadTextBlock243());
 			writer.WriteString(SecondaryWidth.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock244());
+			writer.WriteStartElement(StringTable.ReadTextBlock244());
 			writer.WriteString(Enabled.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock250());
+			writer.WriteStartElement(StringTable.ReadTextBlock250());
 			writer.WriteString(QuinaryColor.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock245());
+			writer.WriteStartElement(StringTable.ReadTextBlock245());
 			writer.WriteString(ColorText2.Convert(PrimaryColor, culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock246());
+			writer.WriteStartElement(StringTable.ReadTextBlock246());
 			writer.WriteString(SecondaryColor.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock247());
+			writer.WriteStartElement(StringTable.ReadTextBlock247());
 			writer.WriteString(PrimaryWidth.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock248());
+			writer.WriteStartElement(StringTable.ReadTextBlock248());
 			writer.WriteString(TertiaryColor.ToString(culture));
 			writer.WriteEndElement();
 		}
@@ -157,17 +157,17 @@ namespace App.Gauges
 		internal override void ReadSettings(XmlNode node, CultureInfo culture)
 		{
 			base.ReadSettings(node, culture);
-			QuaternaryColor = ColorText2.Convert(node[(string)StringTable.ReadTextBlock242()].InnerText, culture);
-			SecondaryWidth = float.Parse(node[(string)StringTable.ReadTextBlock243()].InnerText, culture);
-			Enabled = float.Parse(node[(string)StringTable.ReadTextBlock244()].InnerText, culture);
-			PrimaryColor = ColorText2.Convert(node[(string)StringTable.ReadTextBlock245()].InnerText, culture);
-			SecondaryColor = float.Parse(node[(string)StringTable.ReadTextBlock246()].InnerText, culture);
-			PrimaryWidth = float.Parse(node[(string)StringTable.ReadTextBlock247()].InnerText, culture);
-			XmlElement element = node[(string)StringTable.ReadTextBlock248()];
+			QuaternaryColor = ColorText2.Convert(node[StringTable.ReadTextBlock242()].InnerText, culture);
+			SecondaryWidth = float.Parse(node[StringTable.ReadTextBlock243()].InnerText, culture);
+			Enabled = float.Parse(node[StringTable.ReadTextBlock244()].InnerText, culture);
+			PrimaryColor = ColorText2.Convert(node[StringTable.ReadTextBlock245()].InnerText, culture);
+			SecondaryColor = float.Parse(node[StringTable.ReadTextBlock246()].InnerText, culture);
+			PrimaryWidth = float.Parse(node[StringTable.ReadTextBlock247()].InnerText, culture);
+			XmlElement element = node[StringTable.ReadTextBlock248()];
 			TertiaryColor = (element != null) ? float.Parse(element.InnerText, culture) : 0.5f;
-			element = node[(string)StringTable.ReadTextBlock249()];
+			element = node[StringTable.ReadTextBlock249()];
 			SeptenaryWidth = (element != null) ? float.Parse(element.InnerText, culture) : 0.5f;
-			element = node[(string)StringTable.ReadTextBlock250()];
+			element = node[StringTable.ReadTextBlock250()];
 			QuinaryColor = (element != null) ? float.Parse(element.InnerText, culture) : 0.5f;
 		}
 	}

@@ -94,22 +94,22 @@ namespace App.Gauges
 		internal override void WriteSettings(XmlWriter writer, CultureInfo culture)
 		{
 			base.WriteSettings(writer, culture);
-			writer.WriteStartElement((string)StringTable.ReadTextBlock237());
+			writer.WriteStartElement(StringTable.ReadTextBlock237());
 			writer.WriteString(PrimaryColor.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock238());
+			writer.WriteStartElement(StringTable.ReadTextBlock238());
 			writer.WriteString(SecondaryColor.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock194());
+			writer.WriteStartElement(StringTable.ReadTextBlock194());
 			writer.WriteString(ValueVisible.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock239());
+			writer.WriteStartElement(StringTable.ReadTextBlock239());
 			writer.WriteString(PrimaryWidth.ToString(culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock240());
+			writer.WriteStartElement(StringTable.ReadTextBlock240());
 			writer.WriteString(ColorText2.Convert(TertiaryColor, culture));
 			writer.WriteEndElement();
-			writer.WriteStartElement((string)StringTable.ReadTextBlock241());
+			writer.WriteStartElement(StringTable.ReadTextBlock241());
 			writer.WriteString(ColorText2.Convert(QuaternaryColor, culture));
 			writer.WriteEndElement();
 		}
@@ -117,10 +117,10 @@ namespace App.Gauges
 		internal override void ReadSettings(XmlNode node, CultureInfo culture)
 		{
 			base.ReadSettings(node, culture);
-			PrimaryColor = float.Parse(node[(string)StringTable.ReadTextBlock237()].InnerText, culture);
-			SecondaryColor = float.Parse(node[(string)StringTable.ReadTextBlock238()].InnerText, culture);
-			ValueVisible = bool.Parse(node[(string)StringTable.ReadTextBlock194()].InnerText);
-			XmlElement element = node[(string)StringTable.ReadTextBlock239()];
+			PrimaryColor = float.Parse(node[StringTable.ReadTextBlock237()].InnerText, culture);
+			SecondaryColor = float.Parse(node[StringTable.ReadTextBlock238()].InnerText, culture);
+			ValueVisible = bool.Parse(node[StringTable.ReadTextBlock194()].InnerText);
+			XmlElement element = node[StringTable.ReadTextBlock239()];
 			if (element != null)
 			{
 				PrimaryWidth = bool.Parse(element.InnerText);
@@ -129,12 +129,12 @@ namespace App.Gauges
 			{
 				PrimaryWidth = false;
 			}
-			XmlElement element2 = node[(string)StringTable.ReadTextBlock240()];
+			XmlElement element2 = node[StringTable.ReadTextBlock240()];
 			if (element2 != null)
 			{
 				TertiaryColor = ColorText2.Convert(element2.InnerText, culture);
 			}
-			XmlElement element3 = node[(string)StringTable.ReadTextBlock241()];
+			XmlElement element3 = node[StringTable.ReadTextBlock241()];
 			if (element3 != null)
 			{
 				QuaternaryColor = ColorText2.Convert(element3.InnerText, culture);

@@ -9,9 +9,9 @@ namespace App.Gauges
 		internal override void ReadSettings(XmlNode node, CultureInfo culture)
 		{
 			base.ReadSettings(node, culture);
-			XmlElement element = node[(string)StringTable.ReadTextBlock235()];
+			XmlElement element = node[StringTable.ReadTextBlock235()];
 			((ShadowEffect)this).PrimaryWidth = (element != null) ? float.Parse(element.InnerText, culture) : 0.55f;
-			element = node[(string)StringTable.ReadTextBlock236()];
+			element = node[StringTable.ReadTextBlock236()];
 			((ShadowEffect)this).SecondaryWidth = (element != null) ? float.Parse(element.InnerText, culture) : 0.55f;
 		}
 	}

@@ -76,14 +76,14 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
 		{
 			base.OnSaveInstanceState(outState);
 
-			outState.PutInt((string)StringTable.ReadTextBlock191(), editableAreasSpinner.SelectedItemPosition);
+			outState.PutInt(StringTable.ReadTextBlock191(), editableAreasSpinner.SelectedItemPosition);
 		}
 
 		protected override void OnRestoreInstanceState(Bundle savedInstanceState)
 		{
 			base.OnRestoreInstanceState(savedInstanceState);
 
-			int index = savedInstanceState.GetInt((string)StringTable.ReadTextBlock191(), -1);
+			int index = savedInstanceState.GetInt(StringTable.ReadTextBlock191(), -1);
 			if (index >= 0)
 				editableAreasSpinner.SetSelection(index);
 		}

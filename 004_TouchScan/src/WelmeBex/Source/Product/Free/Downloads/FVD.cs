@@ -78,12 +78,12 @@ namespace AddOnDownloads
 				}
 				var progressText = String.Empty;
 				progressText = (Progress.TotalBytes == -1)
-					? String.Format((string)StringTable.DecodeText1702(), Progress.BytesDownloadedText)
-					: String.Format((string)StringTable.DecodeText2352(), Progress.BytesDownloadedText, Progress.TotalBytesText, Progress.Percentage);
+					? String.Format(StringTable.DecodeText1702(), Progress.BytesDownloadedText)
+					: String.Format(StringTable.DecodeText2352(), Progress.BytesDownloadedText, Progress.TotalBytesText, Progress.Percentage);
 				if (String.IsNullOrEmpty(statusText))
-					return String.Format((string)StringTable.DecodeText1702(), progressText);
+					return String.Format(StringTable.DecodeText1702(), progressText);
 				else
-					return String.Format((string)StringTable.DecodeText1722(), progressText, statusText);
+					return String.Format(StringTable.DecodeText1722(), progressText, statusText);
 			}
 		}
 		#endregion // Properties
@@ -94,7 +94,7 @@ namespace AddOnDownloads
 		internal DownloadTask(IErrorReporter errorReporter, List<String> identifiers, IDownloadObserver observer)
 		{
 			if (observer == null)
-				throw new ArgumentNullException((string)StringTable.DecodeText2342());
+				throw new ArgumentNullException(StringTable.DecodeText2342());
 			this.errorReporter = errorReporter;
 			Manager = observer;
 			ProductIdentifiers = identifiers;

@@ -28,7 +28,7 @@ namespace GaugeDesigner
 
 		protected override void InflateLayout()
 		{
-			var inflater = (LayoutInflater)Context.GetSystemService((string)StringTable.DecodeText013());
+			var inflater = (LayoutInflater)Context.GetSystemService(StringTable.DecodeText013());
 			inflater.Inflate(2131427543, this);
 		}
 

@@ -37,7 +37,7 @@ namespace GaugeDesigner
 
 		void Initialize()
 		{
-			var inflater = (LayoutInflater)Context.GetSystemService((string)StringTable.DecodeText013());
+			var inflater = (LayoutInflater)Context.GetSystemService(StringTable.DecodeText013());
 			inflater.Inflate(2131427544, this);
 		}
 
