@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-// Resource ids the app's code uses that no Resource.Designer.cs file holds: drawables, colours, xml
+// Resource ids the app's code uses that no Resource.Designer*.cs file holds: drawables, colours, xml
 // (preference screens and the USB device filter), one layout, ids and one string. Values follow the
 // designers' type bytes (0x7f05 color, 0x7f07 drawable, 0x7f08 id, 0x7f0b layout, 0x7f0f string,
 // 0x7f12 xml, the type byte of the xml ids the code writes as literals) and clash with no value of a
