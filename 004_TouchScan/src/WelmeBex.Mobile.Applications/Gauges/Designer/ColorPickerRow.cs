@@ -80,29 +80,27 @@ namespace WelmeBex.Mobile.Applications.Gauges.Designer
                 try
                 {
                     var cpd = new ColorPickerDialog(Context, colorPanel.Color);
+                    cpd.AlphaSliderVisible = true;
+                    cpd.DismissEvent += (s, e) =>
                     {
-                        cpd.AlphaSliderVisible = true;
-                        cpd.DismissEvent += (s, e) =>
+                        try
                         {
-                            try
+                            colorPanel.Color = cpd.Color;
+                            hexText.Text = cpd.Color.ToArgb().ToString("x");
+                            var handler = onColorChanged;
+                            if (handler != null)
                             {
-                                colorPanel.Color = cpd.Color;
-                                hexText.Text = cpd.Color.ToArgb().ToString("x");
-                                var handler = onColorChanged;
-                                if (handler != null)
-                                {
-                                    handler();
-                                }
+                                handler();
                             }
-                            catch (Exception e1)
-                            {
-                                AppCore.ErrorReporter.LogException(e1);
-                            }
-                            cpd.Dispose();
-                        };
+                        }
+                        catch (Exception e1)
+                        {
+                            AppCore.ErrorReporter.LogException(e1);
+                        }
+                        cpd.Dispose();
+                    };
 
-                        cpd.Show();
-                    }
+                    cpd.Show();
                 }
                 catch (Exception ex)
                 {
