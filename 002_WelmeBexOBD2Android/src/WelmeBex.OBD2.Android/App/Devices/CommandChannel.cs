@@ -75,9 +75,7 @@ namespace App.Devices
 			if (state == ConnectorStatus.Disconnected)
 				return;
 			SetState(ConnectorStatus.Disconnecting);
-			queue?.Dispose();
-			try { input.Dispose(); } catch (IOException) { }
-			try { output.Dispose(); } catch (IOException) { }
+			CloseStreams();
 			SetState(ConnectorStatus.Disconnected);
 		}
 
@@ -149,10 +147,15 @@ namespace App.Devices
 			if (state != ConnectorStatus.Connected)
 				return;
 			SetState(ConnectorStatus.Disconnected);
+			CloseStreams();
+			ConnectionLost?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void CloseStreams()
+		{
 			queue?.Dispose();
 			try { input.Dispose(); } catch (IOException) { }
 			try { output.Dispose(); } catch (IOException) { }
-			ConnectionLost?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void SetState(ConnectorStatus value)
