@@ -25,6 +25,8 @@ namespace App.Helpers
 
         private bool IsLocationLogged => AppCore.EventSource.GetLoggedItems().Any(l => l is KeyedItem k && k.GetKey() is LocationItem);
 
+        private bool IsTrackingNeeded => AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged || ShouldUpdateLocation;
+
 
         private void OnLocationReceived(LocationSnapshot location)
         {
@@ -124,7 +126,7 @@ namespace App.Helpers
         {
             if (LocationPermissions.AllPermissionsGranted)
             {
-                if (AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged || ShouldUpdateLocation)
+                if (IsTrackingNeeded)
                 {
                     trackingService?.InitializeLocationManager();
                 }
@@ -203,7 +205,7 @@ namespace App.Helpers
         {
             try
             {
-                if (AppCore.Preferences.AdvancedPreferences.IsActive && IsLocationLogged || ShouldUpdateLocation)
+                if (IsTrackingNeeded)
                 {
                     ThreadHelper.PostToUiThreadGuarded(RefreshTrackingForItems);
                 }
