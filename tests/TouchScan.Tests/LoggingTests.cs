@@ -43,12 +43,11 @@ namespace TouchScan.Tests
             }
         }
 
-        /// <summary>What the vehicle answers from now on for a mode 01 PID.</summary>
+        /// <summary>What the vehicle answers from now on for a mode 01 PID (its bytes changed in place: the adapter reads the list meanwhile).</summary>
         private static void Answer(Elm327Server adapter, string pidAndData)
         {
             byte[] answer = VehicleFile.Bytes(pidAndData);
-            List<byte[]> answers = adapter.Adapter.Vehicle.Modules[0].Modes[0x01];
-            answers[answers.FindIndex(a => a[0] == answer[0])] = answer;
+            answer.CopyTo(adapter.Adapter.Vehicle.Modules[0].Modes[0x01].Find(a => a[0] == answer[0]), 0);
         }
 
         /// <summary>The vehicle speeds the app reads, as they arrive.</summary>
