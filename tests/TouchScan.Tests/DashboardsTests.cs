@@ -8,6 +8,7 @@ using Android.Widget;
 using App.Gauges;
 using App.Helpers;
 using Elm327Stub;
+using Sensors;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Dashboard;
 using WelmeBex.Mobile.Applications.Gauges.Designer;
@@ -29,6 +30,9 @@ namespace TouchScan.Tests
             {
                 adapter.Start();
                 TestApp.Connect(adapter);
+                // A new vehicle is stored once identified, and the dashboards are loaded again for it: the screen opens after that.
+                Assert.True(TestApp.PumpUntil(() => DashboardRepository.GetVehicles().Any(v => v.GetVin() == vin)), "the vehicle was not stored");
+                Phone.PumpFor(500);
                 DashboardActivity screen = null;
                 try
                 {
