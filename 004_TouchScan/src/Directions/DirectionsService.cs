@@ -70,13 +70,13 @@ namespace Directions
 		{
 			EnsureLoaded ();
 
-			var responses = directionsDocument.GetElementsByTagName ("DistanceMatrixResponse");
+			var legs = directionsDocument.GetElementsByTagName ("leg");
 
-			if (responses != null && responses.Count > 0) {
-				var status = FindChild (responses [0].ChildNodes, "DistanceMatrixStatus");
+			if (legs != null && legs.Count > 0) {
+				var duration = FindChild (legs [0].ChildNodes, "duration");
 
-				if (status != null) {
-					return status.InnerText;
+				if (duration != null) {
+					return FindChild (duration.ChildNodes, "text")?.InnerText;
 				}
 			}
 
@@ -87,13 +87,13 @@ namespace Directions
 		{
 			EnsureLoaded ();
 
-			var responses = directionsDocument.GetElementsByTagName ("DirectionsResponse");
+			var legs = directionsDocument.GetElementsByTagName ("leg");
 
-			if (responses != null && responses.Count > 0) {
-				var status = FindChild (responses [0].ChildNodes, "DistanceMatrixStatus");
+			if (legs != null && legs.Count > 0) {
+				var distance = FindChild (legs [0].ChildNodes, "distance");
 
-				if (status != null) {
-					return status.InnerText;
+				if (distance != null) {
+					return FindChild (distance.ChildNodes, "text")?.InnerText;
 				}
 			}
 
@@ -104,14 +104,14 @@ namespace Directions
 		{
 			EnsureLoaded ();
 
-			return GetFirstElementText ("end_address");
+			return GetFirstElementText ("start_address");
 		}
 
 		internal string GetEndAddress ()
 		{
 			EnsureLoaded ();
 
-			return GetFirstElementText ("start_address");
+			return GetFirstElementText ("end_address");
 		}
 
 		internal List<LatLng> GetRoutePoints ()
